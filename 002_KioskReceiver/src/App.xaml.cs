@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace KioskReceiver
+{
+    public partial class App : Application
+    {
+    }
+}

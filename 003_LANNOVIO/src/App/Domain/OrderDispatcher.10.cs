@@ -1,0 +1,367 @@
+using a;
+using App.Records;
+using Records;
+using LANNOVIO._Clients._RestSharp.TableQr;
+using LANNOVIO._Clients._ZeroMq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace App.Domain
+{
+    public partial class OrderDispatcher
+    {
+        public async Task<EOKDcResultCode> OnZeroMq_CallEmployee(CallEmployeeRequest payRequest)
+        {
+            var context = new CallEmployeeContext();
+            context.CallRequest = payRequest;
+            var lannoVioResultCode = EOKDcResultCode.SUCCESS;
+
+
+            // A missing external code is filled with a default before the context is used, so
+            // downstream logs and sends never see it empty.
+            if (StringExtensions.IsNullOrEmpty(payRequest.EXTERNAL_CODE))
+            {
+                payRequest.EXTERNAL_CODE = ColumnNames.fcx();
+            }
+
+            // A missing request time defaults to the local current time, formatted with the
+            // configured pattern.
+            if (StringExtensions.IsNullOrEmpty(payRequest.DATA.REQUEST_TIME))
+            {
+                payRequest.DATA.REQUEST_TIME = DateTime.Now.ToString(ColumnNames.etg());
+            }
+
+            // The table state is read through the session handler registered under the default
+            // printer kind, and it is stored on the context so each sender sees the same snapshot.
+            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetTableStateAsync(payRequest.SHOP_CD, payRequest.DATA.TABLE_CD);
+            context.TableInfo = tableState;
+
+            // A missing table does not stop the call. The result code records the error, and
+            // placeholder group and table names are added so the notification below still has
+            // names to show.
+            if (tableState.TABLEUSE.Count == 0)
+            {
+                lannoVioResultCode = EOKDcResultCode.존재하지_않는_테이블;
+                tableState.TABLEUSE.Add(new TableStateInfoResponse.TableStateInfoData.TableUse
+                {
+                    TABLE_GR_NM = ColumnNames.fmj(),
+                    TABLE_NM = ColumnNames.fmj()
+                });
+            }
+
+            List<string> list;
+            // A null POS_NOs is replaced with an empty list on the request itself, so later code
+            // can rely on it being non-null. An empty list sends to the single default POS. A list
+            // containing the marker value expands to the full configured POS list, and any other
+            // list is used as given.
+            if ((payRequest.DATA.POS_NOs ?? (payRequest.DATA.POS_NOs = new List<string>())).Count == 0)
+            {
+                list = new List<string>
+                {
+                    AppContext.OrderDefaults.aub()
+                };
+            }
+            else if (payRequest.DATA.POS_NOs.Contains(ColumnNames.fct()))
+            {
+                list = AppContext.OrderDefaults.atm();
+            }
+            else
+            {
+                list = payRequest.DATA.POS_NOs;
+            }
+
+            // One GUID is generated per call and shared by every POS send in the loop, so all
+            // tills receive the same identifier for one staff call.
+            context.RequestTime = Guid.NewGuid().ToString();
+
+            foreach (var POS_NO in list)
+            {
+                var sender = new EmployeeCallSender();
+                sender.Call = context;
+                sender.LogPrefix = POS_NO;
+                // Each send runs on the thread pool but is awaited before the next one starts. The
+                // tills are therefore notified one at a time, in list order, and a failing send
+                // stops the ones after it.
+                var t = Task.Run(new Action(sender.SendCallLog));
+                await t;
+            }
+
+            return lannoVioResultCode;
+        }
+
+
+        public async Task<JObject> callEmployee(JObject jObject)
+        {
+            // This is left unassigned here because each path assigns it: the normal path returns
+            // inside the try, and each catch sets an error code that the fallback response below
+            // uses.
+            EOKDcResultCode eLannoVioResultCode;
+            try
+            {
+                CallEmployeeRequest callEmployeeRequest = jObject.ToObject<CallEmployeeRequest>();
+                // The response echoes the command, external code and message id from the request,
+                // so the caller can match the reply to what it sent.
+                CallEmployeeResponse callEmployeeResponse = new CallEmployeeResponse
+                {
+                    COMMAND = callEmployeeRequest.COMMAND,
+                    DIRECTION = ColumnNames.exb(),
+                    EXTERNAL_CODE = callEmployeeRequest.EXTERNAL_CODE,
+                    MSG_UID = callEmployeeRequest.MSG_UID
+                };
+
+
+
+                // The checks short-circuit from left to right, so DATA is tested for null before
+                // TABLE_CD and MESSAGE are read from it.
+                if (StringExtensions.IsNullOrEmpty(callEmployeeRequest.SHOP_CD) || callEmployeeRequest.DATA == null || StringExtensions.IsNullOrEmpty(callEmployeeRequest.DATA.TABLE_CD) || StringExtensions.IsNullOrEmpty(callEmployeeRequest.DATA.MESSAGE))
+                {
+                    eLannoVioResultCode = EOKDcResultCode.전문_필수값_없음;
+                }
+                else
+                {
+                    eLannoVioResultCode = await OnZeroMq_CallEmployee(callEmployeeRequest);
+
+
+                }
+
+                // The numeric value of the result enum becomes RESULT_CODE. RESULT_MSG is the enum
+                // name with underscores turned into spaces, so renaming an enum member changes the
+                // text the service receives.
+                callEmployeeResponse.RESULT_CODE = ((int)eLannoVioResultCode).ToString(ColumnNames.fcn());
+                callEmployeeResponse.RESULT_MSG = eLannoVioResultCode.ToString().Replace('_', ' ');
+                return JObject.FromObject(callEmployeeResponse, new JsonSerializer
+                {
+                    NullValueHandling = NullValueHandling.Ignore
+                });
+            }
+            catch (JsonSerializationException ex)
+            {
+                Logger.rk(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
+                eLannoVioResultCode = EOKDcResultCode.JSON_파싱_에러;
+            }
+            catch (Exception ex2)
+            {
+                Logger.rk(string.Format(ColumnNames.emx(), ex2), Logger.LogLevel.Error, false);
+                eLannoVioResultCode = EOKDcResultCode.Unknown_Error;
+            }
+
+            // The request may not have deserialized, so the echo fields are read straight from the
+            // raw JSON. A missing key gives null, and that field is then left out because nulls
+            // are ignored when serializing.
+            LannoVioZeroMqResponse lannoVioZeroMqResponse = new LannoVioZeroMqResponse();
+            lannoVioZeroMqResponse.COMMAND = jObject[ColumnNames.euw()]?.ToString();
+            lannoVioZeroMqResponse.DIRECTION = ColumnNames.exb();
+            lannoVioZeroMqResponse.EXTERNAL_CODE = jObject[ColumnNames.evj()]?.ToString();
+            lannoVioZeroMqResponse.MSG_UID = jObject[ColumnNames.eud()]?.ToString();
+            lannoVioZeroMqResponse.RESULT_CODE = ((int)eLannoVioResultCode).ToString(ColumnNames.fcn());
+            lannoVioZeroMqResponse.RESULT_MSG = eLannoVioResultCode.ToString().Replace('_', ' ');
+            return JObject.FromObject(lannoVioZeroMqResponse, new JsonSerializer
+            {
+                NullValueHandling = NullValueHandling.Ignore
+            });
+        }
+        public async Task requestMobileSettlement(ReportData report, ReqOrderRequest.ReqOrderData.PaymentInfo paymentInfo, string payType)
+        {
+            await CallbackSender.avu(new OrderSalePartialCallback
+            {
+                COMMAND = ColumnNames.fmn(),
+                DIRECTION = ColumnNames.exb(),
+                SHOP_CD = report.GetHeader().bqv(),
+                DATA = new OrderSalePartialCallback.OrderSalePartailData
+                {
+                    EXTERNAL_ORDER_NO = report.GetSummary().beh(),
+                    ORDER_NO = report.GetHeader().bqa(),
+                    PAY_AMT = string.Format(ColumnNames.fmo(), ObjectExtensions.ToDouble(paymentInfo.APPR_REQ_AMT)),
+                    PAY_TYPE = payType,
+                    TABLE_CD = report.GetHeader().bpe(),
+                    CORNER_CD = paymentInfo.CORNER_CD
+                }
+            }, ColumnNames.ems());
+        }
+        public async Task postTableOrderStatus(string status)
+        {
+            await CallbackSender.avu(new StatusCallback
+            {
+                COMMAND = ColumnNames.euy(),
+                DIRECTION = ColumnNames.exb(),
+                SHOP_CD = AppContext.OrderDefaults.aue(),
+                STATUS = ColumnNames.evc()
+            }, ColumnNames.ems());
+        }
+        /// <summary>
+        /// 큐알 주문 전송 API
+        /// </summary>
+        public async Task requestSendTableOrder(QrOrdersShopResponse.QrOrdersShopData.CartListInfo cartListInfo, KeyValuePair<string, string> payMent, QrOrdersShopResponse.QrOrdersShopData.OrderSheet orderSheet)
+        {
+
+            DateTime now = DateTime.Now;
+            string now2 = now.ToString(ColumnNames.fmp());
+            // The formatted timestamp is cut by position: the first 14 characters form the order
+            // date, the first 8 the approval date, and characters 8 through 13 the time. The
+            // format must put those parts at those offsets.
+            string date = LookupExtensions.Slice(now2, 0, 14);
+            string date2 = LookupExtensions.Slice(date, 0, 8);
+            string time = LookupExtensions.Slice(date, 8, 6);
+            // The order number is the full timestamp followed by the result of Logger.rk(10).
+            string orderNo = now2 + Logger.rk(10);
+
+            await ((TableQrApiClient)eventHandlers[default(ClientKind)]).SendQrOrdersShopAsync(new QrOrdersShopRequest
+            {
+                COMMAND = ColumnNames.fmq(),
+                DIRECTION = ColumnNames.ews(),
+                EXTERNAL_CODE = ColumnNames.ems(),
+                CONN_KEY = ColumnNames.ems(),
+                SHOP_CD = AppContext.OrderDefaults.aue() ?? ColumnNames.ems(),
+                DATA = new QrOrdersShopRequest.QrOrdersShopData
+                {
+                    TABLE_CD = ColumnNames.fjc(),
+                    EXTERNAL_ORDER_DATE = date,
+                    EXTERNAL_ORDER_NO = orderNo,
+                    EXTERNAL_ORDER_SEQ = ColumnNames.fmr(),
+                    EXTERNAL_SEND_DATE = date,
+                    KITCHEN_MEMO = ColumnNames.ems(),
+                    GST_CNT = ColumnNames.ems(),
+                    FLOOR_NO = ColumnNames.ems(),
+                    ORDER_INFO = new List<QrOrdersShopRequest.QrOrdersShopData.OrderInfo>
+                    {
+                        new QrOrdersShopRequest.QrOrdersShopData.OrderInfo
+                        {
+                            DC_AMT = ColumnNames.fav(),
+                            SDA_CD = ColumnNames.ems(),
+                            SDS_CD = ColumnNames.ems(),
+                            DCM_AMT = ColumnNames.fms(),
+                            PROD_CD = ColumnNames.fmt(),
+                            TAX_AMT = ColumnNames.fmu(),
+                            PROD_AMT = ColumnNames.fms(),
+                            PROD_CNT = ColumnNames.fau(),
+                            SDS_PTCD = ColumnNames.ems(),
+                            NOTAX_AMT = ColumnNames.fav(),
+                            POINT_AMT = ColumnNames.fav(),
+                            PROD_TYPE = ColumnNames.fav(),
+                            SDA_CLSCD = ColumnNames.ems(),
+                            SDS_CLSCD = ColumnNames.ems(),
+                            SDS_GRPCD = ColumnNames.ems(),
+                            ORDER_TYPE = ColumnNames.ewg(),
+                            SDS_ORG_DTL_NO = ColumnNames.ems(),
+                            APPR_INFO = new List<QrOrdersShopRequest.QrOrdersShopData.OrderInfo.ApprInfo>
+                            {
+                                new QrOrdersShopRequest.QrOrdersShopData.OrderInfo.ApprInfo
+                                {
+                                    // The same order number and date go into both approval lists,
+                                    // so the order line and the easy-pay record refer to the same
+                                    // approval.
+                                    APPR_DC_NO = orderNo,
+                                    APPR_DC_DATE = date2
+                                }
+                            }
+                        },
+                    },
+                    EASYPAY_INFO = new List<QrOrdersShopRequest.QrOrdersShopData.EasypayInfo>
+                    {
+                        new QrOrdersShopRequest.QrOrdersShopData.EasypayInfo
+                        {
+                            APPR_DC_NO = orderNo,
+                            APPR_DC_DATE = date2,
+                            PAY_CARD_NO = ColumnNames.fmv(),
+                            APPR_REQ_AMT = ColumnNames.fms(),
+                            SVC_TIP_AMT = ColumnNames.fav(),
+                            VAT_AMT = ColumnNames.fmw(),
+                            NO_VAT_AMT = ColumnNames.fav(),
+                            INST_NM_CNT = ColumnNames.fav(),
+                            PAY_METHOD_FG = ColumnNames.fdg(),
+                            APPR_DATE = date2,
+                            APPR_TIME = time,
+                            APPR_NO = ColumnNames.fmx(),
+                            PAYCP_CD = ColumnNames.fdr(),
+                            ISS_CRDCP_CD = ColumnNames.ewm(),
+                            ISS_CRDCP_NM = ColumnNames.fmy(),
+                            PUR_CRDCP_CD = ColumnNames.ewm(),
+                            PUR_CRDCP_NM = ColumnNames.fmy(),
+                            APPR_MSG = ColumnNames.fmz(),
+                            CRDCP_TERM_NO = ColumnNames.fna(),
+                            PAY_TYPE = ColumnNames.ewg(),
+                            VAN_CD = ColumnNames.fnb(),
+                        },
+                    },
+                }
+            });
+
+
+        }
+        /// <summary>
+        /// 주문 수정 API 전송 DLL
+        /// </summary>
+        public async Task requestSendUpdateOrder(ReportData report)
+        {
+            FirebirdSchemaInstaller service = (FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)];
+            // One change callback is sent per registered external code, and each callback is
+            // addressed with that code.
+            foreach (string reqOrderNo in AppContext.ExternalCodeMap.arv())
+            {
+                string shopCode = report.GetHeader().bqv();
+                string orderNo = report.GetHeader().bqa();
+                // The bill's row count is passed only when this code's mapped flag equals the
+                // compared value. A missing map entry falls back to a default and otherwise gives
+                // an empty string.
+                string rowCount = (LookupExtensions.GetValueOrDefault(AppContext.ExternalCodeMap.asa(), Tuple.Create(reqOrderNo, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
+                    ? report.GetRowCount().ToString(ColumnNames.fcn())
+                    : ColumnNames.ems();
+
+                // The numeric option for this code comes from the same map, using the same
+                // fallback when the entry is missing.
+                List<OrderInfoData> orderInfo = await service.GetOrdersAsync(shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppContext.ExternalCodeMap.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()));
+
+                await CallbackSender.avu(new OrderChangeCallback
+                {
+                    COMMAND = ColumnNames.fmk(),
+                    DIRECTION = ColumnNames.exb(),
+                    SHOP_CD = report.GetHeader().bqv(),
+                    DATA = (orderInfo.Count > 0) ? orderInfo[orderInfo.Count - 1] : null
+                }, reqOrderNo);
+            }
+        }
+        public async Task PostSaleAll(ReportData report)
+        {
+            // Change bills are looked up by shop, the configured sale date and POS, and the bill
+            // number of this sale.
+            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppContext.OrderDefaults.auh(), AppContext.OrderDefaults.aub(), report.GetHeader().bms());
+
+            await CallbackSender.avu(new OrderSaleAllCallback
+            {
+                COMMAND = ColumnNames.fmm(),
+                DIRECTION = ColumnNames.exb(),
+                SHOP_CD = report.GetHeader().bqv(),
+                DATA = new OrderSaleAllCallback.OrderSaleAllData
+                {
+                    SALE_DATE = AppContext.OrderDefaults.auh(),
+                    POS_NO = AppContext.OrderDefaults.aub(),
+                    BILL_NO = report.GetHeader().bms(),
+                    PAY_AMT = report.GetHeader().bpf().ToString(),
+                    TABLE_CD = report.GetHeader().bpe(),
+                    EXTERNAL_ORDER_NO = report.GetSummary().beh(),
+                    ORDER_NO = report.GetHeader().bqa(),
+                    CHANGE_BILL_INFO = (changeBillInfo.Count > 0) ? changeBillInfo : null
+                }
+            }, ColumnNames.ems());
+        }
+        public async Task requestSendOrderReturnAll(OperationResult result)
+        {
+            await CallbackSender.avu(new OrderReturnAllCallback
+            {
+                COMMAND = ColumnNames.fml(),
+                DIRECTION = ColumnNames.exb(),
+                SHOP_CD = result.GetHeader().cyg(),
+                DATA = new OrderReturnAllCallback.OrderReturnAllData
+                {
+                    SALE_DATE = AppContext.OrderDefaults.auh(),
+                    POS_NO = AppContext.OrderDefaults.aub(),
+                    BILL_NO = result.GetHeader().cxv(),
+                    EXTERNAL_ORDER_NO = result.GetMessage()
+                }
+            }, ColumnNames.ems());
+        }
+    }
+}

@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Web;
+using App.Records;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using LANNOVIO._Clients._CopyData;
+using LANNOVIO._Clients._RabbitMq;
+using LANNOVIO._Clients._RestSharp.Dispatch;
+using LANNOVIO._Clients._RestSharp.TableQr;
+using LANNOVIO._Clients._ZeroMq;
+using Records;
+
+namespace App.Domain
+{
+    public partial class OrderDispatcher
+    {
+        /// <summary>
+        /// The reply echoes COMMAND, EXTERNAL_CODE and MSG_UID from the request. Parse errors and
+        /// other exceptions are turned into result codes instead of being thrown.
+        /// </summary>
+        public async Task<JObject> ReturnOrderAsync(JObject message)
+        {
+            ReqReturnRequest rq = null;
+            EOKDcResultCode result;
+            try
+            {
+                rq = message.ToObject<ReqReturnRequest>();
+
+                ReqReturnResponse rs = new ReqReturnResponse()
+                {
+                    COMMAND = rq.COMMAND,
+                    DIRECTION = eConstantMzs.정산,
+                    EXTERNAL_CODE = rq.EXTERNAL_CODE,
+                    MSG_UID = rq.MSG_UID
+                };
+                // A missing DATA throws here and is answered as Unknown_Error.
+                rs.DATA = new ReqReturnResponse.ReqReturnData()
+                {
+                    EXTERNAL_ORDER_DATE = rq.DATA.EXTERNAL_ORDER_DATE,
+                    EXTERNAL_ORDER_NO = rq.DATA.EXTERNAL_ORDER_NO
+                };
+
+                result = await HandleReturnAsync(rq);
+                // RESULT_CODE is the enum's numeric value. RESULT_MSG is its name with underscores
+                // turned into spaces, so Unknown_Error is sent as "Unknown Error".
+                rs.RESULT_CODE = ((int)result).ToString(App2.kr);
+                rs.RESULT_MSG = result.ToString().Replace('_', ' ');
+
+                // Null properties are left out of the reply rather than written as null.
+                return JObject.FromObject(rs, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+            }
+            catch (JsonSerializationException e)
+            {
+                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                result = EOKDcResultCode.JSON_파싱_에러;
+            }
+            catch (Exception e)
+            {
+                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                result = EOKDcResultCode.Unknown_Error;
+            }
+
+            // This reply is built from the raw message because rq may be null after a parse
+            // failure. It runs outside the try, so the COMMAND, SOURCE and UID keys must be
+            // present in the message.
+            return JObject.FromObject(new LannoVioZeroMqResponse()
+            {
+                COMMAND = message[eMZs.COMMAND].ToString(),
+                DIRECTION = eConstantMzs.정산,
+                EXTERNAL_CODE = message[eMZs.SOURCE].ToString(),
+                MSG_UID = message[eMZs.UID].ToString(),
+                RESULT_CODE = ((int)result).ToString(App2.kr),
+                RESULT_MSG = result.ToString().Replace('_', ' ')
+            }, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+        }
+
+        /// <summary>
+        /// A table is cleared only if the request has SHOP_CD, DATA and TABLE_CD and the sale state
+        /// is 1. Every outcome is returned as a result code in the reply; exceptions are not
+        /// rethrown.
+        /// </summary>
+        public async Task<JObject> TableClearAsync(JObject message)
+        {
+            TableClearRequest rq = null;
+            EOKDcResultCode result;
+            try
+            {
+                rq = message.ToObject<TableClearRequest>();
+                TableClearResponse rs = new TableClearResponse()
+                {
+                    COMMAND = rq.COMMAND,
+                    DIRECTION = eConstantMzs.정산,
+                    EXTERNAL_CODE = rq.EXTERNAL_CODE,
+                    MSG_UID = rq.MSG_UID
+                };
+
+                /*
+                 * Data Format 체크
+                 */
+                if (StringExtensions.IsNullOrEmpty(rq.SHOP_CD)
+                    || rq.DATA == null
+                    || StringExtensions.IsNullOrEmpty(rq.DATA.TABLE_CD))
+                    result = EOKDcResultCode.전문_필수값_없음;
+                /*
+                 * 포스 마감 상태 체크
+                 */
+                else if (ObjectExtensions.ToInt(AppState.SchemaNames.GetSaleState()) != 1)
+                    result = EOKDcResultCode.포스_마감_상태;
+                else
+                {
+                    _ = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+                    // This is an order with every item and payment list empty. Submitting it only
+                    // opens or fetches the slip that is then closed.
+                    var request = new ReqOrderRequest
+                    {
+                        SHOP_CD = rq.SHOP_CD,
+                        COMMAND = rq.COMMAND,
+                        DATA = new ReqOrderRequest.ReqOrderData
+                        {
+                            TABLE_CD = rq.DATA.TABLE_CD,
+                            ORDER_INFO = new List<ReqOrderRequest.ReqOrderData.OrderInfo>(),
+                            CARD_INFO = new List<ReqOrderRequest.ReqOrderData.CardInfo>(),
+                            CASH_INFO = new List<ReqOrderRequest.ReqOrderData.CashInfo>(),
+                            EASYPAY_INFO = new List<ReqOrderRequest.ReqOrderData.EasypayInfo>(),
+                            ONLINE_PG_INFO = new List<ReqOrderRequest.ReqOrderData.OnlinePgInfo>(),
+                            CRM_INFO = new List<ReqOrderRequest.ReqOrderData.CrmInfo>()
+                        }
+                    };
+
+                    /*
+                     * 전표 닫기 전표 생성
+                     */
+                    result = await SubmitOrderAsync(request);
+                    // A table that already has an order is not an error here; clearing goes ahead
+                    // with its existing slip.
+                    if (result == EOKDcResultCode.SUCCESS || result == EOKDcResultCode.이미_주문이_된_테이블)
+                    {
+                        // A non-success result and a missing header both report 테이블_정리가_불가능한_상태,
+                        // so the caller sees one code for "cannot clear".
+                        var saleClose = await PrepareOrderContextAsync(request);
+                        result = saleClose.GetResultCode();
+                        if (result != EOKDcResultCode.SUCCESS)
+                        {
+                            result = EOKDcResultCode.테이블_정리가_불가능한_상태;
+                        }
+                        else if (saleClose.GetHeader() == null)
+                        {
+                            result = EOKDcResultCode.테이블_정리가_불가능한_상태;
+                        }
+                        else
+                        {
+                            bool bill;
+
+                            // Bill printing is decided in this order. The 인프라 and QR_ONLINE_PG
+                            // channels always print. Otherwise an explicit BILL_PRINT_YN of N or Y
+                            // in the request decides. Failing that, the per-channel setting keyed
+                            // by (EXTERNAL_CODE, BILL_PRINT_YN) decides, and a missing setting
+                            // counts as N.
+                            if (StringExtensions.ContainsAny(rq.EXTERNAL_CODE, new[] { eConstantMzs.인프라, eConstantMzs.QR_ONLINE_PG }, "true"))
+                                bill = true;
+                            else if (rq.DATA.BILL_PRINT_YN == eConstantMzs.N)
+                                bill = false;
+                            else if (rq.DATA.BILL_PRINT_YN == eConstantMzs.Y)
+                                bill = true;
+                            else if ((LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetAuthorizedConfigurations(), new Tuple<string, string>(rq.EXTERNAL_CODE, eConstantMzs.BILL_PRINT_YN)) ?? eConstantMzs.N) == eConstantMzs.Y)
+                                bill = true;
+                            else
+                                bill = false;
+
+                            // A return of 0 from CloseTableAsync means the table was not closed.
+                            // In that case nothing is sent to the copy-data target.
+                            if (await CloseTableAsync(saleClose, bill) == 0)
+                                result = EOKDcResultCode.테이블_정리가_불가능한_상태;
+                            else
+                            {
+                                var copyData = (global::App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
+                                copyData.SendTableSale(saleClose.GetHeader().TableSaleBytes());
+
+                                // The payment summary is sent only when sale setting 325 is "1". A
+                                // missing setting counts as "0".
+                                if ((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetSaleConfigurations(), 325) ?? "0") == "1")
+                                    copyData.SendPaymentSummary(saleClose.GetHeader().PaymentSummaryByDateByCrdcpByTime());
+                            }
+                        }
+                    }
+                }
+
+                rs.RESULT_CODE = ((int)result).ToString(App2.kr);
+                rs.RESULT_MSG = result.ToString().Replace('_', ' ');
+
+                return JObject.FromObject(rs, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+            }
+            catch (JsonSerializationException e)
+            {
+                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                result = EOKDcResultCode.JSON_파싱_에러;
+            }
+            catch (Exception e)
+            {
+                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                result = EOKDcResultCode.Unknown_Error;
+            }
+
+            return JObject.FromObject(new LannoVioZeroMqResponse()
+            {
+                COMMAND = message[eMZs.COMMAND].ToString(),
+                DIRECTION = eConstantMzs.정산,
+                EXTERNAL_CODE = message[eMZs.SOURCE].ToString(),
+                MSG_UID = message[eMZs.UID].ToString(),
+                RESULT_CODE = ((int)result).ToString(App2.kr),
+                RESULT_MSG = result.ToString().Replace('_', ' ')
+            }, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+        }
+
+        /// <summary>
+        /// The order is tagged QR_ONLINE_PG before booking. A later table clear from this channel
+        /// therefore always prints the bill.
+        /// </summary>
+        public async Task ProcessQrOrderAsync(QrOrdersShopPosIncompleteResponse.QrOrderData tableQrOrder)
+        {
+            var reqOrderRequest = tableQrOrder.LANNOVIO_DATA;
+
+            reqOrderRequest.EXTERNAL_CODE = eConstantMzs.QR_ONLINE_PG;
+
+            var result = await HandleOrderAsync(reqOrderRequest);
+
+            if (result != EOKDcResultCode.SUCCESS)
+            {
+                Logger.Log(string.Format(STG.OrderReturn, result), Logger.LogLevel.Fatal, false);
+
+                // A duplicate means the order is already in the till, so it is confirmed as
+                // complete like a success. Every other failure is rejected with its result name as
+                // the reason.
+                if (result != EOKDcResultCode.중복_주문)
+                {
+                    await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersCancelAsync(new QrOrdersCancelRequest()
+                    {
+                        SHOP_CD = reqOrderRequest.SHOP_CD,
+                        EXTERNAL_ORDER_DATE = reqOrderRequest.DATA.EXTERNAL_ORDER_DATE,
+                        EXTERNAL_ORDER_NO = reqOrderRequest.DATA.EXTERNAL_ORDER_NO,
+                        EXTERNAL_ORDER_SEQ = reqOrderRequest.DATA.EXTERNAL_ORDER_SEQ,
+                        CANCEL_TYPE = ETableQrCancelType.POS_REJECT.ToString(),
+                        REASON = result.ToString().Replace('_', ' '),
+                    });
+                }
+                else
+                {
+                    await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersShopPosCompleteAsync(new QrOrdersShopPosCompleteRequest()
+                    {
+                        SEQ_NO = tableQrOrder.SEQ_NO,
+                        EXTERNAL_ORDER_NO = reqOrderRequest.DATA.EXTERNAL_ORDER_NO,
+                        EXTERNAL_ORDER_SEQ = reqOrderRequest.DATA.EXTERNAL_ORDER_SEQ,
+                        ORDER_NO = reqOrderRequest.DATA.ORDER_NO
+                    });
+                }
+            }
+            else
+            {
+                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersShopPosCompleteAsync(new QrOrdersShopPosCompleteRequest()
+                {
+                    SEQ_NO = tableQrOrder.SEQ_NO,
+                    EXTERNAL_ORDER_NO = reqOrderRequest.DATA.EXTERNAL_ORDER_NO,
+                    EXTERNAL_ORDER_SEQ = reqOrderRequest.DATA.EXTERNAL_ORDER_SEQ,
+                    ORDER_NO = reqOrderRequest.DATA.ORDER_NO
+                });
+            }
+        }
+
+        /// <summary>
+        /// The payment is booked as an order only when IsTableOpenAsync returns false for this
+        /// approval date and SEQ_NO. This is the same pair stored below as APPR_DC_DATE and
+        /// APPR_DC_NO. When it returns true, result stays SUCCESS and the payment is confirmed
+        /// without booking anything.
+        /// </summary>
+        public async Task ProcessPaymentAsync(PaymentsPosIncompleteResponse.PaymentData paymentMessage)
+        {
+            var reqOrderRequest = new ReqOrderRequest
+            {
+                COMMAND = eRestSharp.주문_생성,
+                DIRECTION = eConstantMzs.주문,
+                EXTERNAL_CODE = eConstantMzs.인프라,
+                SHOP_CD = paymentMessage.SHOP_CD,
+                DATA = new ReqOrderRequest.ReqOrderData
+                {
+                    EXTERNAL_ORDER_NO = AppState.SchemaNames.GetBusinessDate() + paymentMessage.ORDER_NO,
+                    ORDER_NO = paymentMessage.ORDER_NO,
+                    TABLE_CD = paymentMessage.TABLE_CD,
+                    EASYPAY_INFO = new List<ReqOrderRequest.ReqOrderData.EasypayInfo>()
+                }
+            };
+
+            // Missing VAT, non-VAT, tip and instalment values default to "0". The other fields are
+            // copied as received.
+            reqOrderRequest.DATA.EASYPAY_INFO.Add(new ReqOrderRequest.ReqOrderData.EasypayInfo
+            {
+                APPR_DATE = paymentMessage.APPR_DATE,
+                APPR_TIME = paymentMessage.APPR_TIME,
+                APPR_NO = paymentMessage.APPR_NO,
+                APPR_REQ_AMT = paymentMessage.PAYMENT_AMT,
+                VAT_AMT = paymentMessage.VAT_AMT ?? "0",
+                NO_VAT_AMT = paymentMessage.NO_VAT_AMT ?? "0",
+                SVC_TIP_AMT = paymentMessage.SVC_TIP_AMT ?? "0",
+                INST_MM_CNT = paymentMessage.INST_MM_CNT ?? "0",
+                PAY_CARD_NO = paymentMessage.PAY_CARD_NO,
+                ISS_CRDCP_CD = paymentMessage.ISS_CRDCP_CD,
+                ISS_CRDCP_NM = paymentMessage.ISS_CRDCP_NM,
+                PUR_CRDCP_CD = paymentMessage.PUR_CRDCP_CD,
+                PUR_CRDCP_NM = paymentMessage.PUR_CRDCP_NM,
+                CRDCP_TERM_NO = paymentMessage.CRDCP_TERM_NO,
+                APPR_DC_NO = paymentMessage.SEQ_NO,
+                APPR_DC_DATE = paymentMessage.APPR_DATE,
+                PAY_TYPE = eConstantMzs.Y,
+                APPR_MSG = "QRpay",
+                PAYCP_CD = "T20"
+            });
+
+            // This starts as SUCCESS so that a skipped booking leads to the completion call, not a
+            // cancel.
+            var result = EOKDcResultCode.SUCCESS;
+
+            if (!await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default]).IsTableOpenAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
+            {
+                result = await HandleOrderAsync(reqOrderRequest);
+            }
+
+            // Any booking failure cancels the payment with head office as POS_REJECT, sending the
+            // result name as the reason.
+            if (result != EOKDcResultCode.SUCCESS)
+            {
+                Logger.Log(string.Format(STG.ServersFail, result), Logger.LogLevel.Fatal, false);
+
+                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsCancelAsync(new PaymentsCancelRequest()
+                {
+                    SHOP_CD = paymentMessage.SHOP_CD,
+                    APPR_DATE = paymentMessage.APPR_DATE,
+                    APPR_TIME = paymentMessage.APPR_TIME,
+                    APPR_NO = paymentMessage.APPR_NO,
+                    CANCEL_TYPE = ETableQrCancelType.POS_REJECT.ToString(),
+                    REASON = result.ToString().Replace('_', ' '),
+                });
+            }
+            else
+            {
+                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(new PaymentsPosCompleteRequest()
+                {
+                    SEQ_NO = paymentMessage.SEQ_NO
+                });
+            }
+        }
+    }
+}

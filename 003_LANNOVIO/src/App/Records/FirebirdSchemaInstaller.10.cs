@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using a;
+using App.Domain;
+using FirebirdSql.Data.FirebirdClient;
+using Records;
+
+namespace App.Records {
+    internal partial class FirebirdSchemaInstaller : FirebirdDataAccess {
+        private sealed partial class DcReasonListReader {
+            /// <summary>
+            /// Replaces the discount-reason list with a fresh one before reading, so reasons from
+            /// any earlier load are dropped rather than merged. When the reader returns no rows the
+            /// list is left empty, not null. Always returns 0; the count of rows read is not
+            /// reported.
+            /// </summary>
+            internal async Task<int> LoadDcReasonsAsync(FbDataReader reader) {
+                Context.MasterInfo.DCREASONCODE = new List<LANNOVIO._Clients._ZeroMq.MasterInfoResponse.MasterInfoData.DcReasonInfo>();
+                while (await reader.ReadAsync()) {
+                    // ReasonInfo is a member field, so after the loop it still holds the last
+                    // reason read. It keeps whatever it held before the call when no rows come
+                    // back. ToString on a database null gives an empty string here, not null.
+                    ReasonInfo = new LANNOVIO._Clients._ZeroMq.MasterInfoResponse.MasterInfoData.DcReasonInfo(){DC_REASON_CD = reader[ColumnNames.hut()].ToString(), DC_REASON_NM = reader[ColumnNames.htp()].ToString()};
+                    // Rows are added in reader order, and duplicate codes are kept as separate
+                    // entries.
+                    Context.MasterInfo.DCREASONCODE.Add(ReasonInfo);
+                }
+                return 0;
+            }
+        }
+        /// <summary>
+        /// Reads a single name value. When several rows come back, only the last one survives.
+        /// </summary>
+        private sealed class ReasonNameReader {
+            public string Name;
+            /// <summary>
+            /// Name is overwritten on every row, so a query returning three rows leaves the third
+            /// row's value. With no rows, Name keeps its previous value, which is null for a fresh
+            /// instance. Always returns 0.
+            /// </summary>
+            internal async Task<int> ReadNameAsync(FbDataReader reader) {
+                while (await reader.ReadAsync()) {
+                    Name = reader[ColumnNames.htv()].ToString();
+                }
+                return 0;
+            }
+        }
+        /// <summary>
+        /// Reads a single numeric code. As with the name reader, the last row wins.
+        /// </summary>
+        private sealed class CodeNumberReader {
+            public int Code;
+            /// <summary>
+            /// Code is overwritten per row, and with no rows it stays at its prior value, which is
+            /// 0 for a fresh instance. That means "no row" and a stored zero look the same to the
+            /// caller. Always returns 0.
+            /// </summary>
+            internal async Task<int> ReadCodeAsync(FbDataReader reader) {
+                while (await reader.ReadAsync()) {
+                    // The column is converted through ObjectExtensions.ToInt rather than a direct
+                    // cast, so the stored type does not need to be a 32-bit integer.
+                    Code = ObjectExtensions.ToInt(reader[ColumnNames.hqm()]);
+                }
+                return 0;
+            }
+        }
+        private sealed partial class DetailRecordReader {
+            /// <summary>
+            /// Must be set before ReadDetailRecordsAsync runs. Both the measurement record and the
+            /// QR settings of every row are written into this same report.
+            /// </summary>
+            public ReportData Details;
+            /// <summary>
+            /// Each row produces one measurement record and one table QR settings record, in that
+            /// order, both handed to Details. Always returns 0.
+            /// </summary>
+            internal async Task<int> ReadDetailRecordsAsync(FbDataReader reader) {
+                while (await reader.ReadAsync()) {
+                    // Details is read again on every row rather than once before the loop, so both
+                    // writes go to whatever Details holds at that moment.
+                    ReportData report = Details;
+                    // A new record is built per row, so no field carries over from one row to the
+                    // next.
+                    MeasurementRecord record = new MeasurementRecord();
+                    record.Label62 = reader[ColumnNames.epa()].ToString();
+                    record.Label59 = reader[ColumnNames.eva()].ToString();
+                    record.Label49 = reader[ColumnNames.hra()].ToString();
+                    record.Label53 = reader[ColumnNames.eoz()].ToString();
+                    record.Label20 = reader[ColumnNames.huu()].ToString();
+                    record.Label48 = reader[ColumnNames.hth()].ToString();
+                    record.Label34 = reader[ColumnNames.huv()].ToString();
+                    record.Measure51 = ObjectExtensions.ToDouble(reader[ColumnNames.huw()]);
+                    record.Measure49 = ObjectExtensions.ToDouble(reader[ColumnNames.hux()]);
+                    record.Measure44 = ObjectExtensions.ToDouble(reader[ColumnNames.hrg()]);
+                    record.Measure50 = ObjectExtensions.ToDouble(reader[ColumnNames.huy()]);
+                    record.Measure22 = ObjectExtensions.ToDouble(reader[ColumnNames.hqs()]);
+                    record.Measure53 = ObjectExtensions.ToDouble(reader[ColumnNames.huz()]);
+                    record.Measure52 = ObjectExtensions.ToDouble(reader[ColumnNames.hqt()]);
+                    record.Measure33 = ObjectExtensions.ToDouble(reader[ColumnNames.hva()]);
+                    record.Measure32 = ObjectExtensions.ToDouble(reader[ColumnNames.hvb()]);
+                    record.Measure27 = ObjectExtensions.ToDouble(reader[ColumnNames.hvc()]);
+                    record.Measure28 = ObjectExtensions.ToDouble(reader[ColumnNames.hvd()]);
+                    record.Measure41 = ObjectExtensions.ToDouble(reader[ColumnNames.hve()]);
+                    record.Measure1 = ObjectExtensions.ToDouble(reader[ColumnNames.hvf()]);
+                    record.Measure3 = ObjectExtensions.ToDouble(reader[ColumnNames.hvg()]);
+                    record.Measure54 = ObjectExtensions.ToDouble(reader[ColumnNames.hvh()]);
+                    record.Measure48 = ObjectExtensions.ToDouble(reader[ColumnNames.hvi()]);
+                    record.Measure47 = ObjectExtensions.ToDouble(reader[ColumnNames.hvj()]);
+                    record.Measure7 = ObjectExtensions.ToDouble(reader[ColumnNames.hvk()]);
+                    record.Measure29 = ObjectExtensions.ToDouble(reader[ColumnNames.hvl()]);
+                    record.Measure42 = ObjectExtensions.ToDouble(reader[ColumnNames.hvm()]);
+                    record.Label6 = reader[ColumnNames.hvn()].ToString();
+                    record.Label3 = reader[ColumnNames.hvo()].ToString();
+                    record.Measure8 = ObjectExtensions.ToDouble(reader[ColumnNames.hvp()]);
+                    record.Measure13 = ObjectExtensions.ToDouble(reader[ColumnNames.hvq()]);
+                    record.Measure18 = ObjectExtensions.ToDouble(reader[ColumnNames.hvr()]);
+                    record.Measure16 = ObjectExtensions.ToDouble(reader[ColumnNames.hvs()]);
+                    record.Measure10 = ObjectExtensions.ToDouble(reader[ColumnNames.hvt()]);
+                    record.Measure12 = ObjectExtensions.ToDouble(reader[ColumnNames.hvu()]);
+                    record.Measure20 = ObjectExtensions.ToDouble(reader[ColumnNames.hvv()]);
+                    record.Measure17 = ObjectExtensions.ToDouble(reader[ColumnNames.hvw()]);
+                    record.Measure11 = ObjectExtensions.ToDouble(reader[ColumnNames.hvx()]);
+                    record.Measure15 = ObjectExtensions.ToDouble(reader[ColumnNames.hvy()]);
+                    record.Measure14 = ObjectExtensions.ToDouble(reader[ColumnNames.hvz()]);
+                    record.Measure39 = ObjectExtensions.ToDouble(reader[ColumnNames.hwa()]);
+                    record.Measure40 = ObjectExtensions.ToDouble(reader[ColumnNames.hwb()]);
+                    record.Measure2 = ObjectExtensions.ToDouble(reader[ColumnNames.hwc()]);
+                    // These five fields are integers, read through ToInt, unlike the surrounding
+                    // double measures.
+                    record.quantity52 = ObjectExtensions.ToInt(reader[ColumnNames.hwd()]);
+                    record.quantity12 = ObjectExtensions.ToInt(reader[ColumnNames.hwe()]);
+                    record.quantity22 = ObjectExtensions.ToInt(reader[ColumnNames.hwf()]);
+                    record.quantity32 = ObjectExtensions.ToInt(reader[ColumnNames.hwg()]);
+                    record.quantity42 = ObjectExtensions.ToInt(reader[ColumnNames.hwh()]);
+                    record.Label37 = reader[ColumnNames.hrp()].ToString();
+                    record.Label29 = reader[ColumnNames.ffe()].ToString();
+                    record.Label47 = reader[ColumnNames.hwi()].ToString();
+                    record.Label2 = reader[ColumnNames.hss()].ToString();
+                    record.Label61 = reader[ColumnNames.hwj()].ToString();
+                    record.Label60 = reader[ColumnNames.hwk()].ToString();
+                    record.Label9 = reader[ColumnNames.hwl()].ToString();
+                    record.Label54 = reader[ColumnNames.hwm()].ToString();
+                    record.Label38 = reader[ColumnNames.hre()].ToString();
+                    record.Label5 = reader[ColumnNames.hwn()].ToString();
+                    record.Label45 = reader[ColumnNames.hwo()].ToString();
+                    record.Label10 = reader[ColumnNames.hwp()].ToString();
+                    record.Label11 = reader[ColumnNames.hwq()].ToString();
+                    record.Label46 = reader[ColumnNames.hwr()].ToString();
+                    record.Label27 = reader[ColumnNames.hws()].ToString();
+                    record.Label21 = reader[ColumnNames.hwt()].ToString();
+                    record.Label19 = reader[ColumnNames.hwu()].ToString();
+                    record.Label17 = reader[ColumnNames.hwv()].ToString();
+                    record.Label24 = reader[ColumnNames.hww()].ToString();
+                    record.Label26 = reader[ColumnNames.hwx()].ToString();
+                    record.Label23 = reader[ColumnNames.hwy()].ToString();
+                    record.Label22 = reader[ColumnNames.hwz()].ToString();
+                    record.Label14 = reader[ColumnNames.hxa()].ToString();
+                    record.Label13 = reader[ColumnNames.hxb()].ToString();
+                    record.Label12 = reader[ColumnNames.hxc()].ToString();
+                    record.Label15 = reader[ColumnNames.hxd()].ToString();
+                    record.Label16 = reader[ColumnNames.hxe()].ToString();
+                    record.Label63 = reader[ColumnNames.hxf()].ToString();
+                    record.Label56 = reader[ColumnNames.hxg()].ToString();
+                    record.Measure38 = ObjectExtensions.ToDouble(reader[ColumnNames.hxh()]);
+                    record.Measure37 = ObjectExtensions.ToDouble(reader[ColumnNames.hxi()]);
+                    record.Label57 = reader[ColumnNames.hxj()].ToString();
+                    record.Label58 = reader[ColumnNames.hxk()].ToString();
+                    record.Measure5 = ObjectExtensions.ToDouble(reader[ColumnNames.hst()]);
+                    record.Label52 = reader[ColumnNames.hxl()].ToString();
+                    record.Label1 = reader[ColumnNames.hxm()].ToString();
+                    record.Label41 = reader[ColumnNames.hxn()].ToString();
+                    record.Measure30 = ObjectExtensions.ToDouble(reader[ColumnNames.hxo()]);
+                    record.Measure35 = ObjectExtensions.ToDouble(reader[ColumnNames.hxp()]);
+                    record.Measure4 = ObjectExtensions.ToDouble(reader[ColumnNames.hxq()]);
+                    record.Measure6 = ObjectExtensions.ToDouble(reader[ColumnNames.hxr()]);
+                    record.Label4 = reader[ColumnNames.hsu()].ToString();
+                    record.Measure9 = ObjectExtensions.ToDouble(reader[ColumnNames.hxs()]);
+                    record.Label51 = reader[ColumnNames.hxt()].ToString();
+                    record.Label50 = reader[ColumnNames.hxu()].ToString();
+                    record.Label55 = reader[ColumnNames.hxv()].ToString();
+                    record.Measure45 = ObjectExtensions.ToDouble(reader[ColumnNames.hxw()]);
+                    record.Measure46 = ObjectExtensions.ToDouble(reader[ColumnNames.hxx()]);
+                    record.Measure19 = ObjectExtensions.ToDouble(reader[ColumnNames.hxy()]);
+                    record.Label33 = reader[ColumnNames.hxz()].ToString();
+                    record.Label31 = reader[ColumnNames.hya()].ToString();
+                    record.Label32 = reader[ColumnNames.hyb()].ToString();
+                    record.Measure36 = ObjectExtensions.ToDouble(reader[ColumnNames.hyc()]);
+                    record.Measure21 = ObjectExtensions.ToDouble(reader[ColumnNames.hyd()]);
+                    record.Label42 = reader[ColumnNames.hye()].ToString();
+                    record.Label43 = reader[ColumnNames.hyf()].ToString();
+                    record.Label44 = reader[ColumnNames.hyg()].ToString();
+                    record.Label40 = reader[ColumnNames.hyh()].ToString();
+                    record.Label39 = reader[ColumnNames.hyi()].ToString();
+                    record.Label28 = reader[ColumnNames.hyj()].ToString();
+                    record.Measure34 = ObjectExtensions.ToDouble(reader[ColumnNames.hyk()]);
+                    record.Label25 = reader[ColumnNames.hyl()].ToString();
+                    record.Label18 = reader[ColumnNames.hym()].ToString();
+                    record.Measure31 = ObjectExtensions.ToDouble(reader[ColumnNames.hyn()]);
+                    record.Measure25 = ObjectExtensions.ToDouble(reader[ColumnNames.hyo()]);
+                    record.Measure43 = ObjectExtensions.ToDouble(reader[ColumnNames.hyp()]);
+                    record.Label35 = reader[ColumnNames.hyq()].ToString();
+                    record.Measure23 = ObjectExtensions.ToDouble(reader[ColumnNames.hyr()]);
+                    record.Measure24 = ObjectExtensions.ToDouble(reader[ColumnNames.hys()]);
+                    record.Label7 = reader[ColumnNames.hyt()].ToString();
+                    record.Label8 = reader[ColumnNames.hyu()].ToString();
+                    record.Label30 = reader[ColumnNames.hyv()].ToString();
+                    record.Measure26 = ObjectExtensions.ToDouble(reader[ColumnNames.hyw()]);
+                    record.Label36 = reader[ColumnNames.hyx()].ToString();
+                    // The record is passed to the report before the QR settings for the same row
+                    // are built. How repeated calls over several rows combine is up to ReportData.
+                    report.SetMeasurementRecord(record);
+                    // This is the same Details reference as the report above. The separate local
+                    // does not point at a different report.
+                    ReportData qrReport = Details;
+                    TableQrSettings settings = new TableQrSettings();
+                    // The first three lines reuse the columns that fill Label62, Label59 and
+                    // Label49, and Line12 and Line13 reuse those behind Label61 and Label60. A
+                    // change to any of those columns therefore affects both records.
+                    settings.Line1 = reader[ColumnNames.epa()].ToString();
+                    settings.Line2 = reader[ColumnNames.eva()].ToString();
+                    settings.Line3 = reader[ColumnNames.hra()].ToString();
+                    settings.Line4 = reader[ColumnNames.hyy()].ToString();
+                    settings.Line5 = reader[ColumnNames.evj()].ToString();
+                    settings.Line6 = reader[ColumnNames.hyz()].ToString();
+                    settings.Line7 = reader[ColumnNames.hza()].ToString();
+                    settings.Line8 = reader[ColumnNames.htq()].ToString();
+                    settings.Line9 = reader[ColumnNames.euw()].ToString();
+                    settings.Line10 = reader[ColumnNames.hzb()].ToString();
+                    settings.Line11 = reader[ColumnNames.hrb()].ToString();
+                    settings.Line12 = reader[ColumnNames.hwj()].ToString();
+                    settings.Line13 = reader[ColumnNames.hwk()].ToString();
+                    settings.Line14 = reader[ColumnNames.hzc()].ToString();
+                    // Sent once per row, right after the measurement record for the same row.
+                    qrReport.SetTableQrSettings(settings);
+                }
+                return 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,481 @@
+namespace App.Records
+{
+    #region ⚙ Using Super Star Dependencies and NameSpaces..........!
+    using a;
+    using App.Domain;
+    using FirebirdSql.Data.FirebirdClient;
+    using LANNOVIO._Clients._RestSharp.TableQr.OrdersShopRequest;
+    using LANNOVIO._Clients._ZeroMq;
+    using System;
+    using System.Collections.Generic;
+    using System.Text;
+    using System.Threading.Tasks;
+    #endregion
+
+    /// <summary>
+    /// پروسه های دسترسی به پایگاه داده محلی
+    /// </summary>
+    internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
+    {
+        #region ⚙ Functions For Create New Primary Key !!!
+        private async Task<string> SqlFunc_NEWPID(string TableName)
+        {
+            var _Text = ColumnNames.ems();
+
+            try
+            {
+                using (var dbConPid = new FbConnection(connectionString))
+                {
+                    await dbConPid.OpenAsync();
+                    var SQL = new StringBuilder()
+                        .AppendLine(ColumnNames.ghv())
+                        .AppendLine(ColumnNames.ghw())
+                        .AppendLine(ColumnNames.ghx())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.ghz())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gia())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gib())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gic())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gid())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gie())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gif())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gig())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gih())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gii())
+                        .AppendLine(ColumnNames.ghy())
+                        .AppendLine(ColumnNames.gij())
+                        .AppendLine(ColumnNames.gik())
+                        ;
+
+                    await ExecuteWithRetryAsync(SQL.ToString(), dbConPid, null, null, async (dbres) =>
+                    {
+                        var rows = 0;
+                        while (await dbres.ReadAsync())
+                        {
+                            _Text = dbres[ColumnNames.gsc()].ToString();
+                            rows++;
+                        }
+                        return rows;
+                    }, 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+            }
+
+            return _Text;
+        }
+        #endregion
+
+        #region ⚙ Functions For Run Order Commands By Date Range !!!
+        private async Task<int> SqlOrdStats_Up(string commandName, string dateFrom, string dateTo)
+        {
+            var r = 0;
+            var filterText = ColumnNames.ems();
+            var sqlText = ColumnNames.ems();
+
+            switch (commandName)
+            {
+                case var name when name == ColumnNames.fjd():
+                    filterText = ColumnNames.gil();
+                    sqlText += ColumnNames.gim();
+                    sqlText += ColumnNames.gin();
+                    break;
+                case var name when name == ColumnNames.fje():
+                    filterText = ColumnNames.gio();
+                    break;
+                case var name when name == ColumnNames.fjf():
+                    filterText = ColumnNames.gip();
+                    break;
+                case var name when name == ColumnNames.fjg():
+                    filterText = ColumnNames.giq();
+                    break;
+                case var name when name == ColumnNames.fjh():
+                    filterText = ColumnNames.gir();
+                    break;
+                case var name when name == ColumnNames.fji():
+                    filterText = ColumnNames.gis();
+                    break;
+                case var name when name == ColumnNames.fjj():
+                    filterText = ColumnNames.git();
+                    sqlText += ColumnNames.giu();
+                    break;
+                case var name when name == ColumnNames.fjk():
+                    filterText = ColumnNames.giv();
+                    break;
+                case var name when name == ColumnNames.fjl():
+                    filterText = ColumnNames.giw();
+                    break;
+                case var name when name == ColumnNames.fjm():
+                    filterText = ColumnNames.gix();
+                    break;
+                case var name when name == ColumnNames.fjn():
+                    filterText = ColumnNames.giy();
+                    break;
+                case var name when name == ColumnNames.fjo() || name == ColumnNames.fjp():
+                    sqlText = ColumnNames.giz();
+                    sqlText += ColumnNames.gja();
+                    sqlText += ColumnNames.gjb();
+                    sqlText += ColumnNames.gjc();
+                    sqlText += ColumnNames.gjd();
+                    sqlText += ColumnNames.gje();
+                    sqlText += ColumnNames.gjf();
+                    sqlText += ColumnNames.gjg();
+                    sqlText += ColumnNames.gjh();
+                    sqlText += ColumnNames.gji();
+                    sqlText = string.Concat(sqlText, ColumnNames.gjj(), dateFrom, ColumnNames.fhf());
+                    sqlText = string.Concat(sqlText, ColumnNames.gjk(), dateTo, ColumnNames.fhf());
+                    break;
+                default:
+                    return 0;
+            }
+
+            try
+            {
+                using (var dbcon = new FbConnection(connectionString))
+                {
+                    await dbcon.OpenAsync();
+                    var SQL = commandName.StartsWith(ColumnNames.fjo())
+                        ? new StringBuilder(sqlText)
+                        : new StringBuilder()
+                            .AppendLine(ColumnNames.foq())
+                            .AppendLine(ColumnNames.gjl())
+                            .AppendLine(string.Concat(ColumnNames.gjm(), filterText))
+                            .AppendLine(ColumnNames.fov())
+                            .AppendLine(string.Concat(ColumnNames.gjn(), dateFrom, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gjo(), dateTo, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gjp(), sqlText));
+
+                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, (dbres) => Task.Run(
+                        () => { r = dbres.RecordsAffected; return r; }), 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+            }
+
+            return r;
+        }
+        #endregion
+
+        #region ⚙ Functions For Get Orders With DetailsRow !!!
+        private async Task<List<OrderDetailInfo>> SqlOrdFetchShop(DechShopOrdState dSt, string orderStNo, string email,
+            string userGuid)
+        {
+            var OrdersInfo = new List<OrderDetailInfo>();
+            try
+            {
+                using (var dbcon = new FbConnection(connectionString))
+                {
+                    await dbcon.OpenAsync();
+                    var SQL = new StringBuilder()
+                        .AppendLine(ColumnNames.foq())
+                        .AppendLine(ColumnNames.gjq())
+                        .AppendLine(ColumnNames.gjr())
+                        .AppendLine(ColumnNames.gjs())
+                        .AppendLine(ColumnNames.gjt())
+                        .AppendLine(ColumnNames.gju())
+                        .AppendLine(ColumnNames.gjv())
+                        .AppendLine(ColumnNames.gjw())
+                        .AppendLine(ColumnNames.gjx())
+                        .AppendLine(ColumnNames.gjy())
+                        .AppendLine(ColumnNames.gjz())
+                        .AppendLine(ColumnNames.gka())
+                        .AppendLine(ColumnNames.gkb())
+                        .AppendLine(ColumnNames.gkc())
+                        .AppendLine(ColumnNames.gbh())
+                        .AppendLine(ColumnNames.ggk())
+                        .AppendLine(ColumnNames.frb())
+                        .AppendLine(ColumnNames.gkd())
+                        .AppendLine(ColumnNames.gbh())
+                        .AppendLine(ColumnNames.gke())
+                        .AppendLine(ColumnNames.frb())
+                        .AppendLine(ColumnNames.gkf())
+                        .AppendLine(ColumnNames.fov())
+                        .AppendLine(string.Concat(ColumnNames.gkg(), email, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gkh(), userGuid, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gki(), orderStNo, ColumnNames.fhf()))
+                        .AppendLine(ColumnNames.fyg())
+                        .AppendLine(ColumnNames.fqb())
+                        .AppendLine(ColumnNames.gkj())
+                        .AppendLine(ColumnNames.gkk())
+                        .AppendLine(ColumnNames.gkl())
+                        .AppendLine(ColumnNames.gkm())
+                        .AppendLine(ColumnNames.gkn())
+                        .AppendLine(ColumnNames.gko())
+                        .AppendLine(ColumnNames.gkp())
+                        .AppendLine(ColumnNames.gkq())
+                        .AppendLine(ColumnNames.fqa())
+                        .AppendLine(ColumnNames.fqb())
+                        .AppendLine(ColumnNames.gko())
+                        .AppendLine(ColumnNames.gkq());
+
+                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, async (dbres) =>
+                    {
+                        while (await dbres.ReadAsync())
+                        {
+                            OrdersInfo.Add(new OrderDetailInfo
+                            {
+                                ORDER_GUID = dbres[ColumnNames.gts()].ToString(),
+                                ORDER_NO = dbres[ColumnNames.gtt()].ToString(),
+                                ORDER_DATE_PERSIAN = dbres[ColumnNames.gtu()].ToString(),
+                                ORDER_STATUS = dbres[ColumnNames.gtv()].ToString(),
+                                ORDER_STATUSND = dbres[ColumnNames.gtw()],
+                                ORDER_QUANTITIY = dbres[ColumnNames.gtx()],
+                                ORDER_TOTPRICE = dbres[ColumnNames.gty()],
+                                ORDER_TOTDISCPRICE = dbres[ColumnNames.gtz()],
+                                ORDER_TOTDISCAMOUNT = dbres[ColumnNames.gua()],
+                                ORDER_TOTAMOUNT = dbres[ColumnNames.gub()],
+                                ORDER_TOTROW = dbres[ColumnNames.guc()],
+                                ORDER_APPROVED = dbres[ColumnNames.gud()],
+                                ORDER_PAYED = dbres[ColumnNames.gue()],
+                                ORDER_PAYAMOUNT = dbres[ColumnNames.guf()],
+                                ORDER_REMAINAMOUNT = dbres[ColumnNames.gug()],
+                                ORDER_DELIVERY = dbres[ColumnNames.guh()],
+                                ORDER_DELIVERYCO = dbres[ColumnNames.gui()],
+                                ORDER_DELIVERYCND = dbres[ColumnNames.guj()],
+                                ORDER_TOTALWEIGHT = dbres[ColumnNames.guk()],
+                                ORDER_PAYTYPENO = dbres[ColumnNames.gul()].ToString(),
+                                PAYMENT_METHOD = dbres[ColumnNames.gum()].ToString(),
+                                STR_PAYBACK = dbres[ColumnNames.gun()],
+                                ID_PAYBACK = dbres[ColumnNames.guo()],
+                                STR_DISCOUNT = dbres[ColumnNames.gup()],
+                                ID_DISCOUNT = dbres[ColumnNames.guq()],
+                                PAYMENT_LINES = dbres[ColumnNames.gur()]
+                            });
+                        }
+                        return OrdersInfo.Count;
+                    }, 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+            }
+
+            return OrdersInfo;
+        }
+        #endregion
+
+        #region ⚙ Functions For Fech Get User Orderds Is Soldiered !!!
+        private async Task<List<OrderInfoData>> SqlOrdGetAll(int rowidOrd, string orderGuid, string modelGuid,
+            string groupGuid, string colorGuid, string orderStNo, string statusNo)
+        {
+            var OrdersInfo = new List<OrderInfoData>();
+            try
+            {
+                using (var dbcon = new FbConnection(connectionString))
+                {
+                    await dbcon.OpenAsync();
+                    var SQL = new StringBuilder()
+                        .AppendLine(ColumnNames.gkr())
+                        .AppendLine(ColumnNames.gks())
+                        .AppendLine(ColumnNames.gkt())
+                        .AppendLine(ColumnNames.gku())
+                        .AppendLine(ColumnNames.gkv())
+                        .AppendLine(ColumnNames.gkw())
+                        .AppendLine(ColumnNames.gkx())
+                        .AppendLine(ColumnNames.gky())
+                        .AppendLine(ColumnNames.gkz())
+                        .AppendLine(ColumnNames.fwn())
+                        .AppendLine(ColumnNames.gbh())
+                        .AppendLine(ColumnNames.fwq())
+                        .AppendLine(ColumnNames.frb())
+                        .AppendLine(ColumnNames.gla())
+                        .AppendLine(ColumnNames.glb())
+                        .AppendLine(ColumnNames.glc())
+                        .AppendLine(ColumnNames.gbh())
+                        .AppendLine(ColumnNames.gld())
+                        .AppendLine(ColumnNames.gle())
+                        .AppendLine(ColumnNames.glf())
+                        .AppendLine(ColumnNames.glg())
+                        .AppendLine(ColumnNames.glh())
+                        .AppendLine(ColumnNames.gli())
+                        .AppendLine(ColumnNames.glj())
+                        .AppendLine(ColumnNames.glk())
+                        .AppendLine(ColumnNames.gll())
+                        .AppendLine(ColumnNames.glm())
+                        .AppendLine(ColumnNames.gln())
+                        .AppendLine(ColumnNames.glo())
+                        .AppendLine(ColumnNames.glp())
+                        .AppendLine(ColumnNames.glq())
+                        .AppendLine(ColumnNames.glr())
+                        .AppendLine(string.Concat(ColumnNames.gls(), orderGuid, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.glt(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.glu(), modelGuid, ColumnNames.fhf()) : ColumnNames.ems())
+                        .AppendLine(ColumnNames.glv())
+                        .AppendLine(ColumnNames.glw())
+                        .AppendLine(ColumnNames.glx())
+                        .AppendLine(ColumnNames.gly())
+                        .AppendLine(ColumnNames.glz())
+                        .AppendLine(ColumnNames.gma())
+                        .AppendLine(ColumnNames.gmb())
+                        .AppendLine(ColumnNames.gmc())
+                        .AppendLine(ColumnNames.gmd())
+                        .AppendLine(ColumnNames.gme())
+                        .AppendLine(ColumnNames.gmf())
+                        .AppendLine(ColumnNames.gmg())
+                        .AppendLine(ColumnNames.frb())
+                        .AppendLine(ColumnNames.gmh())
+                        .AppendLine(ColumnNames.gmi())
+                        .AppendLine(ColumnNames.gmj())
+                        .AppendLine(ColumnNames.fov())
+                        .AppendLine(string.Concat(ColumnNames.gmk(), orderGuid, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gml(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(groupGuid) && !string.Equals(groupGuid, ColumnNames.esi(), StringComparison.OrdinalIgnoreCase)
+                            ? string.Concat(ColumnNames.gmn(), groupGuid, ColumnNames.fhf())
+                            : ColumnNames.gmm())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(colorGuid)
+                            ? string.Concat(ColumnNames.gmp(), colorGuid, ColumnNames.fhf())
+                            : StringExtensions.IsNullOrEmpty(orderStNo) ? ColumnNames.gmo() : ColumnNames.ems())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(statusNo) ? string.Concat(ColumnNames.gmq(), statusNo, ColumnNames.fhf()) : ColumnNames.ems())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.gmr(), modelGuid, ColumnNames.fhf()) : ColumnNames.ems())
+                        .AppendLine(ColumnNames.fqa())
+                        .AppendLine(ColumnNames.fqb())
+                        .AppendLine(ColumnNames.gms());
+
+                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, async (dbres) =>
+                    {
+                        while (await dbres.ReadAsync())
+                        {
+                            ++rowidOrd;
+                            OrdersInfo.Add(new OrderInfoData
+                            {
+                                ROWNUM = rowidOrd,
+                                ORDER_GUID = dbres[ColumnNames.gxb()].ToString(),
+                                ORDER_NO = dbres[ColumnNames.gxc()].ToString(),
+                                ORDER_DATE_PERSIAN = dbres[ColumnNames.gxd()].ToString(),
+                                ORDER_STATUS = dbres[ColumnNames.gxe()].ToString(),
+                                CUST = dbres[ColumnNames.gxf()].ToString(),
+                                FIRST_NAME = dbres[ColumnNames.gxg()].ToString(),
+                                LAST_NAME = dbres[ColumnNames.gxh()].ToString(),
+                                DATA_F = dbres[ColumnNames.gxi()].ToString(),
+                                MODEL_GUID = dbres[ColumnNames.gxj()].ToString(),
+                                MODEL_NO = dbres[ColumnNames.gxk()].ToString(),
+                                ORDER_QUANTITIY = dbres[ColumnNames.gxl()],
+                                ORDER_TOTPRICE = dbres[ColumnNames.gxm()],
+                                ORDER_TOTDISCPRICE = dbres[ColumnNames.gxn()],
+                                ORDER_TOTDISCAMOUNT = dbres[ColumnNames.gxo()],
+                                ORDER_TOTAMOUNT = dbres[ColumnNames.gxp()],
+                                ORDER_TOTROW = dbres[ColumnNames.gxq()],
+                                CUR_CODE = dbres[ColumnNames.gxr()].ToString(),
+                                ORDER_PAYED = dbres[ColumnNames.gxs()],
+                                ORDER_PAYAMOUNT = dbres[ColumnNames.gxt()],
+                                ORDER_REMAINAMOUNT = dbres[ColumnNames.gxu()],
+                                ORDER_STATUSND = dbres[ColumnNames.gxv()],
+                                ORDER_DELIVERY = dbres[ColumnNames.gxw()],
+                                ORDER_DELIVCOST = dbres[ColumnNames.gxx()].ToString(),
+                                ORDER_TOTALWEIGHT = dbres[ColumnNames.gxy()],
+                                ORDER_DESCRIBE = dbres[ColumnNames.gxz()].ToString(),
+                                ORDER_ADRESS = dbres[ColumnNames.gya()].ToString(),
+                                ORDER_CARRIERCO = dbres[ColumnNames.gyb()].ToString(),
+                                ORDER_CARRIERCND = dbres[ColumnNames.gyc()].ToString(),
+                                ORDER_PAYTYPENO = dbres[ColumnNames.gyd()].ToString(),
+                                PAYMENT_METHOD = dbres[ColumnNames.gye()].ToString()
+                            });
+                        }
+                        return OrdersInfo.Count;
+                    }, 0);
+
+                    foreach (var order in OrdersInfo)
+                    {
+                        SQL = new StringBuilder()
+                            .AppendLine(ColumnNames.foq())
+                            .AppendLine(ColumnNames.gmt())
+                            .AppendLine(ColumnNames.gmu())
+                            .AppendLine(ColumnNames.gmv())
+                            .AppendLine(ColumnNames.gmw())
+                            .AppendLine(ColumnNames.gmx())
+                            .AppendLine(ColumnNames.gmy())
+                            .AppendLine(ColumnNames.gmz())
+                            .AppendLine(ColumnNames.gna())
+                            .AppendLine(ColumnNames.gnb())
+                            .AppendLine(ColumnNames.gnc())
+                            .AppendLine(ColumnNames.gnd())
+                            .AppendLine(ColumnNames.gne())
+                            .AppendLine(ColumnNames.gnf())
+                            .AppendLine(ColumnNames.gng())
+                            .AppendLine(ColumnNames.gnh())
+                            .AppendLine(ColumnNames.gni())
+                            .AppendLine(ColumnNames.gnj())
+                            .AppendLine(ColumnNames.gnk())
+                            .AppendLine(ColumnNames.gnl())
+                            .AppendLine(rowidOrd == 1 ? ColumnNames.gnm() : ColumnNames.ems())
+                            .AppendLine(ColumnNames.gnn())
+                            .AppendLine(ColumnNames.gno())
+                            .AppendLine(ColumnNames.gkc())
+                            .AppendLine(ColumnNames.gbh())
+                            .AppendLine(ColumnNames.ggk())
+                            .AppendLine(ColumnNames.frb())
+                            .AppendLine(ColumnNames.gnp())
+                            .AppendLine(ColumnNames.gnq())
+                            .AppendLine(ColumnNames.gbh())
+                            .AppendLine(ColumnNames.gnr())
+                            .AppendLine(ColumnNames.frb())
+                            .AppendLine(ColumnNames.gns())
+                            .AppendLine(ColumnNames.gnt())
+                            .AppendLine(ColumnNames.gbh())
+                            .AppendLine(ColumnNames.gke())
+                            .AppendLine(ColumnNames.frb())
+                            .AppendLine(ColumnNames.gnu())
+                            .AppendLine(ColumnNames.gnv())
+                            .AppendLine(ColumnNames.fov())
+                            .AppendLine(string.Concat(ColumnNames.gnw(), orderGuid, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gnx(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gny(), order.ORDER_NO, ColumnNames.fhf()))
+                            .AppendLine(!StringExtensions.IsNullOrEmpty(orderStNo) ? string.Concat(ColumnNames.gnz(), orderStNo, ColumnNames.fhf()) : ColumnNames.ems())
+                            .AppendLine(ColumnNames.fyg())
+                            .AppendLine(ColumnNames.fqb())
+                            .AppendLine(ColumnNames.gkj())
+                            .AppendLine(ColumnNames.gkk())
+                            .AppendLine(ColumnNames.gkm())
+                            .AppendLine(ColumnNames.gkn())
+                            .AppendLine(ColumnNames.gkq())
+                            .AppendLine(ColumnNames.goa())
+                            .AppendLine(ColumnNames.gdg())
+                            .AppendLine(ColumnNames.gkp())
+                            .AppendLine(ColumnNames.gob())
+                            .AppendLine(ColumnNames.gko())
+                            .AppendLine(ColumnNames.goc())
+                            .AppendLine(rowidOrd == 1 ? ColumnNames.god() : ColumnNames.ems())
+                            .AppendLine(ColumnNames.goe())
+                            .AppendLine(rowidOrd != 1 && StringExtensions.IsNullOrEmpty(orderStNo) ? ColumnNames.gof() : ColumnNames.ems())
+                            .AppendLine(ColumnNames.fqa())
+                            .AppendLine(ColumnNames.fqb())
+                            .AppendLine(ColumnNames.gog())
+                            .AppendLine(ColumnNames.goh())
+                            .AppendLine(ColumnNames.goi());
+
+                        await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, async (dbres) =>
+                        {
+                            var rows = 0;
+                            while (await dbres.ReadAsync())
+                            {
+                                rows++;
+                            }
+                            return rows;
+                        }, 0);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+            }
+
+            return OrdersInfo;
+        }
+        #endregion
+    }
+}

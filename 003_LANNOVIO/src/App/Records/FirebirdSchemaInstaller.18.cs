@@ -1,0 +1,62 @@
+using App.Domain;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace App.Records {
+    internal partial class FirebirdSchemaInstaller : FirebirdDataAccess {
+        /// <summary>
+        /// Загрузка КД по ИВТР
+        /// </summary>
+        public async Task<Int32> SaveIvtrAsync(String firstValue, String secondValue, String thirdValue) {
+            Int32 count = 0;
+            String text = DateTime.Now.ToString(a.ColumnNames.etg());
+
+            using (var connection = new FirebirdSql.Data.FirebirdClient.FbConnection(connectionString)) {
+                try {
+                    await connection.OpenAsync();
+
+                    using (var transaction = connection.BeginTransaction()) {
+                        try {
+                            StringBuilder sb = new StringBuilder()
+                                .AppendLine(a.ColumnNames.gxp())
+                                .AppendLine(a.ColumnNames.gxq())
+                                .AppendLine(a.ColumnNames.gxr())
+                                .AppendLine(a.ColumnNames.gxs())
+                                .AppendLine(a.ColumnNames.gxt())
+                                .AppendLine(a.ColumnNames.gxu())
+                                .AppendLine(a.ColumnNames.gxv())
+                                .AppendLine(a.ColumnNames.gxw())
+                                .AppendLine(a.ColumnNames.few())
+                                .AppendLine(a.ColumnNames.gxx() + AppState.SchemaNames.aue() + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + (firstValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxz())
+                                .AppendLine(a.ColumnNames.gxy() + (secondValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + (thirdValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + text + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + text + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gya())
+                                .AppendLine(a.ColumnNames.few())
+                                ;
+
+                            count = await ExecuteWithRetryAsync(sb.ToString(), connection, transaction);
+
+                            if (count > 0)
+                                transaction.Commit();
+                        }
+                        catch (Exception ex) {
+                            Logger.rk(String.Format(a.ColumnNames.gyb(), ex), Logger.LogLevel.Error);
+                        }
+                    }
+                }
+                catch (Exception ex) {
+                    Logger.rk(String.Format(a.ColumnNames.frg(), ex), Logger.LogLevel.Error);
+                }
+            }
+
+            return count;
+        }
+    }
+}

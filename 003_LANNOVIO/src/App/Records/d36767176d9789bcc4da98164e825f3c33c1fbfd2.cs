@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using App.Domain;
+using FirebirdSql.Data.FirebirdClient;
+using LANNOVIO._Clients._CopyData;
+
+namespace App.Records
+{
+    internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
+    {
+        /// <summary>
+        /// Stores an operation result with its entries, items and records in one transaction.
+        /// </summary>
+        /// <param name="_oResult"></param>
+        /// <returns>true when the main record was written</returns>
+        public async Task<bool> SaveOperationResultAsync(OperationResult _oResult)
+        {
+            ReaderBinder _oBinder = new ReaderBinder();
+            _oBinder.Result = _oResult;
+            _oBinder.HasRecord = false;
+            try
+            {
+                using (FbConnection _oDbConn = new FbConnection(this.connectionString))
+                {
+                    await _oDbConn.OpenAsync();
+                    // The inner catch logs failures inside the transaction and the outer one logs
+                    // failures opening the connection. Neither rethrows, so callers only see the
+                    // returned flag.
+                    try
+                    {
+                        using (FbTransaction _oDbTransaction = _oDbConn.BeginTransaction())
+                        {
+                            await this.ExecuteWithRetryAsync(App2.ColumnNames.ResultInsertSql(), _oDbConn, _oDbTransaction,
+                                _oBinder.BindParametersAsync, _oBinder.ReadRowsAsync, 0);
+
+                            // The entries, items and records are inserted, and the transaction
+                            // committed, only when the main insert left HasRecord true. Otherwise
+                            // the using block ends without Commit and nothing from this call is
+                            // kept.
+                            if (_oBinder.HasRecord)
+                            {
+                                foreach (LabelOptions _oEntry in _oResult.GetEntries())
+                                {
+                                    ItemBinder _oItemBinder = new ItemBinder();
+                                    _oItemBinder.Owner = _oBinder;
+                                    _oItemBinder.Item = _oEntry;
+                                    await this.ExecuteWithRetryAsync(App2.ColumnNames.EntryInsertSql(), _oDbConn, _oDbTransaction,
+                                        _oItemBinder.BindItemAsync, null, 0);
+                                }
+
+                                foreach (TextOptions _oItem in _oResult.GetItems())
+                                {
+                                    SourceBinder _oSourceBinder = new SourceBinder();
+                                    _oSourceBinder.Owner = _oBinder;
+                                    _oSourceBinder.Source = _oItem;
+                                    await this.ExecuteWithRetryAsync(App2.ColumnNames.ItemInsertSql(), _oDbConn, _oDbTransaction,
+                                        _oSourceBinder.BindSourceAsync, null, 0);
+                                }
+
+                                foreach (Profile _oRecord in _oResult.GetRecords())
+                                {
+                                    SaleContext _oSaleContext = new SaleContext();
+                                    _oSaleContext.Owner = _oBinder;
+                                    _oSaleContext.Target = _oRecord;
+                                    await this.ExecuteWithRetryAsync(App2.ColumnNames.RecordInsertSql(), _oDbConn, _oDbTransaction,
+                                        _oSaleContext.BindTargetAsync, null, 0);
+                                }
+
+                                _oDbTransaction.Commit();
+                            }
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), LogLevel.Error, false);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), LogLevel.Error, false);
+            }
+            // After any failure this is the flag as it stood then. It is false when the main
+            // insert was not reached.
+            return _oBinder.HasRecord;
+        }
+
+
+        /// <summary>
+        /// Stores report data in one transaction, committed only when rows were written.
+        /// </summary>
+        /// <param name="_oReport"></param>
+        /// <returns>number of records written</returns>
+        public async Task<int> SaveReportDataAsync(ReportData _oReport)
+        {
+            SaleCommands _oCommands = new SaleCommands();
+            _oCommands.Product = _oReport;
+            _oCommands.RecordCount = 0;
+            try
+            {
+                using (FbConnection _oDbConn = new FbConnection(this.connectionString))
+                {
+                    await _oDbConn.OpenAsync();
+                    try
+                    {
+                        using (FbTransaction _oDbTransaction = _oDbConn.BeginTransaction())
+                        {
+                            await this.ExecuteWithRetryAsync(App2.ColumnNames.ReportInsertSql(), _oDbConn, _oDbTransaction,
+                                _oCommands.ExecuteAsync, _oCommands.ReadRowsAsync, 0);
+
+                            // With no rows written the transaction is left uncommitted and is
+                            // discarded when disposed.
+                            if (_oCommands.RecordCount > 0)
+                            {
+                                _oDbTransaction.Commit();
+                            }
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), LogLevel.Error, false);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), LogLevel.Error, false);
+            }
+            // Errors are logged rather than thrown, so a failed save shows up here as whatever
+            // count was reached, zero when nothing ran.
+            return _oCommands.RecordCount;
+        }
+    }
+}
+namespace App.Domain
+{
+    internal class CopyDataSender
+    {
+        /// <summary>
+        /// Target application of queued messages.
+        /// </summary>
+        protected ECopyDataTargetType TargetType { get; set; }
+
+        #region ***BINARY COPIES WITH EXTERNAL APPLICATIONS***
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
+        public static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, uint wParam, ref CopyDataStruct ms);
+        [DllImport("user32.dll")]
+        public static extern IntPtr FindWindow(string lpClassName, string IpWindowName);
+
+        /// <summary>
+        /// Define identifier
+        /// </summary>
+        private readonly uint idToIdentifyOKPublisher = 74;
+
+        /// <summary>
+        /// Messages waiting to be sent, each with its target application.
+        /// </summary>
+        private readonly Queue<Tuple<ECopyDataTargetType /*To*/, string /*Message..*/>> queueOfConfetti = new Queue<Tuple<ECopyDataTargetType /*To*/, string/*..*/>>();
+
+        /// <summary>
+        /// Starts the background queue processor.
+        /// </summary>
+        internal CopyDataSender()
+        {
+            // Each instance starts its own endless polling loop. It is never stopped or awaited.
+            Task.Run(async () => await ProcessQueueAsync());
+        }
+
+        // Add message to the queue for the current target application
+        internal async Task QueueMessageAsync(string message)
+        {
+            await Task.Run(() =>
+            {
+                // TargetType is read when the message is queued, so changing it later does not
+                // redirect messages already waiting.
+                Tuple<ECopyDataTargetType, string> parcel = new Tuple<ECopyDataTargetType, string>(TargetType, message);
+
+                // The processing loop takes this lock for a whole send, so enqueuing waits while a
+                // message is being delivered.
+                lock (queueOfConfetti) //only one nozzle at a time
+                {
+                    queueOfConfetti.Enqueue(parcel);
+                }
+            }
+            );
+        }
+        #endregion
+
+        internal void AppendLog(string message)
+        {
+            // Appends one message per line to the file in the application folder, creating the
+            // file when it is missing.
+            using (StreamWriter writer = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, App2.ColumnNames.PendingMessagesFileName()), true))
+            {
+                writer.WriteLine(message);
+                Logger.Write(App2.ColumnNames.PendingMessagePrefix() + message, LogLevel.Debug, false);
+            }
+        }
+
+        /// <summary>
+        /// Sends queued messages to their target windows, for as long as the application runs.
+        /// </summary>
+        /// <returns></returns>
+        private async Task ProcessQueueAsync()
+        {
+            Logger.Write(App2.ColumnNames.QueueWaitingMessage(), LogLevel.Debug, false);
+
+            while (true)
+            {
+                lock (queueOfConfetti)
+                {
+                    try
+                    {
+                        if (queueOfConfetti.Count > 0)
+                        {
+                            Tuple<ECopyDataTargetType, string/*message*/> package = queueOfConfetti.Dequeue();
+
+                            // The window is found by its title. This is the target's enum name
+                            // with underscores turned into spaces, so a member A_B matches a
+                            // window titled "A B".
+                            var targetSleepenInside =
+                                CopyDataSender.FindWindow(null, package.Item1.ToString().Replace('_', ' '));
+                            if (targetSleepenInside == IntPtr.Zero)
+                            {
+                                Logger.Write(string.Format(App2.ColumnNames.WindowNotFoundFormat(), package.Item1), LogLevel.Error, false);
+                                // An undeliverable message is removed from the queue and kept only
+                                // in the pending file.
+                                this.AppendLog(message: package.Item2);
+                                // This skips the delay below, so messages for missing windows are
+                                // drained without pausing.
+                                continue;
+                            }
+
+                            // DataTag carries the target's enum value as an integer, so receivers
+                            // can tell which target a message was meant for.
+                            CopyDataStruct
+                            streamsManipulator = new CopyDataStruct
+                            {
+                                DataTag = (IntPtr)((int)package.Item1),
+                                DataLength = package.Item2.Length,
+                                DataPayload = package.Item2
+                            };
+                            Logger.Write(App2.ColumnNames.SendingMessagePrefix() + package.Item2 + App2.ColumnNames.SendingTargetSeparator() + package.Item1.ToString().Replace('_', ' '), LogLevel.Debug, false);
+                            // SendMessage blocks until the target window has handled the message,
+                            // and the queue lock is held all that time.
+                            CopyDataSender.SendMessage(targetSleepenInside, this.idToIdentifyOKPublisher, 0, ref streamsManipulator);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        // By this point the message has already been dequeued, so a send that
+                        // throws leaves it only in this log entry.
+                        Logger.Write(string.Format(App2.ColumnNames.CopyDataErrorFormat(), e), LogLevel.Error, false);
+                    }
+                }
+
+                // Polls every 10 ms whether or not the queue is empty.
+                await Task.Delay(10).ConfigureAwait(true);
+            }
+        }
+        /// <summary>
+        /// The field order here must match the layout the receiving window reads.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct CopyDataStruct
+        {
+            public IntPtr DataTag;
+            public int DataLength;
+            /// <summary>
+            /// The payload is marshalled as a single-byte string pointer.
+            /// </summary>
+            [MarshalAs(UnmanagedType.LPStr)]
+            public string DataPayload;
+        }
+    }
+}

@@ -1,0 +1,408 @@
+using a;
+
+namespace Records
+{
+    /// <summary>
+    /// Holds one measurement as 13 double values and 14 string values, each reached through its own
+    /// getter and setter method. No setter validates, converts or rejects its input.
+    /// </summary>
+    internal class MeasurementRecord2:App.Domain.RecordBase
+    {
+        /// <summary>
+        /// The numeric fields have no initializer, so each starts at 0.0 until its setter is
+        /// called. A value that was never set reads the same as one explicitly set to zero.
+        /// </summary>
+        private double numericValue01;
+        private double numericValue02;
+        private double numericValue03;
+        private double numericValue04;
+        private double numericValue05;
+        private double numericValue06;
+        private double numericValue07;
+        private double numericValue08;
+        private double numericValue09;
+        private double numericValue10;
+        private double numericValue11;
+        private double numericValue12;
+        private double numericValue13;
+
+        /// <summary>
+        /// Each text field calls ColumnNames.ems() separately, once per field, for every new
+        /// instance. C# runs field initializers in declaration order, before the base RecordBase
+        /// constructor and before this constructor's body. So any code in RecordBase's constructor
+        /// already sees these fourteen defaults in place.
+        /// </summary>
+        private string textValue01 = ColumnNames.ems();
+        private string textValue02 = ColumnNames.ems();
+        private string textValue03 = ColumnNames.ems();
+        private string textValue04 = ColumnNames.ems();
+        private string textValue05 = ColumnNames.ems();
+        private string textValue06 = ColumnNames.ems();
+        private string textValue07 = ColumnNames.ems();
+        private string textValue08 = ColumnNames.ems();
+        private string textValue09 = ColumnNames.ems();
+        private string textValue10 = ColumnNames.ems();
+        private string textValue11 = ColumnNames.ems();
+        private string textValue12 = ColumnNames.ems();
+        private string textValue13 = ColumnNames.ems();
+        private string textValue14 = ColumnNames.ems();
+
+        /// <summary>
+        /// There is no setup here beyond the field initializers above. A new record holds the
+        /// shared text default in every text field and 0.0 in every numeric field.
+        /// </summary>
+        public MeasurementRecord2()
+        {
+        }
+
+        /// <summary>
+        /// SpecialName changes nothing for C# callers here. These are ordinary methods called with
+        /// parentheses, as in TextValue01(), not properties.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue01()
+        {
+            return this.textValue01;
+        }
+
+        /// <summary>
+        /// Stores the reference as given, including null or an empty string. After
+        /// SetTextValue01(null), TextValue01() returns null rather than the default from
+        /// ColumnNames.ems(). The same holds for every text setter in this class.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue01(string obj)
+        {
+            this.textValue01 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue01()
+        {
+            return this.numericValue01;
+        }
+
+        /// <summary>
+        /// Any double is kept unchanged, including NaN, negative values and infinities. The same
+        /// holds for every numeric setter in this class.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue01(double obj)
+        {
+            this.numericValue01 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue02()
+        {
+            return this.textValue02;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue02(string obj)
+        {
+            this.textValue02 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue02()
+        {
+            return this.numericValue02;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue02(double obj)
+        {
+            this.numericValue02 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue03()
+        {
+            return this.textValue03;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue03(string obj)
+        {
+            this.textValue03 = obj;
+        }
+
+        /// <summary>
+        /// The numbering of the text and numeric members does not follow their order in the file.
+        /// TextValue03 and TextValue04 come before NumericValue03, so a member's position cannot be
+        /// worked out from its number.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue04()
+        {
+            return this.textValue04;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue04(string obj)
+        {
+            this.textValue04 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue03()
+        {
+            return this.numericValue03;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue03(double obj)
+        {
+            this.numericValue03 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue04()
+        {
+            return this.numericValue04;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue04(double obj)
+        {
+            this.numericValue04 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue05()
+        {
+            return this.numericValue05;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue05(double obj)
+        {
+            this.numericValue05 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue06()
+        {
+            return this.numericValue06;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue06(double obj)
+        {
+            this.numericValue06 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue07()
+        {
+            return this.numericValue07;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue07(double obj)
+        {
+            this.numericValue07 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue05()
+        {
+            return this.textValue05;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue05(string obj)
+        {
+            this.textValue05 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue06()
+        {
+            return this.textValue06;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue06(string obj)
+        {
+            this.textValue06 = obj;
+        }
+
+        /// <summary>
+        /// NumericValue08, 09 and 10 sit between TextValue06 and TextValue07. Keep this in mind
+        /// when matching members to positions by scanning the file.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue08()
+        {
+            return this.numericValue08;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue08(double obj)
+        {
+            this.numericValue08 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue09()
+        {
+            return this.numericValue09;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue09(double obj)
+        {
+            this.numericValue09 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue10()
+        {
+            return this.numericValue10;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue10(double obj)
+        {
+            this.numericValue10 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue07()
+        {
+            return this.textValue07;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue07(string obj)
+        {
+            this.textValue07 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue11()
+        {
+            return this.numericValue11;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue11(double obj)
+        {
+            this.numericValue11 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue08()
+        {
+            return this.textValue08;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue08(string obj)
+        {
+            this.textValue08 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue09()
+        {
+            return this.textValue09;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue09(string obj)
+        {
+            this.textValue09 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue10()
+        {
+            return this.textValue10;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue10(string obj)
+        {
+            this.textValue10 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue11()
+        {
+            return this.textValue11;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue11(string obj)
+        {
+            this.textValue11 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue12()
+        {
+            return this.textValue12;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue12(string obj)
+        {
+            this.textValue12 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue13()
+        {
+            return this.textValue13;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue13(string obj)
+        {
+            this.textValue13 = obj;
+        }
+
+        /// <summary>
+        /// TextValue14 is the last text member, yet NumericValue12 and NumericValue13 follow it.
+        /// </summary>
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal string TextValue14()
+        {
+            return this.textValue14;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetTextValue14(string obj)
+        {
+            this.textValue14 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue12()
+        {
+            return this.numericValue12;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue12(double obj)
+        {
+            this.numericValue12 = obj;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal double NumericValue13()
+        {
+            return this.numericValue13;
+        }
+
+        [global::System.Runtime.CompilerServices.SpecialName]
+        internal void SetNumericValue13(double obj)
+        {
+            this.numericValue13 = obj;
+        }
+
+    }
+}
