@@ -16,6 +16,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ZeroMQ;
+using a;
 
 namespace App.Domain
 {

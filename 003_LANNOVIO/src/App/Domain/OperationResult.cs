@@ -7,7 +7,7 @@ namespace App.Domain {
     /// Result of an operation sent over the message channel. The three lists start empty, and the
     /// setters store whatever list they are given, so a list can become null.
     /// </summary>
-    class OperationResult
+    public class OperationResult
     {
 
         private EOKDcResultCode error_code;

@@ -8,6 +8,7 @@ using App.Records;
 using LANNOVIO._Clients._CopyData;
 using LANNOVIO._Clients._RestSharp.TableQr;
 using LANNOVIO._Clients._ZeroMq;
+using a;
 
 namespace App.Domain
 {

@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using LANNOVIO._Clients._ZeroMq;
 using System;
 using System.Threading.Tasks;
+using a;
 
 namespace App.Domain {
     public partial class OrderDispatcher {

@@ -45,7 +45,7 @@ namespace App.Domain
                 result = await HandleReturnAsync(rq);
                 // RESULT_CODE is the enum's numeric value. RESULT_MSG is its name with underscores
                 // turned into spaces, so Unknown_Error is sent as "Unknown Error".
-                rs.RESULT_CODE = ((int)result).ToString(App2.kr);
+                rs.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
                 rs.RESULT_MSG = result.ToString().Replace('_', ' ');
 
                 // Null properties are left out of the reply rather than written as null.
@@ -71,7 +71,7 @@ namespace App.Domain
                 DIRECTION = eConstantMzs.정산,
                 EXTERNAL_CODE = message[eMZs.SOURCE].ToString(),
                 MSG_UID = message[eMZs.UID].ToString(),
-                RESULT_CODE = ((int)result).ToString(App2.kr),
+                RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr),
                 RESULT_MSG = result.ToString().Replace('_', ' ')
             }, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
         }
@@ -187,7 +187,7 @@ namespace App.Domain
                     }
                 }
 
-                rs.RESULT_CODE = ((int)result).ToString(App2.kr);
+                rs.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
                 rs.RESULT_MSG = result.ToString().Replace('_', ' ');
 
                 return JObject.FromObject(rs, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
@@ -209,7 +209,7 @@ namespace App.Domain
                 DIRECTION = eConstantMzs.정산,
                 EXTERNAL_CODE = message[eMZs.SOURCE].ToString(),
                 MSG_UID = message[eMZs.UID].ToString(),
-                RESULT_CODE = ((int)result).ToString(App2.kr),
+                RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr),
                 RESULT_MSG = result.ToString().Replace('_', ' ')
             }, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
         }

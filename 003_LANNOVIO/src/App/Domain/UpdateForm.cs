@@ -69,18 +69,18 @@ namespace App.Domain
 		private bool checkUpdates()
 		{
 			bool retBool = false;
-			string TmpString = ColumnNames.EMPTY();
-			string versionJsonStr = ColumnNames.EMPTY();
-			string getModelKind = ColumnNames.EMPTY();
+			string TmpString = ColumnNames.EMPTY;
+			string versionJsonStr = ColumnNames.EMPTY;
+			string getModelKind = ColumnNames.EMPTY;
 			StringBuilder sectionValue_1 = new StringBuilder();
 			StringBuilder sectionValue_2 = new StringBuilder();
 			StringBuilder sectionValue_3 = new StringBuilder();
 			JObject obj = new JObject();
 			try {
 				Logger.Write(ColumnNames.APP_CHECKUPDATE_START(), Logger.LogLevel.Debug, false);
-				GetPrivateProfileString(ColumnNames.INI_KEY(), ColumnNames.INI_KEY_CP(), ColumnNames.EMPTY(), sectionValue_1, 128, ColumnNames.INI_FILE_PATH());
-				GetPrivateProfileString(ColumnNames.INI_KEY(), ColumnNames.INI_KEY_ST(), ColumnNames.EMPTY(), sectionValue_2, 128, ColumnNames.INI_FILE_PATH());
-				GetPrivateProfileString(ColumnNames.INI_KEY(), ColumnNames.INI_KEY_NO(), ColumnNames.EMPTY(), sectionValue_3, 128, ColumnNames.INI_FILE_PATH());
+				GetPrivateProfileString(ColumnNames.INI_KEY(), ColumnNames.INI_KEY_CP(), ColumnNames.EMPTY, sectionValue_1, 128, ColumnNames.INI_FILE_PATH());
+				GetPrivateProfileString(ColumnNames.INI_KEY(), ColumnNames.INI_KEY_ST(), ColumnNames.EMPTY, sectionValue_2, 128, ColumnNames.INI_FILE_PATH());
+				GetPrivateProfileString(ColumnNames.INI_KEY(), ColumnNames.INI_KEY_NO(), ColumnNames.EMPTY, sectionValue_3, 128, ColumnNames.INI_FILE_PATH());
 				if(sectionValue_1.ToString().Contains(ColumnNames.MAT_KEY_1()) || sectionValue_1.ToString().Contains(ColumnNames.MAT_KEY_2()))
 				{
 					getModelKind = ColumnNames.MAT_WORD();
@@ -116,7 +116,7 @@ namespace App.Domain
 						{
 							Logger.Write(ColumnNames.START_UPDATE(), Logger.LogLevel.Debug, false);
 
-							string tmpHash = ColumnNames.EMPTY();
+							string tmpHash = ColumnNames.EMPTY;
 
 							FileInfo checkFile;
 							string appStartPath = (System.Windows.Forms.Application.StartupPath);
@@ -142,7 +142,7 @@ namespace App.Domain
 										Logger.Write(string.Format(ColumnNames.EXIST_VERSION_FILE(), tmpHash), Logger.LogLevel.Debug, false);
 										//比較対象のファイルが存在していたら
 										//ハッシュを比較し、異なっていたらDL、同じならスルー
-										if(BitConverter.ToString(MD5.Create().ComputeHash(checkFile.OpenRead())).Replace(ColumnNames.HASH_SEPARATOR(), ColumnNames.EMPTY()).ToUpperInvariant().CompareTo(S.GetDetails().GetFiles()[fileCnt].GetHash()) != 0)
+										if(BitConverter.ToString(MD5.Create().ComputeHash(checkFile.OpenRead())).Replace(ColumnNames.HASH_SEPARATOR(), ColumnNames.EMPTY).ToUpperInvariant().CompareTo(S.GetDetails().GetFiles()[fileCnt].GetHash()) != 0)
 										{
 											Logger.Write(ColumnNames.DIFFERENT_VERSION(), Logger.LogLevel.Debug, false);
 											Logger.Write(string.Format(ColumnNames.CTX_DL_DIFFERENCE_FILE(), S.GetDetails().GetFiles()[fileCnt].GetFileName()), Logger.LogLevel.Debug, false);
@@ -180,8 +180,8 @@ namespace App.Domain
 		//	サーバーから最新の情報を取得する
 		private string createWebRequest(string stram)
 		{
-			string apiServerPath = ColumnNames.EMPTY();
-			string retStr = ColumnNames.EMPTY();
+			string apiServerPath = ColumnNames.EMPTY;
+			string retStr = ColumnNames.EMPTY;
 			try {
 				Logger.Write(ColumnNames.APP_CREATE_WEBREQUEST() + stram, Logger.LogLevel.Debug, false);
 				//server
@@ -279,7 +279,7 @@ namespace App.Domain
 			try {
 				//変更されたダウンロード状況をステータス バーに表示
 				ProgressDL.Value = 0;
-				AddressLabel.Text = ColumnNames.EMPTY();
+				AddressLabel.Text = ColumnNames.EMPTY;
 				ModelName.Text = ColumnNames.DL_END_MSG();
 			} catch(Exception ex) {
 				Logger.Write(ColumnNames.APP_EXCEPTION() + ex.ToString(), Logger.LogLevel.Error, false);
@@ -306,7 +306,7 @@ namespace App.Domain
 		{
 			try {
 				Logger.Write(ColumnNames.FUNC_LAUNCH_START(), Logger.LogLevel.Debug, false);
-				string updateBatFileContents = ColumnNames.EMPTY();
+				string updateBatFileContents = ColumnNames.EMPTY;
 				string tempBatFile = ColumnNames.UPDATE_BAT_PATH();
 				string appPath = System.Windows.Forms.Application.ExecutablePath;
 				string appStartPath = System.Windows.Forms.Application.StartupPath;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Threading.Tasks;
 using App.Domain;
 using FirebirdSql.Data.FirebirdClient;
-using LANNOVIO._Clients._ZeroMq.OrderSaleAllCallback.OrderSaleAllData;
+using static LANNOVIO._Clients._ZeroMq.OrderSaleAllCallback.OrderSaleAllData;
 using ColumnNames = App2.ColumnNames;
 
 namespace App.Records
@@ -210,11 +210,6 @@ namespace App.Records
 				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return count;
-		}
-
-		private static string EscapeLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

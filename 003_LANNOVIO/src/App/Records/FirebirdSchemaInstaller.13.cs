@@ -1,10 +1,11 @@
 using App.Domain;
 using FirebirdSql.Data.FirebirdClient;
-using LANNOVIO._Clients._ZeroMq.MasterInfoResponse;
+using static LANNOVIO._Clients._ZeroMq.MasterInfoResponse;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
+using a;
 
 namespace App.Records
 {

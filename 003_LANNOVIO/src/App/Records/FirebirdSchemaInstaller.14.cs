@@ -4,7 +4,7 @@ namespace App.Records
     using a;
     using App.Domain;
     using FirebirdSql.Data.FirebirdClient;
-    using LANNOVIO._Clients._RestSharp.TableQr.OrdersShopRequest;
+    using static LANNOVIO._Clients._RestSharp.TableQr.OrdersShopRequest;
     using LANNOVIO._Clients._ZeroMq;
     using System;
     using System.Collections.Generic;

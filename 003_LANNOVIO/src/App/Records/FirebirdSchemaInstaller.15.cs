@@ -15,7 +15,7 @@ namespace App.Records
         /// connection, in that order. It never throws for database errors; on failure it returns
         /// the partly or wholly empty result.
         /// </summary>
-        public override async Task<ReportData> LoadReportDataAsync(string userName, string host, string databasePath)
+        public async Task<ReportData> LoadReportDataAsync(string userName, string host, string databasePath)
         {
             var writer = new DetailRecordReader
             {
@@ -296,7 +296,7 @@ namespace App.Records
         /// Returns the latest key found for the given email. If the query fails or finds no row,
         /// the default value set on the reader is returned unchanged.
         /// </summary>
-        public override async Task<string> GetLastKeyAsync(string email)
+        public async Task<string> GetLastKeyAsync(string email)
         {
             var writer = new KeyReader
             {
@@ -336,7 +336,7 @@ namespace App.Records
         /// own try and catch, so a failure in one step is logged and the method still returns the
         /// settings gathered so far, which may be null.
         /// </summary>
-        public override async Task<Invoice> LoadInvoiceAsync(string firstName, string lastName, string login, string role, string code, string title, string reference)
+        public async Task<Invoice> LoadInvoiceAsync(string firstName, string lastName, string login, string role, string code, string title, string reference)
         {
             // Settings starts as null, so the following check is always true and the settings
             // query always runs.

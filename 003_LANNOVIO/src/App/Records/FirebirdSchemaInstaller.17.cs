@@ -11,11 +11,6 @@ namespace App.Records
 {
     internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public async Task<StoreInfoResponse.StoreInfoData> LoadStoreInfoAsync()
         {
             var holder = new StoreInfoHolder();

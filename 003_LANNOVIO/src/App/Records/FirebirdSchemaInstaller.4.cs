@@ -5,6 +5,7 @@ using LANNOVIO._Clients._ZeroMq;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using a;
 using ShopCornerInfo = LANNOVIO._Clients._ZeroMq.StoreInfoResponse.StoreInfoData.ShopCornerInfo;
 using KitchenFloorInfo = LANNOVIO._Clients._ZeroMq.StoreInfoResponse.StoreInfoData.KitchenFloorInfo;
 using PosInfo = LANNOVIO._Clients._ZeroMq.StoreInfoResponse.StoreInfoData.PosInfo;

@@ -8,7 +8,7 @@ namespace App.Records
 {
 		using App.Domain;
 		using FirebirdSql.Data.FirebirdClient;
-		using LANNOVIO._Clients._ZeroMq.MasterInfoResponse;
+		using static LANNOVIO._Clients._ZeroMq.MasterInfoResponse;
 
 		internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
 		{
@@ -274,26 +274,8 @@ namespace App.Records
 
 		    private sealed partial class DcReasonListReader
 		    {
-			    public MasterInfoData.DcReasonInfo DcReason;
-			    public LoadContext Owner;
-
-			    internal async Task<int> LoadDcReasonsAsync(FbDataReader reader)
-			    {
-				    // DC_CD_INFO is not created or cleared here. It must already exist, and each
-				    // call appends to what it holds.
-				    while (await reader.ReadAsync())
-				    {
-					    this.DcReason = new MasterInfoData.DcReasonInfo()
-					    {
-						    DC_CD = reader[App2.ColumnNames.huf()].ToString(),
-						    DC_NM = reader[App2.ColumnNames.hti()].ToString(),
-						    DC_KIND_CD = reader[App2.ColumnNames.huh()].ToString(),
-						    USE_YN = reader[App2.ColumnNames.htd()].ToString()
-					    };
-					    this.Owner.MasterInfo.DC_CD_INFO.Add(this.DcReason);
-				    }
-				    return 0;
-			    }
+			    public MasterInfoData.DcReasonInfo ReasonInfo;
+			    public LoadContext Context;
 		    }
 		}
 }

@@ -1,9 +1,11 @@
+using InstallData = App.Domain.ReportData;
 using System;
 using System.Text;
 using System.Threading.Tasks;
 using App.Domain;
 using FirebirdSql.Data.FirebirdClient;
 using Records;
+using a;
 
 namespace App.Records
 {
@@ -1039,8 +1041,8 @@ namespace App.Records
                                     pageStep.Page = preferences;
                                     pageStep.Page.SetText9(pageStep.Context.Sender.Connection.Measurement.Label49);
 
-                                    string status = ColumnNames.DefaultStatus;
-                                    pageStep.Key = ColumnNames.DefaultStatus;
+                                    string status = ColumnNames.DefaultStatus();
+                                    pageStep.Key = ColumnNames.DefaultStatus();
                                     string currentStatus = pageStep.Page.GetText10();
                                     if (currentStatus == ColumnNames.Status1)
                                     {
@@ -1102,7 +1104,7 @@ namespace App.Records
                                         query = new StringBuilder()
                                             .AppendLine(ColumnNames.PreferencesUpdate)
                                             .AppendLine(ColumnNames.PreferencesUpdateLine)
-                                            .AppendLine(string.Concat(ColumnNames.PreferencesUpdateDate, DateTime.Now.ToString(ColumnNames.DateTimeFormat), ColumnNames.ValueEnd))
+                                            .AppendLine(string.Concat(ColumnNames.PreferencesUpdateDate, DateTime.Now.ToString(ColumnNames.DateTimeFormat()), ColumnNames.ValueEnd))
                                             .AppendLine(ColumnNames.WhereClause)
                                             .AppendLine(string.Concat(ColumnNames.PreferencesUpdateCondition1, pageStep.Page.GetText14(), ColumnNames.ValueEnd))
                                             .AppendLine(string.Concat(ColumnNames.PreferencesUpdateCondition2, pageStep.Page.GetText9(), ColumnNames.ValueEnd))
@@ -1132,7 +1134,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format(ColumnNames.ConnectionErrorFormat, ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.ConnectionErrorFormat(), ex), Logger.LogLevel.Error, false);
             }
 
             return result;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using App.Domain;
 using FirebirdSql.Data.FirebirdClient;
-using LANNOVIO._Clients._RestSharp.TableQr.OrdersShopRequest;
+using static LANNOVIO._Clients._RestSharp.TableQr.OrdersShopRequest;
 using LANNOVIO._Clients._ZeroMq;
 
 namespace App.Records

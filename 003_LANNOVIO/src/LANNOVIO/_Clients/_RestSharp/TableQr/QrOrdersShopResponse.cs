@@ -15,5 +15,17 @@ namespace LANNOVIO._Clients._RestSharp.TableQr
         }
 
         #endregion
+
+        // Types of the unused parameters of OrderDispatcher.requestSendTableOrder; nothing reads a member of them.
+        public class QrOrdersShopData
+        {
+            public class CartListInfo
+            {
+            }
+
+            public class OrderSheet
+            {
+            }
+        }
     }
 }

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+namespace App.Domain
+{
+    public class FlaggedWorker : BackgroundWorker
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace App.Domain
+{
+    public static class Logger
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace App.Domain
+{
+    public class MixedOptions
+    {
+    }
+
+    public class TextOptions
+    {
+    }
+
+    public class LabelOptions
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace LANNOVIO.MIVEVO.Objects
+{
+    public static class MiveVoEnum
+    {
+        public enum EOKDcDirectionType
+        {
+            TO,
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Records
+{
+    public class JournalRecord
+    {
+    }
+}
