@@ -1,0 +1,13 @@
+namespace App.Domain
+{
+    /// <summary>
+    /// Stands in for a string table the first commit calls but does not hold. Each member gives
+    /// back its own name only; the members are those the sources call, in the form they call them.
+    /// </summary>
+    public static class eMZs
+    {
+        public const string COMMAND = "COMMAND";
+        public const string SOURCE = "SOURCE";
+        public const string UID = "UID";
+    }
+}

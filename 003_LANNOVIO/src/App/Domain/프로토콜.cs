@@ -1,0 +1,14 @@
+namespace App.Domain
+{
+    /// <summary>
+    /// Stands in for a string table the first commit calls but does not hold. Each member gives
+    /// back its own name only; the members are those the sources call, in the form they call them.
+    /// </summary>
+    public static class 프로토콜
+    {
+        public const string 로션맥주 = "로션맥주";
+        public const string 오이볶음맛 = "오이볶음맛";
+        public const string 중간매운맛 = "중간매운맛";
+        public const string 짜장매운볶음맛 = "짜장매운볶음맛";
+    }
+}
