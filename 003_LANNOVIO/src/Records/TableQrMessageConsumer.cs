@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using a;
 using App.Domain;
 using Newtonsoft.Json.Linq;
+using RabbitMQ.Client;
 using LANNOVIO._Clients._RabbitMq.TableQr;
 using LANNOVIO._Clients._RestSharp.TableQr;
 
@@ -16,12 +17,12 @@ namespace Records
     {
         internal TableQrMessageConsumer(string posNo)
             : base(
-                posNo,
+                ColumnNames.TableQrIp,
                 new[] {5671, 5672},
                 true,
-                ColumnNames.TableQrIp,
                 ColumnNames.TableQrId,
-                ColumnNames.TableQrPassword
+                ColumnNames.TableQrPassword,
+                posNo
             )
         {
             // Declaring and binding run off the constructor thread, so the consumer may not be
@@ -47,46 +48,46 @@ namespace Records
                     // The command is rewritten before dispatch so the inner payload carries the
                     // calling command rather than the call command.
                     request.DATA.LANNOVIO_DATA.COMMAND = ColumnNames.COMMAND_TABLE_QR_STAFF_CALLING;
-                    OrderDispatcher.GetInstance().ProcessTableQrStaffCalling(request.DATA.LANNOVIO_DATA);
+                    OrderDispatcher.zs().OnZeroMq_CallEmployee(request.DATA.LANNOVIO_DATA);
                 }
                 else if (command == ColumnNames.COMMAND_TABLE_QR_FIND_TABLE_ORDER)
                 {
                     var findTableOrder = jObj.ToObject<TableQrFindTableOrder>();
-                    OrderDispatcher.GetInstance().ProcessTableQrFindTableOrder(findTableOrder.DATA.SHOP_CD, findTableOrder.DATA.TABLE_CD, findTableOrder.DATA.SALE_DATE, findTableOrder.DATA.ORDER_NO, findTableOrder.DATA.ORDER_SEQ_NO);
+                    OrderDispatcher.SyncOrdersAsync(findTableOrder.DATA.SHOP_CD, findTableOrder.DATA.TABLE_CD, findTableOrder.DATA.ORDER_NO, findTableOrder.DATA.SALE_DATE, findTableOrder.DATA.ORDER_SEQ_NO);
                 }
                 else if (command == ColumnNames.COMMAND_TABLE_QR_ORDER)
                 {
                     var tableQrOrder = jObj.ToObject<TableQrLannovioOrder>();
                     // The queue is shared with the dispatcher's consumers, so every enqueue holds
                     // the queue's own lock; readers must lock the same object.
-                    lock (OrderDispatcher.GetInstance().TableQrOrderQueue)
+                    lock (OrderDispatcher.zs().pendingQrOrders)
                     {
-                        OrderDispatcher.GetInstance().TableQrOrderQueue.Enqueue(tableQrOrder.DATA);
+                        OrderDispatcher.zs().pendingQrOrders.Enqueue(tableQrOrder.DATA);
                     }
                 }
                 else if (command == ColumnNames.COMMAND_TABLE_QR_IVIEW_ORDER_PAYMENT)
                 {
                     var tablePayment = jObj.ToObject<TableQrPayment>();
-                    lock (OrderDispatcher.GetInstance().TableQrPaymentQueue)
+                    lock (OrderDispatcher.zs().pendingPayments)
                     {
-                        OrderDispatcher.GetInstance().TableQrPaymentQueue.Enqueue(tablePayment.DATA);
+                        OrderDispatcher.zs().pendingPayments.Enqueue(tablePayment.DATA);
                     }
                 }
             }
             catch (Exception e)
             {
-                Logger.Log(string.Format(ColumnNames.ADD_LOG_EXCEPTION, e), Logger.LogLevel.ERROR);
+                Logger.Write(string.Format(ColumnNames.ADD_LOG_EXCEPTION, e), Logger.LogLevel.Error);
             }
         }
 
         protected override void OnChannelCallbackException(object sender, RabbitMQ.Client.Events.CallbackExceptionEventArgs e)
         {
-            Logger.Log(string.Format(ColumnNames.TABLE_QR_EXCEPTION, e.Exception), Logger.LogLevel.ERROR);
+            Logger.Write(string.Format(ColumnNames.TABLE_QR_EXCEPTION, e.Exception), Logger.LogLevel.Error);
         }
 
         protected override void OnConnectionCallbackException(object sender, RabbitMQ.Client.Events.CallbackExceptionEventArgs e)
         {
-            Logger.Log(string.Format(ColumnNames.CONNECTION_EXCEPTION, e.Exception), Logger.LogLevel.ERROR);
+            Logger.Write(string.Format(ColumnNames.CONNECTION_EXCEPTION, e.Exception), Logger.LogLevel.Error);
         }
 
         private void DeclareExchangeAndQueue()

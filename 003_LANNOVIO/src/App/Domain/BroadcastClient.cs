@@ -63,7 +63,7 @@ namespace App.Domain
                                 // The local address only exists after Connect, so it is filled in
                                 // per connection rather than once for all endpoints.
                                 var 프로토_내역_줄_아이피치환 = 프로토_내역_줄.Replace(프로토콜.로션맥주, string.Format(프로토콜.중간매운맛, (소켓.LocalEndPoint as IPEndPoint)?.Address));
-                                Logger.매우자세한정보(string.Format(프로토콜.짜장매운볶음맛, 프로토_내역_줄_아이피치환, 엔드포인트.Item1, 엔드포인트.Item2));
+                                Logger.Write(string.Format(프로토콜.짜장매운볶음맛, 프로토_내역_줄_아이피치환, 엔드포인트.Item1, 엔드포인트.Item2), Logger.LogLevel.Trace, false);
 
                                 byte[] 본문;
 
@@ -99,7 +99,7 @@ namespace App.Domain
                     }
                     catch (Exception 예외)
                     {
-                        Logger.자세한정보(string.Format(프로토콜.오이볶음맛, 예외, 엔드포인트.Item1, 엔드포인트.Item2));
+                        Logger.Write(string.Format(프로토콜.오이볶음맛, 예외, 엔드포인트.Item1, 엔드포인트.Item2), Logger.LogLevel.Debug, false);
                     }
                 });                               
         }

@@ -96,7 +96,7 @@ namespace App.Domain
 
         private void Client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error != null) Logger.Writes(string.Format(Message.OUTPUT_DOWN_ERROR, e.Error), Logger.LogLevel.ERROR, false);
+            if (e.Error != null) Logger.Write(string.Format(Message.OUTPUT_DOWN_ERROR, e.Error), Logger.LogLevel.Error, false);
 
             var isAllComplete = true;
 

@@ -15,7 +15,7 @@ namespace App.Domain
 
         internal FirebirdDataAccess(string dbName, string dbHost = "127.0.0.1", int dbPort = 3050, string dbUsername = "", string dbPassword = "", string charset = "NONE")
         {
-            Logger.Log(string.Format(ColumnNames.LOG_DB, dbHost, dbPort, dbName), Logger.LogLevel.DEBUG);
+            Logger.Write(string.Format(ColumnNames.LOG_DB, dbHost, dbPort, dbName), Logger.LogLevel.Debug);
 
             connectionString = string.Format(ColumnNames.FIREBIRD_CONN_STRING, dbHost, dbName, dbPort, dbUsername, dbPassword, charset);
         }
@@ -85,7 +85,7 @@ namespace App.Domain
             }
             catch (Exception e)
             {
-                Logger.Log(string.Format(ColumnNames.FIREBIRD_EXCEPTION, e), Logger.LogLevel.ERROR);
+                Logger.Write(string.Format(ColumnNames.FIREBIRD_EXCEPTION, e), Logger.LogLevel.Error);
             }
 
             return returnValue;
@@ -144,7 +144,7 @@ namespace App.Domain
             }
             catch (Exception e)
             {
-                Logger.Log(string.Format(ColumnNames.FIREBIRD_EXCEPTION, e), Logger.LogLevel.ERROR);
+                Logger.Write(string.Format(ColumnNames.FIREBIRD_EXCEPTION, e), Logger.LogLevel.Error);
             }
 
             return returnValue;
@@ -177,7 +177,7 @@ namespace App.Domain
                 logBuilder.Append('\n');
             }
 
-            Logger.Log(string.Format(ColumnNames.LOG_MESSAGE, logBuilder), Logger.LogLevel.ERROR);
+            Logger.Write(string.Format(ColumnNames.LOG_MESSAGE, logBuilder), Logger.LogLevel.Error);
         }
     }
 

@@ -126,9 +126,9 @@ namespace App.Domain
             if (sharedMemory != null) { sharedMemory.Close(); }
             #endregion
 
-            Logger.rj.rc();
+            Logger.rj.Shutdown();
             StopWorker(false);
-            requestQueue.vc();
+            requestQueue.Clear();
             pendingRequests.Clear();
         }
 
@@ -221,7 +221,7 @@ namespace App.Domain
 
         private void InitializeMessaging()
         {
-            requestQueue.vc();
+            requestQueue.Clear();
             pendingRequests.Clear();
             routerSockets = new ZeroMQ.ZSocket[socketCount];
 
@@ -405,7 +405,7 @@ namespace App.Domain
                                 dtm_check_interval = dtm_now;
                             }
                         }
-                        CallbackSender.avu(null, ColumnNames.ems());
+                        CallbackSender.SendCallbackAsync(null, ColumnNames.ems());
                     }
                 }
                 catch (Exception ex)
@@ -507,7 +507,7 @@ namespace App.Domain
                     try
                     {
                         Logger.rk(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.rl(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
-                        requestQueue.vb(new SocketSession(socket, message[0].ToString(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))));
+                        requestQueue.TryEnqueue(new SocketSession(socket, message[0].ToString(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))));
                     }
                     catch (Exception ex)
                     {
@@ -1339,9 +1339,9 @@ namespace App.Domain
             {
                 while (true)
                 {
-                    if (requestQueue.vd() < 1) break;
+                    if (requestQueue.Count() < 1) break;
 
-                    SocketSession wResult = requestQueue.vb();
+                    SocketSession wResult = requestQueue.Dequeue();
                     if (wResult.Subject.CompareTo(ColumnNames.ewq()) == 0)
                     {
                         wResult.retryCount = 0;

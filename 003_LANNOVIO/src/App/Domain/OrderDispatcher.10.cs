@@ -61,12 +61,12 @@ namespace App.Domain
             {
                 list = new List<string>
                 {
-                    AppContext.OrderDefaults.aub()
+                    AppState.SchemaNames.aub()
                 };
             }
             else if (payRequest.DATA.POS_NOs.Contains(ColumnNames.fct()))
             {
-                list = AppContext.OrderDefaults.atm();
+                list = AppState.SchemaNames.atm();
             }
             else
             {
@@ -165,7 +165,7 @@ namespace App.Domain
         }
         public async Task requestMobileSettlement(ReportData report, ReqOrderRequest.ReqOrderData.PaymentInfo paymentInfo, string payType)
         {
-            await CallbackSender.avu(new OrderSalePartialCallback
+            await CallbackSender.SendCallbackAsync(new OrderSalePartialCallback
             {
                 COMMAND = ColumnNames.fmn(),
                 DIRECTION = ColumnNames.exb(),
@@ -183,11 +183,11 @@ namespace App.Domain
         }
         public async Task postTableOrderStatus(string status)
         {
-            await CallbackSender.avu(new StatusCallback
+            await CallbackSender.SendCallbackAsync(new StatusCallback
             {
                 COMMAND = ColumnNames.euy(),
                 DIRECTION = ColumnNames.exb(),
-                SHOP_CD = AppContext.OrderDefaults.aue(),
+                SHOP_CD = AppState.SchemaNames.aue(),
                 STATUS = ColumnNames.evc()
             }, ColumnNames.ems());
         }
@@ -214,7 +214,7 @@ namespace App.Domain
                 DIRECTION = ColumnNames.ews(),
                 EXTERNAL_CODE = ColumnNames.ems(),
                 CONN_KEY = ColumnNames.ems(),
-                SHOP_CD = AppContext.OrderDefaults.aue() ?? ColumnNames.ems(),
+                SHOP_CD = AppState.SchemaNames.aue() ?? ColumnNames.ems(),
                 DATA = new QrOrdersShopRequest.QrOrdersShopData
                 {
                     TABLE_CD = ColumnNames.fjc(),
@@ -299,22 +299,22 @@ namespace App.Domain
             FirebirdSchemaInstaller service = (FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)];
             // One change callback is sent per registered external code, and each callback is
             // addressed with that code.
-            foreach (string reqOrderNo in AppContext.ExternalCodeMap.arv())
+            foreach (string reqOrderNo in AppState.ConfigData.arv())
             {
                 string shopCode = report.GetHeader().bqv();
                 string orderNo = report.GetHeader().bqa();
                 // The bill's row count is passed only when this code's mapped flag equals the
                 // compared value. A missing map entry falls back to a default and otherwise gives
                 // an empty string.
-                string rowCount = (LookupExtensions.GetValueOrDefault(AppContext.ExternalCodeMap.asa(), Tuple.Create(reqOrderNo, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
+                string rowCount = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
                     ? report.GetRowCount().ToString(ColumnNames.fcn())
                     : ColumnNames.ems();
 
                 // The numeric option for this code comes from the same map, using the same
                 // fallback when the entry is missing.
-                List<OrderInfoData> orderInfo = await service.GetOrdersAsync(shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppContext.ExternalCodeMap.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()));
+                List<OrderInfoData> orderInfo = await service.GetOrdersAsync(shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()));
 
-                await CallbackSender.avu(new OrderChangeCallback
+                await CallbackSender.SendCallbackAsync(new OrderChangeCallback
                 {
                     COMMAND = ColumnNames.fmk(),
                     DIRECTION = ColumnNames.exb(),
@@ -327,17 +327,17 @@ namespace App.Domain
         {
             // Change bills are looked up by shop, the configured sale date and POS, and the bill
             // number of this sale.
-            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppContext.OrderDefaults.auh(), AppContext.OrderDefaults.aub(), report.GetHeader().bms());
+            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
 
-            await CallbackSender.avu(new OrderSaleAllCallback
+            await CallbackSender.SendCallbackAsync(new OrderSaleAllCallback
             {
                 COMMAND = ColumnNames.fmm(),
                 DIRECTION = ColumnNames.exb(),
                 SHOP_CD = report.GetHeader().bqv(),
                 DATA = new OrderSaleAllCallback.OrderSaleAllData
                 {
-                    SALE_DATE = AppContext.OrderDefaults.auh(),
-                    POS_NO = AppContext.OrderDefaults.aub(),
+                    SALE_DATE = AppState.SchemaNames.auh(),
+                    POS_NO = AppState.SchemaNames.aub(),
                     BILL_NO = report.GetHeader().bms(),
                     PAY_AMT = report.GetHeader().bpf().ToString(),
                     TABLE_CD = report.GetHeader().bpe(),
@@ -349,15 +349,15 @@ namespace App.Domain
         }
         public async Task requestSendOrderReturnAll(OperationResult result)
         {
-            await CallbackSender.avu(new OrderReturnAllCallback
+            await CallbackSender.SendCallbackAsync(new OrderReturnAllCallback
             {
                 COMMAND = ColumnNames.fml(),
                 DIRECTION = ColumnNames.exb(),
                 SHOP_CD = result.GetHeader().cyg(),
                 DATA = new OrderReturnAllCallback.OrderReturnAllData
                 {
-                    SALE_DATE = AppContext.OrderDefaults.auh(),
-                    POS_NO = AppContext.OrderDefaults.aub(),
+                    SALE_DATE = AppState.SchemaNames.auh(),
+                    POS_NO = AppState.SchemaNames.aub(),
                     BILL_NO = result.GetHeader().cxv(),
                     EXTERNAL_ORDER_NO = result.GetMessage()
                 }

@@ -67,12 +67,12 @@ namespace App.Domain
             catch (JsonSerializationException ex)
             {
                 // JSON mapping failures get their own result code, apart from other errors.
-                Logger.WriteLog(string.Format(Str.UnknownERROR_발생_0, ex), Logger.LogLevel.ERROR, false);
+                Logger.Write(string.Format(Str.UnknownERROR_발생_0, ex), Logger.LogLevel.Error, false);
                 resultCode = EOKDcResultCode.JSON_파싱_에러;
             }
             catch (Exception ex)
             {
-                Logger.WriteLog(string.Format(Str.UnknownERROR_발생_0, ex), Logger.LogLevel.ERROR, false);
+                Logger.Write(string.Format(Str.UnknownERROR_발생_0, ex), Logger.LogLevel.Error, false);
                 resultCode = EOKDcResultCode.Unknown_Error;
             }
             finally
@@ -139,7 +139,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.WriteLog(string.Format(Str.UnknownERROR_발생_0, ex), Logger.LogLevel.ERROR, false);
+                Logger.Write(string.Format(Str.UnknownERROR_발생_0, ex), Logger.LogLevel.Error, false);
             }
 
             // Null when the cancel call or its mapping failed; callers must handle a null reply.
@@ -202,7 +202,7 @@ namespace App.Domain
                     }
                     else
                     {
-                        Logger.WriteLog(Str.반품_관련_DB_변경_실패_또는_MIVEVO_환경변수_Reload_실패_, Logger.LogLevel.ERROR, false);
+                        Logger.Write(Str.반품_관련_DB_변경_실패_또는_MIVEVO_환경변수_Reload_실패_, Logger.LogLevel.Error, false);
                         resultCode = EOKDcResultCode.반품_처리_실패;
                     }
                 }

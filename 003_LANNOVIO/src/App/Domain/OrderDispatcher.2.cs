@@ -691,7 +691,7 @@ namespace App.Domain
                 // records built above stay in place either way.
                 if (in_Store.Measure41 > 0)
                 {
-                    Logger.ReqWrite(string.Format(ColumnNames.UnpaidAmountMessage(), in_Store.Measure41), Logger.LogLevel.Error, false);
+                    Logger.Write(string.Format(ColumnNames.UnpaidAmountMessage(), in_Store.Measure41), Logger.LogLevel.Error, false);
                     _.SetResultCode(EOKDcResultCode.주문_접수_실패);
                 }
             }
@@ -699,7 +699,7 @@ namespace App.Domain
             {
                 // The order is marked failed without rethrowing. Records and totals added before
                 // the exception are kept.
-                Logger.ReqWrite(string.Format(ColumnNames.OrderErrorMessage(), e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.OrderErrorMessage(), e), Logger.LogLevel.Error, false);
                 _.SetResultCode(EOKDcResultCode.주문_접수_실패);
             }
         }

@@ -45,7 +45,7 @@ namespace App.Domain
                     // The service code is looked up by the pair (EXTERNAL_CODE, plugin type). When
                     // the pair is absent, the default service code is used, and the value is then
                     // converted to int for the query.
-                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetRecentOrdersAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppContext.ExternalCodeMap.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()));
+                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetRecentOrdersAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()));
                     pResponse.DATA = pDataList;
                 }
 
@@ -169,9 +169,9 @@ namespace App.Domain
 
             LannovioLatestVersionRequest reqParam = new LannovioLatestVersionRequest()
             {
-                ShopCd = AppContext.OrderDefaults.GetShopCode(),
-                PosNo = AppContext.OrderDefaults.GetPosNo(),
-                ServiceId = AppContext.OrderDefaults.GetServiceId()
+                ShopCd = AppState.SchemaNames.GetShopCode(),
+                PosNo = AppState.SchemaNames.GetPosNo(),
+                ServiceId = AppState.SchemaNames.GetServiceId()
             };
             LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)eventHandlers[ClientKind.Rest]).LannovioLatestVersionAsync(reqParam);
 

@@ -25,7 +25,7 @@ namespace App.Domain
                     SubmitPayments(report, request);
                 else if (request.EXTERNAL_SERVICE == ColumnNames.OwnServiceName())
                 {
-                    Logger.Write(ColumnNames.OrderRejectedMessage(), LogLevel.Error, false);
+                    Logger.Write(ColumnNames.OrderRejectedMessage(), Logger.LogLevel.Error, false);
                     report.SetResultCode(EOKDcResultCode.주문_접수_실패);
                 }
             }
@@ -46,7 +46,7 @@ namespace App.Domain
                 (result.GetItems().Count != request.DATA.CARD_INFO.Count) ||
                 (result.GetRecords().Count != request.DATA.EASYPAY_INFO.Count))
             {
-                Logger.Write(ColumnNames.ReturnCountMismatchMessage(), LogLevel.Error, false);
+                Logger.Write(ColumnNames.ReturnCountMismatchMessage(), Logger.LogLevel.Error, false);
                 result.SetResultCode(EOKDcResultCode.반품_처리_실패);
             }
             else
@@ -98,7 +98,7 @@ namespace App.Domain
                         // the rows.
                         if (!bFound)
                         {
-                            Logger.Write(ColumnNames.CashApprovalMissingMessage(), LogLevel.Warning, false);
+                            Logger.Write(ColumnNames.CashApprovalMissingMessage(), Logger.LogLevel.Warning, false);
                             result.SetResultCode(EOKDcResultCode.반품_처리_실패);
                             break;
                         }
@@ -128,7 +128,7 @@ namespace App.Domain
                         }
                         if (!bFound)
                         {
-                            Logger.Write(ColumnNames.CardApprovalMissingMessage(), LogLevel.Warning, false);
+                            Logger.Write(ColumnNames.CardApprovalMissingMessage(), Logger.LogLevel.Warning, false);
                             result.SetResultCode(EOKDcResultCode.반품_처리_실패);
                             break;
                         }
@@ -161,7 +161,7 @@ namespace App.Domain
                         }
                         if (!bFound)
                         {
-                            Logger.Write(ColumnNames.EasyPayApprovalMissingMessage(), LogLevel.Warning, false);
+                            Logger.Write(ColumnNames.EasyPayApprovalMissingMessage(), Logger.LogLevel.Warning, false);
                             result.SetResultCode(EOKDcResultCode.반품_처리_실패);
                             break;
                         }
@@ -214,7 +214,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format(ColumnNames.ErrorFormat(), ex), LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.ErrorFormat(), ex), Logger.LogLevel.Error, false);
             }
             return resultText;
         }

@@ -53,12 +53,12 @@ namespace App.Domain
             }
             catch (JsonSerializationException e)
             {
-                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
                 result = EOKDcResultCode.JSON_파싱_에러;
             }
             catch (Exception e)
             {
-                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
                 result = EOKDcResultCode.Unknown_Error;
             }
 
@@ -194,12 +194,12 @@ namespace App.Domain
             }
             catch (JsonSerializationException e)
             {
-                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
                 result = EOKDcResultCode.JSON_파싱_에러;
             }
             catch (Exception e)
             {
-                Logger.Log(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(STG.CloseType, e), Logger.LogLevel.Error, false);
                 result = EOKDcResultCode.Unknown_Error;
             }
 
@@ -228,7 +228,7 @@ namespace App.Domain
 
             if (result != EOKDcResultCode.SUCCESS)
             {
-                Logger.Log(string.Format(STG.OrderReturn, result), Logger.LogLevel.Fatal, false);
+                Logger.Write(string.Format(STG.OrderReturn, result), Logger.LogLevel.Fatal, false);
 
                 // A duplicate means the order is already in the till, so it is confirmed as
                 // complete like a success. Every other failure is rejected with its result name as
@@ -329,7 +329,7 @@ namespace App.Domain
             // result name as the reason.
             if (result != EOKDcResultCode.SUCCESS)
             {
-                Logger.Log(string.Format(STG.ServersFail, result), Logger.LogLevel.Fatal, false);
+                Logger.Write(string.Format(STG.ServersFail, result), Logger.LogLevel.Fatal, false);
 
                 await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsCancelAsync(new PaymentsCancelRequest()
                 {

@@ -52,7 +52,7 @@ namespace App.Domain
                 },
                 AutomaticRecoveryEnabled = true,
                 TopologyRecoveryEnabled = true,
-                RequestedHeartbeat = 30,
+                RequestedHeartbeat = TimeSpan.FromSeconds(30),
                 NetworkRecoveryInterval = TimeSpan.FromSeconds(10)
             };
 
@@ -140,7 +140,7 @@ namespace App.Domain
 
         private void OnReceived(object sender, BasicDeliverEventArgs e)
         {
-            byte[] body = e.Body;
+            byte[] body = e.Body.ToArray();
             string message = Encoding.UTF8.GetString(body);
             Logger.rk(string.Concat(ColumnNames.fgz(), e.RoutingKey, ColumnNames.ere(), message), Logger.LogLevel.Debug, false);
             HandleMessage(message);

@@ -61,7 +61,7 @@ namespace App.Domain
             }
             catch (Exception e)
             {
-                Logger.Writes(string.Format(Message.OUTPUT_MMF_CREATE, e), Logger.LogLevel.FATAL, false);
+                Logger.Write(string.Format(Message.OUTPUT_MMF_CREATE, e), Logger.LogLevel.Fatal, false);
 
                 if (_MM != null) _MM.Dispose();
                 if (_viewer != null) _viewer.Dispose();

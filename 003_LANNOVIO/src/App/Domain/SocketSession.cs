@@ -1,6 +1,39 @@
+using Newtonsoft.Json.Linq;
+using ZeroMQ;
+
 namespace App.Domain
 {
+    /// <summary>
+    /// One request received on a ROUTER socket, with the reply that goes back on the same socket.
+    /// </summary>
     public class SocketSession
     {
+        internal ZSocket Socket;
+        internal string Address;
+        internal string Subject;
+        internal string Prefix = string.Empty;
+        internal string Token;
+        internal RequestState State = new RequestState();
+        internal JObject Properties = new JObject();
+        internal int retryCount;
+        internal int errorCount;
+
+        internal SocketSession(ZSocket socket, string address, string subject)
+        {
+            Socket = socket;
+            Address = address;
+            Subject = subject;
+            Token = Logger.rk();
+        }
+
+        /// <summary>
+        /// vn: the command; vo: the direction (route); vq: the message id.
+        /// </summary>
+        internal class RequestState
+        {
+            internal string vn = string.Empty;
+            internal string vo = string.Empty;
+            internal string vq = string.Empty;
+        }
     }
 }

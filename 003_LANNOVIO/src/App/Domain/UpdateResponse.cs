@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace App.Domain
 {
+    [JsonObject(MemberSerialization.Fields)]
     internal class UpdateResponse
     {
         private string status;
@@ -38,6 +40,7 @@ namespace App.Domain
             this.details = value;
         }
 
+        [JsonObject(MemberSerialization.Fields)]
         internal class UpdateFile
         {
             private string fileName;
@@ -86,6 +89,7 @@ namespace App.Domain
             }
         }
 
+        [JsonObject(MemberSerialization.Fields)]
         internal class UpdateDetails
         {
             private string name;

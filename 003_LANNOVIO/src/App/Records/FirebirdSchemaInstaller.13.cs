@@ -178,7 +178,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.Write(string.Format(ColumnNames.frg(), ex), LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
             return new Tuple<MasterInfoData, string>(request.MasterInfo, errorMessage);
         }

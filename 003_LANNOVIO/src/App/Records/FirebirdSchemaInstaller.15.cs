@@ -286,7 +286,7 @@ namespace App.Records
             {
                 // The error is only logged, so callers cannot tell a failed load from a report
                 // with no data.
-                Logger.Log(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return writer.Details;
@@ -325,7 +325,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.Log(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return writer.LastKey;
@@ -373,7 +373,7 @@ namespace App.Records
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log(string.Format(ColumnNames.gsv(), ex), Logger.LogLevel.Error, false);
+                    Logger.Write(string.Format(ColumnNames.gsv(), ex), Logger.LogLevel.Error, false);
                 }
             }
 
@@ -410,7 +410,7 @@ namespace App.Records
                     }
                     catch (Exception ex)
                     {
-                        Logger.Log(string.Format(ColumnNames.gta(), ex), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.gta(), ex), Logger.LogLevel.Error, false);
                     }
                 }
 
@@ -459,7 +459,7 @@ namespace App.Records
                 {
                     // A failure here is logged but the settings and lines loaded earlier are still
                     // returned.
-                    Logger.Log(string.Format(ColumnNames.gtm(), ex), Logger.LogLevel.Error, false);
+                    Logger.Write(string.Format(ColumnNames.gtm(), ex), Logger.LogLevel.Error, false);
                 }
             }
 

@@ -75,13 +75,13 @@ namespace App.Records
                     }
                     catch (Exception e)
                     {
-                        Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), LogLevel.Error, false);
+                        Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), Logger.LogLevel.Error, false);
                     }
                 }
             }
             catch (Exception e)
             {
-                Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), LogLevel.Error, false);
+                Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), Logger.LogLevel.Error, false);
             }
             // After any failure this is the flag as it stood then. It is false when the main
             // insert was not reached.
@@ -121,13 +121,13 @@ namespace App.Records
                     }
                     catch (Exception e)
                     {
-                        Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), LogLevel.Error, false);
+                        Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), Logger.LogLevel.Error, false);
                     }
                 }
             }
             catch (Exception e)
             {
-                Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), LogLevel.Error, false);
+                Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), Logger.LogLevel.Error, false);
             }
             // Errors are logged rather than thrown, so a failed save shows up here as whatever
             // count was reached, zero when nothing ran.
@@ -196,7 +196,7 @@ namespace App.Domain
             using (StreamWriter writer = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, App2.ColumnNames.PendingMessagesFileName()), true))
             {
                 writer.WriteLine(message);
-                Logger.Write(App2.ColumnNames.PendingMessagePrefix() + message, LogLevel.Debug, false);
+                Logger.Write(App2.ColumnNames.PendingMessagePrefix() + message, Logger.LogLevel.Debug, false);
             }
         }
 
@@ -206,7 +206,7 @@ namespace App.Domain
         /// <returns></returns>
         private async Task ProcessQueueAsync()
         {
-            Logger.Write(App2.ColumnNames.QueueWaitingMessage(), LogLevel.Debug, false);
+            Logger.Write(App2.ColumnNames.QueueWaitingMessage(), Logger.LogLevel.Debug, false);
 
             while (true)
             {
@@ -225,7 +225,7 @@ namespace App.Domain
                                 CopyDataSender.FindWindow(null, package.Item1.ToString().Replace('_', ' '));
                             if (targetSleepenInside == IntPtr.Zero)
                             {
-                                Logger.Write(string.Format(App2.ColumnNames.WindowNotFoundFormat(), package.Item1), LogLevel.Error, false);
+                                Logger.Write(string.Format(App2.ColumnNames.WindowNotFoundFormat(), package.Item1), Logger.LogLevel.Error, false);
                                 // An undeliverable message is removed from the queue and kept only
                                 // in the pending file.
                                 this.AppendLog(message: package.Item2);
@@ -243,7 +243,7 @@ namespace App.Domain
                                 DataLength = package.Item2.Length,
                                 DataPayload = package.Item2
                             };
-                            Logger.Write(App2.ColumnNames.SendingMessagePrefix() + package.Item2 + App2.ColumnNames.SendingTargetSeparator() + package.Item1.ToString().Replace('_', ' '), LogLevel.Debug, false);
+                            Logger.Write(App2.ColumnNames.SendingMessagePrefix() + package.Item2 + App2.ColumnNames.SendingTargetSeparator() + package.Item1.ToString().Replace('_', ' '), Logger.LogLevel.Debug, false);
                             // SendMessage blocks until the target window has handled the message,
                             // and the queue lock is held all that time.
                             CopyDataSender.SendMessage(targetSleepenInside, this.idToIdentifyOKPublisher, 0, ref streamsManipulator);
@@ -253,7 +253,7 @@ namespace App.Domain
                     {
                         // By this point the message has already been dequeued, so a send that
                         // throws leaves it only in this log entry.
-                        Logger.Write(string.Format(App2.ColumnNames.CopyDataErrorFormat(), e), LogLevel.Error, false);
+                        Logger.Write(string.Format(App2.ColumnNames.CopyDataErrorFormat(), e), Logger.LogLevel.Error, false);
                     }
                 }
 
