@@ -119,7 +119,7 @@ namespace App.Domain
         {
             #region 이벤트 핸들러 등록 해제
             Logger.rk(ColumnNames.esg(), Logger.LogLevel.Debug, false);
-            OrderDispatcher.zs().zv();
+            OrderDispatcher.zs().Dispose();
             #endregion
 
             #region 시작 매니저 해제
@@ -691,7 +691,7 @@ namespace App.Domain
         {
             try
             {
-                session.Prefix = OrderDispatcher.zs().zn(session.Address, session.Subject).Result;
+                session.Prefix = OrderDispatcher.zs().ProcessRequestAsync(session.Subject, session.Address).Result;
 
                 if (StringExtensions.IsNullOrEmpty(session.Prefix) == false)
                 {
@@ -998,7 +998,7 @@ namespace App.Domain
         private async void HandleNativeCommand(SocketSession session)
         {
             #region ZeroMq 소켓으로 응답 전송
-            string result = await OrderDispatcher.zs().zn(session.Subject);
+            string result = await OrderDispatcher.zs().DispatchAsync(session.Subject);
 
             SendResult(session.Socket, JsonConvert.SerializeObject(new LannoVioZeroMqResponse
             {
@@ -1425,7 +1425,7 @@ namespace App.Domain
                             {
                                 if (wResult.Properties.ContainsKey(ColumnNames.exg()))
                                 {
-                                    if (OrderDispatcher.zs().zm(wResult.Properties[ColumnNames.exg()].ToString()).Result == false)
+                                    if (OrderDispatcher.CheckPosNoAsync(wResult.Properties[ColumnNames.exg()].ToString()).Result == false)
                                     {
                                         wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exl(), ColumnNames.exm());
                                     }

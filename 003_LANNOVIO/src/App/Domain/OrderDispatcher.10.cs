@@ -36,7 +36,7 @@ namespace App.Domain
 
             // The table state is read through the session handler registered under the default
             // printer kind, and it is stored on the context so each sender sees the same snapshot.
-            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetTableStateAsync(payRequest.SHOP_CD, payRequest.DATA.TABLE_CD);
+            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).LoadTableStateAsync(payRequest.SHOP_CD, payRequest.DATA.TABLE_CD);
             context.TableInfo = tableState;
 
             // A missing table does not stop the call. The result code records the error, and
@@ -312,7 +312,7 @@ namespace App.Domain
 
                 // The numeric option for this code comes from the same map, using the same
                 // fallback when the entry is missing.
-                List<OrderInfoData> orderInfo = await service.GetOrdersAsync(shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()));
+                List<OrderInfoData> orderInfo = await service.SqlOrdGetAll(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()), shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount);
 
                 await CallbackSender.SendCallbackAsync(new OrderChangeCallback
                 {

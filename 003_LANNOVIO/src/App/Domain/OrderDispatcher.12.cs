@@ -43,7 +43,7 @@ namespace App.Domain
                     }
                 };
 
-                resultCode = await Process_ReqOrder(reqOrder);
+                resultCode = await HandleReqOrderAsync(reqOrder);
 
                 respOrder.RESULT_CODE = ((int)resultCode).ToString(Str.기본_숫자_FORMAT);
                 // The message is the enum name with underscores turned into spaces, e.g.
@@ -183,7 +183,7 @@ namespace App.Domain
 
             // Order matters: submit, then process, then validate the stored record, and only then
             // notify the POS program and report completion.
-            EOKDcResultCode resultCode = await SubmitReturnAsync(reqReturn);
+            EOKDcResultCode resultCode = await ValidateReturnOrderAsync(reqReturn);
             if (resultCode == EOKDcResultCode.전문_정상)
             {
                 OperationResult resp = await ProcessReturnAsync(reqReturn);
@@ -195,10 +195,10 @@ namespace App.Domain
 
                     // If validation fails, the result becomes 반품_처리_실패 even though submit and
                     // process succeeded, and the POS program is not notified.
-                    if (await installer.ValidateRecordAsync(resp) == true)
+                    if (await installer.SaveOperationResultAsync(resp) == true)
                     {
                         sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetChecksum());
-                        await NotifyReturnCompletedAsync(resp);
+                        await requestSendOrderReturnAll(resp);
                     }
                     else
                     {

@@ -22,7 +22,7 @@ namespace App.Domain
                 global::Records.TableQrApiClient tableQrClient = (global::Records.TableQrApiClient)OrderDispatcher.eventHandlers[ClientKind.TableQr];
                 // Storing comes first so that no notice or table clear goes out for an order that
                 // was not saved.
-                result = await installer.ApplyOperationAsync(order);
+                result = await installer.SaveReportDataAsync(order);
                 if (result > 0)
                 {
                     if (sendSaleDateNotice)
@@ -49,7 +49,7 @@ namespace App.Domain
                             });
                         }
                     }
-                    await FinalizeOrderAsync(order);
+                    await PostSaleAll(order);
                 }
             }
             return result;

@@ -118,8 +118,8 @@ namespace App.Domain
                     if (data.ID_TYPE != ColumnNames.FlagDefault())
                     { _.GetEntries().Add(new LabelRecord
                         {
-                            Text26 = in_Store.Label62,
-                            Text23 = in_Store.Label59,
+                            Text26 = in_Store.Label62(),
+                            Text23 = in_Store.Label59(),
                             Text21 = SchemaNames.GetInDate(),
                             Text27 = TranslateResultMessage(data.VAN_CD),
                             Text14 = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
@@ -139,7 +139,7 @@ namespace App.Domain
                             Text07 = data.APPR_MSG,
                             Text30 = StringExtensions.IsNullOrEmpty(SchemaNames.GetResultFlag()) ? SchemaNames.GetDefaultResultFlag() : SchemaNames.GetResultFlag(),
                             Text16 = in_Order_Date,
-                            Text15 = in_Store.Label29,
+                            Text15 = in_Store.Label29(),
                             Text25 = ColumnNames.DefaultStatus(),
                             Gamma = non
                         });
@@ -168,19 +168,19 @@ namespace App.Domain
 
                     // Sales add and every other pay type subtracts. For example, a 10000 sale and
                     // a 3000 refund leave 7000 in Measure1.
-                    in_Store.Measure1 = in_Store.Measure1 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt;
+                    in_Store.Measure1(in_Store.Measure1() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
                     // Measure2 is the part of Measure1 that carried an ID number. It is not part
                     // of the received total below.
                     if ((number.Length > 0) && (type != ColumnNames.FlagDefault()))
-                    { in_Store.Measure2 = in_Store.Measure2 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt; }
+                    { in_Store.Measure2(in_Store.Measure2() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt); }
 
                     // The transaction record takes data.ID_NO as received, not the masked number,
                     // with the same sale/refund sign as the totals.
                     UserPreferences trans = new UserPreferences();
-                    trans.SetText14(in_Store.Label62);
-                    trans.SetText12(in_Store.Label59);
-                    trans.SetText9(in_Store.Label49);
+                    trans.SetText14(in_Store.Label62());
+                    trans.SetText12(in_Store.Label59());
+                    trans.SetText9(in_Store.Label49());
                     trans.SetText11(SchemaNames.GetInDate());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
@@ -321,9 +321,9 @@ namespace App.Domain
 
                     _.GetMarkers().Add(new GeometryRecord
                     {
-                        Label14 = in_Store.Label62,
-                        Label11 = in_Store.Label59,
-                        Label08 = in_Store.Label49,
+                        Label14 = in_Store.Label62(),
+                        Label11 = in_Store.Label59(),
+                        Label08 = in_Store.Label49(),
                         Label07 = data.LINE_NO,
                         Label13 = ColumnNames.LineFlag(),
                         Label09 = SchemaNames.GetInDate(),
@@ -333,19 +333,19 @@ namespace App.Domain
                         Margin = vat,
                         OriginX = amt,
                         Label05 = in_Order_Date,
-                        Label04 = in_Store.Label29,
+                        Label04 = in_Store.Label29(),
                         Label06 = ColumnNames.FlagDefault(),
                         Opacity = non,
                         Label15 = ColumnNames.FlagDefault()
                     });
 
                     // Card totals go to Measure3 with the same sale/refund sign as cash.
-                    in_Store.Measure3 = in_Store.Measure3 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt;
+                    in_Store.Measure3(in_Store.Measure3() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
                     UserPreferences trans = new UserPreferences();
-                    trans.SetText14(in_Store.Label62);
-                    trans.SetText12(in_Store.Label59);
-                    trans.SetText9(in_Store.Label49);
+                    trans.SetText14(in_Store.Label62());
+                    trans.SetText12(in_Store.Label59());
+                    trans.SetText9(in_Store.Label49());
                     trans.SetText11(SchemaNames.GetInDate());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
@@ -460,12 +460,12 @@ namespace App.Domain
                     _.GetRecords().Add(prepaid);
 
                     // Easy-pay shares Measure43 with online payments of external orders.
-                    in_Store.Measure43 = in_Store.Measure43 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt;
+                    in_Store.Measure43(in_Store.Measure43() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
                     UserPreferences trans = new UserPreferences();
-                    trans.SetText14(in_Store.Label62);
-                    trans.SetText12(in_Store.Label59);
-                    trans.SetText9(in_Store.Label49);
+                    trans.SetText14(in_Store.Label62());
+                    trans.SetText12(in_Store.Label59());
+                    trans.SetText9(in_Store.Label49());
                     trans.SetText11(SchemaNames.GetInDate());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
@@ -544,12 +544,12 @@ namespace App.Domain
                         prepaid.SetTag09(in_Order_Date);
                         _.GetRecords().Add(prepaid);
 
-                        in_Store.Measure43 = in_Store.Measure43 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt;
+                        in_Store.Measure43(in_Store.Measure43() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
                         UserPreferences trans = new UserPreferences();
-                        trans.SetText14(in_Store.Label62);
-                        trans.SetText12(in_Store.Label59);
-                        trans.SetText9(in_Store.Label49);
+                        trans.SetText14(in_Store.Label62());
+                        trans.SetText12(in_Store.Label59());
+                        trans.SetText9(in_Store.Label49());
                         trans.SetText11(SchemaNames.GetInDate());
                         trans.SetText8(data.LINE_NO);
                         trans.SetText13(ColumnNames.LineFlag());
@@ -565,7 +565,7 @@ namespace App.Domain
                         _.GetCells().Add(trans);
                     }
                     else
-                    { in_Store.Measure34 = in_Store.Measure34 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt; }
+                    { in_Store.Measure34(in_Store.Measure34() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt); }
 
                     // Runs for both branches, so the corner balance moves even when no record was
                     // written for the line.
@@ -652,12 +652,12 @@ namespace App.Domain
                     _.GetRanges().Add(mobile);
 
                     // Coupon totals go to Measure30 with the same sale/refund sign.
-                    in_Store.Measure30 = in_Store.Measure30 + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt;
+                    in_Store.Measure30(in_Store.Measure30() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
                     UserPreferences trans = new UserPreferences();
-                    trans.SetText14(in_Store.Label62);
-                    trans.SetText12(in_Store.Label59);
-                    trans.SetText9(in_Store.Label49);
+                    trans.SetText14(in_Store.Label62());
+                    trans.SetText12(in_Store.Label59());
+                    trans.SetText9(in_Store.Label49());
                     trans.SetText11(SchemaNames.GetInDate());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
@@ -679,19 +679,19 @@ namespace App.Domain
                 #endregion
 
                 // Calculate.Amount
-                in_Recv_Amt = in_Store.Measure1 + in_Store.Measure3 + in_Store.Measure43 + in_Store.Measure34 + in_Store.Measure30;
+                in_Recv_Amt = in_Store.Measure1() + in_Store.Measure3() + in_Store.Measure43() + in_Store.Measure34() + in_Store.Measure30();
                 // The received total is the sum of the cash, card, easy-pay, external online,
                 // other online and coupon totals. Measure2 is left out because it is already
                 // inside Measure1.
-                in_Store.Measure28 = in_Recv_Amt;
+                in_Store.Measure28(in_Recv_Amt);
                 // For example, 12000 received against a Measure27 of 10000 gives 2000.
-                in_Store.Measure41 = in_Recv_Amt - in_Store.Measure27;
+                in_Store.Measure41(in_Recv_Amt - in_Store.Measure27());
 
                 // Only a positive difference fails the order. Zero or below passes, and the
                 // records built above stay in place either way.
-                if (in_Store.Measure41 > 0)
+                if (in_Store.Measure41() > 0)
                 {
-                    Logger.Write(string.Format(ColumnNames.UnpaidAmountMessage(), in_Store.Measure41), Logger.LogLevel.Error, false);
+                    Logger.Write(string.Format(ColumnNames.UnpaidAmountMessage(), in_Store.Measure41()), Logger.LogLevel.Error, false);
                     _.SetResultCode(EOKDcResultCode.주문_접수_실패);
                 }
             }

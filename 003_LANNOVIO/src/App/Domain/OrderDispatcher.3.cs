@@ -37,7 +37,7 @@ namespace App.Domain
 
             Logger.Write("QR MONITORING START", Logger.LogLevel.Info, false);
 
-            while (!qrCancellationSource.IsCancellationRequested)
+            while (!cancellationSource2.IsCancellationRequested)
             {
                 try
                 {
@@ -50,7 +50,7 @@ namespace App.Domain
 
                     // Refreshes every 180 seconds (3 minutes). Cancelling the token makes this
                     // delay throw, the catch logs it, and the loop condition then ends the loop.
-                    await Task.Delay(180000, qrCancellationSource.Token);
+                    await Task.Delay(180000, cancellationSource2.Token);
                 }
                 catch (Exception e)
                 {
@@ -63,40 +63,40 @@ namespace App.Domain
 
         /// <summary>
         /// Drains at most one QR order and one payment per pass, then waits 100 ms, so a backlog of
-        /// N items takes at least about N × 100 ms to clear. The outer syncRoot lock keeps a drain
+        /// N items takes at least about N × 100 ms to clear. The outer syncLock lock keeps a drain
         /// pass from running while the POS watcher resets POS state under the same lock.
         /// </summary>
         private async Task RunQueueDrainAsync()
         {
             Logger.Write("QR MONITORING Queue START", Logger.LogLevel.Info, false);
 
-            while (!qrCancellationSource.IsCancellationRequested)
+            while (!cancellationSource2.IsCancellationRequested)
             {
                 try
                 {
-                    lock (syncRoot)
+                    lock (syncLock)
                     {
-                        lock (GetQrOrderQueue())
+                        lock (pendingQrOrders)
                         {
-                            if (GetQrOrderQueue().Count > 0)
+                            if (pendingQrOrders.Count > 0)
                             {
-                                var item = GetQrOrderQueue().Dequeue();
+                                var item = pendingQrOrders.Dequeue();
                                 // Waiting synchronously is needed here because await is not
                                 // allowed inside a lock; the thread stays blocked until the till
                                 // send finishes. The item has already been dequeued, so if the
                                 // send throws, the catch below only logs it and the item is not
                                 // put back.
-                                Task ret = SendToPosAsync(item);
+                                Task ret = ProcessQrOrderAsync(item);
                                 ret.Wait();
                             }
                         }
 
-                        lock (GetPaymentQueue())
+                        lock (pendingPayments)
                         {
-                            if (GetPaymentQueue().Count > 0)
+                            if (pendingPayments.Count > 0)
                             {
-                                var item = GetPaymentQueue().Dequeue();
-                                Task ret = SendToPosAsync(item);
+                                var item = pendingPayments.Dequeue();
+                                Task ret = ProcessPaymentAsync(item);
                                 ret.Wait();
                             }
                         }
@@ -105,7 +105,7 @@ namespace App.Domain
                     // The token lets a cancelled delay end straight away. The resulting exception
                     // is logged below, and the loop then exits because cancellation has been
                     // requested.
-                    await Task.Delay(100, qrCancellationSource.Token);
+                    await Task.Delay(100, cancellationSource2.Token);
                 }
                 catch (Exception e)
                 {
@@ -175,12 +175,12 @@ namespace App.Domain
                                 if (alertStage == 0)
                                     alertStage = 1;
 
-                                if (owner.sharedMemory != null)
+                                if (owner.client != null)
                                 {
                                     try
                                     {
                                         var returnValue = default(SharedMemoryBuffer.SharedRecord);
-                                        if (owner.sharedMemory.Read(ref returnValue))
+                                        if (owner.client.Read(ref returnValue))
                                         {
                                             var kioskTerminatedTime = Logger.ToText(returnValue.PathBytes);
 
@@ -228,9 +228,9 @@ namespace App.Domain
                                 }
                             }
 
-                            // Taken under syncRoot so the reset cannot overlap a queue drain pass
+                            // Taken under syncLock so the reset cannot overlap a queue drain pass
                             // that is sending to the till.
-                            lock (owner.syncRoot)
+                            lock (owner.syncLock)
                             {
                                 AppState.SchemaNames.SetPosAlive(false);
                                 Logger.WriteSetting(ColumnNames.OptionSection(), ColumnNames.KioskActiveKey(), ColumnNames.InactiveValue());
@@ -316,7 +316,7 @@ namespace App.Domain
         /// succeeds on the first non-empty result that is not the failure value. The no-check value
         /// bypasses the lookup entirely.
         /// </summary>
-        private static async Task<bool> CheckPosNoAsync(string posNo)
+        internal static async Task<bool> CheckPosNoAsync(string posNo)
         {
             if (posNo == ColumnNames.NoCheckValue())
                 return true;
@@ -324,7 +324,7 @@ namespace App.Domain
             var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
             for (int attempt = 0; attempt < 4; ++attempt)
             {
-                var retCode = await client.GetValueAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
+                var retCode = await client.GetProductTypeAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
 
                 if (!StringExtensions.IsNullOrEmpty(retCode) && retCode != ColumnNames.FailureValue())
                 {
@@ -350,7 +350,7 @@ namespace App.Domain
             }
             else
             {
-                var result = await client.CheckExistsAsync(request.SHOP_CD, request.DATA.POS_NO);
+                var result = await client.HasMatchingRowsAsync(request.SHOP_CD, request.DATA.POS_NO);
                 if (!result)
                 {
                     Logger.Write("外部受付番号端末番号チェック 失敗", Logger.LogLevel.Fail, false);
@@ -404,7 +404,7 @@ namespace App.Domain
             // service. A missing option counts as zero.
             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? ColumnNames.ZeroValue()) == 1 && request.EXTERNAL_SERVICE != ColumnNames.TableOrderService())
             {
-                switch (await client.ExecuteNonQueryAsync(request.SHOP_CD, request.DATA.TABLE_CD))
+                switch (await client.CountRowsAsync(request.SHOP_CD, request.DATA.TABLE_CD))
                 {
                     case -1:
                         return EOKDcResultCode.존재하지_않는_테이블;
@@ -426,7 +426,7 @@ namespace App.Domain
             // that contain the skip-check marker.
             if (request.EXTERNAL_CODE != ColumnNames.PrimaryExternalCode() && !request.COMMAND.Contains(ColumnNames.SkipCheckCommand()))
             {
-                var result = await client.SendRequestAsync(request.SHOP_CD, AppState.SchemaNames.GetSaleDate(), request.DATA.TABLE_CD, request.DATA.EXTERNAL_ORDER_NO, request.DATA.EXTERNAL_ORDER_SEQ, request.DATA.ORDER_NO);
+                var result = await client.FindMatchingOrderAsync(request.DATA.EXTERNAL_ORDER_SEQ, request.DATA.TABLE_CD, request.DATA.EXTERNAL_ORDER_NO, request.DATA.ORDER_NO, request.SHOP_CD, AppState.SchemaNames.GetSaleDate());
 
                 switch (result)
                 {
@@ -459,7 +459,7 @@ namespace App.Domain
         {
             var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
 
-            var result = await client.SendQueryAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
+            var result = await client.SaveMasterRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
 
             switch (result)
             {

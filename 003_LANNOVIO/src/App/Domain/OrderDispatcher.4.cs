@@ -1,7 +1,7 @@
 namespace App.Domain
 {
     using App.Records;
-    using Records;
+    using global::Records;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using LANNOVIO._Clients._RestSharp.TableQr;
@@ -17,7 +17,7 @@ namespace App.Domain
             FirebirdSchemaInstaller orderClient = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
             TableQrApiClient tableClient = (TableQrApiClient)eventHandlers[ClientKind.TableQr];
 
-            ReportData orderData = await orderClient.GetOperationAsync(shopCode, AppState.SchemaNames.GetPosNo(), tableCode);
+            ReportData orderData = await orderClient.LoadReportDataAsync(tableCode, shopCode, AppState.SchemaNames.GetSaleDate());
 
             // No header means the table has no open order. The remote side is cleared only if the
             // caller still holds an order number.
@@ -156,7 +156,7 @@ namespace App.Domain
                         }
 
                         // 주문 상품 조회 결과로 정상적인 상품인지 먼저 검사
-                        Invoice product = await producer.SubmitPaymentAsync(
+                        Invoice product = await producer.LoadInvoiceAsync(
                             etcRequest.SHOP_CD,
                             AppState.SchemaNames.GetPosNo(),
                             currentOrder.PROD_CD,

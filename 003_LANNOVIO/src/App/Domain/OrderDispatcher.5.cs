@@ -45,7 +45,7 @@ namespace App.Domain
                 else
                 {
                     var database = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
-                    connkeyResponse.CONNKEY = await database.GetValueAsync(connkeyRequest.EXTERNAL_CODE, connkeyRequest.EXTERNAL_SERVICE, ColumnNames.ConnKeyColumn());
+                    connkeyResponse.CONNKEY = await database.GetProductTypeAsync(connkeyRequest.EXTERNAL_CODE, connkeyRequest.EXTERNAL_SERVICE, ColumnNames.ConnKeyColumn());
                     if (StringExtensions.IsNullOrEmpty(connkeyResponse.CONNKEY))
                     {
                         var client = (MiveVoRestClient)eventHandlers[ClientKind.RestApi];
@@ -72,9 +72,9 @@ namespace App.Domain
                             {
                                 resultCode = EOKDcResultCode.데이터_조회_오류;
                             }
-                            else if (await database.ExecuteBatchAsync(keyRequest.AllianceCd, keyRequest.ServiceCd, keyResponse.Data.ConnKey) > 0)
+                            else if (await database.SaveIvtrAsync(keyRequest.AllianceCd, keyRequest.ServiceCd, keyResponse.Data.ConnKey) > 0)
                             {
-                                connkeyResponse.CONNKEY = await database.GetValueAsync(keyRequest.AllianceCd, keyRequest.ServiceCd, ColumnNames.ConnKeyColumn());
+                                connkeyResponse.CONNKEY = await database.GetProductTypeAsync(keyRequest.AllianceCd, keyRequest.ServiceCd, ColumnNames.ConnKeyColumn());
                             }
                             else
                             {
@@ -193,12 +193,12 @@ namespace App.Domain
                         int pageNumber = ObjectExtensions.ToInt(masterRequest.CURRENT_PAGE_NUMBER) == 0 ? 1 : ObjectExtensions.ToInt(masterRequest.CURRENT_PAGE_NUMBER);
                         string lastDate = masterRequest.LAST_DATE;
                         var database = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
-                        int totalCount = await database.ExecuteUpdateAsync(masterRequest.SHOP_CD, masterRequest.TARGET, lastDate);
+                        int totalCount = await database.SqlOrdStats_Up(masterRequest.TARGET, masterRequest.SHOP_CD, lastDate);
                         // The count covers all matching rows, so the page count rounds up. For
                         // example, 2000 rows at 999 per page gives ceil(2.002) = 3, and 0 rows
                         // gives 0 pages.
                         masterResponse.TOTAL_PAGE_COUNT = string.Format(ColumnNames.PageCountFormat(), (int)Math.Ceiling((double)totalCount / (double)pageSize));
-                        Tuple<MasterInfoResponse.MasterInfoData, string> page = await database.FetchMasterInfoAsync(masterRequest.SHOP_CD, masterRequest.TARGET, pageSize, pageNumber, lastDate);
+                        Tuple<MasterInfoResponse.MasterInfoData, string> page = await database.FetchMasterInfoAsync(masterRequest.TARGET, masterRequest.SHOP_CD, pageSize, pageNumber, lastDate);
                         masterResponse.DATA = page.Item1;
                         masterResponse.HAS_NEXT_PAGE_FG = page.Item2;
                         // Null lists count as zero. The "no data on requested page" code is set

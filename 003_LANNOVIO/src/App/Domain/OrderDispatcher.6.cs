@@ -45,7 +45,7 @@ namespace App.Domain
                     // The service code is looked up by the pair (EXTERNAL_CODE, plugin type). When
                     // the pair is absent, the default service code is used, and the value is then
                     // converted to int for the query.
-                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetRecentOrdersAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD, ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()));
+                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
                     pResponse.DATA = pDataList;
                 }
 
@@ -115,7 +115,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    TableStateInfoResponse.TableStateInfoData pData = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetTableStateAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
+                    TableStateInfoResponse.TableStateInfoData pData = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadTableStateAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
                     pResponse.DATA = pData;
 
                     // An empty TABLEUSE list is reported as a nonexistent table. DATA is still
@@ -230,7 +230,7 @@ namespace App.Domain
 
             // The partner is accepted only when the stored value for this code and service exactly
             // matches the supplied key.
-            if (await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetValueAsync(pRequest.EXTERNAL_CODE, pRequest.EXTERNAL_SERVICE, pRequest.CONN_KEY) == pRequest.CONN_KEY)
+            if (await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetProductTypeAsync(pRequest.EXTERNAL_CODE, pRequest.EXTERNAL_SERVICE, pRequest.CONN_KEY) == pRequest.CONN_KEY)
             {
                 return true;
             }

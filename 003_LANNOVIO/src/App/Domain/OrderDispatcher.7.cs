@@ -28,53 +28,53 @@ namespace App.Domain
 
                 // [1].Order 정보
                 if (session.GetHeader() == null) {
-                    session.SetHeader(new MeasurementRecord {
-                        Label62 = request.SHOP_CD,
-                        Label59 = AppState.SchemaNames.GetKioskCode(),
-                        Label34 = request.DATA.TABLE_CD,
-                        quantity52 = guestCount,
-                        quantity12 = guestCount,
-                        Label37 = nowText,
-                        Label29 = AppState.SchemaNames.GetPosType(),
-                        Label45 = ColumnNames.ewf(),
-                        Label46 = ColumnNames.ewf(),
-                        Label14 = ColumnNames.ewf(),
-                        Label33 = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 185) ?? ColumnNames.fav()
-                    });
+                    MeasurementRecord newHeader = new MeasurementRecord();
+                    newHeader.Label62(request.SHOP_CD);
+                    newHeader.Label59(AppState.SchemaNames.GetKioskCode());
+                    newHeader.Label34(request.DATA.TABLE_CD);
+                    newHeader.quantity52(guestCount);
+                    newHeader.quantity12(guestCount);
+                    newHeader.Label37(nowText);
+                    newHeader.Label29(AppState.SchemaNames.GetPosType());
+                    newHeader.Label45(ColumnNames.ewf());
+                    newHeader.Label46(ColumnNames.ewf());
+                    newHeader.Label14(ColumnNames.ewf());
+                    newHeader.Label33(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 185) ?? ColumnNames.fav());
+                    session.SetHeader(newHeader);
                 }
 
                 MeasurementRecord orderHeader = session.GetHeader();
-                orderHeader.Label53 = request.DATA.POS_NO;
-                orderHeader.Label42 = StringExtensions.ContainsAny(request.EXTERNAL_CODE, new string[] {
-                    ColumnNames.fcw(), ColumnNames.fcx()}, ColumnNames.ext()) ? ColumnNames.fjz() : ColumnNames.fbr();
-                orderHeader.Label43 = request.DATA.EXTERNAL_ORDER_NO;
-                orderHeader.Label38 = kitchenMemo;
-                orderHeader.Label35 = request.EXTERNAL_CODE;
+                orderHeader.Label53(request.DATA.POS_NO);
+                orderHeader.Label42(StringExtensions.ContainsAny(request.EXTERNAL_CODE, new string[] {
+                    ColumnNames.fcw(), ColumnNames.fcx()}, ColumnNames.ext()) ? ColumnNames.fjz() : ColumnNames.fbr());
+                orderHeader.Label43(request.DATA.EXTERNAL_ORDER_NO);
+                orderHeader.Label38(kitchenMemo);
+                orderHeader.Label35(request.EXTERNAL_CODE);
 
                 string pickupCode = request.DATA.PICKUP_FG;
                 // The pickup mode of an existing header must not flip. A request that conflicts
                 // with the mode already set is rejected.
                 if (pickupCode == "" || pickupCode == ColumnNames.ewf())
                 {
-                    if (StringExtensions.ContainsAny(orderHeader.Label20, new string[] {
+                    if (StringExtensions.ContainsAny(orderHeader.Label20(), new string[] {
                         ColumnNames.fau(), ColumnNames.fco()}, ColumnNames.ext()))
                     {
                         Logger.Write($"{ColumnNames.fka()}{orderHeader.Label20}", Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
-                    orderHeader.Label20 = ColumnNames.fav();
+                    orderHeader.Label20(ColumnNames.fav());
                 }
                 else if (pickupCode == ColumnNames.fdj())
                 {
-                    if (StringExtensions.ContainsAny(orderHeader.Label20, new string[] {
+                    if (StringExtensions.ContainsAny(orderHeader.Label20(), new string[] {
                         ColumnNames.fav(), ColumnNames.fco()}, ColumnNames.ext()))
                     {
                         Logger.Write($"{ColumnNames.fka()}{orderHeader.Label20}", Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
-                    orderHeader.Label20 = ColumnNames.fau();
+                    orderHeader.Label20(ColumnNames.fau());
                 }
 
                 if (session.GetSummary() == null)
@@ -87,7 +87,7 @@ namespace App.Domain
                     TableQrSettings summary = session.GetSummary();
                     summary.Line1 = request.SHOP_CD;
                     summary.Line2 = AppState.SchemaNames.GetKioskCode();
-                    summary.Line3 = session.GetHeader().Label49;
+                    summary.Line3 = session.GetHeader().Label49();
                     summary.Line4 = AppState.SchemaNames.GetPosKind();
                     summary.Line12 = ColumnNames.fav();
                     summary.Line5 = request.EXTERNAL_CODE;
@@ -114,7 +114,7 @@ namespace App.Domain
                 { request.DATA.EXTERNAL_SEND_DATE = request.DATA.EXTERNAL_ORDER_DATE; }
 
                 if ((int)session.GetResultCode() == 0 && request.DATA.CRM_INFO.Count > 0)
-                { ApplyCrmInfo(session, request); }
+                { ApplyCrmDiscounts(session, request); }
 
                 // The order number is taken from the session counter before the lines are built.
                 // It is given back only in the no-lines branch below.
@@ -124,7 +124,7 @@ namespace App.Domain
                 string areaCode = ColumnNames.ems();
                 string connKey = ColumnNames.ems();
                 string parentCode = ColumnNames.ems();
-                double amount = session.GetHeader().Measure12;
+                double amount = session.GetHeader().Measure12();
                 string pickupFlag = ColumnNames.ems();
                 string discountSetting = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 188) ?? ColumnNames.fav();
                 bool discountEnabled = ObjectExtensions.ToInt(discountSetting) == 1;
@@ -149,7 +149,7 @@ namespace App.Domain
                     }
 
                     // [3].상품정보
-                    Invoice ordersResult = await client.SubmitPaymentAsync(
+                    Invoice ordersResult = await client.LoadInvoiceAsync(
                         request.SHOP_CD, AppState.SchemaNames.GetKioskCode(), currentOrder.PROD_CD, orderStatus, areaCode, currentOrder.SDA_CLSCD,
                         currentOrder.SDA_CD);
 
@@ -310,7 +310,7 @@ namespace App.Domain
                     if (discountEnabled && discountPlusPoint != 0d)
                     {
                         discountReason = currentOrder.DC_REASON_CD;
-                        reasonName = await client.GetSettingValueAsync(request.SHOP_CD, discountReason);
+                        reasonName = await client.GetProductCodeAsync(request.SHOP_CD, discountReason);
 
                         // A normal line with a discount must name a reason the shop recognises. On
                         // other lines an unknown reason is cleared rather than rejected.
@@ -331,7 +331,7 @@ namespace App.Domain
                     // original amount) or added on top of it (added to the gross). Settings 128
                     // and 129 must be read with the same defaults in both places, or the totals
                     // will not balance.
-                    SplitTaxAmounts(netAmount, ordersResult.Header.ServiceGroup, ordersResult.Header.TaxFlag,
+                    CalculateDiscountSplit(netAmount, ordersResult.Header.ServiceGroup, ordersResult.Header.TaxFlag,
                         out double vat, out double serviceCharge);
 
                     double originAmount = netAmount;
@@ -365,25 +365,25 @@ namespace App.Domain
                     // Header totals accumulate across every line and every call on this session.
                     // The order of these steps does not matter, but each one must use the values
                     // after the point and VAT adjustments above.
-                    orderHeader.Measure51 += discountAmount;
-                    orderHeader.Measure49 += discountPlusPoint;
-                    orderHeader.Measure13 += discountTotal;
-                    orderHeader.Measure12 += pointUsed;
-                    orderHeader.Measure44 += vat;
-                    orderHeader.Measure22 += netAmount;
-                    orderHeader.Measure53 += taxableAmount;
-                    orderHeader.Measure52 += serviceCharge;
-                    orderHeader.Measure33 += taxFreeAmount;
-                    orderHeader.Measure32 += originAmount;
-                    orderHeader.Measure27 += grossAmount;
-                    orderHeader.Measure41 += negativeGross;
+                    orderHeader.Measure51(orderHeader.Measure51() + discountAmount);
+                    orderHeader.Measure49(orderHeader.Measure49() + discountPlusPoint);
+                    orderHeader.Measure13(orderHeader.Measure13() + discountTotal);
+                    orderHeader.Measure12(orderHeader.Measure12() + pointUsed);
+                    orderHeader.Measure44(orderHeader.Measure44() + vat);
+                    orderHeader.Measure22(orderHeader.Measure22() + netAmount);
+                    orderHeader.Measure53(orderHeader.Measure53() + taxableAmount);
+                    orderHeader.Measure52(orderHeader.Measure52() + serviceCharge);
+                    orderHeader.Measure33(orderHeader.Measure33() + taxFreeAmount);
+                    orderHeader.Measure32(orderHeader.Measure32() + originAmount);
+                    orderHeader.Measure27(orderHeader.Measure27() + grossAmount);
+                    orderHeader.Measure41(orderHeader.Measure41() + negativeGross);
 
                     // The header is flagged as fully cancelled only when a cancel-type line brings
                     // the session's net quantity to zero.
                     if (orderNo == ColumnNames.ewf() && session.GetColumnCount() == 0)
-                    { orderHeader.Label48 = ColumnNames.fau(); }
+                    { orderHeader.Label48(ColumnNames.fau()); }
                     else
-                    { orderHeader.Label48 = ColumnNames.fav(); }
+                    { orderHeader.Label48(ColumnNames.fav()); }
 
                     // Bill numbers continue across both item lists, so numbering stays unique when
                     // primary and secondary items are mixed.
@@ -399,7 +399,7 @@ namespace App.Domain
                         OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
                         OrderNo = externalCode,
                         TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 539) ?? ColumnNames.fav()) == 1 &&
-                                   !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? client.GetDeviceCodeAsync(request.DATA.FLOOR_NO).Result :
+                                   !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? client.GetLastKeyAsync(request.DATA.FLOOR_NO).Result :
                                    request.DATA.POS_NO,
                         ItemCode = ordersResult.Header.ProductCode,
                         ItemType = prodType,
@@ -464,7 +464,7 @@ namespace App.Domain
                         session.GetColumns().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetKioskCode(),
-                            Text3 = orderHeader.Label49,
+                            Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
                             Text5 = externalCode,
                             Text6 = request.DATA.POS_NO,
@@ -498,7 +498,7 @@ namespace App.Domain
                             session.GetColumns().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetKioskCode(),
-                            Text3 = orderHeader.Label49,
+                            Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
                             Text5 = externalCode,
                             Text6 = request.DATA.POS_NO,
@@ -531,7 +531,7 @@ namespace App.Domain
                 }
 
                 // An order with no sale date and no lines has no usable order number.
-                if (StringExtensions.IsNullOrEmpty(session.GetHeader().Label49) && session.GetPrimaryItems().Count == 0)
+                if (StringExtensions.IsNullOrEmpty(session.GetHeader().Label49()) && session.GetPrimaryItems().Count == 0)
                 {
                     session.SetResultCode(EOKDcResultCode.주문_번호_오류);
                     return;
@@ -539,7 +539,7 @@ namespace App.Domain
 
                 // The totals are checked again across the whole session, since a reversal may push
                 // them negative even when each line passed its own check.
-                if (session.GetHeader().Measure51 < 0d || session.GetHeader().Measure22 < 0d)
+                if (session.GetHeader().Measure51() < 0d || session.GetHeader().Measure22() < 0d)
                 {
                     Logger.Write(ColumnNames.fkm(), Logger.LogLevel.Error, false);
                     session.SetResultCode(EOKDcResultCode.주문_접수_실패);
@@ -563,7 +563,7 @@ namespace App.Domain
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetKioskCode(),
-                            Text3 = orderHeader.Label49,
+                            Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
                             Text8 = request.DATA.EXTERNAL_SEND_DATE,
@@ -577,7 +577,7 @@ namespace App.Domain
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetKioskCode(),
-                            Text3 = orderHeader.Label49,
+                            Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
                             Text8 = request.DATA.EXTERNAL_SEND_DATE,
@@ -591,7 +591,7 @@ namespace App.Domain
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetKioskCode(),
-                            Text3 = orderHeader.Label49,
+                            Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
                             Text8 = request.DATA.EXTERNAL_SEND_DATE,
@@ -605,7 +605,7 @@ namespace App.Domain
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetKioskCode(),
-                            Text3 = orderHeader.Label49,
+                            Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
                             Text8 = request.DATA.EXTERNAL_SEND_DATE,

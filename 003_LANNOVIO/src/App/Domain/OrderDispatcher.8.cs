@@ -4,6 +4,7 @@ using a;
 using App.Records;
 using Newtonsoft.Json.Linq;
 using LANNOVIO._Clients._ZeroMq;
+using LogLevel = App.Domain.Logger.LogLevel;
 
 namespace App.Domain
 {
@@ -16,13 +17,13 @@ namespace App.Domain
         /// </summary>
         private async Task<ReportData> InquireOrderAsync(ReqOrderRequest request)
         {
-            ReportData report = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).GetOperationAsync(request.SHOP_CD, AppState.SchemaNames.SaleDate(), request.DATA.TABLE_CD);
-            await FillReportAsync(report, request);
+            ReportData report = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.SaleDate());
+            await PlaceOrderAsync(request, report);
             if ((int)report.GetResultCode() == 0)
             {
                 // A payment list that is null throws here instead of counting as zero.
                 if ((request.DATA.CARD_INFO.Count + request.DATA.CASH_INFO.Count + request.DATA.EASYPAY_INFO.Count + request.DATA.ONLINE_PG_INFO.Count) > 0)
-                    SubmitPayments(report, request);
+                    ProcessOrder(report, request);
                 else if (request.EXTERNAL_SERVICE == ColumnNames.OwnServiceName())
                 {
                     Logger.Write(ColumnNames.OrderRejectedMessage(), Logger.LogLevel.Error, false);
@@ -38,7 +39,7 @@ namespace App.Domain
             // Restores payment approvals for one original order. Every payment row must match a
             // request entry by original approval date, time and number; one unmatched row makes
             // the whole return fail.
-            OperationResult result = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).GetOrderRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO);
+            OperationResult result = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).GetDocument(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO);
             // The counts are checked first, so each stored row needs one request entry and no
             // extra entries are accepted. Two cash rows against one cash entry fail here, before
             // any row is changed.

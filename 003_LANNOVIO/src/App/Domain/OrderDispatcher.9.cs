@@ -62,16 +62,16 @@ namespace App.Domain {
                             // The connection key is checked only after a known service prefix is
                             // found. An unknown prefix is reported as an unknown command, never as
                             // a key mismatch.
-                            if (await this.CheckConnectionKeyAsync(request)) {
+                            if (await this.서버요청_checkValidationUser(request)) {
                                 // Handlers read the service from the JSON object, not from the
                                 // typed request, so the resolved name must be written back before
                                 // any handler runs.
                                 requestObject[ColumnNames.ExternalServiceKey()] = request.EXTERNAL_SERVICE;
                                 if (request.EXTERNAL_SERVICE == ColumnNames.ServiceA()) {
                                     if (action == ColumnNames.ActionA1()) {
-                                        responseObject = await this.HandleActionA1Async(requestObject);
+                                        responseObject = await OrderDispatcher.ProcessConnkeyRequestAsync(requestObject);
                                     } else if (action == ColumnNames.ActionA2()) {
-                                        responseObject = await this.HandleActionA2Async(requestObject);
+                                        responseObject = await OrderDispatcher.ProcessMasterInfoRequestAsync(requestObject);
                                     } else if (action == ColumnNames.ActionA3()) {
                                         responseObject = this.HandleActionA3(requestObject);
                                     } else if (action == ColumnNames.ActionA4()) {
@@ -83,29 +83,29 @@ namespace App.Domain {
                                     }
                                 } else if (StringExtensions.ContainsAny(request.EXTERNAL_SERVICE, new string[] { ColumnNames.ServiceB(), ColumnNames.ServiceD() }, ColumnNames.MatchMode())) {
                                     if (action == ColumnNames.ActionB1()) {
-                                        responseObject = await this.HandleActionB1Async(requestObject);
+                                        responseObject = await this.ReqOrderProcess(requestObject);
                                     } else if (action == ColumnNames.ActionB2()) {
-                                        responseObject = await this.HandleActionB2Async(requestObject);
+                                        responseObject = await this.ReturnOrderAsync(requestObject);
                                     } else if (action == ColumnNames.ActionB3()) {
-                                        responseObject = await this.HandleActionB3Async(requestObject);
+                                        responseObject = await this.TableClearAsync(requestObject);
                                     } else if (action == ColumnNames.ActionB4()) {
-                                        responseObject = await this.HandleActionB4Async(requestObject);
+                                        responseObject = await this.주문조회(requestObject);
                                     } else if (action == ColumnNames.ActionB5()) {
-                                        responseObject = await this.HandleActionB5Async(requestObject);
+                                        responseObject = await this.테이블정보조회(requestObject);
                                     } else if (action == ColumnNames.ActionB6()) {
-                                        responseObject = await this.HandleActionB6Async(requestObject);
+                                        responseObject = await this.callEmployee(requestObject);
                                     } else if (action == ColumnNames.ActionB7()) {
-                                        responseObject = await this.HandleActionB7Async(requestObject);
+                                        responseObject = await this.CalculateEtcAsync(requestObject);
                                     } else if (action == ColumnNames.ActionB8()) {
-                                        responseObject = await this.HandleActionB8Async(requestObject);
+                                        responseObject = await this.ProcessNaverReviewRequestAsync(requestObject);
                                     } else {
                                         resultCode = EOKDcResultCode.알_수_없는_커맨드;
                                     }
                                 } else if (request.EXTERNAL_SERVICE == ColumnNames.ServiceC()) {
                                     if (action == ColumnNames.ActionB4()) {
-                                        responseObject = await this.HandleActionB4Async(requestObject);
+                                        responseObject = await this.주문조회(requestObject);
                                     } else if (action == ColumnNames.ActionB5()) {
-                                        responseObject = await this.HandleActionB5Async(requestObject);
+                                        responseObject = await this.테이블정보조회(requestObject);
                                     } else {
                                         resultCode = EOKDcResultCode.알_수_없는_커맨드;
                                     }

@@ -42,7 +42,7 @@ namespace App.Domain
                     EXTERNAL_ORDER_NO = rq.DATA.EXTERNAL_ORDER_NO
                 };
 
-                result = await HandleReturnAsync(rq);
+                result = await Process_ReqReturn(rq);
                 // RESULT_CODE is the enum's numeric value. RESULT_MSG is its name with underscores
                 // turned into spaces, so Unknown_Error is sent as "Unknown Error".
                 rs.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
@@ -132,14 +132,14 @@ namespace App.Domain
                     /*
                      * 전표 닫기 전표 생성
                      */
-                    result = await SubmitOrderAsync(request);
+                    result = await ValidateReqOrderAsync(request);
                     // A table that already has an order is not an error here; clearing goes ahead
                     // with its existing slip.
                     if (result == EOKDcResultCode.SUCCESS || result == EOKDcResultCode.이미_주문이_된_테이블)
                     {
                         // A non-success result and a missing header both report 테이블_정리가_불가능한_상태,
                         // so the caller sees one code for "cannot clear".
-                        var saleClose = await PrepareOrderContextAsync(request);
+                        var saleClose = await InquireOrderAsync(request);
                         result = saleClose.GetResultCode();
                         if (result != EOKDcResultCode.SUCCESS)
                         {
@@ -169,9 +169,9 @@ namespace App.Domain
                             else
                                 bill = false;
 
-                            // A return of 0 from CloseTableAsync means the table was not closed.
+                            // A return of 0 from CompleteOrderAsync means the table was not closed.
                             // In that case nothing is sent to the copy-data target.
-                            if (await CloseTableAsync(saleClose, bill) == 0)
+                            if (await CompleteOrderAsync(saleClose, bill) == 0)
                                 result = EOKDcResultCode.테이블_정리가_불가능한_상태;
                             else
                             {
@@ -224,7 +224,7 @@ namespace App.Domain
 
             reqOrderRequest.EXTERNAL_CODE = eConstantMzs.QR_ONLINE_PG;
 
-            var result = await HandleOrderAsync(reqOrderRequest);
+            var result = await HandleReqOrderAsync(reqOrderRequest);
 
             if (result != EOKDcResultCode.SUCCESS)
             {
@@ -269,7 +269,7 @@ namespace App.Domain
         }
 
         /// <summary>
-        /// The payment is booked as an order only when IsTableOpenAsync returns false for this
+        /// The payment is booked as an order only when HasRowsAsync returns false for this
         /// approval date and SEQ_NO. This is the same pair stored below as APPR_DC_DATE and
         /// APPR_DC_NO. When it returns true, result stays SUCCESS and the payment is confirmed
         /// without booking anything.
@@ -320,9 +320,9 @@ namespace App.Domain
             // cancel.
             var result = EOKDcResultCode.SUCCESS;
 
-            if (!await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default]).IsTableOpenAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
+            if (!await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default]).HasRowsAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
             {
-                result = await HandleOrderAsync(reqOrderRequest);
+                result = await HandleReqOrderAsync(reqOrderRequest);
             }
 
             // Any booking failure cancels the payment with head office as POS_REJECT, sending the

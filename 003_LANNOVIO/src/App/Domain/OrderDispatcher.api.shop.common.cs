@@ -43,11 +43,11 @@ namespace App.Domain
                 {
                     pReq.DATA.TABLE_CD = a.ColumnNames.TableDefault();
                 }
-                // The result from ValidateOrderAsync is kept as the return value when validation
+                // The result from ValidateReqOrderAsync is kept as the return value when validation
                 // fails.
-                if ((result = await ValidateOrderAsync(pReq)) == EOKDcResultCode.처리결과_정상)
+                if ((result = await ValidateReqOrderAsync(pReq)) == EOKDcResultCode.처리결과_정상)
                 {
-                    ReportData _Value = await BuildOrderDataAsync(pReq);
+                    ReportData _Value = await InquireOrderAsync(pReq);
                     result = _Value.GetResultCode();
                     if (result == EOKDcResultCode.처리결과_정상)
                     {
@@ -56,7 +56,7 @@ namespace App.Domain
                         TableQrApiClient rTableUse = (TableQrApiClient)OrderDispatcher.eventHandlers[ClientKind.TableQr];
                         // A zero return means the order was not stored. None of the prints,
                         // payments, points or notifications below run in that case.
-                        if (await GWSend.ProcessOperationAsync(_Value) == 0)
+                        if (await GWSend.InstallAsync(_Value) == 0)
                         {
                             Logger.Write(a.ColumnNames.OrderFailedMessage(), Logger.LogLevel.OrderFailure, false);
                             result = EOKDcResultCode.주문_접수_실패;
@@ -111,7 +111,7 @@ namespace App.Domain
                                     SPSend.SendPrint(_Value.GetHeader().GetPrintSaleDate(), _Value.GetHeader().GetOrderNo(), _Value.GetRowCount(), tableOrder);
                                 }
                                 SPSend.SendPrint(_Value.GetHeader().GetSaleDate(), _Value.GetHeader().GetOrderNo(), _Value.GetRowCount());
-                                await SaveOrderItemsAsync(_Value);
+                                await requestSendUpdateOrder(_Value);
                             }
                             if (_Value.IsComplete())
                             {
@@ -140,7 +140,7 @@ namespace App.Domain
                                 {
                                     foreach (ReqOrderRequest.ReqOrderData.CardInfo item in pReq.DATA.CARD_INFO)
                                     {
-                                        await SavePaymentAsync(_Value, item, a.ColumnNames.PaymentCard());
+                                        await requestMobileSettlement(_Value, item, a.ColumnNames.PaymentCard());
                                         if (printReceipt)
                                         {
                                             SPSend.SendPrint(_Value.GetHeader().GetSaleDate(), _Value.GetHeader().GetOrderNo(), item.LINE_NO, a.ColumnNames.ReceiptCard());
@@ -148,7 +148,7 @@ namespace App.Domain
                                     }
                                     foreach (ReqOrderRequest.ReqOrderData.CashInfo item2 in pReq.DATA.CASH_INFO)
                                     {
-                                        await SavePaymentAsync(_Value, item2, a.ColumnNames.PaymentCash());
+                                        await requestMobileSettlement(_Value, item2, a.ColumnNames.PaymentCash());
                                         // A cash receipt prints only when the entry carries an
                                         // ID_TYPE greater than zero. Plain cash with no ID_TYPE
                                         // gets no receipt.
@@ -159,11 +159,11 @@ namespace App.Domain
                                     }
                                     foreach (ReqOrderRequest.ReqOrderData.EasypayInfo item3 in pReq.DATA.EASYPAY_INFO)
                                     {
-                                        await SavePaymentAsync(_Value, item3, a.ColumnNames.PaymentEasy());
+                                        await requestMobileSettlement(_Value, item3, a.ColumnNames.PaymentEasy());
                                     }
                                     foreach (ReqOrderRequest.ReqOrderData.OnlinePgInfo item4 in pReq.DATA.ONLINE_PG_INFO)
                                     {
-                                        await SavePaymentAsync(_Value, item4, a.ColumnNames.PaymentEasy());
+                                        await requestMobileSettlement(_Value, item4, a.ColumnNames.PaymentEasy());
                                     }
                                 }
                                 // The else-if means points are sent at most once per order. They
@@ -171,11 +171,11 @@ namespace App.Domain
                                 // external codes when shop option 709 is not the disabled value.
                                 if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetPosOptions(), 204) ?? a.ColumnNames.FlagOff()) == 0 || pReq.EXTERNAL_SERVICE == a.ColumnNames.ServiceQr())
                                 {
-                                    await SendPointAsync(_Value, printReceipt);
+                                    await CompleteOrderAsync(_Value, printReceipt);
                                 }
                                 else if (!StringExtensions.ContainsAny(pReq.EXTERNAL_CODE, new string[] { a.ColumnNames.ExternalCodeDefault(), a.ColumnNames.ExternalCodeTableSet() }, a.ColumnNames.CodeSeparator()) && (LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 709) ?? a.ColumnNames.FlagOff()) != a.ColumnNames.PointDisabled())
                                 {
-                                    await SendPointAsync(_Value, printReceipt);
+                                    await CompleteOrderAsync(_Value, printReceipt);
                                 }
                             }
                             // These notices go out for every successfully saved order, whether or

@@ -23,8 +23,8 @@ namespace App.Domain
         private SharedMemoryBuffer client = new SharedMemoryBuffer(App2.ColumnNames.ServerAddress());
 
         private object syncLock = new object();
-        private Queue<QrOrdersShopPosIncompleteResponse.QrOrderData> pendingQrOrders = new Queue<QrOrdersShopPosIncompleteResponse.QrOrderData>();
-        private Queue<PaymentsPosIncompleteResponse.PaymentData> pendingPayments = new Queue<PaymentsPosIncompleteResponse.PaymentData>();
+        internal Queue<QrOrdersShopPosIncompleteResponse.QrOrderData> pendingQrOrders = new Queue<QrOrdersShopPosIncompleteResponse.QrOrderData>();
+        internal Queue<PaymentsPosIncompleteResponse.PaymentData> pendingPayments = new Queue<PaymentsPosIncompleteResponse.PaymentData>();
 
         private OrderDispatcher()
         {
@@ -346,22 +346,22 @@ namespace App.Domain
                             // into Measure7, Measure28 and Measure41 together.
                             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 342) ?? App2.ColumnNames.DefaultSetting()) == 0)
                             {
-                                dailyStat.Measure12 = dailyStat.Measure12 + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT);
+                                dailyStat.Measure12(dailyStat.Measure12() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
                             }
                             else
                             {
-                                dailyStat.Measure7 = dailyStat.Measure7 + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT);
-                                dailyStat.Measure28 = dailyStat.Measure28 + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT);
-                                dailyStat.Measure41 = dailyStat.Measure41 + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT);
+                                dailyStat.Measure7(dailyStat.Measure7() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                dailyStat.Measure28(dailyStat.Measure28() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                dailyStat.Measure41(dailyStat.Measure41() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
                             }
 
                             // The labels are overwritten for each entry, so the last successful
                             // entry wins. The measures accumulate across entries.
-                            dailyStat.Label6 = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 794) ?? App2.ColumnNames.EmptyText();
-                            dailyStat.Measure8 = dailyStat.Measure8 + ObjectExtensions.ToDouble(crmInfo.SAVED);
-                            dailyStat.Measure9 = dailyStat.Measure9 + ObjectExtensions.ToDouble(crmInfo.USED);
-                            dailyStat.Measure5 = dailyStat.Measure5 + ObjectExtensions.ToDouble(crmInfo.AVAILABLE);
-                            dailyStat.Label4 = crmInfo.CRM_CD + App2.ColumnNames.CrmInfoSeparator() + crmInfo.TRANSACTION_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.CUSTOMER_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.SAVED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.USED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.AVAILABLE;
+                            dailyStat.Label6(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 794) ?? App2.ColumnNames.EmptyText());
+                            dailyStat.Measure8(dailyStat.Measure8() + ObjectExtensions.ToDouble(crmInfo.SAVED));
+                            dailyStat.Measure9(dailyStat.Measure9() + ObjectExtensions.ToDouble(crmInfo.USED));
+                            dailyStat.Measure5(dailyStat.Measure5() + ObjectExtensions.ToDouble(crmInfo.AVAILABLE));
+                            dailyStat.Label4(crmInfo.CRM_CD + App2.ColumnNames.CrmInfoSeparator() + crmInfo.TRANSACTION_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.CUSTOMER_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.SAVED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.USED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.AVAILABLE);
                             currentOrder.SetComplete(true);
                         }
                     }

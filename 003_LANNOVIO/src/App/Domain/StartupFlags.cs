@@ -11,7 +11,7 @@ namespace App.Domain
             StartupFlags.LoggingEnabled = false;
             StartupFlags.RunAtStartup = true;
             StartupFlags.VerboseMode = false;
-            OrderDispatcher.GetInstance().Refresh();
+            OrderDispatcher.zs().Refresh();
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using App.Domain;
 using FirebirdSql.Data.FirebirdClient;
 using LANNOVIO._Clients._CopyData;
+using Newtonsoft.Json;
 
 namespace App.Records
 {
@@ -135,9 +136,9 @@ namespace App.Records
         }
     }
 }
-namespace App.Domain
+namespace App.Records
 {
-    internal class CopyDataSender
+    internal class CopyDataSender : CopyDataClient
     {
         /// <summary>
         /// Target application of queued messages.
@@ -188,6 +189,67 @@ namespace App.Domain
             );
         }
         #endregion
+
+        // Each notice below is queued as one JSON array: the member's name, then its arguments.
+        internal void Send(string saleDate, string timestamp, string posNo)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(Send), saleDate, timestamp, posNo }));
+        }
+
+        internal void Send(string shopCode, string saleDate, string timestamp, string posNo)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(Send), shopCode, saleDate, timestamp, posNo }));
+        }
+
+        internal void SendPrint(string saleDate, string orderNo)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendPrint), saleDate, orderNo }));
+        }
+
+        internal void SendPrint(string saleDate, string orderNo, int rowCount)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendPrint), saleDate, orderNo, rowCount }));
+        }
+
+        internal void SendPrint(string saleDate, string orderNo, int rowCount, int tableOrder)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendPrint), saleDate, orderNo, rowCount, tableOrder }));
+        }
+
+        internal void SendPrint(string saleDate, string orderNo, string lineNo, string receiptType)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendPrint), saleDate, orderNo, lineNo, receiptType }));
+        }
+
+        internal void SendTableState(string tableCode)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendTableState), tableCode }));
+        }
+
+        internal void SendSaleComplete(string saleDate)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendSaleComplete), saleDate }));
+        }
+
+        internal void SendTableSale(string tableSale)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendTableSale), tableSale }));
+        }
+
+        internal void SendPaymentSummary(string paymentSummary)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(SendPaymentSummary), paymentSummary }));
+        }
+
+        internal void ReqNotice(string header, string reloadCommand, string checksum)
+        {
+            _ = QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(ReqNotice), header, reloadCommand, checksum }));
+        }
+
+        internal async Task ejn(string firstText, string secondText, string thirdText)
+        {
+            await QueueMessageAsync(JsonConvert.SerializeObject(new object[] { nameof(ejn), firstText, secondText, thirdText }));
+        }
 
         internal void AppendLog(string message)
         {

@@ -5,6 +5,9 @@ namespace LANNOVIO._Clients._CopyData
         MIVEVO_Program,
     }
 
+    /// <summary>
+    /// Value type of the dispatcher's copy-data targets; App.Records.CopyDataSender derives from it.
+    /// </summary>
     public class CopyDataClient
     {
     }
