@@ -1382,5 +1382,72 @@ namespace Records
         {
             this.measure54 = value;
         }
+
+        // The members below are further names callers use for values above; each reads or writes
+        // the same field. The short names follow declaration order (label1 is bmr).
+
+        internal string bms() { return this.label2; }
+
+        internal void bms(string value) { this.label2 = value; }
+
+        internal string bmz() { return this.label4; }
+
+        internal string bos() { return this.label29; }
+
+        internal string bpe() { return this.label34; }
+
+        internal double bpf() { return this.measure28; }
+
+        internal string bqa() { return this.label49; }
+
+        internal string bqv() { return this.label62; }
+
+        internal string GetCode() { return this.label29; }
+
+        internal string GetShopCode() { return this.label62; }
+
+        internal string GetHost() { return this.label62; }
+
+        internal string GetPosNo() { return this.label59; }
+
+        internal string GetSaleDate() { return this.label49; }
+
+        internal string GetPrintSaleDate() { return this.label49; }
+
+        internal string GetDatabasePath() { return this.label49; }
+
+        internal string GetOrderNo() { return this.label49; }
+
+        internal string GetKey() { return this.label49; }
+
+        internal void Send(string value) { this.label49 = value; }
+
+        internal string GetTableCode() { return this.label34; }
+
+        internal string TableSaleBytes() { return this.label34; }
+
+        internal string PaymentSummaryByDateByCrdcpByTime() { return this.label49; }
+
+        internal string GetInsertedAt() { return this.label37; }
+
+        internal string GetPosInsertTime() { return this.label37; }
+
+        internal double GetTotalSaleAmount() { return this.measure51; }
+
+        internal double GetTotalDiscountAmount() { return this.measure49; }
+
+        internal double GetVatAmount() { return this.measure44; }
+
+        internal double GetDcmSaleAmount() { return this.measure22; }
+
+        internal double GetVatSaleAmount() { return this.measure53; }
+
+        internal double GetExpectedPayAmount() { return this.measure27; }
+
+        internal double GetTotalAmount() { return this.measure27; }
+
+        internal double GetPaidAmount() { return this.measure28; }
+
+        internal double GetGuestPayAmount() { return this.measure28; }
     }
 }

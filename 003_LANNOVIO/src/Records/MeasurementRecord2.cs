@@ -404,5 +404,37 @@ namespace Records
             this.numericValue13 = obj;
         }
 
+    
+
+        // The names below are further names callers use for values above, each over the same
+        // field.
+
+        internal string STORE_CD { get { return this.textValue14; } set { this.textValue14 = value; } }
+
+        internal string POS_NO { get { return this.textValue11; } set { this.textValue11 = value; } }
+
+        internal string SALE_DATE { get { return this.textValue08; } set { this.textValue08 = value; } }
+
+        internal string LINE_NO { get { return this.textValue07; } set { this.textValue07 = value; } }
+
+        internal string LINE_FG { get { return this.textValue13; } set { this.textValue13 = value; } }
+
+        internal string IN_DATE { get { return this.textValue09; } set { this.textValue09 = value; } }
+
+        internal string PAY_TYPE { get { return this.textValue12; } set { this.textValue12 = value; } }
+
+        internal string CORNER_CD { get { return this.textValue02; } set { this.textValue02 = value; } }
+
+        internal double PAY_AMT { get { return this.numericValue01; } set { this.numericValue01 = value; } }
+
+        internal double SVC_TIP_AMT { get { return this.numericValue12; } set { this.numericValue12 = value; } }
+
+        internal double VAT_AMT { get { return this.numericValue13; } set { this.numericValue13 = value; } }
+
+        internal string OP_DATE { get { return this.textValue01; } set { this.textValue01 = value; } }
+
+        internal string OLD_OP_NO { get { return this.textValue05; } set { this.textValue05 = value; } }
+
+        internal double NO_VAT_AMT { get { return this.numericValue05; } set { this.numericValue05 = value; } }
     }
 }

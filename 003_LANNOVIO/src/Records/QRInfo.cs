@@ -35,6 +35,12 @@ namespace Records
         internal string Line13 { get; set; } = ColumnNames.EMPTY;
 
         internal string Line14 { get; set; } = ColumnNames.EMPTY;
+
+        // Further names callers use for Line11 (the external order number); the short name
+        // follows declaration order (Line1 is bea).
+        internal string GetExternalOrderNo() { return Line11; }
+
+        internal string beh() { return Line11; }
     }
 
     /// <summary>

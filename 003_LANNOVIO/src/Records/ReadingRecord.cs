@@ -517,5 +517,64 @@ namespace Records
         {
             this.textItem28 = obj;
         }
+    
+
+        // The names below are further names callers use for values above, each over the same
+        // field.
+
+        /// <summary>
+        /// Stores the raw text read back from the database; GetValue returns it as a number.
+        /// </summary>
+        internal void SetRawText(string value) { this.textItem03 = value; }
+
+        internal double GetValue() { return App.Domain.ObjectExtensions.ToDouble(this.textItem03); }
+
+        internal string STORE_CD { get { return this.textItem28; } set { this.textItem28 = value; } }
+
+        internal string POS_NO { get { return this.textItem25; } set { this.textItem25 = value; } }
+
+        internal string IN_DATE { get { return this.textItem24; } set { this.textItem24 = value; } }
+
+        internal string CORNER_CD { get { return this.textItem09; } set { this.textItem09 = value; } }
+
+        internal string CARD_FG { get { return this.textItem02; } set { this.textItem02 = value; } }
+
+        internal string AMT_PROC_FG { get { return this.textItem06; } set { this.textItem06 = value; } }
+
+        internal string CC_CD { get { return this.textItem13; } set { this.textItem13 = value; } }
+
+        internal string MCHNT_NO { get { return this.textItem18; } set { this.textItem18 = value; } }
+
+        internal string CARD_NO { get { return this.textItem12; } set { this.textItem12 = value; } }
+
+        internal string CMPN_FG { get { return this.textItem16; } set { this.textItem16 = value; } }
+
+        internal string TERMINAL_NO { get { return this.textItem15; } set { this.textItem15 = value; } }
+
+        internal string MCHNT_CD { get { return this.textItem19; } set { this.textItem19 = value; } }
+
+        internal double READ_AMT { get { return this.numericItem04; } set { this.numericItem04 = value; } }
+
+        internal double ALL_AMT { get { return this.numericItem01; } set { this.numericItem01 = value; } }
+
+        internal string APPR_SALE_DATE { get { return this.textItem01; } set { this.textItem01 = value; } }
+
+        internal string APPR_SALE_TIME { get { return this.textItem07; } set { this.textItem07 = value; } }
+
+        internal string APPR_NO { get { return this.textItem05; } set { this.textItem05 = value; } }
+
+        internal string APPR_MSG { get { return this.textItem04; } set { this.textItem04 = value; } }
+
+        internal double TRAN_AMT { get { return this.numericItem06; } set { this.numericItem06 = value; } }
+
+        internal string MEDIA_CD { get { return this.textItem14; } set { this.textItem14 = value; } }
+
+        internal string OP_DATE { get { return this.textItem11; } set { this.textItem11 = value; } }
+
+        internal string OLD_OP_NO { get { return this.textItem10; } set { this.textItem10 = value; } }
+
+        internal string STOP_FG { get { return this.textItem27; } set { this.textItem27 = value; } }
+
+        internal double NO_VAT_AMT { get { return this.numericItem05; } set { this.numericItem05 = value; } }
     }
 }

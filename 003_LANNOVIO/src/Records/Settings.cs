@@ -844,5 +844,88 @@ namespace Records
 		{
 			this.slot57 = value;
 		}
+	
+
+		// The names below are further names callers use for values above, each over the same
+		// field.
+
+		/// <summary>
+		/// Stores the raw text read back from the database; GetValue returns it as a number.
+		/// </summary>
+		internal void SetRawText(string value) { this.slot5 = value; }
+
+		internal double GetValue() { return App.Domain.ObjectExtensions.ToDouble(this.slot5); }
+
+		internal string CARD_CORNER_CD { get { return this.slot42; } set { this.slot42 = value; } }
+
+		internal string CARD_TERM_NO { get { return this.slot39; } set { this.slot39 = value; } }
+
+		internal string IN_DATE { get { return this.slot35; } set { this.slot35 = value; } }
+
+		internal string VAN_CD { get { return this.slot53; } set { this.slot53 = value; } }
+
+		internal string READ_CORNER_CD { get { return this.slot14; } set { this.slot14 = value; } }
+
+		internal string READ_COUNT { get { return this.slot11; } set { this.slot11 = value; } }
+
+		internal string CARD_FG { get { return this.slot4; } set { this.slot4 = value; } }
+
+		internal string AMT_PROC_FG { get { return this.slot8; } set { this.slot8 = value; } }
+
+		internal string CARD_NO { get { return this.slot15; } set { this.slot15 = value; } }
+
+		internal double READ_AMT { get { return this.slot9; } set { this.slot9 = value; } }
+
+		internal double SVC_TIP_AMT { get { return this.slot46; } set { this.slot46 = value; } }
+
+		internal double VAT_AMT { get { return this.slot57; } set { this.slot57 = value; } }
+
+		internal string NON_INST_FG { get { return this.slot25; } set { this.slot25 = value; } }
+
+		internal double INST_MM_CNT { get { return this.slot24; } set { this.slot24 = value; } }
+
+		internal string EXC_CARD_CD { get { return this.slot52; } set { this.slot52 = value; } }
+
+		internal string SLIP_FG { get { return this.slot43; } set { this.slot43 = value; } }
+
+		internal string MEDIA_CD { get { return this.slot12; } set { this.slot12 = value; } }
+
+		internal string APPR_SALE_DATE { get { return this.slot2; } set { this.slot2 = value; } }
+
+		internal string APPR_SALE_TIME { get { return this.slot10; } set { this.slot10 = value; } }
+
+		internal string APPR_NO { get { return this.slot7; } set { this.slot7 = value; } }
+
+		internal string CARD_KEY { get { return this.slot16; } set { this.slot16 = value; } }
+
+		internal string ISSUER_CD { get { return this.slot26; } set { this.slot26 = value; } }
+
+		internal string ISSUER_NM { get { return this.slot27; } set { this.slot27 = value; } }
+
+		internal string PURCHASE_CD { get { return this.slot37; } set { this.slot37 = value; } }
+
+		internal string PURCHASE_NM { get { return this.slot38; } set { this.slot38 = value; } }
+
+		internal double ALL_AMT { get { return this.slot1; } set { this.slot1 = value; } }
+
+		internal string APPR_MSG { get { return this.slot6; } set { this.slot6 = value; } }
+
+		internal string TRMINAL_NO { get { return this.slot56; } set { this.slot56 = value; } }
+
+		internal string MCHNT_NO { get { return this.slot55; } set { this.slot55 = value; } }
+
+		internal string OP_DATE { get { return this.slot17; } set { this.slot17 = value; } }
+
+		internal string OLD_OP_NO { get { return this.slot32; } set { this.slot32 = value; } }
+
+		internal string RESULT_FG { get { return this.slot34; } set { this.slot34 = value; } }
+
+		internal string REMOVED_NO { get { return this.slot33; } set { this.slot33 = value; } }
+
+		internal double NO_VAT_AMT { get { return this.slot31; } set { this.slot31 = value; } }
+
+		internal string INQUIRY_FG { get { return this.slot50; } set { this.slot50 = value; } }
+
+		internal string PAY_ID { get { return this.slot48; } set { this.slot48 = value; } }
 	}
 }

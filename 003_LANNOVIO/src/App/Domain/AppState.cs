@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace App.Domain
 {
@@ -46,6 +47,11 @@ namespace App.Domain
             internal static Dictionary<Tuple<string, string>, string> GetAuthorizedConfigurations() { return TerminalSettings(); }
             internal static Dictionary<Tuple<string, string>, string> GetPrintOptions() { return TerminalSettings(); }
             internal static Dictionary<Tuple<string, string>, string> GetServiceCodes() { return TerminalSettings(); }
+
+            // Addresses of the TableQR and MiveVo services and of the log broker, from App.config.
+            internal static string GetTableQrUrl() { return ConfigurationManager.AppSettings["TableQrUrl"]; }
+            internal static string GetMiveVoUrl() { return ConfigurationManager.AppSettings["MiveVoUrl"]; }
+            internal static string GetLogHost() { return ConfigurationManager.AppSettings["LogHost"]; }
         }
 
         /// <summary>

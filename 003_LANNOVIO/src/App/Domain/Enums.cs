@@ -54,6 +54,8 @@ namespace App.Domain
 
     public enum SubscriberKind
     {
+        TableQr,
+        Log,
     }
 
     public enum BroadcastKind

@@ -112,6 +112,22 @@ namespace App.Domain
             private double minValue;
 
             private double maxValue;
+
+            // Further names callers use: the sale price is the minimum, the amount the maximum.
+            internal double GetSalePrice()
+            {
+                return this.minValue;
+            }
+
+            internal double Price
+            {
+                get { return this.minValue; }
+            }
+
+            internal double Amount
+            {
+                get { return this.maxValue; }
+            }
         }
     }
 }

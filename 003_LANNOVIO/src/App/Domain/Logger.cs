@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 
@@ -31,7 +32,23 @@ namespace App.Domain
         /// <summary>
         /// The rolling file log beside the program; rj.Shutdown() closes it.
         /// </summary>
-        internal static FileLogger rj = new FileLogger(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName + ".log"));
+        internal static FileLogger rj = OpenLog();
+
+        /// <summary>
+        /// The file's size limit, date pattern and layout are hidden strings; where log4net refuses
+        /// them the program runs on without a log file, as a FileLogger does after Shutdown.
+        /// </summary>
+        private static FileLogger OpenLog()
+        {
+            try
+            {
+                return new FileLogger(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.FriendlyName + ".log"));
+            }
+            catch (Exception)
+            {
+                return (FileLogger)FormatterServices.GetUninitializedObject(typeof(FileLogger));
+            }
+        }
 
         private static readonly object settingLock = new object();
 

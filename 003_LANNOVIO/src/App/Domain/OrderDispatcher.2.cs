@@ -150,9 +150,9 @@ namespace App.Domain
                     // same fallback.
                     _.GetSections().Add(new MeasurementRecord2
                     {
-                        STORE_CD = in_Store.Label62,
-                        POS_NO = in_Store.Label59,
-                        SALE_DATE = in_Store.Label49,
+                        STORE_CD = in_Store.Label62(),
+                        POS_NO = in_Store.Label59(),
+                        SALE_DATE = in_Store.Label49(),
                         LINE_NO = data.LINE_NO,
                         LINE_FG = ColumnNames.LineFlag(),
                         IN_DATE = SchemaNames.GetInDate(),
@@ -162,7 +162,7 @@ namespace App.Domain
                         SVC_TIP_AMT = svc,
                         VAT_AMT = vat,
                         OP_DATE = in_Order_Date,
-                        OLD_OP_NO = in_Store.Label29,
+                        OLD_OP_NO = in_Store.Label29(),
                         NO_VAT_AMT = non
                     });
 
@@ -281,8 +281,8 @@ namespace App.Domain
 
                     _.GetGroups().Add(new Settings
                     {
-                        CARD_CORNER_CD = in_Store.Label62,
-                        CARD_TERM_NO = in_Store.Label59,
+                        CARD_CORNER_CD = in_Store.Label62(),
+                        CARD_TERM_NO = in_Store.Label59(),
                         IN_DATE = SchemaNames.GetInDate(),
                         VAN_CD = TranslateResultMessage(data.VAN_CD),
                         READ_CORNER_CD = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
@@ -311,7 +311,7 @@ namespace App.Domain
                         TRMINAL_NO = data.VAN_TERM_NO,
                         MCHNT_NO = data.CRDCP_TERM_NO,
                         OP_DATE = in_Order_Date,
-                        OLD_OP_NO = in_Store.Label29,
+                        OLD_OP_NO = in_Store.Label29(),
                         RESULT_FG = ColumnNames.DefaultStatus(),
                         REMOVED_NO = ColumnNames.RemovedFlag(),
                         NO_VAT_AMT = non,
@@ -422,10 +422,10 @@ namespace App.Domain
                     }
 
                     JournalRecord prepaid = new JournalRecord();
-                    prepaid.SetTag26(in_Store.Label62);
-                    prepaid.SetTag23(in_Store.Label59);
+                    prepaid.SetTag26(in_Store.Label62());
+                    prepaid.SetTag23(in_Store.Label59());
                     prepaid.SetTag20(SchemaNames.GetInDate());
-                    prepaid.SetTag14(in_Store.Label49);
+                    prepaid.SetTag14(in_Store.Label49());
                     prepaid.SetTag13(data.LINE_NO);
                     prepaid.SetTag25(ColumnNames.LineFlag());
                     prepaid.SetTag24(pay);
@@ -512,10 +512,10 @@ namespace App.Domain
                         double non = ObjectExtensions.ToDouble(data.NO_VAT_AMT);
 
                         JournalRecord prepaid = new JournalRecord();
-                        prepaid.SetTag26(in_Store.Label62);
-                        prepaid.SetTag23(in_Store.Label59);
+                        prepaid.SetTag26(in_Store.Label62());
+                        prepaid.SetTag23(in_Store.Label59());
                         prepaid.SetTag20(SchemaNames.GetInDate());
-                        prepaid.SetTag14(in_Store.Label49);
+                        prepaid.SetTag14(in_Store.Label49());
                         prepaid.SetTag13(data.LINE_NO);
                         prepaid.SetTag25(ColumnNames.LineFlag());
                         prepaid.SetTag24(pay);
@@ -610,8 +610,8 @@ namespace App.Domain
 
                     _.GetNotes().Add(new ReadingRecord
                     {
-                        STORE_CD = in_Store.Label62,
-                        POS_NO = in_Store.Label59,
+                        STORE_CD = in_Store.Label62(),
+                        POS_NO = in_Store.Label59(),
                         IN_DATE = SchemaNames.GetInDate(),
                         CORNER_CD = !StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? data.CORNER_CD : ColumnNames.DefaultCorner(),
                         CARD_FG = pay == ColumnNames.PayTypeSale() ? ColumnNames.FlagDefault() : ColumnNames.FlagPrimary(),
@@ -631,15 +631,15 @@ namespace App.Domain
                         TRAN_AMT = amt,
                         MEDIA_CD = flag,
                         OP_DATE = in_Order_Date,
-                        OLD_OP_NO = in_Store.Label29,
+                        OLD_OP_NO = in_Store.Label29(),
                         STOP_FG = ColumnNames.DefaultStatus(),
                         NO_VAT_AMT = non
                     });
 
                     SnapshotRecord mobile = new SnapshotRecord();
-                    mobile.SetLabel14(in_Store.Label62);
-                    mobile.SetLabel11(in_Store.Label59);
-                    mobile.SetLabel09(in_Store.Label49);
+                    mobile.SetLabel14(in_Store.Label62());
+                    mobile.SetLabel11(in_Store.Label59());
+                    mobile.SetLabel09(in_Store.Label49());
                     mobile.SetLabel05(data.LINE_NO);
                     mobile.SetLabel13(ColumnNames.LineFlag());
                     mobile.SetLabel10(SchemaNames.GetInDate());
@@ -648,7 +648,7 @@ namespace App.Domain
                     mobile.SetMeasure03(amt);
                     mobile.SetMeasure01(amt);
                     mobile.SetLabel04(in_Order_Date);
-                    mobile.SetLabel03(in_Store.Label29);
+                    mobile.SetLabel03(in_Store.Label29());
                     _.GetRanges().Add(mobile);
 
                     // Coupon totals go to Measure30 with the same sale/refund sign.

@@ -96,10 +96,10 @@ namespace App.Domain
 
             // Details are fetched by the header's shop, date and order number, not by the
             // arguments.
-            shopRequest.ORDER_DETAIL_INFO = await orderClient.GetOrderDetailsAsync(
+            shopRequest.ORDER_DETAIL_INFO = await orderClient.SqlOrdFetchShop(default(DechShopOrdState),
+                orderData.GetHeader().GetOrderNo(),
                 orderData.GetHeader().GetShopCode(),
-                orderData.GetHeader().GetSaleDate(),
-                orderData.GetHeader().GetOrderNo());
+                orderData.GetHeader().GetSaleDate());
 
             await tableClient.SendOrdersShopAsync(shopRequest);
         }

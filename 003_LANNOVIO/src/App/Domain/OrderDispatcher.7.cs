@@ -59,7 +59,7 @@ namespace App.Domain
                     if (StringExtensions.ContainsAny(orderHeader.Label20(), new string[] {
                         ColumnNames.fau(), ColumnNames.fco()}, ColumnNames.ext()))
                     {
-                        Logger.Write($"{ColumnNames.fka()}{orderHeader.Label20}", Logger.LogLevel.Error, false);
+                        Logger.Write($"{ColumnNames.fka()}{orderHeader.Label20()}", Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
@@ -70,7 +70,7 @@ namespace App.Domain
                     if (StringExtensions.ContainsAny(orderHeader.Label20(), new string[] {
                         ColumnNames.fav(), ColumnNames.fco()}, ColumnNames.ext()))
                     {
-                        Logger.Write($"{ColumnNames.fka()}{orderHeader.Label20}", Logger.LogLevel.Error, false);
+                        Logger.Write($"{ColumnNames.fka()}{orderHeader.Label20()}", Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
@@ -157,16 +157,16 @@ namespace App.Domain
                     // and added-item types need only the master code. The option type also needs
                     // its SDS code present in the result lines, because the price and LineAmount
                     // are later read from Lines[orderStatus].
-                    if (prodType == ColumnNames.fav() && StringExtensions.IsNullOrEmpty(ordersResult.Header.MasterCode) || (prodType == ColumnNames.fau() &&
-                        (string.IsNullOrWhiteSpace(orderStatus) || !ordersResult.Lines.ContainsKey(orderStatus) ||
-                        StringExtensions.IsNullOrEmpty(ordersResult.Header.MasterCode))) || (prodType == ColumnNames.fco() &&
-                        StringExtensions.IsNullOrEmpty(ordersResult.Header.MasterCode)))
+                    if (prodType == ColumnNames.fav() && StringExtensions.IsNullOrEmpty(ordersResult.Header().MasterCode) || (prodType == ColumnNames.fau() &&
+                        (string.IsNullOrWhiteSpace(orderStatus) || !ordersResult.Lines().ContainsKey(orderStatus) ||
+                        StringExtensions.IsNullOrEmpty(ordersResult.Header().MasterCode))) || (prodType == ColumnNames.fco() &&
+                        StringExtensions.IsNullOrEmpty(ordersResult.Header().MasterCode)))
                     {
                         session.SetResultCode(EOKDcResultCode.존재하지_않는_상품);
                         return;
                     }
 
-                    if (prodType != ColumnNames.fco() && ordersResult.Header.SoldOutFlag == ColumnNames.ewg())
+                    if (prodType != ColumnNames.fco() && ordersResult.Header().SoldOutFlag == ColumnNames.ewg())
                     {
                         session.SetResultCode(EOKDcResultCode.품절_상품);
                         return;
@@ -182,7 +182,7 @@ namespace App.Domain
                         return;
                     }
 
-                    if (!StringExtensions.IsNullOrEmpty(currentOrder.CORNER_CD) && currentOrder.CORNER_CD != ordersResult.Header.CornerCode)
+                    if (!StringExtensions.IsNullOrEmpty(currentOrder.CORNER_CD) && currentOrder.CORNER_CD != ordersResult.Header().CornerCode)
                     {
                         Logger.Write($"{ColumnNames.fkb()}{currentOrder.CORNER_CD}{ColumnNames.fbx()}{currentOrder.PROD_CD}", Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
@@ -210,15 +210,15 @@ namespace App.Domain
                         productName = areaCode;
                         optionCode = ColumnNames.fkd();
                         classCode = currentOrder.SDA_CLSCD;
-                        ordersResult.Header.DisplayName = string.Concat(ColumnNames.fda(), classCode, productCode);
-                        ordersResult.Header.OptionFlag = ColumnNames.ewg();
-                        ordersResult.Title = ColumnNames.euf();
+                        ordersResult.Header().DisplayName = string.Concat(ColumnNames.fda(), classCode, productCode);
+                        ordersResult.Header().OptionFlag = ColumnNames.ewg();
+                        ordersResult.Title(ColumnNames.euf());
                         currentOrder.PROD_PICKUP_FG = pickupFlag;
                     }
                     else
                     {
-                        parentCode = ordersResult.Header.OptionGroupFlag;
-                        areaCode = ordersResult.Header.ProductCode;
+                        parentCode = ordersResult.Header().OptionGroupFlag;
+                        areaCode = ordersResult.Header().ProductCode;
                         string detailNo;
                         // Detail numbers are only allocated for new main products that have no
                         // option group. Reversal lines reuse the original detail number sent by
@@ -234,7 +234,7 @@ namespace App.Domain
                             detailNo = string.Format(ColumnNames.euu(), pageSize);
                         }
                         connKey = detailNo;
-                        couponCode = ordersResult.Header.CouponCode;
+                        couponCode = ordersResult.Header().CouponCode;
                         pickupFlag = currentOrder.PROD_PICKUP_FG;
                     }
 
@@ -242,19 +242,19 @@ namespace App.Domain
                     // for orderStatus rather than the amount sent by the caller. For main products
                     // orderStatus is empty, so this relies on the lookup returning a line under
                     // that key.
-                    double unitPrice = ordersResult.Header.PriceMode == ColumnNames.fav() ? ordersResult.Lines[orderStatus].Price :
+                    double unitPrice = ordersResult.Header().PriceMode == ColumnNames.fav() ? ordersResult.Lines()[orderStatus].Price :
                         ObjectExtensions.ToDouble(currentOrder.PROD_AMT);
                     int quantity = itemCount * ObjectExtensions.ToInt(currentOrder.PROD_CNT);
                     // The running quantity per product code must never drop below zero. A reversal
                     // or cancel line for more than has been ordered on this session is rejected at
                     // this point, before any totals change.
-                    session.counters[ordersResult.Header.ProductCode] =
-                        LookupExtensions.GetValueOrDefault<string, int>(session.counters, ordersResult.Header.ProductCode) + quantity;
+                    session.counters[ordersResult.Header().ProductCode] =
+                        LookupExtensions.GetValueOrDefault<string, int>(session.counters, ordersResult.Header().ProductCode) + quantity;
 
-                    if (session.counters[ordersResult.Header.ProductCode] < 0)
+                    if (session.counters[ordersResult.Header().ProductCode] < 0)
                     {
                         Logger.Write(
-                            string.Format(ColumnNames.fke(), ordersResult.Header.ProductCode, quantity), Logger.LogLevel.Error, false);
+                            string.Format(ColumnNames.fke(), ordersResult.Header().ProductCode, quantity), Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
@@ -298,7 +298,7 @@ namespace App.Domain
                     // Reversal lines may go negative because their sign is inverted.
                     if (netAmount < 0d && orderNo == ColumnNames.ewg())
                     {
-                        Logger.Write(string.Format(ColumnNames.fkf(), ordersResult.Header.ProductCode, discountAmount, discountPlusPoint, netAmount), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.fkf(), ordersResult.Header().ProductCode, discountAmount, discountPlusPoint, netAmount), Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
@@ -331,7 +331,7 @@ namespace App.Domain
                     // original amount) or added on top of it (added to the gross). Settings 128
                     // and 129 must be read with the same defaults in both places, or the totals
                     // will not balance.
-                    CalculateDiscountSplit(netAmount, ordersResult.Header.ServiceGroup, ordersResult.Header.TaxFlag,
+                    CalculateDiscountSplit(netAmount, ordersResult.Header().ServiceGroup, ordersResult.Header().TaxFlag,
                         out double vat, out double serviceCharge);
 
                     double originAmount = netAmount;
@@ -345,7 +345,7 @@ namespace App.Domain
                     double taxableAmount = 0;
                     double taxFreeAmount = 0;
 
-                    if (ordersResult.Header.TaxFlag == ColumnNames.ewg())
+                    if (ordersResult.Header().TaxFlag == ColumnNames.ewg())
                     { taxableAmount = originAmount; }
                     else
                     { taxFreeAmount = originAmount; }
@@ -394,25 +394,25 @@ namespace App.Domain
                     session.GetPrimaryItems().Add(new ValueRecord {
                         ShopCode = request.SHOP_CD,
                         KioskCode = AppState.SchemaNames.GetKioskCode(),
-                        SaleDate = orderHeader.Label49,
+                        SaleDate = orderHeader.Label49(),
                         BillNo = billNoText,
                         OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
                         OrderNo = externalCode,
                         TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 539) ?? ColumnNames.fav()) == 1 &&
                                    !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? client.GetLastKeyAsync(request.DATA.FLOOR_NO).Result :
                                    request.DATA.POS_NO,
-                        ItemCode = ordersResult.Header.ProductCode,
+                        ItemCode = ordersResult.Header().ProductCode,
                         ItemType = prodType,
-                        CornerCode = ordersResult.Header.CornerCode,
-                        TaxFlag = ordersResult.Header.TaxFlag,
+                        CornerCode = ordersResult.Header().CornerCode,
+                        TaxFlag = ordersResult.Header().TaxFlag,
                         PickupFlag = request.DATA.PICKUP_FG == ColumnNames.fdj() ? ColumnNames.fco() :
                                   currentOrder.PROD_PICKUP_FG == ColumnNames.fdj() ? ColumnNames.fco() :
                                   ColumnNames.fav(),
-                        ItemName = ordersResult.Title,
+                        ItemName = ordersResult.Title(),
                         UnitPrice = unitPrice,
-                        PrintName = ordersResult.Title,
+                        PrintName = ordersResult.Title(),
                         Quantity = quantity,
-                        LineAmount = ordersResult.Lines[orderStatus].Amount,
+                        LineAmount = ordersResult.Lines()[orderStatus].Amount,
                         TotalAmount = discountAmount,
                         DiscountTotal = discountPlusPoint,
                         VatAmount = vat,
@@ -444,8 +444,8 @@ namespace App.Domain
                     });
 
                     if (!StringExtensions.IsNullOrEmpty(currentOrder.CORNER_CD))
-                    { session.GetWeights()[ordersResult.Header.CornerCode] =
-                        LookupExtensions.GetValueOrDefault<string, double>(session.GetWeights(), ordersResult.Header.CornerCode) + netAmount; }
+                    { session.GetWeights()[ordersResult.Header().CornerCode] =
+                        LookupExtensions.GetValueOrDefault<string, double>(session.GetWeights(), ordersResult.Header().CornerCode) + netAmount; }
 
                     // The highest external sequence seen is kept. Both sides are padded to four
                     // characters so that, for example, "9" is treated as smaller than "10" when

@@ -230,7 +230,7 @@ namespace App.Domain
                                 // The detail lines are read back from the store for this shop,
                                 // sale date and order number, so they reflect what was saved
                                 // rather than what the request sent.
-                                OrdersShopRequestPost.ORDER_DETAIL_INFO = await GWSend.GetOrderDetailsAsync(_Value.GetHeader().GetShopCode(), _Value.GetHeader().GetSaleDate(), _Value.GetHeader().GetOrderNo());
+                                OrdersShopRequestPost.ORDER_DETAIL_INFO = await GWSend.SqlOrdFetchShop(default(DechShopOrdState), _Value.GetHeader().GetOrderNo(), _Value.GetHeader().GetShopCode(), _Value.GetHeader().GetSaleDate());
                                 rTableUse.SendOrdersShopAsync(OrdersShopRequestPost);
                             }
                             if (StringExtensions.ContainsAny(pReq.EXTERNAL_CODE, new string[] { a.ColumnNames.ExternalCodeDefault(), a.ColumnNames.ExternalCodeTableSet() }, a.ColumnNames.CodeSeparator()))

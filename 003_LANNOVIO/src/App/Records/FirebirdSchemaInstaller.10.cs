@@ -236,6 +236,215 @@ namespace App.Records {
                 }
                 return 0;
             }
+            /// <summary>
+            /// Adds one value record per row to GetSecondaryItems and keeps the running counters (same rows as the first query of the ReportData overload of LoadReportDataAsync).
+            /// </summary>
+            internal async Task<int> ReadBatchAsync(FbDataReader reader) {
+                while (await reader.ReadAsync())
+                {
+                    var record = new ValueRecord();
+                    record.bwd(reader[ColumnNames.epa()].ToString());
+                    record.bvx(reader[ColumnNames.eva()].ToString());
+                    record.bvi(reader[ColumnNames.hra()].ToString());
+                    record.bvg(reader[ColumnNames.hzd()].ToString());
+                    record.bvf(reader[ColumnNames.hze()].ToString());
+                    record.bvm(reader[ColumnNames.hzf()].ToString());
+                    record.bvq(reader[ColumnNames.eoz()].ToString());
+                    record.bvu(reader[ColumnNames.hqo()].ToString());
+                    record.bvv(reader[ColumnNames.hqn()].ToString());
+                    record.bun(reader[ColumnNames.ftk()].ToString());
+                    record.bul(reader[ColumnNames.hto()].ToString());
+                    record.bwf(reader[ColumnNames.hrv()].ToString());
+                    record.buw(reader[ColumnNames.hzg()].ToString());
+                    record.bvp(reader[ColumnNames.hzh()].ToString());
+                    record.bvf(ObjectExtensions.ToDouble(reader[ColumnNames.hzi()]));
+                    record.bve(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+                    record.bvy(reader[ColumnNames.hso()].ToString());
+                    record.bvi(ObjectExtensions.ToDouble(reader[ColumnNames.hqr()]));
+                    record.bvj(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
+                    record.bvh(ObjectExtensions.ToDouble(reader[ColumnNames.hzj()]));
+                    record.buo(ObjectExtensions.ToDouble(reader[ColumnNames.hqu()]));
+                    record.bvd(ObjectExtensions.ToDouble(reader[ColumnNames.hzk()]));
+                    record.bvl(ObjectExtensions.ToDouble(reader[ColumnNames.hrg()]));
+                    record.bvb(ObjectExtensions.ToDouble(reader[ColumnNames.hqs()]));
+                    record.bvo(ObjectExtensions.ToDouble(reader[ColumnNames.hqt()]));
+                    record.bwe(reader[ColumnNames.hzl()].ToString());
+                    record.bwg(reader[ColumnNames.hzm()].ToString());
+                    record.buv(reader[ColumnNames.hzn()].ToString());
+                    record.but(ObjectExtensions.ToDouble(reader[ColumnNames.hzo()]));
+                    record.buy(ObjectExtensions.ToDouble(reader[ColumnNames.hzp()]));
+                    record.buu(ObjectExtensions.ToDouble(reader[ColumnNames.hzq()]));
+                    record.bup(ObjectExtensions.ToDouble(reader[ColumnNames.hzr()]));
+                    record.bur(ObjectExtensions.ToDouble(reader[ColumnNames.hzs()]));
+                    record.bus(ObjectExtensions.ToDouble(reader[ColumnNames.hzt()]));
+                    record.bux(ObjectExtensions.ToDouble(reader[ColumnNames.hzu()]));
+                    record.buq(ObjectExtensions.ToDouble(reader[ColumnNames.hzv()]));
+                    record.buw(ObjectExtensions.ToDouble(reader[ColumnNames.hzw()]));
+                    record.buv(ObjectExtensions.ToDouble(reader[ColumnNames.hzx()]));
+                    record.bum(ObjectExtensions.ToDouble(reader[ColumnNames.hvp()]));
+                    record.bun(ObjectExtensions.ToDouble(reader[ColumnNames.hxs()]));
+                    record.bvs(reader[ColumnNames.hzy()].ToString());
+                    record.bvr(reader[ColumnNames.hzz()].ToString());
+                    record.bvt(reader[ColumnNames.iaa()].ToString());
+                    record.bvz(reader[ColumnNames.hqx()].ToString());
+                    record.bwb(reader[ColumnNames.hqv()].ToString());
+                    record.bvh(reader[ColumnNames.iab()].ToString());
+                    record.bvo(reader[ColumnNames.hxt()].ToString());
+                    record.bvn(reader[ColumnNames.hxu()].ToString());
+                    record.bvw(reader[ColumnNames.iac()].ToString());
+                    record.bva(reader[ColumnNames.hrp()].ToString());
+                    record.buy(reader[ColumnNames.ffe()].ToString());
+                    record.buu(reader[ColumnNames.iad()].ToString());
+                    record.bur(reader[ColumnNames.iae()].ToString());
+                    record.bus(reader[ColumnNames.iaf()].ToString());
+                    record.but(reader[ColumnNames.iag()].ToString());
+                    record.bvk(reader[ColumnNames.iah()].ToString());
+                    record.bvj(reader[ColumnNames.iai()].ToString());
+                    record.bvl(reader[ColumnNames.iaj()].ToString());
+                    record.bvd(reader[ColumnNames.iak()].ToString());
+                    record.bul(ObjectExtensions.ToDouble(reader[ColumnNames.ial()]));
+                    record.bvb(reader[ColumnNames.iam()].ToString());
+                    record.bvk(ObjectExtensions.ToDouble(reader[ColumnNames.ian()]));
+                    record.bwa(reader[ColumnNames.hqw()].ToString());
+                    record.bux(reader[ColumnNames.iao()].ToString());
+                    record.bvc(ObjectExtensions.ToDouble(reader[ColumnNames.iap()]));
+                    record.bvg(ObjectExtensions.ToDouble(reader[ColumnNames.iaq()]));
+                    record.bum(reader[ColumnNames.iar()].ToString());
+                    record.bvm(ObjectExtensions.ToDouble(reader[ColumnNames.hxw()]));
+                    record.bvn(ObjectExtensions.ToDouble(reader[ColumnNames.hxx()]));
+                    record.buz(ObjectExtensions.ToDouble(reader[ColumnNames.ias()]));
+                    record.buz(reader[ColumnNames.iat()].ToString());
+                    record.bva(ObjectExtensions.ToDouble(reader[ColumnNames.iau()]));
+                    record.buo(reader[ColumnNames.iav()].ToString());
+                    record.bup(reader[ColumnNames.iaw()].ToString());
+                    record.buq(reader[ColumnNames.hsj()].ToString());
+                    record.bwc(reader[ColumnNames.iax()].ToString());
+                    record.bwi(reader[ColumnNames.iay()].ToString());
+                    record.bwh(reader[ColumnNames.iaz()].ToString());
+                    record.bvc(reader[ColumnNames.iba()].ToString());
+                    record.bve(reader[ColumnNames.ibb()].ToString());
+
+                    // Running maximum of record.bwg() as an integer. Rows giving 3, 7
+                    // and 5 leave 7. Because the start is 0, negative values never
+                    // lower it.
+                    Details.SetRowCount(ObjectExtensions.ToInt(record.bwg()) > Details.GetRowCount() ? ObjectExtensions.ToInt(record.bwg()) : Details.GetRowCount());
+
+                    // Running maximum of record.bxa(), kept the same way as the one
+                    // above.
+                    Details.SetPageSize(ObjectExtensions.ToInt(record.bxa()) > Details.GetPageSize() ? ObjectExtensions.ToInt(record.bxa()) : Details.GetPageSize());
+
+                    // Per-key sum of record.bww(), keyed by record.bwp(). A key seen
+                    // for the first time starts from the default of GetValueOrDefault.
+                    Details.counters[record.bwp()] = (LookupExtensions.GetValueOrDefault(Details.counters, record.bwp()) + ObjectExtensions.ToInt((object)record.bww()));
+
+                    // Grand total of the same amount over all keys, so it always
+                    // equals the sum of the counters values. For A:2 and B:3 it is 5.
+                    Details.SetColumnCount(Details.GetColumnCount() + ObjectExtensions.ToInt((object)record.bww()));
+
+                    // Adds record.bvm() under record.buo(). The third query later
+                    // subtracts from this same map.
+                    Details.GetWeights()[record.buo()] = LookupExtensions.GetValueOrDefault(Details.GetWeights(), record.buo()) + record.bvm();
+
+                    Details.GetSecondaryItems().Add(record);
+                }
+
+                return 0;
+            }
+            /// <summary>
+            /// Takes the four position counters from the last row.
+            /// </summary>
+            internal async Task<int> ReadFooterAsync(FbDataReader reader) {
+                while (await reader.ReadAsync())
+                {
+                    Details.SetOffset(ObjectExtensions.ToInt(reader[ColumnNames.ibl()]));
+
+                    Details.SetLineNumberValue(ObjectExtensions.ToInt(reader[ColumnNames.ibm()]));
+
+                    Details.SetPriority(ObjectExtensions.ToInt(reader[ColumnNames.ibn()]));
+
+                    Details.SetLength(ObjectExtensions.ToInt(reader[ColumnNames.ibo()]));
+                }
+
+
+                return 0;
+
+            }
+            /// <summary>
+            /// Subtracts each row's amount from the weight of its key.
+            /// </summary>
+            internal async Task<int> ReadSummaryAsync(FbDataReader reader) {
+                while (await reader.ReadAsync())
+                {
+                    Details.GetWeights()[reader[ColumnNames.ftk()].ToString()] = LookupExtensions.GetValueOrDefault(Details.GetWeights(), reader[ColumnNames.ftk()].ToString()) - ObjectExtensions.ToDouble(reader[ColumnNames.ibp()]);
+                }
+
+                return 0;
+            }
+            /// <summary>
+            /// Adds one payment record per row to GetRows and raises the title.
+            /// </summary>
+            internal async Task<int> ReadTrailerAsync(FbDataReader reader) {
+                while (await reader.ReadAsync())
+                {
+                    var iquery8 = reader[ColumnNames.hqz()].ToString();
+
+                    // Padding to four places with zeros makes short digit strings
+                    // compare by value: "9" becomes "0009" and sorts below "0012".
+                    // Strings longer than four are compared as they are. The title is
+                    // not reset here, so a title already held takes part in the
+                    // comparison.
+                    if (iquery8.PadLeft(4, '0').CompareTo(Details.GetTitle().PadLeft(4, '0')) > 0)
+                    {
+                        Details.SetTitle(iquery8);
+                    }
+
+                    var itysTextCaption = Details.GetRows();
+
+                    var ity = new PaymentRecord();
+                    ity.Text1 = reader[ColumnNames.epa()].ToString();
+                    ity.Text2 = reader[ColumnNames.eva()].ToString();
+                    ity.Text3 = reader[ColumnNames.hra()].ToString();
+                    ity.Text4 = reader[ColumnNames.hzd()].ToString();
+                    ity.Text5 = reader[ColumnNames.hzf()].ToString();
+                    ity.Text6 = reader[ColumnNames.eoz()].ToString();
+
+                    // Reuses the value already read for the title comparison instead
+                    // of reading the column again.
+                    ity.Text7 = iquery8;
+                    ity.Text8 = reader[ColumnNames.ibc()].ToString();
+                    ity.Text9 = reader[ColumnNames.ibd()].ToString();
+                    ity.Text10 = reader[ColumnNames.ibe()].ToString();
+                    ity.Text11 = reader[ColumnNames.ibf()].ToString();
+                    ity.Text12 = reader[ColumnNames.ibg()].ToString();
+                    ity.Text13 = reader[ColumnNames.ibh()].ToString();
+                    ity.Text14 = reader[ColumnNames.ibi()].ToString();
+                    ity.Text15 = reader[ColumnNames.ibj()].ToString();
+                    ity.Text16 = reader[ColumnNames.ibk()].ToString();
+                    ity.Text17 = reader[ColumnNames.hqo()].ToString();
+
+                    ity.Amount1 = ObjectExtensions.ToDouble(reader[ColumnNames.hrh()]);
+                    ity.Amount2 = ObjectExtensions.ToDouble(reader[ColumnNames.hri()]);
+                    ity.Amount3 = ObjectExtensions.ToDouble(reader[ColumnNames.hqu()]);
+                    ity.Amount4 = ObjectExtensions.ToDouble(reader[ColumnNames.hrj()]);
+                    ity.Amount5 = ObjectExtensions.ToDouble(reader[ColumnNames.hrk()]);
+                    ity.Amount6 = ObjectExtensions.ToDouble(reader[ColumnNames.hrl()]);
+                    ity.Quantity = ObjectExtensions.ToInt(reader[ColumnNames.hrm()]);
+
+                    ity.Note1 = reader[ColumnNames.hrn()].ToString();
+                    ity.Note2 = reader[ColumnNames.hro()].ToString();
+                    ity.Note3 = reader[ColumnNames.hrr()].ToString();
+                    ity.Note4 = reader[ColumnNames.hrs()].ToString();
+                    ity.Note5 = reader[ColumnNames.hrt()].ToString();
+                    ity.Note6 = reader[ColumnNames.hru()].ToString();
+                    ity.Note7 = reader[ColumnNames.hqx()].ToString();
+
+                    itysTextCaption.Add(ity);
+
+                }
+
+                return 0;
+
+            }
         }
     }
 }

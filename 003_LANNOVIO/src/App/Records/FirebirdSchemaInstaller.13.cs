@@ -26,42 +26,42 @@ namespace App.Records
                     if (endpoint == ColumnNames.fjd())
                     {
                         StringBuilder headerQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gah()).AppendLine(ColumnNames.gai()).AppendLine(ColumnNames.gaj()).AppendLine(ColumnNames.gak()).AppendLine(ColumnNames.gal()).AppendLine(ColumnNames.gam()).AppendLine(ColumnNames.gan()).AppendLine(ColumnNames.gao() + AppState.SchemaNames.UserSchema() + ColumnNames.gap()).AppendLine(ColumnNames.gaq()).AppendLine(ColumnNames.gar()).AppendLine(ColumnNames.gas()).AppendLine(ColumnNames.gat()).AppendLine(ColumnNames.gau()).AppendLine(ColumnNames.gav()).AppendLine(ColumnNames.gaw()).AppendLine(ColumnNames.gax()).AppendLine(ColumnNames.gay()).AppendLine(ColumnNames.gaz()).AppendLine(ColumnNames.gba()).AppendLine(ColumnNames.gbb()).AppendLine(ColumnNames.gbc()).AppendLine(ColumnNames.gbd()).AppendLine(ColumnNames.gbe()).AppendLine(ColumnNames.gbf()).AppendLine(ColumnNames.gbg()).AppendLine(ColumnNames.gbh()).AppendLine(ColumnNames.gbi()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gbj()).AppendLine(ColumnNames.gbk()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gbl() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gbm() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.gbn()).AppendLine(ColumnNames.gbo()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gbp());
-                        await ExecuteWithRetryAsync(headerQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadHeaderAsync), 0);
+                        await ExecuteWithRetryAsync(headerQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadProdsAsync), 0);
                     }
                     else
                     {
                         if (endpoint == ColumnNames.fje())
                         {
                             StringBuilder detailsQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gbq()).AppendLine(ColumnNames.gbr()).AppendLine(ColumnNames.gbs()).AppendLine(ColumnNames.gbt()).AppendLine(ColumnNames.gbu()).AppendLine(ColumnNames.gbv()).AppendLine(ColumnNames.gbw()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gbx() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gby() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gbz());
-                            await ExecuteWithRetryAsync(detailsQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadDetailsAsync), 0);
+                            await ExecuteWithRetryAsync(detailsQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadSdaClsCodesAsync), 0);
                         }
                         else
                         {
                             if (endpoint == ColumnNames.fjf())
                             {
                                 StringBuilder summaryQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gca()).AppendLine(ColumnNames.gcb()).AppendLine(ColumnNames.gcc()).AppendLine(ColumnNames.gcd()).AppendLine(ColumnNames.gce()).AppendLine(ColumnNames.gcf()).AppendLine(ColumnNames.gcg()).AppendLine(ColumnNames.gch()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gci() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gcj() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gck());
-                                await ExecuteWithRetryAsync(summaryQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadSummaryAsync), 0);
+                                await ExecuteWithRetryAsync(summaryQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadSdaCodesAsync), 0);
                             }
                             else
                             {
                                 if (endpoint == ColumnNames.fjg())
                                 {
                                     StringBuilder itemsQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gcl()).AppendLine(ColumnNames.gcm()).AppendLine(ColumnNames.gcn()).AppendLine(ColumnNames.gco()).AppendLine(ColumnNames.gcp()).AppendLine(ColumnNames.gcq()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gcr() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gcs() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gct());
-                                    await ExecuteWithRetryAsync(itemsQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadItemsAsync), 0);
+                                    await ExecuteWithRetryAsync(itemsQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadSdsGrpCodesAsync), 0);
                                 }
                                 else
                                 {
                                     if (endpoint == ColumnNames.fjh())
                                     {
                                         StringBuilder totalsQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gcu()).AppendLine(ColumnNames.gcv()).AppendLine(ColumnNames.gcw()).AppendLine(ColumnNames.gcx()).AppendLine(ColumnNames.gcy()).AppendLine(ColumnNames.gcz()).AppendLine(ColumnNames.gda()).AppendLine(ColumnNames.gdb()).AppendLine(ColumnNames.gdc()).AppendLine(ColumnNames.gdd()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gde() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gdf() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gdg()).AppendLine(ColumnNames.gdh());
-                                        await ExecuteWithRetryAsync(totalsQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadTotalsAsync), 0);
+                                        await ExecuteWithRetryAsync(totalsQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadSdsClsCodesAsync), 0);
                                     }
                                     else
                                     {
                                         if (endpoint == ColumnNames.fji())
                                         {
                                             StringBuilder footerQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gdi()).AppendLine(ColumnNames.gdj()).AppendLine(ColumnNames.gdk()).AppendLine(ColumnNames.gdl()).AppendLine(ColumnNames.gdm()).AppendLine(ColumnNames.gdn()).AppendLine(ColumnNames.gdo()).AppendLine(ColumnNames.gdp()).AppendLine(ColumnNames.gdq()).AppendLine(ColumnNames.gdr()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gds() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gdt() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gdu()).AppendLine(ColumnNames.gdv());
-                                            await ExecuteWithRetryAsync(footerQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadFooterAsync), 0);
+                                            await ExecuteWithRetryAsync(footerQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadSdsCodesAsync), 0);
                                         }
                                         else
                                         {
@@ -78,7 +78,7 @@ namespace App.Records
                                                 else
                                                 {
                                                     StringBuilder tableQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gdw()).AppendLine(ColumnNames.gdx()).AppendLine(ColumnNames.fqn()).AppendLine(ColumnNames.fqo()).AppendLine(ColumnNames.gdy()).AppendLine(ColumnNames.gdz()).AppendLine(ColumnNames.gea()).AppendLine(ColumnNames.geb()).AppendLine(ColumnNames.fqp()).AppendLine(ColumnNames.fqz()).AppendLine(ColumnNames.gec()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.ged()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.fqq() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.fxf()).AppendLine(ColumnNames.gee() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gef()).AppendLine(ColumnNames.geg());
-                                                    await ExecuteWithRetryAsync(tableQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadTablesAsync), 0);
+                                                    await ExecuteWithRetryAsync(tableQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.SeatTableInfo), 0);
                                                 }
                                             }
                                             else
@@ -86,65 +86,65 @@ namespace App.Records
                                                 if (endpoint == ColumnNames.fjk())
                                                 {
                                                     StringBuilder groupQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.geh()).AppendLine(ColumnNames.gei()).AppendLine(ColumnNames.gej()).AppendLine(ColumnNames.gek()).AppendLine(ColumnNames.gel()).AppendLine(ColumnNames.gem()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gen() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.geo() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gep());
-                                                    await ExecuteWithRetryAsync(groupQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadGroupsAsync), 0);
+                                                    await ExecuteWithRetryAsync(groupQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ClslmCode), 0);
                                                 }
                                                 else
                                                 {
                                                     if (endpoint == ColumnNames.fjl())
                                                     {
                                                         StringBuilder codeQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.geq()).AppendLine(ColumnNames.ger()).AppendLine(ColumnNames.ges()).AppendLine(ColumnNames.geu()).AppendLine(ColumnNames.gev()).AppendLine(ColumnNames.gew()).AppendLine(ColumnNames.gex()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gey() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gez() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gfa()).AppendLine(ColumnNames.gfb());
-                                                        await ExecuteWithRetryAsync(codeQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadCodesAsync), 0);
+                                                        await ExecuteWithRetryAsync(codeQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ClsmmCode), 0);
                                                     }
                                                     else
                                                     {
                                                         if (endpoint == ColumnNames.fjm())
                                                         {
                                                             StringBuilder entryQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.gfc()).AppendLine(ColumnNames.gfd()).AppendLine(ColumnNames.gfe()).AppendLine(ColumnNames.gff()).AppendLine(ColumnNames.gfg()).AppendLine(ColumnNames.gfh()).AppendLine(ColumnNames.gfi()).AppendLine(ColumnNames.gfj()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gfk() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gfl() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gfm()).AppendLine(ColumnNames.gfn()).AppendLine(ColumnNames.gfo());
-                                                            await ExecuteWithRetryAsync(entryQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadEntriesAsync), 0);
+                                                            await ExecuteWithRetryAsync(entryQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ClssmCode), 0);
                                                         }
                                                         else
                                                         {
                                                             if (endpoint == ColumnNames.fjn())
                                                             {
                                                                 PageQueryContext pageQuery = new PageQueryContext();
-                                                                pageQuery.Context = request;
-                                                                connectAttempt = pageQuery.Context.Sequence * timeout + 1;
-                                                                pageQuery.Offset = pageQuery.Context.Sequence * (timeout - 1);
-                                                                pageQuery.RowNumber = 1;
-                                                                pageQuery.Positions = new Dictionary<string, int>();
-                                                                pageQuery.LastKey = string.Empty;
+                                                                pageQuery.Owner = request;
+                                                                connectAttempt = pageQuery.Owner.Sequence * timeout + 1;
+                                                                pageQuery.TopRankLimit = pageQuery.Owner.Sequence * (timeout - 1);
+                                                                pageQuery.RowCount = 1;
+                                                                pageQuery.GroupCounts = new Dictionary<string, int>();
+                                                                pageQuery.CurrentGroupKey = string.Empty;
                                                                 StringBuilder pageSql = new StringBuilder().AppendLine(string.Format(ColumnNames.gfp(), connectAttempt)).AppendLine(ColumnNames.gfq()).AppendLine(ColumnNames.gfr()).AppendLine(ColumnNames.gfs()).AppendLine(ColumnNames.gft()).AppendLine(ColumnNames.gfu()).AppendLine(ColumnNames.gfv()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gfw() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gfx() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gfy()).AppendLine(ColumnNames.gfz()).AppendLine(ColumnNames.gga()).AppendLine(ColumnNames.ggb());
-                                                                await ExecuteWithRetryAsync(pageSql.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(pageQuery.ReadRowsAsync), 0);
+                                                                await ExecuteWithRetryAsync(pageSql.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(pageQuery.LoadTuClassesAsync), 0);
                                                             }
                                                             else
                                                             {
                                                                 if (endpoint == ColumnNames.fjo())
                                                                 {
                                                                     CountQueryContext countQuery = new CountQueryContext();
-                                                                    countQuery.Context = request;
-                                                                    connectAttempt = countQuery.Context.Sequence * timeout + 1;
-                                                                    countQuery.Offset = countQuery.Context.Sequence * (timeout - 1);
-                                                                    countQuery.RowNumber = 1;
-                                                                    countQuery.Positions = new Dictionary<Tuple<string, string>, int>();
+                                                                    countQuery.Owner = request;
+                                                                    connectAttempt = countQuery.Owner.Sequence * timeout + 1;
+                                                                    countQuery.TopRankLimit = countQuery.Owner.Sequence * (timeout - 1);
+                                                                    countQuery.RowCount = 1;
+                                                                    countQuery.KeyCounts = new Dictionary<Tuple<string, string>, int>();
                                                                     StringBuilder countSql = new StringBuilder().AppendLine(string.Format(ColumnNames.gfp(), connectAttempt)).AppendLine(ColumnNames.ggc()).AppendLine(ColumnNames.ggd()).AppendLine(ColumnNames.gge()).AppendLine(ColumnNames.ggf()).AppendLine(ColumnNames.ggg()).AppendLine(ColumnNames.ggh()).AppendLine(ColumnNames.ggi()).AppendLine(ColumnNames.ggj()).AppendLine(ColumnNames.fqz()).AppendLine(ColumnNames.ggk()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.ggl()).AppendLine(ColumnNames.ggm()).AppendLine(ColumnNames.ggn()).AppendLine(ColumnNames.ggo()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.ggp() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.ggq() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.ggr()).AppendLine(ColumnNames.ggs()).AppendLine(ColumnNames.ggt()).AppendLine(ColumnNames.ggu()).AppendLine(ColumnNames.ggv());
-                                                                    await ExecuteWithRetryAsync(countSql.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(countQuery.ReadRowsAsync), 0);
+                                                                    await ExecuteWithRetryAsync(countSql.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(countQuery.LoadTuKeysAsync), 0);
                                                                 }
                                                                 else
                                                                 {
                                                                     if (endpoint == ColumnNames.fjp())
                                                                     {
                                                                         StringBuilder mergedQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, request.Sequence * (timeout - 1))).AppendLine(ColumnNames.ggw()).AppendLine(ColumnNames.ggx()).AppendLine(ColumnNames.ggy()).AppendLine(ColumnNames.ggz()).AppendLine(ColumnNames.gha()).AppendLine(ColumnNames.ghb()).AppendLine(ColumnNames.ghc()).AppendLine(ColumnNames.gai()).AppendLine(ColumnNames.gaj()).AppendLine(ColumnNames.gak()).AppendLine(ColumnNames.gal()).AppendLine(ColumnNames.gam()).AppendLine(ColumnNames.gan()).AppendLine(ColumnNames.gao() + AppState.SchemaNames.UserSchema() + ColumnNames.gap()).AppendLine(ColumnNames.gaq()).AppendLine(ColumnNames.gar()).AppendLine(ColumnNames.gas()).AppendLine(ColumnNames.gat()).AppendLine(ColumnNames.gau()).AppendLine(ColumnNames.gav()).AppendLine(ColumnNames.gaw()).AppendLine(ColumnNames.gax()).AppendLine(ColumnNames.gba()).AppendLine(ColumnNames.gbb()).AppendLine(ColumnNames.gbc()).AppendLine(ColumnNames.gbd()).AppendLine(ColumnNames.gbe()).AppendLine(ColumnNames.gbf()).AppendLine(ColumnNames.ggj()).AppendLine(ColumnNames.fqz()).AppendLine(ColumnNames.ggk()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.ggl()).AppendLine(ColumnNames.ggm()).AppendLine(ColumnNames.ggn()).AppendLine(ColumnNames.ggo()).AppendLine(ColumnNames.gbh()).AppendLine(ColumnNames.gbi()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gbj()).AppendLine(ColumnNames.gbk()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.ggp() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.ggq() + databasePath + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.ggr()).AppendLine(ColumnNames.ggs()).AppendLine(ColumnNames.ghd());
-                                                                        await ExecuteWithRetryAsync(mergedQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.ReadMergedAsync), 0);
+                                                                        await ExecuteWithRetryAsync(mergedQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(request.LoadTukeyProdsAsync), 0);
                                                                     }
                                                                     else
                                                                     {
                                                                         if (endpoint == ColumnNames.fjq())
                                                                         {
                                                                             TableQueryContext tableState = new TableQueryContext();
-                                                                            tableState.Context = request;
-                                                                            tableState.Current = null;
-                                                                            StringBuilder tableStateQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, tableState.Context.Sequence * (timeout - 1))).AppendLine(ColumnNames.ghe()).AppendLine(ColumnNames.ghf()).AppendLine(ColumnNames.ghg()).AppendLine(ColumnNames.ghh()).AppendLine(ColumnNames.ghi()).AppendLine(ColumnNames.ghj()).AppendLine(ColumnNames.ghk()).AppendLine(ColumnNames.ghl()).AppendLine(ColumnNames.ghm()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.ghn() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gho() + databasePath + ColumnNames.fhf());
-                                                                            await ExecuteWithRetryAsync(tableStateQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(tableState.ReadRowsAsync), 0);
+                                                                            tableState.Owner = request;
+                                                                            tableState.CurrentPrint = null;
+                                                                            StringBuilder tableStateQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, tableState.Owner.Sequence * (timeout - 1))).AppendLine(ColumnNames.ghe()).AppendLine(ColumnNames.ghf()).AppendLine(ColumnNames.ghg()).AppendLine(ColumnNames.ghh()).AppendLine(ColumnNames.ghi()).AppendLine(ColumnNames.ghj()).AppendLine(ColumnNames.ghk()).AppendLine(ColumnNames.ghl()).AppendLine(ColumnNames.ghm()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.ghn() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.gho() + databasePath + ColumnNames.fhf());
+                                                                            await ExecuteWithRetryAsync(tableStateQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(tableState.LoadKitchenPrintsAsync), 0);
                                                                         }
                                                                         else
                                                                         {
@@ -154,9 +154,9 @@ namespace App.Records
                                                                                 {
                                                                                     DcReasonListReader reasonReader = new DcReasonListReader();
                                                                                     reasonReader.Context = request;
-                                                                                    reasonReader.Current = null;
+                                                                                    reasonReader.ReasonInfo = null;
                                                                                     StringBuilder reasonQuery = new StringBuilder().AppendLine(string.Format(ColumnNames.gag(), connectAttempt, reasonReader.Context.Sequence * (timeout - 1))).AppendLine(ColumnNames.ghp()).AppendLine(ColumnNames.ghq()).AppendLine(ColumnNames.ghr()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.ghs() + userName + ColumnNames.fhf()).AppendLine(ColumnNames.ght()).AppendLine(ColumnNames.ghu()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.ghp());
-                                                                                    await ExecuteWithRetryAsync(reasonQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(reasonReader.ReadReasonsAsync), 0);
+                                                                                    await ExecuteWithRetryAsync(reasonQuery.ToString(), connection, null, null, new Func<FbDataReader, Task<int>>(reasonReader.LoadDcReasonsAsync), 0);
                                                                                 }
                                                                             }
                                                                         }

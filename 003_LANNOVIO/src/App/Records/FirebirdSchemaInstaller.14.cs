@@ -78,7 +78,7 @@ namespace App.Records
         #endregion
 
         #region ⚙ Functions For Run Order Commands By Date Range !!!
-        private async Task<int> SqlOrdStats_Up(string commandName, string dateFrom, string dateTo)
+        internal async Task<int> SqlOrdStats_Up(string commandName, string dateFrom, string dateTo)
         {
             var r = 0;
             var filterText = ColumnNames.ems();
@@ -170,10 +170,11 @@ namespace App.Records
         #endregion
 
         #region ⚙ Functions For Get Orders With DetailsRow !!!
-        private async Task<List<OrderDetailInfo>> SqlOrdFetchShop(DechShopOrdState dSt, string orderStNo, string email,
+        internal async Task<List<OrderDetailInfo>> SqlOrdFetchShop(DechShopOrdState dSt, string orderStNo, string email,
             string userGuid)
         {
             var OrdersInfo = new List<OrderDetailInfo>();
+            var detailsReader = new DetailsResultReader { Details = OrdersInfo };
             try
             {
                 using (var dbcon = new FbConnection(connectionString))
@@ -221,42 +222,7 @@ namespace App.Records
                         .AppendLine(ColumnNames.gko())
                         .AppendLine(ColumnNames.gkq());
 
-                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, async (dbres) =>
-                    {
-                        while (await dbres.ReadAsync())
-                        {
-                            OrdersInfo.Add(new OrderDetailInfo
-                            {
-                                ORDER_GUID = dbres[ColumnNames.gts()].ToString(),
-                                ORDER_NO = dbres[ColumnNames.gtt()].ToString(),
-                                ORDER_DATE_PERSIAN = dbres[ColumnNames.gtu()].ToString(),
-                                ORDER_STATUS = dbres[ColumnNames.gtv()].ToString(),
-                                ORDER_STATUSND = dbres[ColumnNames.gtw()],
-                                ORDER_QUANTITIY = dbres[ColumnNames.gtx()],
-                                ORDER_TOTPRICE = dbres[ColumnNames.gty()],
-                                ORDER_TOTDISCPRICE = dbres[ColumnNames.gtz()],
-                                ORDER_TOTDISCAMOUNT = dbres[ColumnNames.gua()],
-                                ORDER_TOTAMOUNT = dbres[ColumnNames.gub()],
-                                ORDER_TOTROW = dbres[ColumnNames.guc()],
-                                ORDER_APPROVED = dbres[ColumnNames.gud()],
-                                ORDER_PAYED = dbres[ColumnNames.gue()],
-                                ORDER_PAYAMOUNT = dbres[ColumnNames.guf()],
-                                ORDER_REMAINAMOUNT = dbres[ColumnNames.gug()],
-                                ORDER_DELIVERY = dbres[ColumnNames.guh()],
-                                ORDER_DELIVERYCO = dbres[ColumnNames.gui()],
-                                ORDER_DELIVERYCND = dbres[ColumnNames.guj()],
-                                ORDER_TOTALWEIGHT = dbres[ColumnNames.guk()],
-                                ORDER_PAYTYPENO = dbres[ColumnNames.gul()].ToString(),
-                                PAYMENT_METHOD = dbres[ColumnNames.gum()].ToString(),
-                                STR_PAYBACK = dbres[ColumnNames.gun()],
-                                ID_PAYBACK = dbres[ColumnNames.guo()],
-                                STR_DISCOUNT = dbres[ColumnNames.gup()],
-                                ID_DISCOUNT = dbres[ColumnNames.guq()],
-                                PAYMENT_LINES = dbres[ColumnNames.gur()]
-                            });
-                        }
-                        return OrdersInfo.Count;
-                    }, 0);
+                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, detailsReader.ReadDetailsAsync, 0);
                 }
             }
             catch (Exception ex)
@@ -269,10 +235,11 @@ namespace App.Records
         #endregion
 
         #region ⚙ Functions For Fech Get User Orderds Is Soldiered !!!
-        private async Task<List<OrderInfoData>> SqlOrdGetAll(int rowidOrd, string orderGuid, string modelGuid,
+        internal async Task<List<OrderInfoData>> SqlOrdGetAll(int rowidOrd, string orderGuid, string modelGuid,
             string groupGuid, string colorGuid, string orderStNo, string statusNo)
         {
             var OrdersInfo = new List<OrderInfoData>();
+            var listReader = new OrderListResultReader { Orders = OrdersInfo, DateMode = rowidOrd };
             try
             {
                 using (var dbcon = new FbConnection(connectionString))
@@ -345,48 +312,7 @@ namespace App.Records
                         .AppendLine(ColumnNames.fqb())
                         .AppendLine(ColumnNames.gms());
 
-                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, async (dbres) =>
-                    {
-                        while (await dbres.ReadAsync())
-                        {
-                            ++rowidOrd;
-                            OrdersInfo.Add(new OrderInfoData
-                            {
-                                ROWNUM = rowidOrd,
-                                ORDER_GUID = dbres[ColumnNames.gxb()].ToString(),
-                                ORDER_NO = dbres[ColumnNames.gxc()].ToString(),
-                                ORDER_DATE_PERSIAN = dbres[ColumnNames.gxd()].ToString(),
-                                ORDER_STATUS = dbres[ColumnNames.gxe()].ToString(),
-                                CUST = dbres[ColumnNames.gxf()].ToString(),
-                                FIRST_NAME = dbres[ColumnNames.gxg()].ToString(),
-                                LAST_NAME = dbres[ColumnNames.gxh()].ToString(),
-                                DATA_F = dbres[ColumnNames.gxi()].ToString(),
-                                MODEL_GUID = dbres[ColumnNames.gxj()].ToString(),
-                                MODEL_NO = dbres[ColumnNames.gxk()].ToString(),
-                                ORDER_QUANTITIY = dbres[ColumnNames.gxl()],
-                                ORDER_TOTPRICE = dbres[ColumnNames.gxm()],
-                                ORDER_TOTDISCPRICE = dbres[ColumnNames.gxn()],
-                                ORDER_TOTDISCAMOUNT = dbres[ColumnNames.gxo()],
-                                ORDER_TOTAMOUNT = dbres[ColumnNames.gxp()],
-                                ORDER_TOTROW = dbres[ColumnNames.gxq()],
-                                CUR_CODE = dbres[ColumnNames.gxr()].ToString(),
-                                ORDER_PAYED = dbres[ColumnNames.gxs()],
-                                ORDER_PAYAMOUNT = dbres[ColumnNames.gxt()],
-                                ORDER_REMAINAMOUNT = dbres[ColumnNames.gxu()],
-                                ORDER_STATUSND = dbres[ColumnNames.gxv()],
-                                ORDER_DELIVERY = dbres[ColumnNames.gxw()],
-                                ORDER_DELIVCOST = dbres[ColumnNames.gxx()].ToString(),
-                                ORDER_TOTALWEIGHT = dbres[ColumnNames.gxy()],
-                                ORDER_DESCRIBE = dbres[ColumnNames.gxz()].ToString(),
-                                ORDER_ADRESS = dbres[ColumnNames.gya()].ToString(),
-                                ORDER_CARRIERCO = dbres[ColumnNames.gyb()].ToString(),
-                                ORDER_CARRIERCND = dbres[ColumnNames.gyc()].ToString(),
-                                ORDER_PAYTYPENO = dbres[ColumnNames.gyd()].ToString(),
-                                PAYMENT_METHOD = dbres[ColumnNames.gye()].ToString()
-                            });
-                        }
-                        return OrdersInfo.Count;
-                    }, 0);
+                    await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, listReader.ReadOrdersAsync, 0);
 
                     foreach (var order in OrdersInfo)
                     {
@@ -457,15 +383,7 @@ namespace App.Records
                             .AppendLine(ColumnNames.goh())
                             .AppendLine(ColumnNames.goi());
 
-                        await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, async (dbres) =>
-                        {
-                            var rows = 0;
-                            while (await dbres.ReadAsync())
-                            {
-                                rows++;
-                            }
-                            return rows;
-                        }, 0);
+                        await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, new OrderInfoLoader { Result = order, Parent = listReader }.ReadOrderInfoAsync, 0);
                     }
                 }
             }

@@ -99,7 +99,7 @@ namespace App.Records
                         // The trailer is only read when the summary already holds a non-empty
                         // Line11 value; with no summary, or an empty Line11, no trailer query
                         // runs.
-                        if (summary != null && !StringExtensions.IsNullOrEmpty(summary.Line11()))
+                        if (summary != null && !StringExtensions.IsNullOrEmpty(summary.Line11))
                         {
                             string trailerQuery = new StringBuilder()
                                 .AppendLine(ColumnNames.foq())
@@ -365,8 +365,8 @@ namespace App.Records
                             ColumnNames.gsu(),
                             connection,
                             null,
-                            new Func<FbCommand, Task>(writer.ExecuteAsync),
-                            new Func<FbDataReader, Task<int>>(writer.ExecuteAsync),
+                            new Func<FbCommand, Task>(writer.AddParametersAsync),
+                            new Func<FbDataReader, Task<int>>(writer.ReadRecordsAsync),
                             0
                         );
                     }

@@ -52,10 +52,10 @@ namespace App.Records
                     if (holder.StoreInfo.SHOP_CORNER_TYPE == ColumnNames.fco())
                     {
                         stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.gwf()).AppendLine(ColumnNames.gwg()).AppendLine(ColumnNames.gwh()).AppendLine(ColumnNames.gwi()).AppendLine(ColumnNames.fpt()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.fpu() + EscapeSqlLiteral(AppState.SchemaNames.aue()) + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gwj());
-                        await ExecuteWithRetryAsync(stringBuilder.ToString(), connection, null, null, holder.ReadStoreInfoAsync, 0);
+                        await ExecuteWithRetryAsync(stringBuilder.ToString(), connection, null, null, holder.ReadShopCornersAsync, 0);
                     }
                     stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fwy()).AppendLine(ColumnNames.gwk()).AppendLine(ColumnNames.gwl()).AppendLine(ColumnNames.fpx()).AppendLine(ColumnNames.gwm()).AppendLine(ColumnNames.fpy() + EscapeSqlLiteral(AppState.SchemaNames.aue()) + ColumnNames.fhf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gwn());
-                    await ExecuteWithRetryAsync(stringBuilder.ToString(), connection, null, null, holder.ReadExtrasAsync, 0);
+                    await ExecuteWithRetryAsync(stringBuilder.ToString(), connection, null, null, holder.ReadPosInfoAsync, 0);
                 }
             }
             catch (Exception ex)
@@ -65,10 +65,19 @@ namespace App.Records
             return holder.StoreInfo;
         }
 
+        /// <summary>
+        /// Latest master-data update time for the store info. The query that reads it (one UPD_DT
+        /// column, as ReasonNameReader reads) is not in the code, so this returns an empty text.
+        /// </summary>
+        private Task<string> ReadLatestVersionAsync()
+        {
+            return Task.FromResult(ColumnNames.ems());
+        }
+
         public async Task<List<OrderInfoData>> LoadOrderListAsync(int reportType, string filterCode, string filterValue)
         {
-            var holder = new OrderInfoReader();
-            holder.LayoutMode = reportType;
+            var holder = new OrderListResultReader();
+            holder.DateMode = reportType;
             holder.Orders = new List<OrderInfoData>();
             try
             {
@@ -81,11 +90,11 @@ namespace App.Records
                     {
                         foreach (var data in holder.Orders)
                         {
-                            var itemHolder = new OrderItemHolder();
-                            itemHolder.OrderReader = holder;
-                            itemHolder.Order = data;
-                            stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.gmt()).AppendLine(ColumnNames.gmu()).AppendLine(ColumnNames.gmv()).AppendLine(ColumnNames.gmw()).AppendLine(ColumnNames.gmx()).AppendLine(ColumnNames.gmy()).AppendLine(ColumnNames.gmz()).AppendLine(ColumnNames.gna()).AppendLine(ColumnNames.gnb()).AppendLine(ColumnNames.gnc()).AppendLine(ColumnNames.gnd()).AppendLine(ColumnNames.gne()).AppendLine(ColumnNames.gnf()).AppendLine(ColumnNames.gng()).AppendLine(ColumnNames.gnh()).AppendLine(ColumnNames.gni()).AppendLine(ColumnNames.gnj()).AppendLine(ColumnNames.gnk()).AppendLine(ColumnNames.gnl()).AppendLine(itemHolder.OrderReader.LayoutMode == 1 ? ColumnNames.gnm() : ColumnNames.ems()).AppendLine(ColumnNames.gnn()).AppendLine(ColumnNames.gkc()).AppendLine(ColumnNames.ggk()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gnp()).AppendLine(ColumnNames.gnq()).AppendLine(ColumnNames.gbh()).AppendLine(ColumnNames.gnr()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gns()).AppendLine(ColumnNames.gnt()).AppendLine(ColumnNames.gbh()).AppendLine(ColumnNames.gke()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gnu()).AppendLine(ColumnNames.gnv()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gnw() + EscapeSqlLiteral(filterCode) + ColumnNames.fhf()).AppendLine(ColumnNames.gnx() + EscapeSqlLiteral(AppState.SchemaNames.auh()) + ColumnNames.fhf()).AppendLine(ColumnNames.gny() + itemHolder.Order.ORDER_NO + ColumnNames.fhf()).AppendLine(ColumnNames.fyg()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gkj()).AppendLine(ColumnNames.gkk()).AppendLine(ColumnNames.gkm()).AppendLine(ColumnNames.gkn()).AppendLine(ColumnNames.gkq()).AppendLine(ColumnNames.goa()).AppendLine(ColumnNames.gdg()).AppendLine(ColumnNames.gkp()).AppendLine(ColumnNames.gob()).AppendLine(ColumnNames.gko()).AppendLine(itemHolder.OrderReader.LayoutMode == 1 ? ColumnNames.god() : ColumnNames.ems()).AppendLine(ColumnNames.goe()).AppendLine(itemHolder.OrderReader.LayoutMode != 1 ? ColumnNames.gof() : ColumnNames.ems()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gko()).AppendLine(ColumnNames.gkq());
-                            await ExecuteWithRetryAsync(stringBuilder.ToString(), connection, null, null, itemHolder.ReadItemsAsync, 0);
+                            var itemHolder = new OrderInfoLoader();
+                            itemHolder.Parent = holder;
+                            itemHolder.Result = data;
+                            stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.gmt()).AppendLine(ColumnNames.gmu()).AppendLine(ColumnNames.gmv()).AppendLine(ColumnNames.gmw()).AppendLine(ColumnNames.gmx()).AppendLine(ColumnNames.gmy()).AppendLine(ColumnNames.gmz()).AppendLine(ColumnNames.gna()).AppendLine(ColumnNames.gnb()).AppendLine(ColumnNames.gnc()).AppendLine(ColumnNames.gnd()).AppendLine(ColumnNames.gne()).AppendLine(ColumnNames.gnf()).AppendLine(ColumnNames.gng()).AppendLine(ColumnNames.gnh()).AppendLine(ColumnNames.gni()).AppendLine(ColumnNames.gnj()).AppendLine(ColumnNames.gnk()).AppendLine(ColumnNames.gnl()).AppendLine(itemHolder.Parent.DateMode == 1 ? ColumnNames.gnm() : ColumnNames.ems()).AppendLine(ColumnNames.gnn()).AppendLine(ColumnNames.gkc()).AppendLine(ColumnNames.ggk()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gnp()).AppendLine(ColumnNames.gnq()).AppendLine(ColumnNames.gbh()).AppendLine(ColumnNames.gnr()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gns()).AppendLine(ColumnNames.gnt()).AppendLine(ColumnNames.gbh()).AppendLine(ColumnNames.gke()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.gnu()).AppendLine(ColumnNames.gnv()).AppendLine(ColumnNames.fov()).AppendLine(ColumnNames.gnw() + EscapeSqlLiteral(filterCode) + ColumnNames.fhf()).AppendLine(ColumnNames.gnx() + EscapeSqlLiteral(AppState.SchemaNames.auh()) + ColumnNames.fhf()).AppendLine(ColumnNames.gny() + itemHolder.Result.ORDER_NO + ColumnNames.fhf()).AppendLine(ColumnNames.fyg()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gkj()).AppendLine(ColumnNames.gkk()).AppendLine(ColumnNames.gkm()).AppendLine(ColumnNames.gkn()).AppendLine(ColumnNames.gkq()).AppendLine(ColumnNames.goa()).AppendLine(ColumnNames.gdg()).AppendLine(ColumnNames.gkp()).AppendLine(ColumnNames.gob()).AppendLine(ColumnNames.gko()).AppendLine(itemHolder.Parent.DateMode == 1 ? ColumnNames.god() : ColumnNames.ems()).AppendLine(ColumnNames.goe()).AppendLine(itemHolder.Parent.DateMode != 1 ? ColumnNames.gof() : ColumnNames.ems()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.gko()).AppendLine(ColumnNames.gkq());
+                            await ExecuteWithRetryAsync(stringBuilder.ToString(), connection, null, null, itemHolder.ReadOrderInfoAsync, 0);
                         }
                     }
                 }

@@ -216,6 +216,19 @@ namespace App.Records
             }
 
             /// <summary>
+            /// Counts the rows the query returns.
+            /// </summary>
+            internal async Task<int> ReadRowsAsync(FbDataReader reader)
+            {
+                int count = 0;
+                while (await reader.ReadAsync())
+                {
+                    count++;
+                }
+                return count;
+            }
+
+            /// <summary>
             /// This and the next three readers each write one field of LoadSettingsAsync's row, and
             /// the last row read wins.
             /// </summary>

@@ -61,19 +61,19 @@ namespace App.Records
 					header.cry(reader[ColumnNames.hsl()].ToString());
 					header.csa(reader[ColumnNames.hsm()].ToString());
 					header.ctc(reader[ColumnNames.hsn()].ToString());
-					pst.Settings = new Invoice
-							{
-								Header = header,
-								Title = reader[ColumnNames.hso()].ToString(),
-								Code = reader[ColumnNames.hsp()].ToString(),
-								Total = ObjectExtensions.ToDouble(reader[ColumnNames.hsq()])
-							};
+					pst.Settings = new Invoice();
+					pst.Settings.Header(header);
+					pst.Settings.Title(reader[ColumnNames.hso()].ToString());
+					pst.Settings.Code(reader[ColumnNames.hsp()].ToString());
+					pst.Settings.Total(ObjectExtensions.ToDouble(reader[ColumnNames.hsq()]));
 					// The Lines of the new Invoice get one entry, always under the fixed key
 					// ems(). Indexer assignment replaces an existing entry rather than throwing on
 					// a duplicate key.
-					var dict = pst.Settings.Lines;
+					var dict = pst.Settings.Lines();
 					var key = ColumnNames.ems();
-					var value = new Invoice.LineItem { MinValue = ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]), MaxValue = ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]) };
+					var value = new Invoice.LineItem();
+					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
 					dict[key] = value;
 				}
 				return 0;
@@ -87,9 +87,11 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var dict = Settings.Lines;
+					var dict = Settings.Lines();
 					var key = Filter;
-					var value = new Invoice.LineItem { MinValue = ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]), MaxValue = ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]) };
+					var value = new Invoice.LineItem();
+					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
 					dict[key] = value;
 				}
 				return 0;
@@ -103,7 +105,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					Settings.Header.csq(reader[ColumnNames.hqy()].ToString());
+					Settings.Header().csq(reader[ColumnNames.hqy()].ToString());
 				}
 				return 0;
 			}
@@ -126,18 +128,14 @@ namespace App.Records
 				while (await reader.ReadAsync())
 				{
 					var pst = this.Target;
-					pst.SetHeader(new MixedOptions
-							{
-								cya = reader[ColumnNames.epa()].ToString()
-								,
-								cxz = reader[ColumnNames.eva()].ToString()
-								,
-								cxy = reader[ColumnNames.eoz()].ToString()
-								,
-								cxx = reader[ColumnNames.hss()].ToString(),
-								cxu = ObjectExtensions.ToInt(reader[ColumnNames.hst()]),
-								cxw = reader[ColumnNames.hsu()].ToString()
-							});
+					var header = new MixedOptions();
+					header.cya(reader[ColumnNames.epa()].ToString());
+					header.cxz(reader[ColumnNames.eva()].ToString());
+					header.cxy(reader[ColumnNames.eoz()].ToString());
+					header.cxx(reader[ColumnNames.hss()].ToString());
+					header.cxu(ObjectExtensions.ToInt(reader[ColumnNames.hst()]));
+					header.cxw(reader[ColumnNames.hsu()].ToString());
+					pst.SetHeader(header);
 				}
 				return 0;
 			}
@@ -151,19 +149,16 @@ namespace App.Records
 				while (await reader.ReadAsync())
 				{
 					var pst = Target.GetEntries();
-					pst.Add(new LabelOptions
-							{
-								cwy = reader[ColumnNames.epa()].ToString()
-								,
-								cww = reader[ColumnNames.eva()].ToString()
-								,
-								cwv = reader[ColumnNames.eoz()].ToString(),
-								cwt = reader[ColumnNames.hss()].ToString(),
-								cwu = reader[ColumnNames.hsv()].ToString(),
-								cwz = reader[ColumnNames.hsw()].ToString(),
-								cxb = reader[ColumnNames.hsx()].ToString(),
-								cxa = reader[ColumnNames.hsy()].ToString()
-							});
+					var entry = new LabelOptions();
+					entry.cwy(reader[ColumnNames.epa()].ToString());
+					entry.cww(reader[ColumnNames.eva()].ToString());
+					entry.cwv(reader[ColumnNames.eoz()].ToString());
+					entry.cwt(reader[ColumnNames.hss()].ToString());
+					entry.cwu(reader[ColumnNames.hsv()].ToString());
+					entry.cwz(reader[ColumnNames.hsw()].ToString());
+					entry.cxb(reader[ColumnNames.hsx()].ToString());
+					entry.cxa(reader[ColumnNames.hsy()].ToString());
+					pst.Add(entry);
 				}
 				return 0;
 			}
@@ -173,22 +168,19 @@ namespace App.Records
 				while (await reader.ReadAsync())
 				{
 					var pst = Target.GetItems();
-					pst.Add(new TextOptions
-							 {
-								 cvg = reader[ColumnNames.epa()].ToString()
-								 ,
-								 cve = reader[ColumnNames.eva()].ToString()
-								 ,
-								 cvd = reader[ColumnNames.eoz()].ToString(),
-								 cvb = reader[ColumnNames.hss()].ToString(),
-								 cvc = reader[ColumnNames.hsv()].ToString(),
-								 cvf = reader[ColumnNames.hsz()].ToString(),
-								 cvh = reader[ColumnNames.hsw()].ToString(),
-								 cvj = reader[ColumnNames.hsx()].ToString(),
-								 cvi = reader[ColumnNames.hsy()].ToString(),
-								 cvp = reader[ColumnNames.hta()].ToString(),
-								 cvq = reader[ColumnNames.htb()].ToString()
-							 });
+					var item = new TextOptions();
+					item.cvg(reader[ColumnNames.epa()].ToString());
+					item.cve(reader[ColumnNames.eva()].ToString());
+					item.cvd(reader[ColumnNames.eoz()].ToString());
+					item.cvb(reader[ColumnNames.hss()].ToString());
+					item.cvc(reader[ColumnNames.hsv()].ToString());
+					item.cvf(reader[ColumnNames.hsz()].ToString());
+					item.cvh(reader[ColumnNames.hsw()].ToString());
+					item.cvj(reader[ColumnNames.hsx()].ToString());
+					item.cvi(reader[ColumnNames.hsy()].ToString());
+					item.cvp(reader[ColumnNames.hta()].ToString());
+					item.cvq(reader[ColumnNames.htb()].ToString());
+					pst.Add(item);
 				}
 				return 0;
 			}
@@ -198,20 +190,17 @@ namespace App.Records
 				while (await reader.ReadAsync())
 				{
 					var pst = Target.GetRecords();
-					pst.Add(new Profile
-							 {
-								 Text12 = reader[ColumnNames.epa()].ToString()
-								 , 
-								 Text10 = reader[ColumnNames.eva()].ToString()
-								 , 
-								 Text09 = reader[ColumnNames.eoz()].ToString(), 
-								 Text07 = reader[ColumnNames.hss()].ToString(), 
-								 Text08 = reader[ColumnNames.hsv()].ToString(), 
-								 Text11 = reader[ColumnNames.hsz()].ToString(),
-								 Text13 = reader[ColumnNames.hsw()].ToString(), 
-								 Text15 = reader[ColumnNames.hsx()].ToString(), 
-								 Text14 = reader[ColumnNames.hsy()].ToString()
-							 });
+					var record = new Profile();
+					record.Text12(reader[ColumnNames.epa()].ToString());
+					record.Text10(reader[ColumnNames.eva()].ToString());
+					record.Text09(reader[ColumnNames.eoz()].ToString());
+					record.Text07(reader[ColumnNames.hss()].ToString());
+					record.Text08(reader[ColumnNames.hsv()].ToString());
+					record.Text11(reader[ColumnNames.hsz()].ToString());
+					record.Text13(reader[ColumnNames.hsw()].ToString());
+					record.Text15(reader[ColumnNames.hsx()].ToString());
+					record.Text14(reader[ColumnNames.hsy()].ToString());
+					pst.Add(record);
 				}
 				return 0;
 			}

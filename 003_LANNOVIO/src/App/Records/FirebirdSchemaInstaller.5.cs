@@ -115,11 +115,11 @@ namespace App.Records
             {
                 while (await reader.ReadAsync())
                 {
-                    this.Writer.Text06(ColumnNames.LineCodePrefix() + reader[ColumnNames.ValueColumn()].ToString());
+                    this.Writer.Text06 = ColumnNames.LineCodePrefix() + reader[ColumnNames.ValueColumn()].ToString();
                     // Same shared-cursor rule as the snapshot reader: one measurement per row in
                     // reader order, Step advanced after each, so the measurement list must be at
                     // least as long as the result.
-                    this.Context.Sender.Connection.GetMeasurements()[this.Context.Step++].TextValue01(this.Writer.Text06());
+                    this.Context.Sender.Connection.GetMeasurements()[this.Context.Step++].SetTextValue01(this.Writer.Text06);
                 }
                 return 0;
             }
@@ -164,7 +164,7 @@ namespace App.Records
                     this.Source.SetRawText(ColumnNames.CodePrefix() + reader[ColumnNames.ValueColumn()].ToString());
                     // One geometry per row, indexed by the shared Step, which is left past the
                     // last row read; the list has to be presized to cover every row.
-                    this.Context.Sender.Connection.GetGeometries()[this.Context.Step++].OriginX(this.Source.GetValue());
+                    this.Context.Sender.Connection.GetGeometries()[this.Context.Step++].OriginX = this.Source.GetValue();
                 }
                 return 0;
             }
@@ -182,15 +182,15 @@ namespace App.Records
             {
                 await System.Threading.Tasks.Task.Run(() =>
                 {
-                    g.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label14();
-                    g.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label11();
-                    g.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label08();
-                    g.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label09();
-                    g.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label12();
+                    g.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label14;
+                    g.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label11;
+                    g.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label08;
+                    g.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label09;
+                    g.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label12;
                     g.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.GeometryKind();
-                    g.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Item.OriginX();
-                    g.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label07();
-                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label04();
+                    g.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Item.OriginX;
+                    g.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label07;
+                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label04;
                     g.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
                     g.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
                 });

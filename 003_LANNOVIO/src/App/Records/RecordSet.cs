@@ -769,5 +769,89 @@ namespace App.Records
 		/// the forty-nine text values and eight amounts never share a number.
 		/// </summary>
 		private string textValue49 = a.ColumnNames.ems();
+
+		// Further names callers use for the values above. The short setters were named per signature
+		// in declaration order from crs: text setters over textValue01..49, amount setters over
+		// amount01..08.
+
+		internal void crs(string value) { this.textValue01 = value; }
+
+		internal void cru(string value) { this.textValue03 = value; }
+
+		internal void crw(string value) { this.textValue05 = value; }
+
+		internal void crx(string value) { this.textValue06 = value; }
+
+		internal void cry(string value) { this.textValue07 = value; }
+
+		internal void crz(string value) { this.textValue08 = value; }
+
+		internal void csa(string value) { this.textValue09 = value; }
+
+		internal void csm(string value) { this.textValue21 = value; }
+
+		internal void csn(string value) { this.textValue22 = value; }
+
+		internal void cso(string value) { this.textValue23 = value; }
+
+		internal void csp(string value) { this.textValue24 = value; }
+
+		internal void csq(string value) { this.textValue25 = value; }
+
+		internal void csu(string value) { this.textValue29 = value; }
+
+		internal void csv(string value) { this.textValue30 = value; }
+
+		internal void csx(string value) { this.textValue32 = value; }
+
+		internal void csz(string value) { this.textValue34 = value; }
+
+		internal void ctc(string value) { this.textValue37 = value; }
+
+		internal void ctj(string value) { this.textValue44 = value; }
+
+		internal void ctk(string value) { this.textValue45 = value; }
+
+		internal void crs(double value) { this.amount01 = value; }
+
+		internal void crt(double value) { this.amount02 = value; }
+
+		internal void crz(double value) { this.amount08 = value; }
+
+		internal string ProductCode { get { return this.textValue23; } set { this.textValue23 = value; } }
+
+		internal string CornerCode { get { return this.textValue03; } set { this.textValue03 = value; } }
+
+		internal string MasterCode { get { return this.textValue25; } set { this.textValue25 = value; } }
+
+		internal string SoldOutFlag { get { return this.textValue44; } set { this.textValue44 = value; } }
+
+		internal string OptionGroupFlag { get { return this.textValue45; } set { this.textValue45 = value; } }
+
+		internal string PriceMode { get { return this.textValue22; } set { this.textValue22 = value; } }
+
+		internal string ServiceGroup { get { return this.textValue32; } set { this.textValue32 = value; } }
+
+		internal string TaxFlag { get { return this.textValue34; } set { this.textValue34 = value; } }
+
+		internal string CouponCode { get { return this.textValue29; } set { this.textValue29 = value; } }
+
+		internal string DisplayName { get { return this.textValue30; } set { this.textValue30 = value; } }
+
+		internal string OptionFlag { get { return this.textValue06; } set { this.textValue06 = value; } }
+
+		internal string GetProductCode() { return this.textValue25; }
+
+		internal string GetSoldOutFlag() { return this.textValue44; }
+
+		internal string GetCategoryCode() { return this.textValue45; }
+
+		internal string GetSideCategoryCode() { return this.textValue23; }
+
+		internal string GetPriceType() { return this.textValue22; }
+
+		internal string GetTaxRate() { return this.textValue32; }
+
+		internal string GetTaxCode() { return this.textValue34; }
 	}
 }
