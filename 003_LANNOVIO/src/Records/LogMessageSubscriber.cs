@@ -24,18 +24,18 @@ namespace Records
                 OrderDispatcher.zs().__nabfbd10daf8965c8860b3582(logSendMessage.Type, logSendMessage.StartDate, logSendMessage.EndDate);
             }
             catch (Exception e){
-                Logger.rk(string.Format(ColumnNames.emx(), e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.emx(), e), Logger.LogLevel.Error, false);
             }
         }
 
         protected override void OnChannelCallbackException(object sender, CallbackExceptionEventArgs e)
         {
-            Logger.rk(string.Format(ColumnNames.fob(), e.Exception), Logger.LogLevel.Error, false);
+            Logger.Write(string.Format(ColumnNames.fob(), e.Exception), Logger.LogLevel.Error, false);
         }
 
         protected override void OnConnectionCallbackException(object sender, CallbackExceptionEventArgs e)
         {
-            Logger.rk(string.Format(ColumnNames.foc(), e.Exception), Logger.LogLevel.Error, false);
+            Logger.Write(string.Format(ColumnNames.foc(), e.Exception), Logger.LogLevel.Error, false);
         }
 
         private void Subscribe()

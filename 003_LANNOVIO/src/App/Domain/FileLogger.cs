@@ -104,7 +104,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ex.ToString(), Logger.LogLevel.Error, false);
+                Logger.Write(ex.ToString(), Logger.LogLevel.Error, false);
                 
             }
         }
@@ -131,18 +131,18 @@ namespace App.Domain
             {
                 int i = 0;
                 string sr1 = App2.ColumnNames.ems();
-                Logger.rk(App2.ColumnNames.fhr(), Logger.LogLevel.Info, false);
+                Logger.Write(App2.ColumnNames.fhr(), Logger.LogLevel.Info, false);
 
                 // i receives the status code; only exactly 200 is logged as success.
                 sr1 = Logger.rk(formData, endpoint, contentType, ref i);
 
                 if (i == 200)
                 {
-                    Logger.rk(sr1, Logger.LogLevel.Info, false);
+                    Logger.Write(sr1, Logger.LogLevel.Info, false);
                 }
                 else
                 {
-                    Logger.rk(string.Format(App2.ColumnNames.fhs(), i.ToString()), Logger.LogLevel.Error, false);
+                    Logger.Write(string.Format(App2.ColumnNames.fhs(), i.ToString()), Logger.LogLevel.Error, false);
                 }
                 return sr1;
             }

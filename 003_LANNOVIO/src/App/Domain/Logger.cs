@@ -64,11 +64,6 @@ namespace App.Domain
             }
         }
 
-        internal static void rk(string message, LogLevel level, bool upload)
-        {
-            Write(message, level, upload);
-        }
-
         /// <summary>
         /// Whether the program registers itself to start with Windows.
         /// </summary>

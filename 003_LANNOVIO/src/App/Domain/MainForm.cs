@@ -80,7 +80,7 @@ namespace App.Domain
         private void MainForm_Load(object sender, EventArgs e)
         {
             #region 프로그램 시작 로그 저장
-            Logger.rk(ColumnNames.ese(), Logger.LogLevel.Debug, true);
+            Logger.Write(ColumnNames.ese(), Logger.LogLevel.Debug, true);
             #endregion
 
             #region 트레이 메뉴 환경 초기화
@@ -118,7 +118,7 @@ namespace App.Domain
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             #region 이벤트 핸들러 등록 해제
-            Logger.rk(ColumnNames.esg(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.esg(), Logger.LogLevel.Debug, false);
             OrderDispatcher.zs().Dispose();
             #endregion
 
@@ -171,7 +171,7 @@ namespace App.Domain
         private void ExitMenuItem_Click(object sender, EventArgs e)
         {
             #region 프로그램 종료 로그 저장
-            Logger.rk(ColumnNames.esh(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.esh(), Logger.LogLevel.Debug, false);
             #endregion
 
             #region 프로그램 종료
@@ -209,7 +209,7 @@ namespace App.Domain
                 }
                 catch (Exception ex)
                 {
-                    Logger.rk(ColumnNames.esl() + ex.ToString(), Logger.LogLevel.Error, false);
+                    Logger.Write(ColumnNames.esl() + ex.ToString(), Logger.LogLevel.Error, false);
                 }
             }
             else
@@ -234,7 +234,7 @@ namespace App.Domain
         private void InitializeWorker()
         {
             #region BackgroundWorker 초기화
-            Logger.rk(ColumnNames.esn(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.esn(), Logger.LogLevel.Debug, false);
             worker = new FlaggedWorker();
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
@@ -247,7 +247,7 @@ namespace App.Domain
             StartWorker();
             #endregion
 
-            Logger.rk(ColumnNames.eso(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.eso(), Logger.LogLevel.Debug, false);
         }
 
         private void SetStatus(bool connected)
@@ -274,7 +274,7 @@ namespace App.Domain
 
         private void StartWorker()
         {
-            Logger.rk(ColumnNames.esr() + worker.IsSuspended().ToString(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.esr() + worker.IsSuspended().ToString(), Logger.LogLevel.Debug, false);
             if (worker.IsSuspended() == false)
             {
                 worker.RunWorkerAsync();
@@ -301,46 +301,46 @@ namespace App.Domain
             const int retryCount = 100;
 
             worker.SetSuspended(true); //Thread 시작 설정
-            Logger.rk(ColumnNames.ess(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.ess(), Logger.LogLevel.Debug, false);
 
             // 오픈되어 있는 ZeroMq Socket을 클리어 한다.
             if (publisher != null) { publisher.Close(); publisher = null; }
             #region ZeroMq Socket 생성
             try { publisher = new ZSocket(ZSocketType.PUB); }
-            catch (Exception ex) { Logger.rk(ColumnNames.est() + ex.ToString(), Logger.LogLevel.Socket, false); }
+            catch (Exception ex) { Logger.Write(ColumnNames.est() + ex.ToString(), Logger.LogLevel.Socket, false); }
             #endregion
 
             #region ZeroMq Socket 바인딩
-            Logger.rk(ColumnNames.esu(), Logger.LogLevel.Socket, false);
+            Logger.Write(ColumnNames.esu(), Logger.LogLevel.Socket, false);
             for (idx = 0; idx < retryCount; idx++)
             {
                 try
                 {
                     freePort += idx;
-                    Logger.rk(ColumnNames.esv() + freePort.ToString(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.esv() + freePort.ToString(), Logger.LogLevel.Socket, false);
                     publisher.Bind(ColumnNames.esw() + freePort.ToString());
                     boundPorts.Add(freePort.ToString());
                     break;
                 }
                 catch (Exception ex)
                 {
-                    Logger.rk(ColumnNames.esx() + ex.ToString(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.esx() + ex.ToString(), Logger.LogLevel.Socket, false);
                 }
             }
-            Logger.rk(ColumnNames.esy(), Logger.LogLevel.Socket, false);
+            Logger.Write(ColumnNames.esy(), Logger.LogLevel.Socket, false);
             #endregion
 
             #region ZeroMq Socket 바인딩 오류 시 종료 처리
             if (boundPorts.Count.Equals(0))
             {
-                Logger.rk(ColumnNames.esz(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.esz(), Logger.LogLevel.Socket, false);
                 Worker_DoWork(sender, e);
                 return;
             }
             #endregion
 
             #region ZeroMq Socket 배열 생성 및 바인딩
-            Logger.rk(ColumnNames.eta(), Logger.LogLevel.Socket, false);
+            Logger.Write(ColumnNames.eta(), Logger.LogLevel.Socket, false);
             idx = 0;
 
             while (boundPorts.Count < socketCount + 1)
@@ -352,22 +352,22 @@ namespace App.Domain
                 try
                 {
                     freePort++;
-                    Logger.rk(ColumnNames.etb() + freePort.ToString(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.etb() + freePort.ToString(), Logger.LogLevel.Socket, false);
                     routerSockets[idx].Bind(ColumnNames.esw() + freePort.ToString());
                     boundPorts.Add(freePort.ToString());
                 }
                 catch (Exception ex)
                 {
                     idx--;
-                    Logger.rk(ColumnNames.etc() + ex.ToString(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.etc() + ex.ToString(), Logger.LogLevel.Socket, false);
                 }
 
                 idx++;
             }
-            Logger.rk(ColumnNames.etd(), Logger.LogLevel.Socket, false);
+            Logger.Write(ColumnNames.etd(), Logger.LogLevel.Socket, false);
             #endregion
 
-            Logger.rk(ColumnNames.ete(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.ete(), Logger.LogLevel.Debug, false);
 
             #region 명령 수신/송신을 위해 ZeroMq Socket 배열로 변환
             // Create 2 x ZSockets
@@ -410,13 +410,13 @@ namespace App.Domain
                 }
                 catch (Exception ex)
                 {
-                    Logger.rk(string.Format(ColumnNames.emt(), ex), Logger.LogLevel.Socket, false);
+                    Logger.Write(string.Format(ColumnNames.emt(), ex), Logger.LogLevel.Socket, false);
                 }
                 #endregion
 
                 if (worker.CancellationPending == true)
                 {
-                    Logger.rk(ColumnNames.eth(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.eth(), Logger.LogLevel.Socket, false);
                     e.Cancel = true;
                     break;
                 }
@@ -428,7 +428,7 @@ namespace App.Domain
 
                     if (ZPollItems.PollIn(sockets, pollItems, out zmg_msgs, out error, TimeSpan.FromMilliseconds(200)))
                     {
-                        Logger.rk(ColumnNames.eti(), Logger.LogLevel.Socket, false);
+                        Logger.Write(ColumnNames.eti(), Logger.LogLevel.Socket, false);
                         for (idx = 0; idx < socketCount; idx++)
                         {
                             if (zmg_msgs[idx] != null)
@@ -443,13 +443,13 @@ namespace App.Domain
                     {
                         if (error == ZError.ETERM)
                         {
-                            Logger.rk(ColumnNames.etj(), Logger.LogLevel.Socket, false);
+                            Logger.Write(ColumnNames.etj(), Logger.LogLevel.Socket, false);
                             return;
                         }
 
                         if (error != ZError.EAGAIN)
                         {
-                            Logger.rk(ColumnNames.etk() + error.ToString(), Logger.LogLevel.Socket, false);
+                            Logger.Write(ColumnNames.etk() + error.ToString(), Logger.LogLevel.Socket, false);
                             throw new ZException(error);
                         }
 
@@ -458,25 +458,25 @@ namespace App.Domain
                 }
                 catch (AccessViolationException ex)
                 {
-                    Logger.rk(ColumnNames.etl() + ex.ToString(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.etl() + ex.ToString(), Logger.LogLevel.Socket, false);
                     AppendLog(0, ex.ToString(), true);
                 }
                 catch (ZException ex)
                 {
                     if (worker.CancellationPending == false)
                     {
-                        Logger.rk(ColumnNames.etm() + ex.ToString(), Logger.LogLevel.Socket, false);
+                        Logger.Write(ColumnNames.etm() + ex.ToString(), Logger.LogLevel.Socket, false);
                         AppendLog(0, ColumnNames.etn(), true);
                     }
                     else
                     {
-                        Logger.rk(ColumnNames.eto(), Logger.LogLevel.Socket, false);
+                        Logger.Write(ColumnNames.eto(), Logger.LogLevel.Socket, false);
                         AppendLog(0, ColumnNames.etp(), true);
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logger.rk(ColumnNames.etq() + ex.ToString(), Logger.LogLevel.Socket, false);
+                    Logger.Write(ColumnNames.etq() + ex.ToString(), Logger.LogLevel.Socket, false);
                     AppendLog(0, ex.ToString(), true);
                 }
                 #endregion
@@ -494,7 +494,7 @@ namespace App.Domain
 
             #region Thread 완료 처리
             worker.SetSuspended(false); //Thread 완료 설정
-            Logger.rk(ColumnNames.etr(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.etr(), Logger.LogLevel.Debug, false);
             #endregion
         }
 
@@ -506,12 +506,12 @@ namespace App.Domain
                 {
                     try
                     {
-                        Logger.rk(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.rl(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
+                        Logger.Write(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.rl(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
                         requestQueue.TryEnqueue(new SocketSession(socket, message[0].ToString(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))));
                     }
                     catch (Exception ex)
                     {
-                        Logger.rk(ColumnNames.ett() + ex.ToString(), Logger.LogLevel.Socket, false);
+                        Logger.Write(ColumnNames.ett() + ex.ToString(), Logger.LogLevel.Socket, false);
                     }
                 }
 
@@ -524,12 +524,12 @@ namespace App.Domain
             //백그라운드 스레드 작업이 완료되면 실행되는 이벤트 처리기. UI 스레드에서 작동됨.    
             if (worker.IsPaused() == false)
             {
-                Logger.rk(ColumnNames.etw(), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.etw(), Logger.LogLevel.Debug, false);
                 StartWorker(); //Thread가 취소 신호가 아닌 경우 Worker 를 시작 시킴.
             }
             else
             {
-                Logger.rk(ColumnNames.etx(), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.etx(), Logger.LogLevel.Debug, false);
             }
         }
 
@@ -545,7 +545,7 @@ namespace App.Domain
         private void StartRetryTimer()
         {
             #region 재시도 타이머 시작
-            Logger.rk(ColumnNames.ety(), Logger.LogLevel.Debug, false);
+            Logger.Write(ColumnNames.ety(), Logger.LogLevel.Debug, false);
             retryTicks = 0;
             retryTimer.Start(); //재시도 타이머 시작.
             #endregion
@@ -556,12 +556,12 @@ namespace App.Domain
             //ZeroMq 소켓 바인드 성공 후 OKPOS에 ZeroMq 메시지 송신 시도 타이머
             if (retryTicks++ > 1)
             {
-                Logger.rk(ColumnNames.etz(), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.etz(), Logger.LogLevel.Debug, false);
                 retryTimer.Stop();
             }
             else
             {
-                Logger.rk(ColumnNames.eua(), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.eua(), Logger.LogLevel.Debug, false);
                 SendAliveCheck();
             }
         }
@@ -677,12 +677,12 @@ namespace App.Domain
 
                 if (message != ColumnNames.esm())
                 {
-                    Logger.rk(string.Format(ColumnNames.ets(), topic, Logger.rl(message).ToString(), ColumnNames.ems(), message), Logger.LogLevel.Publish, false);
+                    Logger.Write(string.Format(ColumnNames.ets(), topic, Logger.rl(message).ToString(), ColumnNames.ems(), message), Logger.LogLevel.Publish, false);
                 }
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.eus() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.eus() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
             #endregion
         }
@@ -710,7 +710,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.eut() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.eut() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
         }
 
@@ -726,7 +726,7 @@ namespace App.Domain
                     response.Add(new ZFrame(ColumnNames.ems()));
                     response.Add(new ZFrame(string.Format(ColumnNames.euu(), resultMessage.Length)));
 
-                    Logger.rk(string.Format(ColumnNames.ets(), address, resultMessage.Length, ColumnNames.ems(), message), Logger.LogLevel.Send, false);
+                    Logger.Write(string.Format(ColumnNames.ets(), address, resultMessage.Length, ColumnNames.ems(), message), Logger.LogLevel.Send, false);
 
                     socket.Send(response, ZSocketFlags.More);
                     socket.Send(resultMessage);
@@ -734,7 +734,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.euv() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.euv() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
             #endregion
         }
@@ -866,7 +866,7 @@ namespace App.Domain
                         entry.SetName(reqId);
                         entry.SetHash(session.Subject);
                         entry.SetEnabled(session.State.vn.Equals(ColumnNames.euy()));
-                        Logger.rk(string.Format(ColumnNames.evn(), entry.GetName(), entry.GetHash()), Logger.LogLevel.Debug, false);
+                        Logger.Write(string.Format(ColumnNames.evn(), entry.GetName(), entry.GetHash()), Logger.LogLevel.Debug, false);
                         pendingRegistry.GetFiles().Add(entry);
 
                         resp_global_jobj[ColumnNames.evg()] = ColumnNames.evo();
@@ -883,7 +883,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.evt() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.evt() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
         }
 
@@ -924,7 +924,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.ewa() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.ewa() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
         }
 
@@ -935,15 +935,15 @@ namespace App.Domain
 
             try
             {
-                Logger.rk(ColumnNames.eqb() + body, Logger.LogLevel.Debug, false);
-                Logger.rk(string.Format(ColumnNames.ewb(), url), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.eqb() + body, Logger.LogLevel.Debug, false);
+                Logger.Write(string.Format(ColumnNames.ewb(), url), Logger.LogLevel.Debug, false);
 
                 int rtt = 0;
                 do
                 {
                     if (rtt > 0)
                     {
-                        Logger.rk(string.Format(ColumnNames.eqd(), rtt), Logger.LogLevel.Debug, false);
+                        Logger.Write(string.Format(ColumnNames.eqd(), rtt), Logger.LogLevel.Debug, false);
                     }
 
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
@@ -979,16 +979,16 @@ namespace App.Domain
                     }
                     catch (Exception ex)
                     {
-                        Logger.rk(ColumnNames.eou() + ex.ToString(), Logger.LogLevel.Error, false);
+                        Logger.Write(ColumnNames.eou() + ex.ToString(), Logger.LogLevel.Error, false);
                         retData = ex.ToString();
                     }
                 } while (rtt++ < 3);
 
-                Logger.rk(ColumnNames.eqh() + retData, Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.eqh() + retData, Logger.LogLevel.Debug, false);
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.eou() + ex.ToString(), Logger.LogLevel.Error, false);
+                Logger.Write(ColumnNames.eou() + ex.ToString(), Logger.LogLevel.Error, false);
             }
 
             return retData;
@@ -1016,8 +1016,8 @@ namespace App.Domain
         {
             try
             {
-                Logger.rk(ColumnNames.ewc() + key, Logger.LogLevel.Debug, false);
-                Logger.rk(string.Format(ColumnNames.ewd(), pendingRegistry.GetFiles().Count), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.ewc() + key, Logger.LogLevel.Debug, false);
+                Logger.Write(string.Format(ColumnNames.ewd(), pendingRegistry.GetFiles().Count), Logger.LogLevel.Debug, false);
 
                 for (int i = 0; i < pendingRegistry.GetFiles().Count; i++)
                 {
@@ -1026,7 +1026,7 @@ namespace App.Domain
                         if ((LookupExtensions.GetValueOrDefault<Tuple<string, string>, string>(AppState.ConfigData.asa(), Tuple.Create<string, string>(key, ColumnNames.ewe())) ?? ColumnNames.ewf()) == ColumnNames.ewg()
                             && !pendingRegistry.GetFiles()[i].GetEnabled())
                         {
-                            Logger.rk(ColumnNames.ewh() + pendingRegistry.GetFiles()[i].GetHash(), Logger.LogLevel.Debug, false);
+                            Logger.Write(ColumnNames.ewh() + pendingRegistry.GetFiles()[i].GetHash(), Logger.LogLevel.Debug, false);
                         }
                         else
                         {
@@ -1041,11 +1041,11 @@ namespace App.Domain
                         pendingRegistry.GetFiles().Remove(pendingRegistry.GetFiles()[i]);
                     }
                 }
-                Logger.rk(ColumnNames.ewi(), Logger.LogLevel.Debug, false);
+                Logger.Write(ColumnNames.ewi(), Logger.LogLevel.Debug, false);
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.eou() + ex.ToString(), Logger.LogLevel.Error, false);
+                Logger.Write(ColumnNames.eou() + ex.ToString(), Logger.LogLevel.Error, false);
             }
         }
 
@@ -1114,7 +1114,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.ewk() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.ewk() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
         }
 
@@ -1135,7 +1135,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
             }
         }
 
@@ -1211,7 +1211,7 @@ namespace App.Domain
                     received = SendNativeRequest(requestType, body, ref retVal, true);
                     if (received > 0)
                     {
-                        Logger.rk(retVal, Logger.LogLevel.Debug, false);
+                        Logger.Write(retVal, Logger.LogLevel.Debug, false);
                         JObject retJobj = new JObject();
                         retJobj = JObject.Parse(retVal);
 
@@ -1236,7 +1236,7 @@ namespace App.Domain
                                     return;
                                 }
 
-                                Logger.rk(string.Format(ColumnNames.fic(), new object[0]), Logger.LogLevel.Error, false);
+                                Logger.Write(string.Format(ColumnNames.fic(), new object[0]), Logger.LogLevel.Error, false);
                                 payload[ColumnNames.evg()] = ColumnNames.eup();
                                 payload[ColumnNames.evi()] = ColumnNames.fid();
 
@@ -1245,7 +1245,7 @@ namespace App.Domain
                             }
                             else
                             {
-                                Logger.rk(string.Format(ColumnNames.fie(), new object[0]), Logger.LogLevel.Error, false);
+                                Logger.Write(string.Format(ColumnNames.fie(), new object[0]), Logger.LogLevel.Error, false);
                                 payload[ColumnNames.evg()] = ColumnNames.euj();
                                 payload[ColumnNames.evi()] = ColumnNames.fif();
 
@@ -1255,7 +1255,7 @@ namespace App.Domain
                         }
                         else
                         {
-                            Logger.rk(string.Format(ColumnNames.fig(), new object[0]), Logger.LogLevel.Error, false);
+                            Logger.Write(string.Format(ColumnNames.fig(), new object[0]), Logger.LogLevel.Error, false);
                             payload[ColumnNames.evg()] = ColumnNames.eul();
                             payload[ColumnNames.evi()] = ColumnNames.fih();
 
@@ -1265,7 +1265,7 @@ namespace App.Domain
                     }
                     else
                     {
-                        Logger.rk(string.Format(ColumnNames.fii(), received), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.fii(), received), Logger.LogLevel.Error, false);
                         payload[ColumnNames.evg()] = ColumnNames.euo();
                         payload[ColumnNames.evi()] = ColumnNames.fij();
 
@@ -1275,7 +1275,7 @@ namespace App.Domain
                 }
                 catch (Exception ex)
                 {
-                    Logger.rk(string.Concat(ColumnNames.fik(), ex.ToString()), Logger.LogLevel.Socket, false);
+                    Logger.Write(string.Concat(ColumnNames.fik(), ex.ToString()), Logger.LogLevel.Socket, false);
                     payload[ColumnNames.evg()] = ColumnNames.euh();
                     payload[ColumnNames.evi()] = ColumnNames.fil();
 
@@ -1302,7 +1302,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.ewp() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.ewp() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
             #endregion
 
@@ -1326,7 +1326,7 @@ namespace App.Domain
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.ewp() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.ewp() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
             #endregion
 
@@ -1466,7 +1466,7 @@ namespace App.Domain
                             response.Add(new ZFrame(ColumnNames.ems()));
                             response.Add(new ZFrame(string.Format(ColumnNames.euu(), resultMessage.Length)));
 
-                            Logger.rk(string.Format(ColumnNames.ets(), wResult.Address, resultMessage.Length, ColumnNames.ems(), wResult.Prefix), Logger.LogLevel.Send, false);
+                            Logger.Write(string.Format(ColumnNames.ets(), wResult.Address, resultMessage.Length, ColumnNames.ems(), wResult.Prefix), Logger.LogLevel.Send, false);
 
                             wResult.Socket.Send(response, ZSocketFlags.More);
                             wResult.Socket.Send(resultMessage);
@@ -1486,17 +1486,17 @@ namespace App.Domain
             #region 예외 처리
             catch (AccessViolationException ex)
             {
-                Logger.rk(ColumnNames.exu() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.exu() + ex.ToString(), Logger.LogLevel.Socket, false);
                 AppendLog(0, ex.ToString(), true);
             }
             catch (ZException ex)
             {
-                Logger.rk(ColumnNames.exv() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.exv() + ex.ToString(), Logger.LogLevel.Socket, false);
                 AppendLog(0, ex.ToString(), true);
             }
             catch (Exception ex)
             {
-                Logger.rk(ColumnNames.exw() + ex.ToString(), Logger.LogLevel.Socket, false);
+                Logger.Write(ColumnNames.exw() + ex.ToString(), Logger.LogLevel.Socket, false);
             }
             #endregion
         }

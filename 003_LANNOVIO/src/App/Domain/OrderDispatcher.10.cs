@@ -139,12 +139,12 @@ namespace App.Domain
             }
             catch (JsonSerializationException ex)
             {
-                Logger.rk(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
                 eLannoVioResultCode = EOKDcResultCode.JSON_파싱_에러;
             }
             catch (Exception ex2)
             {
-                Logger.rk(string.Format(ColumnNames.emx(), ex2), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.emx(), ex2), Logger.LogLevel.Error, false);
                 eLannoVioResultCode = EOKDcResultCode.Unknown_Error;
             }
 

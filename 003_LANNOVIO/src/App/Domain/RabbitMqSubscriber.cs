@@ -35,7 +35,7 @@ namespace App.Domain
 
         protected void Connect()
         {
-            Logger.rk(string.Concat(_hostName, ColumnNames.fgq(), string.Join(ColumnNames.fgr(), _ports), ColumnNames.fbx()),
+            Logger.Write(string.Concat(_hostName, ColumnNames.fgq(), string.Join(ColumnNames.fgr(), _ports), ColumnNames.fbx()),
                     Logger.LogLevel.Trace, false);
             _factory = new ConnectionFactory
             {
@@ -67,7 +67,7 @@ namespace App.Domain
                     }
                     catch (BrokerUnreachableException e)
                     {
-                        Logger.rk(string.Format(ColumnNames.emx(), e), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.emx(), e), Logger.LogLevel.Error, false);
                         if (!_useSsl)
                         {
                             _factory.Port = _ports[1];
@@ -76,12 +76,12 @@ namespace App.Domain
                     }
                     catch (Exception e)
                     {
-                        Logger.rk(string.Format(ColumnNames.fgs(), e), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.fgs(), e), Logger.LogLevel.Error, false);
                     }
                 }
                 else
                 {
-                    Logger.rk(string.Format(ColumnNames.fgt(), _factory.HostName, _factory.Port), Logger.LogLevel.Info, false);
+                    Logger.Write(string.Format(ColumnNames.fgt(), _factory.HostName, _factory.Port), Logger.LogLevel.Info, false);
                     break;
                 }
             }
@@ -92,13 +92,13 @@ namespace App.Domain
                 {
                     try
                     {
-                        Logger.rk(string.Format(ColumnNames.fgu(), _factory.HostName, _factory.Port), Logger.LogLevel.Info, false);
+                        Logger.Write(string.Format(ColumnNames.fgu(), _factory.HostName, _factory.Port), Logger.LogLevel.Info, false);
                         Channel = _connection.CreateModel();
                         Channel.CallbackException += OnChannelCallbackException;
                     }
                     catch (Exception e)
                     {
-                        Logger.rk(string.Format(ColumnNames.fgv(), e), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.fgv(), e), Logger.LogLevel.Error, false);
                     }
                 }
                 else
@@ -122,7 +122,7 @@ namespace App.Domain
             EventingBasicConsumer consumer = new EventingBasicConsumer(Channel);
             consumer.Received += OnReceived;
             Channel.BasicConsume(queueName, true, consumer);
-            Logger.rk(string.Concat(queueName, ColumnNames.fgw(), routingKey, ColumnNames.fgx(), _factory.HostName),
+            Logger.Write(string.Concat(queueName, ColumnNames.fgw(), routingKey, ColumnNames.fgx(), _factory.HostName),
                     Logger.LogLevel.Info, false);
         }
 
@@ -132,7 +132,7 @@ namespace App.Domain
 
         public void Dispose()
         {
-            Logger.rk(ColumnNames.fgy(), Logger.LogLevel.Info, false);
+            Logger.Write(ColumnNames.fgy(), Logger.LogLevel.Info, false);
             _disposed = true;
             _connection?.Close();
             GC.SuppressFinalize(this);
@@ -142,7 +142,7 @@ namespace App.Domain
         {
             byte[] body = e.Body.ToArray();
             string message = Encoding.UTF8.GetString(body);
-            Logger.rk(string.Concat(ColumnNames.fgz(), e.RoutingKey, ColumnNames.ere(), message), Logger.LogLevel.Debug, false);
+            Logger.Write(string.Concat(ColumnNames.fgz(), e.RoutingKey, ColumnNames.ere(), message), Logger.LogLevel.Debug, false);
             HandleMessage(message);
         }
     }

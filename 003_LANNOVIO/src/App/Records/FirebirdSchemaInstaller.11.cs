@@ -310,7 +310,7 @@ namespace App.Records
             {
                 // Exceptions are logged and not rethrown. The method then returns whatever result
                 // held at that point.
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return result;

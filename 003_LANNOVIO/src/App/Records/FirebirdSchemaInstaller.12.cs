@@ -17,7 +17,7 @@ namespace App.Records
 			changeBillReader.ChangeBills = new List<ChangeBillInfo>();
 			if (string.IsNullOrWhiteSpace(codeFilter) || string.IsNullOrWhiteSpace(nameFilter) || string.IsNullOrWhiteSpace(typeFilter) || string.IsNullOrWhiteSpace(groupFilter))
 			{
-				Logger.rk(string.Concat(new string[]
+				Logger.Write(string.Concat(new string[]
 				{
 					ColumnNames.fzi(),
 					codeFilter,
@@ -42,7 +42,7 @@ namespace App.Records
 			}
 			catch (Exception ex)
 			{
-				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+				Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return changeBillReader.ChangeBills;
 		}
@@ -53,7 +53,7 @@ namespace App.Records
 			productCodeReader.ProductCode = string.Empty;
 			if (StringExtensions.IsNullOrWhiteSpace(code) || StringExtensions.IsNullOrWhiteSpace(name))
 			{
-				Logger.rk(string.Concat(new string[]
+				Logger.Write(string.Concat(new string[]
 				{
 					ColumnNames.gaa(),
 					code,
@@ -74,7 +74,7 @@ namespace App.Records
 			}
 			catch (Exception ex)
 			{
-				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+				Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return productCodeReader.ProductCode;
 		}
@@ -94,7 +94,7 @@ namespace App.Records
 			}
 			catch (Exception ex)
 			{
-				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+				Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return flagReader.HasRows;
 		}
@@ -117,7 +117,7 @@ namespace App.Records
 			}
 			catch (Exception ex)
 			{
-				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+				Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return productTypeReader.ProductType;
 		}
@@ -188,7 +188,7 @@ namespace App.Records
 			}
 			catch (Exception ex)
 			{
-				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+				Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return num;
 		}
@@ -207,7 +207,7 @@ namespace App.Records
 			}
 			catch (Exception ex)
 			{
-				Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+				Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
 			}
 			return count;
 		}

@@ -70,7 +70,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return _Text;
@@ -162,7 +162,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return r;
@@ -227,7 +227,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return OrdersInfo;
@@ -389,7 +389,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
             return OrdersInfo;

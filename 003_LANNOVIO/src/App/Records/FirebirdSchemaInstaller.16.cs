@@ -82,7 +82,7 @@ namespace App.Records
             }
             catch (Exception e)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), e), Logger.LogLevel.Error, false);
             }
 
             return vLoader.Target;
@@ -185,7 +185,7 @@ namespace App.Records
             }
             catch (Exception e)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), e), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), e), Logger.LogLevel.Error, false);
             }
         }
 

@@ -60,7 +60,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
             return holder.StoreInfo;
         }
@@ -101,7 +101,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
             return holder.Orders;
         }
@@ -121,7 +121,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
             return holder.Info;
         }
@@ -141,7 +141,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                Logger.rk(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
             return isHandled;
         }

@@ -47,12 +47,12 @@ namespace App.Records {
                                 transaction.Commit();
                         }
                         catch (Exception ex) {
-                            Logger.rk(String.Format(a.ColumnNames.gyb(), ex), Logger.LogLevel.Error, false);
+                            Logger.Write(String.Format(a.ColumnNames.gyb(), ex), Logger.LogLevel.Error, false);
                         }
                     }
                 }
                 catch (Exception ex) {
-                    Logger.rk(String.Format(a.ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                    Logger.Write(String.Format(a.ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
                 }
             }
 

@@ -61,7 +61,7 @@ namespace App.Records
                     // The header value is set first, so the log line below reports the value just
                     // read.
                     Product.GetHeader().bms(reader[a.ColumnNames.htm()].ToString());
-                    Logger.rk(a.ColumnNames.htn() + Product.GetHeader().bms(), Logger.LogLevel.Info, false);
+                    Logger.Write(a.ColumnNames.htn() + Product.GetHeader().bms(), Logger.LogLevel.Info, false);
                 }
                 return 0;
             }

@@ -166,7 +166,7 @@ namespace App.Records
             }
             catch (Exception exc)
             {
-                Logger.rk(String.Format(ColumnNames.frg(), exc), Logger.LogLevel.Error, false);
+                Logger.Write(String.Format(ColumnNames.frg(), exc), Logger.LogLevel.Error, false);
             }
         }
 
