@@ -1,0 +1,221 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using App.Domain;
+using LANNOVIO._Clients._ZeroMq;
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Records;
+using Xunit;
+using Names = a.ColumnNames;
+
+namespace Tests
+{
+    // One class, so that these tests, which share the program's static state, never run at once.
+    public class LannovioTests
+    {
+        const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Call(object target, string name, params object[] args) =>
+            target.GetType().GetMethod(name, Hidden).Invoke(target, args);
+
+        // The reply MainForm builds for one received body (sending it stops at the encoding `erf`).
+        static string Reply(MainForm form, string body)
+        {
+            var session = new SocketSession(null, "A1", body);
+            ((BoundedQueue<SocketSession>)typeof(MainForm).GetField("requestQueue", Hidden).GetValue(form)).TryEnqueue(session);
+            Call(form, "ProcessQueue");
+            return session.Prefix;
+        }
+
+        static string Field(string json, string name) => (string)JObject.Parse(json)[name];
+
+        [Fact]
+        public void AutostartIsRegisteredOnlyWhenRunAtStartupIsSet()
+        {
+            string exe = typeof(MainForm).Assembly.Location;
+            Func<string, object> run = name => Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue(name);
+            Action clear = () => { RuleManager.RemoveRule(Names.esj(), RuleManager.RuleKind.AutoStart); RuleManager.RemoveRule(Names.esk(), RuleManager.RuleKind.AutoStart); };
+            clear();
+            try
+            {
+                new MainForm().Dispose();
+                Assert.Null(run(Names.esj()));
+                StartupFlags.RunAtStartup = true;
+                new MainForm().Dispose();
+                Assert.Equal(exe, run(Names.esj()));
+                Assert.Equal("\"" + exe + "\"", run(Names.esk()));
+            }
+            finally
+            {
+                StartupFlags.RunAtStartup = false;
+                clear();
+            }
+        }
+
+        [Fact]
+        public async Task RejectedPartnerCommandIsAnsweredOnlyInMode2()
+        {
+            var mode = typeof(AppState.ConfigData).GetField("mode", BindingFlags.NonPublic | BindingFlags.Static);
+            string request = "{'COMMAND':'NOPE','EXTERNAL_CODE':'P1'}";
+            Assert.Equal(Names.Empty(), await OrderDispatcher.zs().ProcessRequestAsync(request, "m1"));
+            mode.SetValue(null, 2);
+            try
+            {
+                string reply = await OrderDispatcher.zs().ProcessRequestAsync(request, "m1");
+                Assert.Equal("알 수 없는 커맨드", Field(reply, "RESULT_MSG"));
+                Assert.Equal("P1", Field(reply, "EXTERNAL_CODE"));
+            }
+            finally { mode.SetValue(null, 0); }
+        }
+
+        [Fact]
+        public async Task EmployeeCheckWithoutUuidIsRefusedAsMissingValue()
+        {
+            var missing = await OrderDispatcher.zs().CheckEmployeeAsync(JObject.Parse("{'COMMAND':'C'}"));
+            var given = await OrderDispatcher.zs().CheckEmployeeAsync(JObject.Parse("{'COMMAND':'C','DATA':{'CHECKED_UUID':'U'}}"));
+            Assert.Equal("전문 필수값 없음", (string)missing["RESULT_MSG"]);
+            Assert.Equal(EOKDcResultCode.SUCCESS.ToString().Replace('_', ' '), (string)given["RESULT_MSG"]);
+        }
+
+        [Fact]
+        public async Task NativeCommandUnknownGivesEmptyTextMalformedThrows()
+        {
+            Assert.Equal(Names.EmptyText(), await OrderDispatcher.zs().DispatchAsync("{'" + Names.CommandKey() + "':'NOPE'}"));
+            await Assert.ThrowsAnyAsync<JsonException>(() => OrderDispatcher.zs().DispatchAsync("{"));
+        }
+
+        [Fact]
+        public void LocalRequestsGetTheirReplies()
+        {
+            using (var form = new MainForm())
+            {
+                Assert.Equal(Names.ewr(), Reply(form, Names.ewq()));
+                Assert.Equal(Names.exr(), Field(Reply(form, "not json"), "RESULT_CODE"));
+                Assert.Equal(Names.ewt(), Field(Reply(form, "{'COMMAND':'C','DIRECTION':'" + Names.ews() + "'}"), "RESULT_CODE"));
+                Assert.Equal(Names.exh(), Field(Reply(form, "{'COMMAND':'" + Names.exf() + "','" + Names.exg() + "':'K'}"), "RESULT_MSG"));
+                Assert.Equal(Names.exj(), Field(Reply(form, "{'COMMAND':'" + Names.exf() + "'}"), "RESULT_MSG"));
+            }
+        }
+
+        [Fact]
+        public void RelayPostsBodyAndReturnsAnswer()
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18732/");
+            listener.Start();
+            string body = null;
+            var serve = Task.Run(() =>
+            {
+                var c = listener.GetContext();
+                body = new StreamReader(c.Request.InputStream).ReadToEnd();
+                var answer = Encoding.UTF8.GetBytes("{\"R\":1}");
+                c.Response.OutputStream.Write(answer, 0, answer.Length);
+                c.Response.Close();
+            });
+            using (var form = new MainForm())
+                Assert.Equal("{\"R\":1}", Call(form, "PostToRelay", "{\"A\":2}", "http://127.0.0.1:18732/relay"));
+            serve.Wait();
+            listener.Stop();
+            Assert.Equal("{\"A\":2}", body);
+        }
+
+        [Fact]
+        public async Task CallbackForUnconnectedTargetWaitsUntilItsKeyRegisters()
+        {
+            var pending = MainForm.pendingRegistry.GetFiles();
+            MainForm.handledKeys.Add("ON");
+            try
+            {
+                foreach (string target in new[] { "ON", "OFF", "OTHER" })
+                    await CallbackSender.SendCallbackAsync(new LannoVioZeroMqCallback { COMMAND = "C" }, target);
+                Assert.Equal(new[] { "OFF", "OTHER" }, pending.Select(e => e.GetName()));
+                Assert.Equal("OFF", Field(pending[0].GetHash(), "EXTERNAL_CODE"));
+                using (var form = new MainForm())
+                    Call(form, "FlushPending", "OFF");
+                Assert.Equal(new[] { "OTHER" }, pending.Select(e => e.GetName()));
+            }
+            finally
+            {
+                MainForm.handledKeys.Remove("ON");
+                pending.Clear();
+            }
+        }
+
+        [Fact]
+        public void SettingsDialogSavesFlagsAndResetRestoresDefaults()
+        {
+            using (var dialog = new ConfigDialog())
+            {
+                ((CheckBox)dialog.Controls["verboseCheckBox"]).Checked = true;
+                Call(dialog, "OkButton_Click", null, EventArgs.Empty);
+            }
+            Assert.True(StartupFlags.VerboseMode);
+            using (var dialog = new ConfigDialog())
+            {
+                Call(dialog, "ResetButton_Click", null, EventArgs.Empty);
+                Assert.False(StartupFlags.VerboseMode);
+                Assert.True(StartupFlags.RunAtStartup);
+                Assert.True(((CheckBox)dialog.Controls["runAtStartupCheckBox"]).Checked);
+            }
+            StartupFlags.RunAtStartup = false;
+        }
+
+        [Fact]
+        public void BoundedQueueRefusesWhenFullAndKeepsOrder()
+        {
+            var queue = new BoundedQueue<string>(2);
+            Assert.True(queue.TryEnqueue("a") && queue.TryEnqueue("b"));
+            Assert.False(queue.TryEnqueue("c"));
+            Assert.Equal("a", queue.Dequeue());
+            Assert.True(queue.TryEnqueue("c"));
+            Assert.Equal(new[] { "b", "c", null }, new[] { queue.Dequeue(), queue.Dequeue(), queue.Dequeue() });
+        }
+
+        static double[] Split(double amount, string request)
+        {
+            var args = new object[] { amount, request, "", 0d, 0d };
+            Call(OrderDispatcher.zs(), "CalculateDiscountSplit", args);
+            return new[] { (double)args[3], (double)args[4] };
+        }
+
+        [Fact]
+        public void ServiceChargeAndTaxSplitFollowStoreSettings()
+        {
+            var settings = AppState.SchemaNames.Settings();
+            try
+            {
+                Assert.Equal(new[] { 0d, 1000d }, Split(10000, Names.OrderRequestCode()));
+                settings[126] = "1"; settings[127] = "10"; settings[128] = "1"; settings[129] = "1";
+                Assert.Equal(new[] { 1000d, 909d }, Split(11000, Names.OrderRequestCode()));
+                Assert.Equal(new[] { -1000d, -909d }, Split(-11000, Names.OrderRequestCode()));
+                Assert.Equal(new[] { 0d, 1000d }, Split(11000, "other"));
+            }
+            finally { settings.Clear(); }
+        }
+
+        [Fact]
+        public void CrmAmountsAddUpUntilTheFirstRefusedEntry()
+        {
+            var settings = AppState.SchemaNames.Settings();
+            settings[109] = "1"; settings[791] = "1"; settings[793] = "X";
+            try
+            {
+                var order = new ReportData();
+                order.SetHeader(new MeasurementRecord());
+                string crm = Names.CrmCode();
+                var request = JObject.Parse("{'DATA':{'CRM_INFO':[{'CRM_CD':'" + crm + "','TOTAL_AMT':'1000'},{'CRM_CD':'BAD','TOTAL_AMT':'7'},{'CRM_CD':'" + crm + "','TOTAL_AMT':'500'}]}}").ToObject<ReqOrderRequest>();
+                Call(OrderDispatcher.zs(), "ApplyCrmDiscounts", order, request);
+                Assert.Equal(1000d, order.GetHeader().Measure12());
+                Assert.Equal(EOKDcResultCode.주문_접수_실패, order.GetResultCode());
+            }
+            finally { settings.Clear(); }
+        }
+    }
+}
