@@ -242,34 +242,7 @@ namespace App.Domain
         /// </summary>
         private JObject HandleActionA3(JObject request)
         {
-            EOKDcResultCode resultCode = EOKDcResultCode.SUCCESS;
-            try
-            {
-                SettingPolicyRequest policyRequest = request.ToObject<SettingPolicyRequest>();
-                var policyResponse = new SettingPolicyResponse();
-                policyResponse.COMMAND = policyRequest.COMMAND;
-                policyResponse.DIRECTION = ColumnNames.ResponseDirection();
-                policyResponse.EXTERNAL_CODE = policyRequest.EXTERNAL_CODE;
-                policyResponse.MSG_UID = policyRequest.MSG_UID;
-                if (policyRequest.DATA == null)
-                {
-                    resultCode = EOKDcResultCode.전문_필수값_없음;
-                }
-                policyResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
-                policyResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
-                return JObject.FromObject(policyResponse, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
-            }
-            catch (JsonSerializationException ex)
-            {
-                Logger.Write(string.Format(ColumnNames.ErrorLogFormat(), ex), Logger.LogLevel.Error, false);
-                resultCode = EOKDcResultCode.JSON_파싱_에러;
-            }
-            catch (Exception ex)
-            {
-                Logger.Write(string.Format(ColumnNames.ErrorLogFormat(), ex), Logger.LogLevel.Error, false);
-                resultCode = EOKDcResultCode.Unknown_Error;
-            }
-            return BuildActionErrorReply(request, resultCode);
+            return ReplyAfterRequiredCheck<SettingPolicyRequest, SettingPolicyResponse>(request, r => r.DATA != null);
         }
 
         /// <summary>
@@ -278,22 +251,32 @@ namespace App.Domain
         /// </summary>
         private JObject HandleActionA4(JObject request)
         {
+            return ReplyAfterRequiredCheck<ReqPrintRequest, ReqPrintResponse>(request, r => r.DATA != null && !StringExtensions.IsNullOrEmpty(r.DATA.PRINT_HEX_DATA));
+        }
+
+        /// <summary>
+        /// Answers a request whose only rule is that its required values are present.
+        /// </summary>
+        private JObject ReplyAfterRequiredCheck<TRequest, TResponse>(JObject request, Func<TRequest, bool> hasRequired)
+            where TRequest : LannoVioZeroMqRequest
+            where TResponse : LannoVioZeroMqResponse, new()
+        {
             EOKDcResultCode resultCode = EOKDcResultCode.SUCCESS;
             try
             {
-                ReqPrintRequest printRequest = request.ToObject<ReqPrintRequest>();
-                var printResponse = new ReqPrintResponse();
-                printResponse.COMMAND = printRequest.COMMAND;
-                printResponse.DIRECTION = ColumnNames.ResponseDirection();
-                printResponse.EXTERNAL_CODE = printRequest.EXTERNAL_CODE;
-                printResponse.MSG_UID = printRequest.MSG_UID;
-                if (printRequest.DATA == null || StringExtensions.IsNullOrEmpty(printRequest.DATA.PRINT_HEX_DATA))
+                TRequest typedRequest = request.ToObject<TRequest>();
+                var response = new TResponse();
+                response.COMMAND = typedRequest.COMMAND;
+                response.DIRECTION = ColumnNames.ResponseDirection();
+                response.EXTERNAL_CODE = typedRequest.EXTERNAL_CODE;
+                response.MSG_UID = typedRequest.MSG_UID;
+                if (!hasRequired(typedRequest))
                 {
                     resultCode = EOKDcResultCode.전문_필수값_없음;
                 }
-                printResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
-                printResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
-                return JObject.FromObject(printResponse, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+                response.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
+                response.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
+                return JObject.FromObject(response, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
             }
             catch (JsonSerializationException ex)
             {
