@@ -1640,6 +1640,7 @@ namespace App.Domain
             this.Icon = ((System.Drawing.Icon)(resources.GetObject(ColumnNames.eop())));
             this.Name = ColumnNames.eyq();
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.ShowInTaskbar = false;
             this.Text = ColumnNames.eyr();
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
