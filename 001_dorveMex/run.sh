@@ -13,6 +13,7 @@ bin=/_NetPOS/BIN
 mkdir -p "$bin/C:/_NetPOS"
 cp --remove-destination "$here"/bin/Debug/net48/*.dll "$here"/bin/Debug/net48/dorveMex.exe* "$bin/"
 cp --remove-destination "$bin/dorveMex.exe" "$bin/C:\\_NetPOS\\BIN\\dorveMex.exe"
+cp --remove-destination "$bin/dorveMex.exe.config" "$bin/C:\\_NetPOS\\BIN\\dorveMex.exe.config"
 ln -sfn "$bin" "$bin/C:/_NetPOS/BIN\\"
 cd "$bin"
 xvfb-run -a sh -c '

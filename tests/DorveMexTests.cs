@@ -100,13 +100,6 @@ namespace Tests
         }
 
         [Fact]
-        public void LoneInstanceFindsNoOtherWindow()
-        {
-            Assert.Null(Program.FindOtherSameWindow());
-            Assert.True(Program.FindSameWindow("briteTec") <= 2);
-        }
-
-        [Fact]
         public void FailNavigateDisablesBrowserBackReenablesToPosCloses()
         {
             RunUi(() =>

@@ -17,7 +17,7 @@ mkdir -p "$www/version" "$www/files"
 if [ "$ver" = empty ]; then
     : > "$www/version/info.json"
 else
-    if [ "$ver" != "$cur" ] && [ ! -f "$www/files/dorveMex_$ver.exe" ]; then
+    if [ "$ver" != "$cur" ]; then
         dotnet build "$proj" -nologo -v q -p:Version="$ver" -p:IntermediateOutputPath="$www/obj/$ver/" -o "$www/build/$ver" >&2
         cp "$www/build/$ver/dorveMex.exe" "$www/files/dorveMex_$ver.exe"
     fi
