@@ -17,32 +17,23 @@ namespace Tests
         [Fact]
         public async Task MiveVoRequestCarriesJsonNamesAndAnswerIsRead()
         {
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:18731/");
-            listener.Start();
-            string body = null;
-            var serve = Task.Run(() =>
-            {
-                var c = listener.GetContext();
-                body = new StreamReader(c.Request.InputStream).ReadToEnd();
-                var answer = Encoding.UTF8.GetBytes("{\"ResultCode\":\"0000\",\"Data\":{\"ConnKey\":\"K1\"}}");
-                c.Response.OutputStream.Write(answer, 0, answer.Length);
-                c.Response.Close();
-            });
+            var serve = ServeOnce("http://127.0.0.1:18731/", "{\"ResultCode\":\"0000\",\"Data\":{\"ConnKey\":\"K1\"}}");
             var client = new MiveVoRestClient("http://127.0.0.1:18731/");
             var resp = await client.GetConnectionKeyAsync(new GetConnectionKeyRequest { AllianceCd = "AC", ServiceId = "SID" });
-            await serve;
-            listener.Stop();
+            string body = (await serve)[1];
             Assert.Contains("\"allianceCd\":\"AC\"", body);
             Assert.Contains("\"service-id\":\"SID\"", body);
             Assert.Equal("K1", resp.Data.ConnKey);
         }
 
         [Fact]
-        public async Task TableQrCallWithoutServerGivesNull()
+        public async Task TableQrShopCodeReachesServerAndDataIsRead()
         {
+            var serve = ServeOnce("http://127.0.0.1:18799/", "{\"data\":[{\"SEQ_NO\":\"7\"}]}");
             var client = new TableQrApiClient("http://127.0.0.1:18799/");
-            Assert.Null(await client.SendOrdersShopAsync(new OrdersShopRequest()));
+            var resp = await client.SendQrOrdersShopPosIncompleteAsync(new QrOrdersShopPosIncompleteRequest { SHOP_CD = "S01" });
+            Assert.EndsWith("S01", (await serve)[0]);
+            Assert.Equal("7", resp.data[0].SEQ_NO);
         }
 
         [Fact]
@@ -57,6 +48,26 @@ namespace Tests
             {
                 Assert.NotNull(queue.Dequeue());
             }
+        }
+
+        /// <summary>
+        /// Answers one request at prefix with answer; gives the request's path and body. The
+        /// listener stays open, so the answer is not cut off while the client reads it.
+        /// </summary>
+        internal static Task<string[]> ServeOnce(string prefix, string answer)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            return Task.Run(() =>
+            {
+                var c = listener.GetContext();
+                var seen = new[] { c.Request.RawUrl, new StreamReader(c.Request.InputStream).ReadToEnd() };
+                var bytes = Encoding.UTF8.GetBytes(answer);
+                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                c.Response.Close();
+                return seen;
+            });
         }
     }
 }

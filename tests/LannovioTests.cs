@@ -107,23 +107,10 @@ namespace Tests
         [Fact]
         public void RelayPostsBodyAndReturnsAnswer()
         {
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:18732/");
-            listener.Start();
-            string body = null;
-            var serve = Task.Run(() =>
-            {
-                var c = listener.GetContext();
-                body = new StreamReader(c.Request.InputStream).ReadToEnd();
-                var answer = Encoding.UTF8.GetBytes("{\"R\":1}");
-                c.Response.OutputStream.Write(answer, 0, answer.Length);
-                c.Response.Close();
-            });
+            var serve = ClientsTests.ServeOnce("http://127.0.0.1:18732/", "{\"R\":1}");
             using (var form = new MainForm())
                 Assert.Equal("{\"R\":1}", Call(form, "PostToRelay", "{\"A\":2}", "http://127.0.0.1:18732/relay"));
-            serve.Wait();
-            listener.Stop();
-            Assert.Equal("{\"A\":2}", body);
+            Assert.Equal("{\"A\":2}", serve.Result[1]);
         }
 
         [Fact]

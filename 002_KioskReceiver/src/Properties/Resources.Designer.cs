@@ -17,7 +17,7 @@ namespace KioskReceiver.Properties {
             }
         }
         
-        /// <summary>A blank placeholder icon: the product's art is not in the repository.</summary>
+        /// <summary>The tray and window icon (a blank placeholder).</summary>
         internal static global::System.Drawing.Icon logo {
             get {
                 return ((global::System.Drawing.Icon)(ResourceManager.GetObject("logo")));

@@ -50,13 +50,9 @@ namespace Records
 
         internal double GetGauge02() { return gauge02; }
 
-        internal void SetGauge02(double value) { gauge02 = value; }
-
         internal double coc() { return gauge02; }
 
         internal double GetGauge03() { return gauge03; }
-
-        internal void SetGauge03(double value) { gauge03 = value; }
 
         internal double GetGauge04() { return gauge04; }
 
@@ -96,8 +92,6 @@ namespace Records
 
         internal string GetTag06() { return tag06; }
 
-        internal void SetTag06(string value) { tag06 = value; }
-
         internal string GetTag07() { return tag07; }
 
         internal void SetTag07(string value) { tag07 = value; }
@@ -136,11 +130,7 @@ namespace Records
 
         internal string GetTag15() { return tag15; }
 
-        internal void SetTag15(string value) { tag15 = value; }
-
         internal string GetTag16() { return tag16; }
-
-        internal void SetTag16(string value) { tag16 = value; }
 
         internal string GetTag17() { return tag17; }
 

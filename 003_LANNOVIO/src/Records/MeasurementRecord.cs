@@ -1383,8 +1383,7 @@ namespace Records
             this.measure54 = value;
         }
 
-        // The members below are further names callers use for values above; each reads or writes
-        // the same field. The short names follow declaration order (label1 is bmr).
+        // Short-name accessors over the fields above, in declaration order (bmr is label1).
 
         internal string bms() { return this.label2; }
 

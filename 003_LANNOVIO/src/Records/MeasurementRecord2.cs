@@ -406,8 +406,7 @@ namespace Records
 
     
 
-        // The names below are further names callers use for values above, each over the same
-        // field.
+        // Column-name accessors over the fields above.
 
         internal string STORE_CD { get { return this.textValue14; } set { this.textValue14 = value; } }
 

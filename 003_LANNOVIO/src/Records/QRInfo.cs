@@ -36,8 +36,7 @@ namespace Records
 
         internal string Line14 { get; set; } = ColumnNames.EMPTY;
 
-        // Further names callers use for Line11 (the external order number); the short name
-        // follows declaration order (Line1 is bea).
+        // Line11 is the external order number; beh is its short name (bea is Line1).
         internal string GetExternalOrderNo() { return Line11; }
 
         internal string beh() { return Line11; }

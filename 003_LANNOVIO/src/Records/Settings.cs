@@ -846,8 +846,7 @@ namespace Records
 		}
 	
 
-		// The names below are further names callers use for values above, each over the same
-		// field.
+		// Column-name accessors over the fields above.
 
 		/// <summary>
 		/// Stores the raw text read back from the database; GetValue returns it as a number.

@@ -29,11 +29,7 @@ namespace Records
 
         internal string GetLabel01() { return label01; }
 
-        internal void SetLabel01(string value) { label01 = value; }
-
         internal string GetLabel02() { return label02; }
-
-        internal void SetLabel02(string value) { label02 = value; }
 
         internal string GetLabel03() { return label03; }
 
@@ -53,11 +49,7 @@ namespace Records
 
         internal string GetLabel07() { return label07; }
 
-        internal void SetLabel07(string value) { label07 = value; }
-
         internal string GetLabel08() { return label08; }
-
-        internal void SetLabel08(string value) { label08 = value; }
 
         internal string GetLabel09() { return label09; }
 
@@ -89,26 +81,16 @@ namespace Records
 
         internal double GetMeasure02() { return measure02; }
 
-        internal void SetMeasure02(double value) { measure02 = value; }
-
         internal double GetMeasure03() { return measure03; }
 
         internal void SetMeasure03(double value) { measure03 = value; }
 
         internal double GetMeasure04() { return measure04; }
 
-        internal void SetMeasure04(double value) { measure04 = value; }
-
         internal double GetMeasure05() { return measure05; }
-
-        internal void SetMeasure05(double value) { measure05 = value; }
 
         internal double GetMeasure06() { return measure06; }
 
-        internal void SetMeasure06(double value) { measure06 = value; }
-
         internal double GetMeasure07() { return measure07; }
-
-        internal void SetMeasure07(double value) { measure07 = value; }
     }
 }

@@ -1007,8 +1007,7 @@ namespace Records
 
         private string text50 = a.ColumnNames.ems();
 
-        // Further names callers use for the values above, each over the same field. The short
-        // names were given per signature in declaration order: getters from bul in the order the
+        // Short-name and FieldNN accessors over the fields above: getters from bul in the order the
         // getters are declared, text setters from bul in text01..text50 order, number setters from
         // bul in number01..number30 order. FieldNN is the NN-th value in declaration order.
 

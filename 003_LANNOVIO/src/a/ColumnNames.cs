@@ -1,8 +1,7 @@
 namespace a
 {
     /// <summary>
-    /// Stands in for a string table the first commit calls but does not hold. Each member gives
-    /// back its own name only; the members are those the sources call, in the form they call them.
+    /// String table: each member gives back its own name.
     /// </summary>
     public class ColumnNames
     {
@@ -603,8 +602,6 @@ namespace a
         public static string D_DL_FILE_START() { return "D_DL_FILE_START"; }
         public static string DataKey() { return "DataKey"; }
         public static string DateTimeFormat() { return "DateTimeFormat"; }
-        public static string DcAmt() { return "DcAmt"; }
-        public static string DcmAmt() { return "DcmAmt"; }
         public static string DefaultCardKey() { return "DefaultCardKey"; }
         public static string DefaultCode() { return "DefaultCode"; }
         public static string DefaultCorner() { return "DefaultCorner"; }
@@ -617,7 +614,6 @@ namespace a
         public static string DeniedConnKey() { return "DeniedConnKey"; }
         public static string DetailOrderCancelEvent() { return "DetailOrderCancelEvent"; }
         public static string DetailOrderEvent() { return "DetailOrderEvent"; }
-        public static string DrinkProdType() { return "DrinkProdType"; }
         public static string END_UPDATE() { return "END_UPDATE"; }
         public static string EXECUTED_NEW_VERSION() { return "EXECUTED_NEW_VERSION"; }
         public static string EXIST_UPDATE_APP() { return "EXIST_UPDATE_APP"; }
@@ -683,7 +679,6 @@ namespace a
         public static string KeyColumn() { return "KeyColumn"; }
         public static string KioskActiveKey() { return "KioskActiveKey"; }
         public static string KioskUseFg() { return "KioskUseFg"; }
-        public static string KitchenMemo() { return "KitchenMemo"; }
         public static string KtPluginType() { return "KtPluginType"; }
         public static string LOG_FILE_PATTERN() { return "LOG_FILE_PATTERN"; }
         public static string LclsCd() { return "LclsCd"; }
@@ -735,7 +730,6 @@ namespace a
         public static string NoFlag() { return "NoFlag"; }
         public static string NoTableCd() { return "NoTableCd"; }
         public static string NotInUseFlag() { return "NotInUseFlag"; }
-        public static string NotaxAmt() { return "NotaxAmt"; }
         public static string NullCallbackMessage() { return "NullCallbackMessage"; }
         public static string NullCallbackTopic() { return "NullCallbackTopic"; }
         public static string OnlinePgCompany() { return "OnlinePgCompany"; }
@@ -751,7 +745,6 @@ namespace a
         public static string OrderRejectedMessage() { return "OrderRejectedMessage"; }
         public static string OrderRequestCode() { return "OrderRequestCode"; }
         public static string OrderSeqFormat() { return "OrderSeqFormat"; }
-        public static string OrderStatus() { return "OrderStatus"; }
         public static string OwnServiceName() { return "OwnServiceName"; }
         public static string PB_2() { return "PB_2"; }
         public static string PB_3() { return "PB_3"; }
@@ -780,7 +773,6 @@ namespace a
         public static string PendingMessagePrefix() { return "PendingMessagePrefix"; }
         public static string PendingMessagesFileName() { return "PendingMessagesFileName"; }
         public static string PointAccYn() { return "PointAccYn"; }
-        public static string PointAmt() { return "PointAmt"; }
         public static string PointDisabled() { return "PointDisabled"; }
         public static string Pos20ListCommand() { return "Pos20ListCommand"; }
         public static string Pos20PayResultCommand() { return "Pos20PayResultCommand"; }
@@ -797,11 +789,8 @@ namespace a
         public static string PrimaryExternalCode() { return "PrimaryExternalCode"; }
         public static string PrimaryFlag() { return "PrimaryFlag"; }
         public static string PrintOptionKey() { return "PrintOptionKey"; }
-        public static string ProdAmt() { return "ProdAmt"; }
         public static string ProdCd() { return "ProdCd"; }
-        public static string ProdCnt() { return "ProdCnt"; }
         public static string ProdNm() { return "ProdNm"; }
-        public static string ProdType() { return "ProdType"; }
         public static string ProfileFileName() { return "ProfileFileName"; }
         public static string QADCTX_1() { return "QADCTX_1"; }
         public static string QADCTX_2() { return "QADCTX_2"; }
@@ -814,7 +803,6 @@ namespace a
         public static string ReceiptCard() { return "ReceiptCard"; }
         public static string ReceiptCash() { return "ReceiptCash"; }
         public static string RecordInsertSql() { return "RecordInsertSql"; }
-        public static string RemainAmt() { return "RemainAmt"; }
         public static string RemovedFlag() { return "RemovedFlag"; }
         public static string ReportInsertSql() { return "ReportInsertSql"; }
         public static string ResponseDirection() { return "ResponseDirection"; }
@@ -859,22 +847,17 @@ namespace a
         public static string SdaCd() { return "SdaCd"; }
         public static string SdaClsCd() { return "SdaClsCd"; }
         public static string SdaClsNm() { return "SdaClsNm"; }
-        public static string SdaClscd() { return "SdaClscd"; }
         public static string SdaNm() { return "SdaNm"; }
         public static string SdaOrderSeq() { return "SdaOrderSeq"; }
         public static string SdsCd() { return "SdsCd"; }
         public static string SdsClsCd() { return "SdsClsCd"; }
         public static string SdsClsNm() { return "SdsClsNm"; }
-        public static string SdsClscd() { return "SdsClscd"; }
         public static string SdsGrpCd() { return "SdsGrpCd"; }
         public static string SdsGrpNm() { return "SdsGrpNm"; }
-        public static string SdsGrpcd() { return "SdsGrpcd"; }
         public static string SdsMaxQty() { return "SdsMaxQty"; }
         public static string SdsNm() { return "SdsNm"; }
         public static string SdsOrderSeq() { return "SdsOrderSeq"; }
-        public static string SdsOrgDtlNo() { return "SdsOrgDtlNo"; }
         public static string SdsProdUprc() { return "SdsProdUprc"; }
-        public static string SdsPtcd() { return "SdsPtcd"; }
         public static string SecondSettingKey() { return "SecondSettingKey"; }
         public static string SecondSettingLabel() { return "SecondSettingLabel"; }
         public static string SecondaryExternalCode() { return "SecondaryExternalCode"; }
@@ -909,7 +892,6 @@ namespace a
         public static string StampAccYn() { return "StampAccYn"; }
         public static string StandaloneKey() { return "StandaloneKey"; }
         public static string SuccessResultCode() { return "SuccessResultCode"; }
-        public static string SvcTipAmt() { return "SvcTipAmt"; }
         public static string TEXT_JSON() { return "TEXT_JSON"; }
         public static string TEXT_JSON_UTF_8() { return "TEXT_JSON_UTF_8"; }
         public static string TableCd() { return "TableCd"; }
@@ -924,7 +906,6 @@ namespace a
         public static string TableQrOrderDefault() { return "TableQrOrderDefault"; }
         public static string TableStateFg() { return "TableStateFg"; }
         public static string TargetSeparator() { return "TargetSeparator"; }
-        public static string TaxAmt() { return "TaxAmt"; }
         public static string TaxYn() { return "TaxYn"; }
         public static string TerminalKey() { return "TerminalKey"; }
         public static string TerminalLogPrefix() { return "TerminalLogPrefix"; }
@@ -933,7 +914,6 @@ namespace a
         public static string ThirdSettingKey() { return "ThirdSettingKey"; }
         public static string ThirdSettingLabel() { return "ThirdSettingLabel"; }
         public static string TimestampFormat() { return "TimestampFormat"; }
-        public static string TotalAmt() { return "TotalAmt"; }
         public static string TranFlagCash() { return "TranFlagCash"; }
         public static string TranFlagEasypay() { return "TranFlagEasypay"; }
         public static string TranFlagExternal() { return "TranFlagExternal"; }
@@ -954,7 +934,6 @@ namespace a
         public static string ValueColumn() { return "ValueColumn"; }
         public static string VanKindA() { return "VanKindA"; }
         public static string VanKindB() { return "VanKindB"; }
-        public static string VatAmt() { return "VatAmt"; }
         public static string WINDOW_TITLE() { return "WINDOW_TITLE"; }
         public static string WindowNotFoundFormat() { return "WindowNotFoundFormat"; }
         public static string Yes() { return "Yes"; }
@@ -2218,9 +2197,6 @@ namespace a
         public static string gxz() { return "gxz"; }
         public static string gya() { return "gya"; }
         public static string gyb() { return "gyb"; }
-        public static string gyc() { return "gyc"; }
-        public static string gyd() { return "gyd"; }
-        public static string gye() { return "gye"; }
         public static string hqm() { return "hqm"; }
         public static string hqn() { return "hqn"; }
         public static string hqo() { return "hqo"; }

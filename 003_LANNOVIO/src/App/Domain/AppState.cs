@@ -214,7 +214,6 @@ namespace App.Domain
             internal static Dictionary<int, string> GetTableQrOptions() { return Settings(); }
             internal static Dictionary<int, string> PosSettings() { return Settings(); }
             internal static Dictionary<int, string> StoreSettings() { return Settings(); }
-            internal static Dictionary<int, string> PrinterSetup() { return Settings(); }
 
             internal static Dictionary<string, string> GetCardKeys() { return cardKeys; }
             internal static Dictionary<string, string> atq() { return GetCardKeys(); }

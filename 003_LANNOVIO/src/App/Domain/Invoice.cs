@@ -113,7 +113,7 @@ namespace App.Domain
 
             private double maxValue;
 
-            // Further names callers use: the sale price is the minimum, the amount the maximum.
+            // The sale price is the minimum, the amount the maximum.
             internal double GetSalePrice()
             {
                 return this.minValue;

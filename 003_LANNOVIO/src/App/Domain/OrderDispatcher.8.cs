@@ -4,7 +4,6 @@ using a;
 using App.Records;
 using Newtonsoft.Json.Linq;
 using LANNOVIO._Clients._ZeroMq;
-using LogLevel = App.Domain.Logger.LogLevel;
 
 namespace App.Domain
 {

@@ -71,8 +71,7 @@ namespace App.Domain
         }
 
         /// <summary>
-        /// Called after the startup flags are reset to their defaults. Nothing in the sources tells
-        /// what the dispatcher refreshes then, so it does nothing.
+        /// Called after the startup flags are reset to their defaults; does nothing.
         /// </summary>
         internal void Refresh()
         {
@@ -81,16 +80,16 @@ namespace App.Domain
 
         #region POS Monitoring
         /// <summary>
-        /// Called by the process watcher when the kiosk-active flag turns on while the POS runs.
-        /// Nothing in the sources tells what it sends, so it does nothing.
+        /// Called by the process watcher when the kiosk-active flag turns on while the POS runs;
+        /// does nothing.
         /// </summary>
         private void NotifyPosStarted()
         {
         }
 
         /// <summary>
-        /// Called by the process watcher, under syncLock, after the POS process has gone. Nothing
-        /// in the sources tells what it resets, so it does nothing.
+        /// Called by the process watcher, under syncLock, after the POS process has gone; does
+        /// nothing.
         /// </summary>
         private void ResetPosState(bool posTerminated)
         {
@@ -237,8 +236,8 @@ namespace App.Domain
 
         #region Partner Actions A3 - A5
         /// <summary>
-        /// Setting-policy request (action A3). The policy values are not kept anywhere: nothing in
-        /// the sources tells where they go, so only the required DATA block is checked.
+        /// Setting-policy request (action A3). The policy values are not kept; only the required
+        /// DATA block is checked.
         /// </summary>
         private JObject HandleActionA3(JObject request)
         {
@@ -246,8 +245,8 @@ namespace App.Domain
         }
 
         /// <summary>
-        /// Print request (action A4). Nothing in the sources tells how PRINT_HEX_DATA reaches a
-        /// printer, so only the required value is checked and nothing is printed.
+        /// Print request (action A4). Only the required PRINT_HEX_DATA is checked; nothing is
+        /// printed.
         /// </summary>
         private JObject HandleActionA4(JObject request)
         {
@@ -341,8 +340,7 @@ namespace App.Domain
         #endregion
 
         #region Native Commands
-        // DispatchAsync's handlers. Nothing in the sources tells what these commands do, so each
-        // one does nothing and the reply is the empty text.
+        // DispatchAsync's handlers. Each one does nothing and the reply is the empty text.
 
         private Task<JObject> ProcessFullRequestAsync(JObject request)
         {

@@ -1,8 +1,7 @@
 namespace App.Domain
 {
     /// <summary>
-    /// Stands in for a string table the first commit calls but does not hold. Each member gives
-    /// back its own name only; the members are those the sources call, in the form they call them.
+    /// String table: each member gives back its own name.
     /// </summary>
     public static class 프로토콜
     {

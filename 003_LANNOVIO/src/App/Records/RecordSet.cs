@@ -770,9 +770,8 @@ namespace App.Records
 		/// </summary>
 		private string textValue49 = a.ColumnNames.ems();
 
-		// Further names callers use for the values above. The short setters were named per signature
-		// in declaration order from crs: text setters over textValue01..49, amount setters over
-		// amount01..08.
+		// Short-name setters over the fields above, from crs in declaration order: text setters over
+		// textValue01..49, amount setters over amount01..08.
 
 		internal void crs(string value) { this.textValue01 = value; }
 
