@@ -15,6 +15,9 @@ using Records;
 using Xunit;
 using Names = a.ColumnNames;
 
+// The forms of both programs draw through libgdiplus, which is not safe from several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // One class, so that these tests, which share the program's static state, never run at once.
