@@ -181,8 +181,8 @@ namespace App.Domain
                 return EOKDcResultCode.포스_마감_상태;
             }
 
-            // Order matters: submit, then process, then validate the stored record, and only then
-            // notify the POS program and report completion.
+            // Order matters: validate the return, then process it, then save the result, and only
+            // then notify the POS program and report completion.
             EOKDcResultCode resultCode = await ValidateReturnOrderAsync(reqReturn);
             if (resultCode == EOKDcResultCode.전문_정상)
             {
@@ -193,8 +193,8 @@ namespace App.Domain
                     FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
                     App.Records.CopyDataSender sender = (App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
 
-                    // If validation fails, the result becomes 반품_처리_실패 even though submit and
-                    // process succeeded, and the POS program is not notified.
+                    // If saving the result fails, the result becomes 반품_처리_실패 even though
+                    // validation and processing succeeded, and the POS program is not notified.
                     if (await installer.SaveOperationResultAsync(resp) == true)
                     {
                         sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetChecksum());
