@@ -1,7 +1,8 @@
 namespace Records
 {
     /// <summary>
-    /// One prepaid/card payment line: thirty text tags and seven amounts, each with a Get/Set pair.
+    /// One prepaid/card payment line: thirty text tags and seven amounts, each with a getter and,
+    /// where callers write it, a setter.
     /// The short names (cob onwards) follow declaration order and reach the same fields.
     /// </summary>
     internal class JournalRecord : App.Domain.RecordBase

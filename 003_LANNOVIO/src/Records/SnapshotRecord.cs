@@ -1,7 +1,7 @@
 namespace Records
 {
     /// <summary>
-    /// Fourteen text labels and seven amounts, each with a Get/Set pair.
+    /// Fourteen text labels and seven amounts, each with a getter and, where callers write it, a setter.
     /// </summary>
     internal class SnapshotRecord : App.Domain.RecordBase
     {
