@@ -1,9 +1,13 @@
 using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using App.Domain;
+using LANNOVIO._Clients._RestSharp.TableQr;
 using LANNOVIO._Clients._ZeroMq;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -36,6 +40,17 @@ namespace Tests
 
         static string Field(string json, string name) => (string)JObject.Parse(json)[name];
 
+        static IDictionary Handlers(string name) =>
+            (IDictionary)typeof(OrderDispatcher).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        // Runs test with the dispatcher's database calls going to an installer that has no database.
+        static async Task WithoutDatabase(Func<Task> test)
+        {
+            Handlers("sessionHandlers")[ReceiptPrinterKind.Default] = RecordsTests.Installer();
+            try { await test(); }
+            finally { Handlers("sessionHandlers").Clear(); }
+        }
+
         [Fact]
         public void AutostartIsRegisteredOnlyWhenRunAtStartupIsSet()
         {
@@ -56,6 +71,22 @@ namespace Tests
             {
                 StartupFlags.RunAtStartup = false;
                 clear();
+            }
+        }
+
+        [Fact]
+        public void FailedBindEndsTheWorkerRunSoItStartsAgain()
+        {
+            using (var form = new MainForm())
+            {
+                var worker = new FlaggedWorker();
+                typeof(MainForm).GetField("worker", Hidden).SetValue(form, worker);
+                var run = Task.Run(() => Call(form, "Worker_DoWork", null, new DoWorkEventArgs(null)));
+                Assert.True(run.Wait(30000));
+                Assert.False(worker.IsSuspended());
+                var publisher = typeof(MainForm).GetField("publisher", BindingFlags.NonPublic | BindingFlags.Static);
+                ((ZeroMQ.ZSocket)publisher.GetValue(null)).Close();
+                publisher.SetValue(null, null);
             }
         }
 
@@ -109,7 +140,11 @@ namespace Tests
         {
             var serve = ClientsTests.ServeOnce("http://127.0.0.1:18732/", "{\"R\":1}");
             using (var form = new MainForm())
+            {
                 Assert.Equal("{\"R\":1}", Call(form, "PostToRelay", "{\"A\":2}", "http://127.0.0.1:18732/relay"));
+                // A refused connection gives its error text back, after the retries.
+                Assert.Contains("WebException", (string)Call(form, "PostToRelay", "{}", "http://127.0.0.1:1/relay"));
+            }
             Assert.Equal("{\"A\":2}", serve.Result[1]);
         }
 
@@ -122,11 +157,14 @@ namespace Tests
             {
                 foreach (string target in new[] { "ON", "OFF", "OTHER" })
                     await CallbackSender.SendCallbackAsync(new LannoVioZeroMqCallback { COMMAND = "C" }, target);
-                Assert.Equal(new[] { "OFF", "OTHER" }, pending.Select(e => e.GetName()));
+                await OrderDispatcher.zs().postTableOrderStatus("S9");
+                Assert.Equal(new[] { "OFF", "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
                 Assert.Equal("OFF", Field(pending[0].GetHash(), "EXTERNAL_CODE"));
+                Assert.Equal("S9", Field(pending[2].GetHash(), "STATUS"));
+                // Last: a form on this thread makes later awaits wait for its message loop.
                 using (var form = new MainForm())
                     Call(form, "FlushPending", "OFF");
-                Assert.Equal(new[] { "OTHER" }, pending.Select(e => e.GetName()));
+                Assert.Equal(new[] { "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
             }
             finally
             {
@@ -186,6 +224,44 @@ namespace Tests
             }
             finally { settings.Clear(); }
         }
+
+        [Fact]
+        public Task OrderWithoutLinesGivesBackItsNumberAndRecordsItsPayments() => WithoutDatabase(async () =>
+        {
+            var session = new ReportData();
+            session.SetHeader(new MeasurementRecord());
+            session.GetHeader().Label49("20240101");
+            session.SetTitle("0001");
+            session.SetRowCount(3);
+            session.GetColumns().Add(new PaymentRecord { Text10 = "EARLIER" });
+            var request = JObject.Parse("{'SHOP_CD':'S1','EXTERNAL_CODE':'X','DATA':{'EXTERNAL_ORDER_SEQ':'0002','ORDER_INFO':[],'CARD_INFO':[{'APPR_DC_NO':'N1'}],'CASH_INFO':[],'EASYPAY_INFO':[],'ONLINE_PG_INFO':[],'CRM_INFO':[]}}").ToObject<ReqOrderRequest>();
+            await (Task)Call(OrderDispatcher.zs(), "PlaceOrderAsync", request, session);
+            Assert.Equal(3, session.GetRowCount());
+            Assert.Equal(new[] { "EARLIER", "N1" }, session.GetColumns().Select(p => p.Text10));
+        });
+
+        [Fact]
+        public Task QueuedPaymentStaysQueuedWhileTheDatabaseFails() => WithoutDatabase(async () =>
+        {
+            var queue = OrderDispatcher.zs().pendingPayments;
+            var stop = new CancellationTokenSource();
+            typeof(OrderDispatcher).GetField("cancellationSource2", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, stop);
+            Handlers("eventHandlers")[ClientKind.TableQr] = new TableQrApiClient("http://127.0.0.1:1/");
+            lock (queue) queue.Enqueue(new PaymentsPosIncompleteResponse.PaymentData { SHOP_CD = "S1", APPR_DATE = "20240101", SEQ_NO = "7" });
+            try
+            {
+                var drain = (Task)Call(OrderDispatcher.zs(), "RunQueueDrainAsync");
+                await Task.Delay(500);
+                stop.Cancel();
+                await drain;
+                lock (queue) Assert.Equal("7", queue.Single().SEQ_NO);
+            }
+            finally
+            {
+                lock (queue) queue.Clear();
+                Handlers("eventHandlers").Clear();
+            }
+        });
 
         [Fact]
         public void CrmAmountsAddUpUntilTheFirstRefusedEntry()

@@ -49,88 +49,101 @@ namespace KioskReceiver
                 while (true)
                 {
                     Client = Server.AcceptTcpClient();
-                    Client.ReceiveBufferSize = 30 * 1024;
-                    
-                    AppendMainBoard("데이터 수신이 시작 되었습니다.");
-
-                    byte[] data = new byte[1024 * 30];   // 30k Buffer
-                    string temp = null;
-                    
-                    // Client 데이터 읽기 처리.
-                    NetworkStream nssPrinter = Client.GetStream();
-                    int dataLength = nssPrinter.Read(data, 0, data.Length);
-
-                    while (dataLength != 0)
+                    try
                     {
-                        if (data[0] == 0x4)
+                        Client.ReceiveBufferSize = 30 * 1024;
+                    
+                        AppendMainBoard("데이터 수신이 시작 되었습니다.");
+
+                        byte[] data = new byte[1024 * 30];   // 30k Buffer
+                        string temp = null;
+                        // One decoder for the whole message keeps a character split across two reads.
+                        Decoder decoder = Encoding.GetEncoding(51949).GetDecoder();
+                    
+                        // Client 데이터 읽기 처리.
+                        NetworkStream nssPrinter = Client.GetStream();
+                        int dataLength = nssPrinter.Read(data, 0, data.Length);
+
+                        while (dataLength != 0)
                         {
-                            byte[] ret = Encoding.UTF8.GetBytes("SUCCESS");
-                            // Client 데이터 쓰기 처리.
-                            nssPrinter.Write(ret, 0, ret.Length);
+                            if (data[0] == 0x4)
+                            {
+                                byte[] ret = Encoding.UTF8.GetBytes("SUCCESS");
+                                // Client 데이터 쓰기 처리.
+                                nssPrinter.Write(ret, 0, ret.Length);
                             
-                            dataLength = 0;
+                                dataLength = 0;
+                            }
+                            else
+                            {
+                                char[] chars = new char[decoder.GetCharCount(data, 0, dataLength)];
+                                decoder.GetChars(data, 0, dataLength, chars, 0);
+                                temp += new string(chars).TrimEnd('\0');
+
+                                dataLength = nssPrinter.Read(data, 0, data.Length);
+                            }
                         }
-                        else
+
+                        // 전문 데이터 파싱 처리.
+                        int bodyLength = GetLength(temp.Substring(0, 5));
+                        string errCd = temp.Substring(5, 5);
+                        string body = "";
+                        string id = "";
+                        string todayTime = DateTime.Now.ToString("MMddHHmmssfff");
+
+                        AppendMainBoard("LENGTH : " + bodyLength.ToString());
+
+                        // SOP Directory 체크.
+                        DirectoryInfo d = new DirectoryInfo(@".\SOP");
+
+                        if (!d.Exists)
                         {
-                            System.Text.Encoding encoding = Encoding.GetEncoding(51949);
-                            temp += encoding.GetString(data, 0, dataLength).TrimEnd('\0');
-
-                            dataLength = nssPrinter.Read(data, 0, data.Length);
+                            d.Create();
                         }
-                    }
 
-                    // 전문 데이터 파싱 처리.
-                    int bodyLength = GetLength(temp.Substring(0, 5));
-                    string errCd = temp.Substring(5, 5);
-                    string body = "";
-                    string id = "";
-                    string todayTime = DateTime.Now.ToString("MMddHHmmssfff");
-
-                    AppendMainBoard("LENGTH : " + bodyLength.ToString());
-
-                    // SOP Directory 체크.
-                    DirectoryInfo d = new DirectoryInfo(@".\SOP");
-
-                    if (!d.Exists)
-                    {
-                        d.Create();
-                    }
-
-                    // XML 출력 전문 과 JSON 출력전문 파일 처리 로직.
-                    if(errCd.Equals("PRINT"))
-                    {
-                        id = "SL111";
-                        body = temp.Substring(10);
+                        // XML 출력 전문 과 JSON 출력전문 파일 처리 로직.
+                        if(errCd.Equals("PRINT"))
+                        {
+                            id = "SL111";
+                            body = temp.Substring(10);
                         
-                        File.WriteAllText(@".\SOP\" + id + "_" + todayTime + ".json", body);
-                    } else
-                    {
-                        body = temp.Substring(5);
+                            File.WriteAllText(@".\SOP\" + id + "_" + todayTime + ".json", body);
+                        } else
+                        {
+                            body = temp.Substring(5);
 
-                        System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
-                        xmlDoc.XmlResolver = null;
-                        xmlDoc.LoadXml(body);
+                            System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
+                            xmlDoc.XmlResolver = null;
+                            xmlDoc.LoadXml(body);
 
-                        System.Xml.XmlWriterSettings xmlSetting = new System.Xml.XmlWriterSettings();
-                        xmlSetting.Indent = true;
+                            System.Xml.XmlWriterSettings xmlSetting = new System.Xml.XmlWriterSettings();
+                            xmlSetting.Indent = true;
 
-                        id = xmlDoc.SelectSingleNode("//TSP-NVP/TXJM-FD").Attributes.GetNamedItem("SRID").Value;
+                            id = xmlDoc.SelectSingleNode("//TSP-NVP/TXJM-FD").Attributes.GetNamedItem("SRID").Value;
 
-                        string xmlPath = GetSopFilePath(d, id + "_" + todayTime + ".xml");
+                            string xmlPath = GetSopFilePath(d, id + "_" + todayTime + ".xml");
 
-                        System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(xmlPath, xmlSetting);
+                            System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(xmlPath, xmlSetting);
                         
-                        xmlDoc.Save(xmlWriter);
-                        xmlWriter.Close();
-                    }
+                            xmlDoc.Save(xmlWriter);
+                            xmlWriter.Close();
+                        }
 
-                    AppendMainBoard("BODY : " + body);
+                        AppendMainBoard("BODY : " + body);
                     
-                    if (Client != null)
-                    {
-                        Client.Close();
+                        if (Client != null)
+                        {
+                            Client.Close();
+                        }
+                        AppendMainBoard("데이터 수신이 완료 되었습니다.");
                     }
-                    AppendMainBoard("데이터 수신이 완료 되었습니다.");
+                    catch (Exception ex)
+                    {
+                        // A short, empty or malformed message ends only this client's turn.
+                        Client.Close();
+                        AppendMainBoard("ERR : " + ex.Message);
+                        Console.WriteLine(ex.ToString());
+                    }
                 }
             }
             catch (Exception ex)
@@ -238,7 +251,7 @@ namespace KioskReceiver
         {
             if (autoStartChk.IsChecked == true)
             {
-                runRegKey.SetValue("KioskReceiver.exe", Environment.CurrentDirectory + @"\" + AppDomain.CurrentDomain.FriendlyName);
+                runRegKey.SetValue("KioskReceiver.exe", AppDomain.CurrentDomain.BaseDirectory + AppDomain.CurrentDomain.FriendlyName);
             }
             if (autoStartChk.IsChecked == false)
             {

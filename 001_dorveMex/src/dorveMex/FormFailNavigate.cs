@@ -54,6 +54,7 @@ namespace dorveMex
                         result = temp;
                 }
             }
+            graphics.Dispose();
             // Centres the widest line: a 353-wide line on a 461-wide form gives x = 54. Multi-line
             // text starts higher, at 115.
             labelErrorText.Location = new System.Drawing.Point( (int)( ( this.Width - result.Width ) / 2f ) , strs.Length == 1 ? 128 :115 );

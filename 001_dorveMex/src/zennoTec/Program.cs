@@ -122,14 +122,15 @@ namespace zennoTec
                     }
 
                     // 프로그램 실행
+                    // Each argument goes in double quotes, so one with spaces stays whole.
                     string arg = string.Empty;
 
                     foreach (string str in args)
                     {
                         if(arg == string.Empty)
-                            arg = str;
+                            arg = string.Format("\"{0}\"", str.Replace("\"", "\\\""));
                         else
-                            arg = string.Format("{0} {1}", arg, str);
+                            arg = string.Format("{0} \"{1}\"", arg, str.Replace("\"", "\\\""));
                     }
 
                     ProcessStartInfo pInfo   = new ProcessStartInfo();

@@ -110,8 +110,9 @@ namespace App.Domain
                 break;
             }
 
-            // Failed downloads count as done too; errors are only logged.
-            if (isAllComplete && _isAutoEnd) Close();
+            // Failed downloads count as done too; errors are only logged. The event comes on a pool
+            // thread, so the form is closed on its own thread.
+            if (isAllComplete && _isAutoEnd) BeginInvoke(new MethodInvoker(Close));
         }
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -121,6 +122,7 @@ namespace App.Domain
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null) components.Dispose();
+            if (disposing) _clientFiles.ForEach(client => client.Dispose());
             base.Dispose(disposing);
         }
 

@@ -305,6 +305,7 @@ namespace App.Domain
 
             // 오픈되어 있는 ZeroMq Socket을 클리어 한다.
             if (publisher != null) { publisher.Close(); publisher = null; }
+            boundPorts.Clear();
             #region ZeroMq Socket 생성
             try { publisher = new ZSocket(ZSocketType.PUB); }
             catch (Exception ex) { Logger.Write(ColumnNames.est() + ex.ToString(), Logger.LogLevel.Socket, false); }
@@ -316,7 +317,6 @@ namespace App.Domain
             {
                 try
                 {
-                    freePort += idx;
                     Logger.Write(ColumnNames.esv() + freePort.ToString(), Logger.LogLevel.Socket, false);
                     publisher.Bind(ColumnNames.esw() + freePort.ToString());
                     boundPorts.Add(freePort.ToString());
@@ -325,6 +325,7 @@ namespace App.Domain
                 catch (Exception ex)
                 {
                     Logger.Write(ColumnNames.esx() + ex.ToString(), Logger.LogLevel.Socket, false);
+                    freePort++;
                 }
             }
             Logger.Write(ColumnNames.esy(), Logger.LogLevel.Socket, false);
@@ -334,7 +335,9 @@ namespace App.Domain
             if (boundPorts.Count.Equals(0))
             {
                 Logger.Write(ColumnNames.esz(), Logger.LogLevel.Socket, false);
-                Worker_DoWork(sender, e);
+                // Worker_RunWorkerCompleted starts the worker again, after a pause.
+                Thread.Sleep(1000);
+                worker.SetSuspended(false);
                 return;
             }
             #endregion
@@ -426,7 +429,14 @@ namespace App.Domain
                     ZError error;
                     ZMessage[] zmg_msgs;
 
-                    if (ZPollItems.PollIn(sockets, pollItems, out zmg_msgs, out error, TimeSpan.FromMilliseconds(200)))
+                    bool polled;
+                    // SendResult answers on these sockets from pool threads as well.
+                    lock (routerSockets)
+                    {
+                        polled = ZPollItems.PollIn(sockets, pollItems, out zmg_msgs, out error, TimeSpan.FromMilliseconds(200));
+                    }
+
+                    if (polled)
                     {
                         Logger.Write(ColumnNames.eti(), Logger.LogLevel.Socket, false);
                         for (idx = 0; idx < socketCount; idx++)
@@ -444,7 +454,7 @@ namespace App.Domain
                         if (error == ZError.ETERM)
                         {
                             Logger.Write(ColumnNames.etj(), Logger.LogLevel.Socket, false);
-                            return;
+                            break;
                         }
 
                         if (error != ZError.EAGAIN)
@@ -728,8 +738,11 @@ namespace App.Domain
 
                     Logger.Write(string.Format(ColumnNames.ets(), address, resultMessage.Length, ColumnNames.ems(), message), Logger.LogLevel.Send, false);
 
-                    socket.Send(response, ZSocketFlags.More);
-                    socket.Send(resultMessage);
+                    lock (routerSockets)
+                    {
+                        socket.Send(response, ZSocketFlags.More);
+                        socket.Send(resultMessage);
+                    }
                 }
             }
             catch (Exception ex)
@@ -911,7 +924,16 @@ namespace App.Domain
                     if (targetUrl.Length > 0 && payload.Length > 0)
                     {
                         retVal = PostToRelay(payload, targetUrl);
-                        if (retVal.Length > 0) resp[ColumnNames.euz()] = JObject.Parse(retVal);
+                        if (retVal.Length > 0)
+                        {
+                            try { resp[ColumnNames.euz()] = JObject.Parse(retVal); }
+                            catch (JsonReaderException)
+                            {
+                                // The answer is no JSON (an error text): reply as for an unreadable request.
+                                resp[ColumnNames.evg()] = ColumnNames.exr();
+                                resp[ColumnNames.evi()] = ColumnNames.exs();
+                            }
+                        }
                     }
                 }
                 else
@@ -967,7 +989,7 @@ namespace App.Domain
                             break;
                         }
                     }
-                    catch (WebException ex)
+                    catch (WebException ex) when (ex.Response != null)
                     {
                         using (WebResponse response = ex.Response)
                         {
@@ -1614,7 +1636,7 @@ namespace App.Domain
             this.logTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.logTextBox.Font = new System.Drawing.Font(ColumnNames.eob(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.logTextBox.Location = new System.Drawing.Point(12, 117);
-            this.logTextBox.MaxLength = 0;
+            this.logTextBox.MaxLength = 32767;
             this.logTextBox.Name = ColumnNames.eyn();
             this.logTextBox.Size = new System.Drawing.Size(302, 120);
             this.logTextBox.TabIndex = 5;

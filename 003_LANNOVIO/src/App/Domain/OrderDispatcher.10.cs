@@ -188,7 +188,7 @@ namespace App.Domain
                 COMMAND = ColumnNames.euy(),
                 DIRECTION = ColumnNames.exb(),
                 SHOP_CD = AppState.SchemaNames.aue(),
-                STATUS = ColumnNames.evc()
+                STATUS = status
             }, ColumnNames.ems());
         }
         /// <summary>

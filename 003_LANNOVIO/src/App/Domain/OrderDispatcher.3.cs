@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using App.Records;
@@ -83,11 +84,18 @@ namespace App.Domain
                                 var item = pendingQrOrders.Dequeue();
                                 // Waiting synchronously is needed here because await is not
                                 // allowed inside a lock; the thread stays blocked until the till
-                                // send finishes. The item has already been dequeued, so if the
-                                // send throws, the catch below only logs it and the item is not
-                                // put back.
+                                // send finishes. If the send throws, the failure is logged and the
+                                // item goes back at the end of the queue for a later pass.
                                 Task ret = ProcessQrOrderAsync(item);
-                                ret.Wait();
+                                try
+                                {
+                                    ret.Wait();
+                                }
+                                catch (Exception e)
+                                {
+                                    pendingQrOrders.Enqueue(item);
+                                    Logger.Write($"{e}", Logger.LogLevel.Fail, false);
+                                }
                             }
                         }
 
@@ -97,7 +105,15 @@ namespace App.Domain
                             {
                                 var item = pendingPayments.Dequeue();
                                 Task ret = ProcessPaymentAsync(item);
-                                ret.Wait();
+                                try
+                                {
+                                    ret.Wait();
+                                }
+                                catch (Exception e)
+                                {
+                                    pendingPayments.Enqueue(item);
+                                    Logger.Write($"{e}", Logger.LogLevel.Fail, false);
+                                }
                             }
                         }
                     }
@@ -241,6 +257,11 @@ namespace App.Domain
 
                         // Remembered for edge detection on the next pass.
                         wasAlerting = isManaged;
+
+                        foreach (var process in targetProcess.Concat(secondaryProcesses))
+                        {
+                            process.Dispose();
+                        }
 
                         await Task.Delay(300, cancellationSource.Token);
 
@@ -445,6 +466,8 @@ namespace App.Domain
                         break;
                     case -4:
                         return EOKDcResultCode.주문_번호_오류;
+                    case -5:
+                        return EOKDcResultCode.데이터_조회_오류;
                 }
             }
 

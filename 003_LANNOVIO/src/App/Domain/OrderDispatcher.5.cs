@@ -118,10 +118,10 @@ namespace App.Domain
             if (response == null)
             {
                 var errorResponse = new LannoVioZeroMqResponse();
-                errorResponse.COMMAND = request[ColumnNames.CommandKey()].ToString();
+                errorResponse.COMMAND = request[ColumnNames.CommandKey()]?.ToString();
                 errorResponse.DIRECTION = ColumnNames.ResponseDirection();
-                errorResponse.EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()].ToString();
-                errorResponse.MSG_UID = request[ColumnNames.MessageUidKey()].ToString();
+                errorResponse.EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()]?.ToString();
+                errorResponse.MSG_UID = request[ColumnNames.MessageUidKey()]?.ToString();
                 errorResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 errorResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 var errorSerializer = new JsonSerializer();
@@ -242,10 +242,10 @@ namespace App.Domain
             if (response == null)
             {
                 var errorResponse = new LannoVioZeroMqResponse();
-                errorResponse.COMMAND = request[ColumnNames.CommandKey()].ToString();
+                errorResponse.COMMAND = request[ColumnNames.CommandKey()]?.ToString();
                 errorResponse.DIRECTION = ColumnNames.ResponseDirection();
-                errorResponse.EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()].ToString();
-                errorResponse.MSG_UID = request[ColumnNames.MessageUidKey()].ToString();
+                errorResponse.EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()]?.ToString();
+                errorResponse.MSG_UID = request[ColumnNames.MessageUidKey()]?.ToString();
                 errorResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 errorResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 var errorSerializer = new JsonSerializer();
@@ -305,10 +305,10 @@ namespace App.Domain
             if (response == null)
             {
                 var errorResponse = new LannoVioZeroMqResponse();
-                errorResponse.COMMAND = request[ColumnNames.CommandKey()].ToString();
+                errorResponse.COMMAND = request[ColumnNames.CommandKey()]?.ToString();
                 errorResponse.DIRECTION = ColumnNames.ResponseDirection();
-                errorResponse.EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()].ToString();
-                errorResponse.MSG_UID = request[ColumnNames.MessageUidKey()].ToString();
+                errorResponse.EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()]?.ToString();
+                errorResponse.MSG_UID = request[ColumnNames.MessageUidKey()]?.ToString();
                 errorResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 errorResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 var errorSerializer = new JsonSerializer();

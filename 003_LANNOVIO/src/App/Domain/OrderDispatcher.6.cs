@@ -77,10 +77,10 @@ namespace App.Domain
                 // instead.
                 LannoVioZeroMqResponse pResponse = new LannoVioZeroMqResponse()
                 {
-                    COMMAND = px[ColumnNames.CommandKey()].ToString(),
+                    COMMAND = px[ColumnNames.CommandKey()]?.ToString(),
                     DIRECTION = ColumnNames.ServerToClient(),
-                    EXTERNAL_CODE = px[ColumnNames.ExternalCodeKey()].ToString(),
-                    MSG_UID = px[ColumnNames.MessageUidKey()].ToString(),
+                    EXTERNAL_CODE = px[ColumnNames.ExternalCodeKey()]?.ToString(),
+                    MSG_UID = px[ColumnNames.MessageUidKey()]?.ToString(),
                     RESULT_CODE = ((int)eResultCode).ToString(ColumnNames.ResultCodeFormat()),
                     RESULT_MSG = eResultCode.ToString().Replace('_', ' '),
                 };
@@ -146,10 +146,10 @@ namespace App.Domain
             {
                 LannoVioZeroMqResponse pResponse = new LannoVioZeroMqResponse()
                 {
-                    COMMAND = px[ColumnNames.CommandKey()].ToString(),
+                    COMMAND = px[ColumnNames.CommandKey()]?.ToString(),
                     DIRECTION = ColumnNames.ServerToClient(),
-                    EXTERNAL_CODE = px[ColumnNames.ExternalCodeKey()].ToString(),
-                    MSG_UID = px[ColumnNames.MessageUidKey()].ToString(),
+                    EXTERNAL_CODE = px[ColumnNames.ExternalCodeKey()]?.ToString(),
+                    MSG_UID = px[ColumnNames.MessageUidKey()]?.ToString(),
                     RESULT_CODE = ((int)eResultCode).ToString(ColumnNames.ResultCodeFormat()),
                     RESULT_MSG = eResultCode.ToString().Replace('_', ' '),
                 };
@@ -200,12 +200,13 @@ namespace App.Domain
                     }
                     string sHash;
                     using (System.IO.FileStream pStream = System.IO.File.OpenRead(sPath))
+                    using (var sha256 = System.Security.Cryptography.SHA256.Create())
                     {
                         // BitConverter writes the bytes as separated hex pairs. Removing the
                         // separator and uppercasing gives 64 hex characters for a SHA-256 digest.
                         // The comparison below is ordinal, so the server's hash must use the same
                         // uppercase form or every file counts as changed.
-                        sHash = BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(pStream)).Replace(ColumnNames.HashSeparator(), ColumnNames.Empty()).ToUpperInvariant();
+                        sHash = BitConverter.ToString(sha256.ComputeHash(pStream)).Replace(ColumnNames.HashSeparator(), ColumnNames.Empty()).ToUpperInvariant();
                     }
                     if (pInfo.AddFileHashNo != sHash)
                     {

@@ -546,10 +546,9 @@ namespace App.Domain
                     return;
                 }
 
-                // When no payment records were produced, which only happens when the request had
-                // no order lines, the order number taken at the start is given back, and the
-                // payment information is recorded on its own.
-                if (session.GetColumns().Count == 0)
+                // When the request had no order lines, the order number taken at the start is
+                // given back, and the payment information is recorded on its own.
+                if (request.DATA.ORDER_INFO.Count == 0)
                 {
                     session.SetRowCount(session.GetRowCount() - 1);
 

@@ -227,13 +227,11 @@ namespace App.Domain {
             }
             if (result == null) {
                 LannoVioZeroMqResponse response = new LannoVioZeroMqResponse();
-                // The fallback reads the raw fields directly. If the command or external code key
-                // is absent, the indexer returns null and ToString throws, and that exception
-                // escapes this method.
-                response.COMMAND = input[ColumnNames.CommandKey()].ToString();
+                // The fallback reads the raw fields directly; an absent key is left out of the reply.
+                response.COMMAND = input[ColumnNames.CommandKey()]?.ToString();
                 response.DIRECTION = ColumnNames.ResponseDirection();
-                response.EXTERNAL_CODE = input[ColumnNames.ExternalCodeKey()].ToString();
-                response.MSG_UID = input[ColumnNames.MsgUidKey()].ToString();
+                response.EXTERNAL_CODE = input[ColumnNames.ExternalCodeKey()]?.ToString();
+                response.MSG_UID = input[ColumnNames.MsgUidKey()]?.ToString();
                 response.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 response.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 result = JObject.FromObject(response, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });

@@ -63,14 +63,13 @@ namespace App.Domain
             }
 
             // This reply is built from the raw message because rq may be null after a parse
-            // failure. It runs outside the try, so the COMMAND, SOURCE and UID keys must be
-            // present in the message.
+            // failure. It runs outside the try; a missing COMMAND, SOURCE or UID key is left out.
             return JObject.FromObject(new LannoVioZeroMqResponse()
             {
-                COMMAND = message[eMZs.COMMAND].ToString(),
+                COMMAND = message[eMZs.COMMAND]?.ToString(),
                 DIRECTION = eConstantMzs.정산,
-                EXTERNAL_CODE = message[eMZs.SOURCE].ToString(),
-                MSG_UID = message[eMZs.UID].ToString(),
+                EXTERNAL_CODE = message[eMZs.SOURCE]?.ToString(),
+                MSG_UID = message[eMZs.UID]?.ToString(),
                 RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr),
                 RESULT_MSG = result.ToString().Replace('_', ' ')
             }, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
@@ -205,10 +204,10 @@ namespace App.Domain
 
             return JObject.FromObject(new LannoVioZeroMqResponse()
             {
-                COMMAND = message[eMZs.COMMAND].ToString(),
+                COMMAND = message[eMZs.COMMAND]?.ToString(),
                 DIRECTION = eConstantMzs.정산,
-                EXTERNAL_CODE = message[eMZs.SOURCE].ToString(),
-                MSG_UID = message[eMZs.UID].ToString(),
+                EXTERNAL_CODE = message[eMZs.SOURCE]?.ToString(),
+                MSG_UID = message[eMZs.UID]?.ToString(),
                 RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr),
                 RESULT_MSG = result.ToString().Replace('_', ' ')
             }, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });

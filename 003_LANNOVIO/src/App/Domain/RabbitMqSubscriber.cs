@@ -77,6 +77,7 @@ namespace App.Domain
                     catch (Exception e)
                     {
                         Logger.Write(string.Format(ColumnNames.fgs(), e), Logger.LogLevel.Error, false);
+                        Task.Delay(5000).Wait();
                     }
                 }
                 else

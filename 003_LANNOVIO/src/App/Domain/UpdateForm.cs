@@ -72,9 +72,9 @@ namespace App.Domain
 			string TmpString = ColumnNames.EMPTY;
 			string versionJsonStr = ColumnNames.EMPTY;
 			string getModelKind = ColumnNames.EMPTY;
-			StringBuilder sectionValue_1 = new StringBuilder();
-			StringBuilder sectionValue_2 = new StringBuilder();
-			StringBuilder sectionValue_3 = new StringBuilder();
+			StringBuilder sectionValue_1 = new StringBuilder(128);
+			StringBuilder sectionValue_2 = new StringBuilder(128);
+			StringBuilder sectionValue_3 = new StringBuilder(128);
 			JObject obj = new JObject();
 			try {
 				Logger.Write(ColumnNames.APP_CHECKUPDATE_START(), Logger.LogLevel.Debug, false);
@@ -254,6 +254,7 @@ namespace App.Domain
 				Logger.Write(ColumnNames.D_DL_FILE(), Logger.LogLevel.Debug, false);
 			} catch(Exception ex) {
 				Logger.Write(ColumnNames.APP_EXCEPTION() + ex.ToString(), Logger.LogLevel.Error, false);
+				throw;
 			}
 		}
 

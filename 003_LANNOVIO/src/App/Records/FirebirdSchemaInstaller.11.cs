@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Threading.Tasks;
 using FirebirdSql.Data.FirebirdClient;
@@ -70,12 +71,11 @@ namespace App.Records
                         .AppendLine(ColumnNames.fvk() + EscapeSqlLiteral(pemda) + ColumnNames.fhf());
 
                         // When no date is given the date clause is left out entirely. When one is
-                        // given, DateTime's default ToString formats it, so the text follows the
-                        // current culture's settings.
+                        // given, it is written as yyyy-MM-dd HH:mm:ss whatever the current culture.
                         if (tglTransaksi != null)
                         {
                             b_builder01.AppendLine(ColumnNames.fvl()
-                                + tglTransaksi
+                                + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                 + ColumnNames.fhf());
                         }
 
@@ -115,7 +115,7 @@ namespace App.Records
                         if (tglTransaksi != null)
                         {
                             b_builder1.AppendLine(ColumnNames.fxw()
-                                + tglTransaksi
+                                + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                 + ColumnNames.fhf());
                         }
 
@@ -161,7 +161,7 @@ namespace App.Records
                         if (tglTransaksi != null)
                         {
                             b_builder0.AppendLine(ColumnNames.fvl()
-                                + tglTransaksi
+                                + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                 + ColumnNames.fhf());
                         }
 
@@ -206,7 +206,7 @@ namespace App.Records
                         {
                             // This query ends at the optional date clause and has no trailing
                             // lines.
-                            b_builder2.AppendLine(ColumnNames.fwl() + tglTransaksi + ColumnNames.fhf());
+                            b_builder2.AppendLine(ColumnNames.fwl() + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ColumnNames.fhf());
                         }
 
                         // Each row becomes one PaymentRecord added to GetRows(). The title is
@@ -240,8 +240,7 @@ namespace App.Records
             matchFinder.TableCd = Database;
             matchFinder.OrderNo = UserName;
             matchFinder.LinkedOrderNo = Password;
-            // Stays 0 if an exception is thrown before any query returns. The caller then sees the
-            // same value as when the first query returns 0.
+            // A failed connection or query gives -5, which no reader returns.
             int result = 0;
             try
             {
@@ -308,9 +307,9 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and not rethrown. The method then returns whatever result
-                // held at that point.
+                // Exceptions are logged and not rethrown; the caller sees -5.
                 Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
+                result = -5;
             }
 
             return result;

@@ -133,8 +133,8 @@ namespace App.Records
                     sqlText += ColumnNames.gjg();
                     sqlText += ColumnNames.gjh();
                     sqlText += ColumnNames.gji();
-                    sqlText = string.Concat(sqlText, ColumnNames.gjj(), dateFrom, ColumnNames.fhf());
-                    sqlText = string.Concat(sqlText, ColumnNames.gjk(), dateTo, ColumnNames.fhf());
+                    sqlText = string.Concat(sqlText, ColumnNames.gjj(), EscapeLiteral(dateFrom), ColumnNames.fhf());
+                    sqlText = string.Concat(sqlText, ColumnNames.gjk(), EscapeLiteral(dateTo), ColumnNames.fhf());
                     break;
                 default:
                     return 0;
@@ -152,8 +152,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gjl())
                             .AppendLine(string.Concat(ColumnNames.gjm(), filterText))
                             .AppendLine(ColumnNames.fov())
-                            .AppendLine(string.Concat(ColumnNames.gjn(), dateFrom, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gjo(), dateTo, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gjn(), EscapeLiteral(dateFrom), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gjo(), EscapeLiteral(dateTo), ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gjp(), sqlText));
 
                     await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, (dbres) => Task.Run(
@@ -204,9 +204,9 @@ namespace App.Records
                         .AppendLine(ColumnNames.frb())
                         .AppendLine(ColumnNames.gkf())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(string.Concat(ColumnNames.gkg(), email, ColumnNames.fhf()))
-                        .AppendLine(string.Concat(ColumnNames.gkh(), userGuid, ColumnNames.fhf()))
-                        .AppendLine(string.Concat(ColumnNames.gki(), orderStNo, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gkg(), EscapeLiteral(email), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gkh(), EscapeLiteral(userGuid), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gki(), EscapeLiteral(orderStNo), ColumnNames.fhf()))
                         .AppendLine(ColumnNames.fyg())
                         .AppendLine(ColumnNames.fqb())
                         .AppendLine(ColumnNames.gkj())
@@ -278,9 +278,9 @@ namespace App.Records
                         .AppendLine(ColumnNames.glp())
                         .AppendLine(ColumnNames.glq())
                         .AppendLine(ColumnNames.glr())
-                        .AppendLine(string.Concat(ColumnNames.gls(), orderGuid, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gls(), EscapeLiteral(orderGuid), ColumnNames.fhf()))
                         .AppendLine(string.Concat(ColumnNames.glt(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
-                        .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.glu(), modelGuid, ColumnNames.fhf()) : ColumnNames.ems())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.glu(), EscapeLiteral(modelGuid), ColumnNames.fhf()) : ColumnNames.ems())
                         .AppendLine(ColumnNames.glv())
                         .AppendLine(ColumnNames.glw())
                         .AppendLine(ColumnNames.glx())
@@ -298,16 +298,16 @@ namespace App.Records
                         .AppendLine(ColumnNames.gmi())
                         .AppendLine(ColumnNames.gmj())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(string.Concat(ColumnNames.gmk(), orderGuid, ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gmk(), EscapeLiteral(orderGuid), ColumnNames.fhf()))
                         .AppendLine(string.Concat(ColumnNames.gml(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
                         .AppendLine(!StringExtensions.IsNullOrEmpty(groupGuid) && !string.Equals(groupGuid, ColumnNames.esi(), StringComparison.OrdinalIgnoreCase)
-                            ? string.Concat(ColumnNames.gmn(), groupGuid, ColumnNames.fhf())
+                            ? string.Concat(ColumnNames.gmn(), EscapeLiteral(groupGuid), ColumnNames.fhf())
                             : ColumnNames.gmm())
                         .AppendLine(!StringExtensions.IsNullOrEmpty(colorGuid)
-                            ? string.Concat(ColumnNames.gmp(), colorGuid, ColumnNames.fhf())
+                            ? string.Concat(ColumnNames.gmp(), EscapeLiteral(colorGuid), ColumnNames.fhf())
                             : StringExtensions.IsNullOrEmpty(orderStNo) ? ColumnNames.gmo() : ColumnNames.ems())
-                        .AppendLine(!StringExtensions.IsNullOrEmpty(statusNo) ? string.Concat(ColumnNames.gmq(), statusNo, ColumnNames.fhf()) : ColumnNames.ems())
-                        .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.gmr(), modelGuid, ColumnNames.fhf()) : ColumnNames.ems())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(statusNo) ? string.Concat(ColumnNames.gmq(), EscapeLiteral(statusNo), ColumnNames.fhf()) : ColumnNames.ems())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.gmr(), EscapeLiteral(modelGuid), ColumnNames.fhf()) : ColumnNames.ems())
                         .AppendLine(ColumnNames.fqa())
                         .AppendLine(ColumnNames.fqb())
                         .AppendLine(ColumnNames.gms());
@@ -357,10 +357,10 @@ namespace App.Records
                             .AppendLine(ColumnNames.gnu())
                             .AppendLine(ColumnNames.gnv())
                             .AppendLine(ColumnNames.fov())
-                            .AppendLine(string.Concat(ColumnNames.gnw(), orderGuid, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gnw(), EscapeLiteral(orderGuid), ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gnx(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gny(), order.ORDER_NO, ColumnNames.fhf()))
-                            .AppendLine(!StringExtensions.IsNullOrEmpty(orderStNo) ? string.Concat(ColumnNames.gnz(), orderStNo, ColumnNames.fhf()) : ColumnNames.ems())
+                            .AppendLine(string.Concat(ColumnNames.gny(), EscapeLiteral(order.ORDER_NO), ColumnNames.fhf()))
+                            .AppendLine(!StringExtensions.IsNullOrEmpty(orderStNo) ? string.Concat(ColumnNames.gnz(), EscapeLiteral(orderStNo), ColumnNames.fhf()) : ColumnNames.ems())
                             .AppendLine(ColumnNames.fyg())
                             .AppendLine(ColumnNames.fqb())
                             .AppendLine(ColumnNames.gkj())

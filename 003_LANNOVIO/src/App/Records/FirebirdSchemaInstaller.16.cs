@@ -83,6 +83,7 @@ namespace App.Records
             catch (Exception e)
             {
                 Logger.Write(string.Format(ColumnNames.frg(), e), Logger.LogLevel.Error, false);
+                throw;
             }
 
             return vLoader.Target;
@@ -186,6 +187,7 @@ namespace App.Records
             catch (Exception e)
             {
                 Logger.Write(string.Format(ColumnNames.frg(), e), Logger.LogLevel.Error, false);
+                throw;
             }
         }
 

@@ -48,6 +48,7 @@ namespace App.Records {
                         }
                         catch (Exception ex) {
                             Logger.Write(String.Format(a.ColumnNames.gyb(), ex), Logger.LogLevel.Error, false);
+                            count = 0;
                         }
                     }
                 }

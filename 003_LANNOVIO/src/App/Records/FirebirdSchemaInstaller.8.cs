@@ -82,7 +82,7 @@ namespace App.Records
                         LCLS_CD = reader[ColumnNames.LclsCd()].ToString(),
                         MCLS_CD = reader[ColumnNames.MclsCd()].ToString(),
                         SCLS_CD = reader[ColumnNames.SclsCd()].ToString(),
-                        SALE_UPRC = reader[ColumnNames.SaleUprc()].ToString(),
+                        SALE_UPRC = string.Format(ColumnNames.PriceFormat(), ObjectExtensions.ToDouble(reader[ColumnNames.SaleUprc()])),
                         TAX_YN = reader[ColumnNames.TaxYn()].ToString(),
                         SIDE_MENU_YN = reader[ColumnNames.SideMenuYn()].ToString(),
                         SDA_CLS_CD = reader[ColumnNames.SdaClsCd()].ToString(),

@@ -142,27 +142,26 @@ namespace App.Records
 							    RANK = string.Format(App2.ColumnNames.euu(), this.GroupCounts[this.CurrentGroupKey])
 						    };
 						    this.Owner.MasterInfo.TUCLSCODE.Add(item);
-						    MasterInfoData.TuclsInfo rndItem = null;
-						    // This runs after every added row. The item sitting at index Sequence
-						    // at that moment is taken out, the rest is sorted by flag and then
-						    // class code, and the item is appended last. If Count is not above
-						    // Sequence, the list is only sorted.
-						    if (this.Owner.MasterInfo.TUCLSCODE.Count > this.Owner.Sequence)
-						    {
-							    rndItem = this.Owner.MasterInfo.TUCLSCODE[this.Owner.Sequence];
-							    this.Owner.MasterInfo.TUCLSCODE.RemoveAt(this.Owner.Sequence);
-						    }
-
-						    // ToList builds a new list and replaces the reference, so nothing may
-						    // hold on to the old TUCLSCODE list across rows.
-						    this.Owner.MasterInfo.TUCLSCODE = this.Owner.MasterInfo.TUCLSCODE.OrderBy(CallbackCache.Instance.GetTuclsFlag)
-							    .ThenBy(CallbackCache.Instance.GetTuclsClassCode)
-							    .ToList();
-						    if (rndItem != null)
-						    {
-							    this.Owner.MasterInfo.TUCLSCODE.Add(rndItem);
-						    }
 					    }
+				    }
+
+				    MasterInfoData.TuclsInfo rndItem = null;
+				    // As in the key loader, this runs once after all rows are read. The item at
+				    // index Sequence is taken out, the rest is sorted by flag and then class code,
+				    // and the item is appended last. If Count is not above Sequence, the list is
+				    // only sorted.
+				    if (this.Owner.MasterInfo.TUCLSCODE.Count > this.Owner.Sequence)
+				    {
+					    rndItem = this.Owner.MasterInfo.TUCLSCODE[this.Owner.Sequence];
+					    this.Owner.MasterInfo.TUCLSCODE.RemoveAt(this.Owner.Sequence);
+				    }
+
+				    this.Owner.MasterInfo.TUCLSCODE = this.Owner.MasterInfo.TUCLSCODE.OrderBy(CallbackCache.Instance.GetTuclsFlag)
+					    .ThenBy(CallbackCache.Instance.GetTuclsClassCode)
+					    .ToList();
+				    if (rndItem != null)
+				    {
+					    this.Owner.MasterInfo.TUCLSCODE.Add(rndItem);
 				    }
 				    return 0;
 			    }
@@ -216,8 +215,7 @@ namespace App.Records
 				    }
 
 				    MasterInfoData.TukeyInfo rndItem = null;
-				    // Unlike the class loader, the item is moved and the list sorted only once,
-				    // after all rows are read.
+				    // The item is moved and the list sorted only once, after all rows are read.
 				    if (this.Owner.MasterInfo.TUKEYCODE.Count > this.Owner.Sequence)
 				    {
 					    rndItem = this.Owner.MasterInfo.TUKEYCODE[this.Owner.Sequence];

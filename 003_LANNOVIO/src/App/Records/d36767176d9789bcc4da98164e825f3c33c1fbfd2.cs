@@ -16,7 +16,7 @@ namespace App.Records
         /// Stores an operation result with its entries, items and records in one transaction.
         /// </summary>
         /// <param name="_oResult"></param>
-        /// <returns>true when the main record was written</returns>
+        /// <returns>true when the main record was written and committed</returns>
         public async Task<bool> SaveOperationResultAsync(OperationResult _oResult)
         {
             ReaderBinder _oBinder = new ReaderBinder();
@@ -77,6 +77,7 @@ namespace App.Records
                     catch (Exception e)
                     {
                         Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), Logger.LogLevel.Error, false);
+                        _oBinder.HasRecord = false;
                     }
                 }
             }
@@ -84,8 +85,7 @@ namespace App.Records
             {
                 Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), Logger.LogLevel.Error, false);
             }
-            // After any failure this is the flag as it stood then. It is false when the main
-            // insert was not reached.
+            // False after any failure: nothing from this call was committed.
             return _oBinder.HasRecord;
         }
 
@@ -123,6 +123,7 @@ namespace App.Records
                     catch (Exception e)
                     {
                         Logger.Write(string.Format(App2.ColumnNames.TransactionErrorFormat(), e), Logger.LogLevel.Error, false);
+                        _oCommands.RecordCount = 0;
                     }
                 }
             }
@@ -130,8 +131,7 @@ namespace App.Records
             {
                 Logger.Write(string.Format(App2.ColumnNames.ConnectionErrorFormat(), e), Logger.LogLevel.Error, false);
             }
-            // Errors are logged rather than thrown, so a failed save shows up here as whatever
-            // count was reached, zero when nothing ran.
+            // Errors are logged rather than thrown, so a failed save shows up here as zero.
             return _oCommands.RecordCount;
         }
     }
