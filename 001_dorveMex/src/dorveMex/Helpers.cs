@@ -56,11 +56,6 @@ namespace dorveMex
         }
     }
 
-    // 실패하면 예외를 던지는 WebClient.
-    public class WebClient2 : WebClient
-    {
-    }
-
     public class ProcessManager
     {
         private const int SW_RESTORE = 9;

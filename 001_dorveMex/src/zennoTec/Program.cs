@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO;
 using System.IO.Compression;
+using System.Net;
 using System.Reflection;
 
 namespace zennoTec
@@ -47,7 +48,7 @@ namespace zennoTec
             }
 
             // 인터넷 서버 접속
-            string sUrl = string.Format("http://update.example/version/info.json");
+            string sUrl = "http://update.example/version/info.json";
             string sDataJsonString = JsonHelper.GetVersionInfo(sUrl);
 
             // 다운로드 리스트 Json 파싱.
@@ -101,7 +102,7 @@ namespace zennoTec
                 if (dr == DialogResult.OK)
                 {
                     // 파일 다운로드
-                    WebClient2 client = new WebClient2();
+                    WebClient client = new WebClient();
                     try
                     {
                         client.DownloadFile(down_file, fPath);
@@ -109,8 +110,7 @@ namespace zennoTec
                         {
                             if (File.Exists(orignalFile))
                             {
-                                string origFilePath = orignalFile;
-                                File.Move(origFilePath, dummyFile);
+                                File.Move(orignalFile, dummyFile);
                             }
                             File.Move(fPath, orignalFile);
                         }
@@ -139,8 +139,7 @@ namespace zennoTec
                     pInfo.WorkingDirectory   = path;
                     Process dorveMex  = new Process();
                     dorveMex.StartInfo = pInfo;  
-                    bool bTemp = dorveMex.Start();         
-                    if (!bTemp)
+                    if (!dorveMex.Start())
                     {
                         MessageBox.Show("프로그램 실행에 실패하였습니다.", "briteTec 오류", MessageBoxButtons.OK);
                     }
