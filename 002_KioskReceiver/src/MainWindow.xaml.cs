@@ -56,7 +56,7 @@ namespace KioskReceiver
                         AppendMainBoard("데이터 수신이 시작 되었습니다.");
 
                         byte[] data = new byte[1024 * 30];   // 30k Buffer
-                        string temp = null;
+                        string message = null;
                         // One decoder for the whole message keeps a character split across two reads.
                         Decoder decoder = Encoding.GetEncoding(51949).GetDecoder();
                     
@@ -78,15 +78,15 @@ namespace KioskReceiver
                             {
                                 char[] chars = new char[decoder.GetCharCount(data, 0, dataLength)];
                                 decoder.GetChars(data, 0, dataLength, chars, 0);
-                                temp += new string(chars).TrimEnd('\0');
+                                message += new string(chars).TrimEnd('\0');
 
                                 dataLength = nssPrinter.Read(data, 0, data.Length);
                             }
                         }
 
                         // 전문 데이터 파싱 처리.
-                        int bodyLength = GetLength(temp.Substring(0, 5));
-                        string errCd = temp.Substring(5, 5);
+                        int bodyLength = GetLength(message.Substring(0, 5));
+                        string errCd = message.Substring(5, 5);
                         string body = "";
                         string id = "";
                         string todayTime = DateTime.Now.ToString("MMddHHmmssfff");
@@ -105,12 +105,12 @@ namespace KioskReceiver
                         if(errCd.Equals("PRINT"))
                         {
                             id = "SL111";
-                            body = temp.Substring(10);
+                            body = message.Substring(10);
                         
                             File.WriteAllText(@".\SOP\" + id + "_" + todayTime + ".json", body);
                         } else
                         {
-                            body = temp.Substring(5);
+                            body = message.Substring(5);
 
                             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
                             xmlDoc.XmlResolver = null;
@@ -221,17 +221,17 @@ namespace KioskReceiver
             }
 
             WinForms.ContextMenu menu = new WinForms.ContextMenu();
-            WinForms.MenuItem exitIcon = new WinForms.MenuItem();
+            WinForms.MenuItem exitItem = new WinForms.MenuItem();
 
             // 메뉴 출력 에 프로그램 종료 이벤트 추가처리.
-            menu.MenuItems.Add((exitIcon));
-            exitIcon.Index = 0;
+            menu.MenuItems.Add(exitItem);
+            exitItem.Index = 0;
 
             //메뉴 Text
-            exitIcon.Text = "프로그램 종료";
+            exitItem.Text = "프로그램 종료";
 
             //메뉴 Item 클릭여부 이벤트  
-            exitIcon.Click += (click, eClick) => { ProcessKill(click, eClick); };
+            exitItem.Click += (click, eClick) => { ProcessKill(click, eClick); };
 
             ni.Icon = KioskReceiver.Properties.Resources.logo;
             ni.Visible = true;
