@@ -42,7 +42,7 @@ namespace Records
         {
             Connect();
             BindAndConsume(Channel.QueueDeclare(ColumnNames.ems(), false, false, true, null).QueueName,
-                    ColumnNames.fod(), ColumnNames.foe() + AppState.SchemaNames.aue());
+                    ColumnNames.fod(), ColumnNames.foe() + AppState.SchemaNames.GetShopCode());
         }
     }
 }

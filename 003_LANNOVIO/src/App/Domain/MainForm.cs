@@ -772,17 +772,17 @@ namespace App.Domain
                 string checkpos = session.State.vn;
                 if (checkpos == ColumnNames.eux())
                 {
-                    AppState.SchemaNames.atz(resp_jobj[ColumnNames.euz()][ColumnNames.eva()].ToString());
+                    AppState.SchemaNames.SetOwnerName(resp_jobj[ColumnNames.euz()][ColumnNames.eva()].ToString());
                 }
                 else if (checkpos == ColumnNames.euy())
                 {
                     if (resp_jobj[ColumnNames.evb()].ToString() == ColumnNames.evc())
                     {
-                        AppState.SchemaNames.atl(true);
+                        AppState.SchemaNames.SetPosAlive(true);
                     }
                     else if (resp_jobj[ColumnNames.evb()].ToString() == ColumnNames.evd())
                     {
-                        AppState.SchemaNames.atl(false);
+                        AppState.SchemaNames.SetPosAlive(false);
                     }
                 }
                 #endregion
@@ -802,7 +802,7 @@ namespace App.Domain
                         {
                             if (resp_jobj.ContainsKey(ColumnNames.evg()))
                             {
-                                if (AppState.ConfigData.asc() == 1 || AppState.ConfigData.asc() == 2)
+                                if (AppState.ConfigData.GetMode() == 1 || AppState.ConfigData.GetMode() == 2)
                                 {
                                     SendResult(tmpReq.Socket, session.Subject, reqId);
                                 }
@@ -1045,7 +1045,7 @@ namespace App.Domain
                 {
                     if (pendingRegistry.GetFiles()[i].GetName().CompareTo(key) == 0)
                     {
-                        if ((LookupExtensions.GetValueOrDefault<Tuple<string, string>, string>(AppState.ConfigData.asa(), Tuple.Create<string, string>(key, ColumnNames.ewe())) ?? ColumnNames.ewf()) == ColumnNames.ewg()
+                        if ((LookupExtensions.GetValueOrDefault<Tuple<string, string>, string>(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create<string, string>(key, ColumnNames.ewe())) ?? ColumnNames.ewf()) == ColumnNames.ewg()
                             && !pendingRegistry.GetFiles()[i].GetEnabled())
                         {
                             Logger.Write(ColumnNames.ewh() + pendingRegistry.GetFiles()[i].GetHash(), Logger.LogLevel.Debug, false);
@@ -1146,9 +1146,9 @@ namespace App.Domain
 
             try
             {
-                if (AppState.ConfigData.arx() == true)
+                if (AppState.ConfigData.IsQrOrderEnabled() == true)
                 {
-                    if (AppState.SchemaNames.auh().Length > 0)
+                    if (AppState.SchemaNames.GetSaleDate().Length > 0)
                     {
                         OrderDispatcher.zs().zx();
                         OrderDispatcher.zs().zy();
@@ -1379,19 +1379,19 @@ namespace App.Domain
                         if (wResult.State.vo.CompareTo(ColumnNames.ews()) == 0)
                         {
                             #region POS 요청 처리 - C->S
-                            if (AppState.ConfigData.arz() == false)
+                            if (AppState.ConfigData.IsActive() == false)
                             {
                                 wResult.retryCount = 0;
                                 wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.ewt(), ColumnNames.ewu());
                             }
-                            else if (AppState.SchemaNames.atw() == false && wResult.State.vn.Contains(ColumnNames.ewv()) == false)
+                            else if (AppState.SchemaNames.IsPosAlive() == false && wResult.State.vn.Contains(ColumnNames.ewv()) == false)
                             {
                                 wResult.retryCount = 0;
                                 wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.eww(), ColumnNames.ewx());
                             }
-                            else if (AppState.ConfigData.ary() == false
-                                && ((AppState.ConfigData.asc() != 2 && Process.GetProcessesByName(ColumnNames.ewy()).Length == 0)
-                                    || (AppState.ConfigData.asc() == 2 && AppState.ConfigData.arw() == false)))
+                            else if (AppState.ConfigData.IsStandalone() == false
+                                && ((AppState.ConfigData.GetMode() != 2 && Process.GetProcessesByName(ColumnNames.ewy()).Length == 0)
+                                    || (AppState.ConfigData.GetMode() == 2 && AppState.ConfigData.IsExternalOrder() == false)))
                             {
                                 wResult.retryCount = 0;
                                 wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.ewz(), ColumnNames.exa());

@@ -61,12 +61,12 @@ namespace App.Domain
             {
                 list = new List<string>
                 {
-                    AppState.SchemaNames.aub()
+                    AppState.SchemaNames.GetPosNo()
                 };
             }
             else if (payRequest.DATA.POS_NOs.Contains(ColumnNames.fct()))
             {
-                list = AppState.SchemaNames.atm();
+                list = AppState.SchemaNames.GetAllPosNos();
             }
             else
             {
@@ -187,7 +187,7 @@ namespace App.Domain
             {
                 COMMAND = ColumnNames.euy(),
                 DIRECTION = ColumnNames.exb(),
-                SHOP_CD = AppState.SchemaNames.aue(),
+                SHOP_CD = AppState.SchemaNames.GetShopCode(),
                 STATUS = status
             }, ColumnNames.ems());
         }
@@ -214,7 +214,7 @@ namespace App.Domain
                 DIRECTION = ColumnNames.ews(),
                 EXTERNAL_CODE = ColumnNames.ems(),
                 CONN_KEY = ColumnNames.ems(),
-                SHOP_CD = AppState.SchemaNames.aue() ?? ColumnNames.ems(),
+                SHOP_CD = AppState.SchemaNames.GetShopCode() ?? ColumnNames.ems(),
                 DATA = new QrOrdersShopRequest.QrOrdersShopData
                 {
                     TABLE_CD = ColumnNames.fjc(),
@@ -299,20 +299,20 @@ namespace App.Domain
             FirebirdSchemaInstaller service = (FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)];
             // One change callback is sent per registered external code, and each callback is
             // addressed with that code.
-            foreach (string reqOrderNo in AppState.ConfigData.arv())
+            foreach (string reqOrderNo in AppState.ConfigData.GetExternalCodes())
             {
                 string shopCode = report.GetHeader().bqv();
                 string orderNo = report.GetHeader().bqa();
                 // The bill's row count is passed only when this code's mapped flag equals the
                 // compared value. A missing map entry falls back to a default and otherwise gives
                 // an empty string.
-                string rowCount = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
+                string rowCount = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(reqOrderNo, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
                     ? report.GetRowCount().ToString(ColumnNames.fcn())
                     : ColumnNames.ems();
 
                 // The numeric option for this code comes from the same map, using the same
                 // fallback when the entry is missing.
-                List<OrderInfoData> orderInfo = await service.SqlOrdGetAll(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()), shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount);
+                List<OrderInfoData> orderInfo = await service.SqlOrdGetAll(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()), shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount);
 
                 await CallbackSender.SendCallbackAsync(new OrderChangeCallback
                 {
@@ -327,7 +327,7 @@ namespace App.Domain
         {
             // Change bills are looked up by shop, the configured sale date and POS, and the bill
             // number of this sale.
-            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
+            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.GetSaleDate(), AppState.SchemaNames.GetPosNo(), report.GetHeader().bms());
 
             await CallbackSender.SendCallbackAsync(new OrderSaleAllCallback
             {
@@ -336,8 +336,8 @@ namespace App.Domain
                 SHOP_CD = report.GetHeader().bqv(),
                 DATA = new OrderSaleAllCallback.OrderSaleAllData
                 {
-                    SALE_DATE = AppState.SchemaNames.auh(),
-                    POS_NO = AppState.SchemaNames.aub(),
+                    SALE_DATE = AppState.SchemaNames.GetSaleDate(),
+                    POS_NO = AppState.SchemaNames.GetPosNo(),
                     BILL_NO = report.GetHeader().bms(),
                     PAY_AMT = report.GetHeader().bpf().ToString(),
                     TABLE_CD = report.GetHeader().bpe(),
@@ -356,8 +356,8 @@ namespace App.Domain
                 SHOP_CD = result.GetHeader().cyg(),
                 DATA = new OrderReturnAllCallback.OrderReturnAllData
                 {
-                    SALE_DATE = AppState.SchemaNames.auh(),
-                    POS_NO = AppState.SchemaNames.aub(),
+                    SALE_DATE = AppState.SchemaNames.GetSaleDate(),
+                    POS_NO = AppState.SchemaNames.GetPosNo(),
                     BILL_NO = result.GetHeader().cxv(),
                     EXTERNAL_ORDER_NO = result.GetMessage()
                 }

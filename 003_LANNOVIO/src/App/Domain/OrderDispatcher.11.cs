@@ -28,7 +28,7 @@ namespace App.Domain
 		{
 			// Only a stored value of exactly 1 sends the clear request; any other value, including
 			// the fallback used when the lookup yields null, returns without calling the service.
-			if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.aua(), 204) ?? ColumnNames.fau()) != 1)
+			if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? ColumnNames.fau()) != 1)
 			{
 				return;
 			}

@@ -102,7 +102,7 @@ namespace App.Domain
         public async Task OrdersShopProcess(JObject inJson)
         {
             // Forwarded only when option 204 parses to 1; a missing option falls back to Str.기본값.
-            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? Str.기본값) == 1)
+            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? Str.기본값) == 1)
             {
                 var request = inJson.ToObject<OrdersShopRequest>();
                 await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopAsync(request);
@@ -176,7 +176,7 @@ namespace App.Domain
             }
 
             // 결제 지불 수단 반품 작업 시작
-            if (ObjectExtensions.ToInt(AppState.SchemaNames.GetPosFinalizeState()) != 1)
+            if (ObjectExtensions.ToInt(AppState.SchemaNames.GetPosState()) != 1)
             {
                 return EOKDcResultCode.포스_마감_상태;
             }

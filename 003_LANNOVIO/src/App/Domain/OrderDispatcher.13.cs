@@ -34,9 +34,9 @@ namespace App.Domain
                     copyDataSender.Send(order.GetHeader().GetShopCode(), order.GetHeader().GetSaleDate(), AppState.SchemaNames.GetTimestamp(), order.GetHeader().GetPosNo());
                     // Option 204 decides whether table QR ordering is on; a missing entry falls
                     // back to the default, and text that does not parse reads as 0.
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? a.ColumnNames.TableQrOrderDefault()) == 1)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? a.ColumnNames.TableQrOrderDefault()) == 1)
                     {
-                        if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetTableQrOptions(), 913) ?? a.ColumnNames.TableQrClearDefault()) > 0)
+                        if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 913) ?? a.ColumnNames.TableQrClearDefault()) > 0)
                         {
                             // This call is not awaited, so its outcome and any failure do not
                             // delay or stop finalization.

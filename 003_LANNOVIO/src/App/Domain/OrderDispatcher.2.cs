@@ -120,7 +120,7 @@ namespace App.Domain
                         {
                             Text26 = in_Store.Label62(),
                             Text23 = in_Store.Label59(),
-                            Text21 = SchemaNames.GetInDate(),
+                            Text21 = SchemaNames.GetTimestamp(),
                             Text27 = TranslateResultMessage(data.VAN_CD),
                             Text14 = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                             Text11 = ColumnNames.FlagDefault(),
@@ -155,7 +155,7 @@ namespace App.Domain
                         SALE_DATE = in_Store.Label49(),
                         LINE_NO = data.LINE_NO,
                         LINE_FG = ColumnNames.LineFlag(),
-                        IN_DATE = SchemaNames.GetInDate(),
+                        IN_DATE = SchemaNames.GetTimestamp(),
                         PAY_TYPE = pay,
                         CORNER_CD = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                         PAY_AMT = amt,
@@ -181,7 +181,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     // An order whose external code matches either external code gets the external
@@ -238,24 +238,24 @@ namespace App.Domain
                     {
                         // Under VanKindA, flags A and B share one media code and are told apart
                         // only by the inquiry flag.
-                        if (SchemaNames.GetVanKind() == ColumnNames.VanKindA())
+                        if (SchemaNames.GetVanName() == ColumnNames.VanKindA())
                         {
                             flag = ColumnNames.MediaCodeShared();
                             input = ColumnNames.InquiryFlagA();
                         }
-                        else if (SchemaNames.GetVanKind() == ColumnNames.VanKindB())
+                        else if (SchemaNames.GetVanName() == ColumnNames.VanKindB())
                         {
                             flag = ColumnNames.MediaCodeA();
                         }
                     }
                     else if (flag == ColumnNames.CardInFlagB())
                     {
-                        if (SchemaNames.GetVanKind() == ColumnNames.VanKindA())
+                        if (SchemaNames.GetVanName() == ColumnNames.VanKindA())
                         {
                             flag = ColumnNames.MediaCodeShared();
                             input = ColumnNames.InquiryFlagB();
                         }
-                        else if (SchemaNames.GetVanKind() == ColumnNames.VanKindB())
+                        else if (SchemaNames.GetVanName() == ColumnNames.VanKindB())
                         {
                             flag = ColumnNames.MediaCodeB();
                         }
@@ -283,7 +283,7 @@ namespace App.Domain
                     {
                         CARD_CORNER_CD = in_Store.Label62(),
                         CARD_TERM_NO = in_Store.Label59(),
-                        IN_DATE = SchemaNames.GetInDate(),
+                        IN_DATE = SchemaNames.GetTimestamp(),
                         VAN_CD = TranslateResultMessage(data.VAN_CD),
                         READ_CORNER_CD = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                         READ_COUNT = ColumnNames.FlagDefault(),
@@ -326,7 +326,7 @@ namespace App.Domain
                         Label08 = in_Store.Label49(),
                         Label07 = data.LINE_NO,
                         Label13 = ColumnNames.LineFlag(),
-                        Label09 = SchemaNames.GetInDate(),
+                        Label09 = SchemaNames.GetTimestamp(),
                         Label12 = pay,
                         Scale = amt,
                         Weight = svc,
@@ -346,7 +346,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternalCard() : ColumnNames.LineFlag());
@@ -402,7 +402,7 @@ namespace App.Domain
                     // With a VAN kind other than A or B, the media code stays MediaCodeA and the
                     // code and name stay empty.
                     string id = ColumnNames.MediaCodeA();
-                    string van = SchemaNames.GetVanKind();
+                    string van = SchemaNames.GetVanName();
                     if (van == ColumnNames.VanKindB())
                     {
                         if (!StringExtensions.IsNullOrEmpty(data.PAY_ETC))
@@ -424,7 +424,7 @@ namespace App.Domain
                     JournalRecord prepaid = new JournalRecord();
                     prepaid.SetTag26(in_Store.Label62());
                     prepaid.SetTag23(in_Store.Label59());
-                    prepaid.SetTag20(SchemaNames.GetInDate());
+                    prepaid.SetTag20(SchemaNames.GetTimestamp());
                     prepaid.SetTag14(in_Store.Label49());
                     prepaid.SetTag13(data.LINE_NO);
                     prepaid.SetTag25(ColumnNames.LineFlag());
@@ -466,7 +466,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternal() : ColumnNames.TranFlagEasypay());
@@ -514,7 +514,7 @@ namespace App.Domain
                         JournalRecord prepaid = new JournalRecord();
                         prepaid.SetTag26(in_Store.Label62());
                         prepaid.SetTag23(in_Store.Label59());
-                        prepaid.SetTag20(SchemaNames.GetInDate());
+                        prepaid.SetTag20(SchemaNames.GetTimestamp());
                         prepaid.SetTag14(in_Store.Label49());
                         prepaid.SetTag13(data.LINE_NO);
                         prepaid.SetTag25(ColumnNames.LineFlag());
@@ -550,7 +550,7 @@ namespace App.Domain
                         trans.SetText14(in_Store.Label62());
                         trans.SetText12(in_Store.Label59());
                         trans.SetText9(in_Store.Label49());
-                        trans.SetText11(SchemaNames.GetInDate());
+                        trans.SetText11(SchemaNames.GetTimestamp());
                         trans.SetText8(data.LINE_NO);
                         trans.SetText13(ColumnNames.LineFlag());
                         trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternal() : ColumnNames.TranFlagOnline());
@@ -612,7 +612,7 @@ namespace App.Domain
                     {
                         STORE_CD = in_Store.Label62(),
                         POS_NO = in_Store.Label59(),
-                        IN_DATE = SchemaNames.GetInDate(),
+                        IN_DATE = SchemaNames.GetTimestamp(),
                         CORNER_CD = !StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? data.CORNER_CD : ColumnNames.DefaultCorner(),
                         CARD_FG = pay == ColumnNames.PayTypeSale() ? ColumnNames.FlagDefault() : ColumnNames.FlagPrimary(),
                         AMT_PROC_FG = ColumnNames.FlagPrimary(),
@@ -642,7 +642,7 @@ namespace App.Domain
                     mobile.SetLabel09(in_Store.Label49());
                     mobile.SetLabel05(data.LINE_NO);
                     mobile.SetLabel13(ColumnNames.LineFlag());
-                    mobile.SetLabel10(SchemaNames.GetInDate());
+                    mobile.SetLabel10(SchemaNames.GetTimestamp());
                     mobile.SetLabel12(pay);
                     mobile.SetLabel06(code);
                     mobile.SetMeasure03(amt);
@@ -658,7 +658,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternalCard() : ColumnNames.LineFlag());

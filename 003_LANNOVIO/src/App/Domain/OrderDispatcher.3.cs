@@ -367,7 +367,7 @@ namespace App.Domain
             var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
             if (StringExtensions.IsNullOrEmpty(request.DATA.POS_NO))
             {
-                request.DATA.POS_NO = AppState.SchemaNames.GetDefaultPosNo();
+                request.DATA.POS_NO = AppState.SchemaNames.GetPosNo();
             }
             else
             {
@@ -423,7 +423,7 @@ namespace App.Domain
 
             // When option 204 equals 1, table occupancy is checked, except for the table-order
             // service. A missing option counts as zero.
-            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? ColumnNames.ZeroValue()) == 1 && request.EXTERNAL_SERVICE != ColumnNames.TableOrderService())
+            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? ColumnNames.ZeroValue()) == 1 && request.EXTERNAL_SERVICE != ColumnNames.TableOrderService())
             {
                 switch (await client.CountRowsAsync(request.SHOP_CD, request.DATA.TABLE_CD))
                 {

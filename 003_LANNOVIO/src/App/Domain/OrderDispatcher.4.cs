@@ -69,7 +69,7 @@ namespace App.Domain
                 TEL_NO = AppState.SchemaNames.GetTelNo(),
                 VAN_CD = AppState.SchemaNames.GetVanCode(),
                 VAN_NM = AppState.SchemaNames.GetVanName(),
-                VAN_TERM_NO = AppState.SchemaNames.GetVanTermNo()
+                VAN_TERM_NO = AppState.SchemaNames.GetVanTerminalNo()
             };
             // EXTERNAL_ORDER_SEQ pads to four digits, so "7" becomes "0007". REMAIN_PAY_AMT is the
             // expected amount minus the guest payment: 12000 - 5000 = 7000. An unknown table code
@@ -210,12 +210,12 @@ namespace App.Domain
                             // code, each read as an int. A non-zero value takes VAT and the
                             // service tip out of the taxable base. Example: net 14000 with VAT
                             // 1273 gives a base of 12727.
-                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetOptions(), 128) ?? App2.ColumnNames.SideCode()) != 0)
+                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? App2.ColumnNames.SideCode()) != 0)
                             {
                                 taxBase -= vatAmount;
                             }
 
-                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetOptions(), 129) ?? App2.ColumnNames.DefaultCode()) != 0)
+                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? App2.ColumnNames.DefaultCode()) != 0)
                             {
                                 taxBase -= svcTipAmount;
                             }

@@ -45,7 +45,7 @@ namespace App.Domain
                     // The service code is looked up by the pair (EXTERNAL_CODE, plugin type). When
                     // the pair is absent, the default service code is used, and the value is then
                     // converted to int for the query.
-                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
+                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
                     pResponse.DATA = pDataList;
                 }
 

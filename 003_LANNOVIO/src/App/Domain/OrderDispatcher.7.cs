@@ -30,7 +30,7 @@ namespace App.Domain
                 if (session.GetHeader() == null) {
                     MeasurementRecord newHeader = new MeasurementRecord();
                     newHeader.Label62(request.SHOP_CD);
-                    newHeader.Label59(AppState.SchemaNames.GetKioskCode());
+                    newHeader.Label59(AppState.SchemaNames.GetPosNo());
                     newHeader.Label34(request.DATA.TABLE_CD);
                     newHeader.quantity52(guestCount);
                     newHeader.quantity12(guestCount);
@@ -39,7 +39,7 @@ namespace App.Domain
                     newHeader.Label45(ColumnNames.ewf());
                     newHeader.Label46(ColumnNames.ewf());
                     newHeader.Label14(ColumnNames.ewf());
-                    newHeader.Label33(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 185) ?? ColumnNames.fav());
+                    newHeader.Label33(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 185) ?? ColumnNames.fav());
                     session.SetHeader(newHeader);
                 }
 
@@ -86,7 +86,7 @@ namespace App.Domain
                 {
                     TableQrSettings summary = session.GetSummary();
                     summary.Line1 = request.SHOP_CD;
-                    summary.Line2 = AppState.SchemaNames.GetKioskCode();
+                    summary.Line2 = AppState.SchemaNames.GetPosNo();
                     summary.Line3 = session.GetHeader().Label49();
                     summary.Line4 = AppState.SchemaNames.GetPosKind();
                     summary.Line12 = ColumnNames.fav();
@@ -99,9 +99,9 @@ namespace App.Domain
                     summary.Line11 = request.DATA.EXTERNAL_ORDER_NO;
                 }
 
-                if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetOptions(), 204) ?? ColumnNames.fau()) == ColumnNames.fau())
+                if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 204) ?? ColumnNames.fau()) == ColumnNames.fau())
                 {
-                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 938) ?? ColumnNames.fav()) != ColumnNames.fav())
+                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 938) ?? ColumnNames.fav()) != ColumnNames.fav())
                     {
                         if (session.GetSummary().Line5.Equals(ColumnNames.fcx()) && request.DATA.ORDER_INFO.Count > 0)
                         { session.GetSummary().Line14 = ColumnNames.fau(); }
@@ -126,7 +126,7 @@ namespace App.Domain
                 string parentCode = ColumnNames.ems();
                 double amount = session.GetHeader().Measure12();
                 string pickupFlag = ColumnNames.ems();
-                string discountSetting = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 188) ?? ColumnNames.fav();
+                string discountSetting = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 188) ?? ColumnNames.fav();
                 bool discountEnabled = ObjectExtensions.ToInt(discountSetting) == 1;
 
                 foreach (var currentOrder in request.DATA.ORDER_INFO)
@@ -150,7 +150,7 @@ namespace App.Domain
 
                     // [3].상품정보
                     Invoice ordersResult = await client.LoadInvoiceAsync(
-                        request.SHOP_CD, AppState.SchemaNames.GetKioskCode(), currentOrder.PROD_CD, orderStatus, areaCode, currentOrder.SDA_CLSCD,
+                        request.SHOP_CD, AppState.SchemaNames.GetPosNo(), currentOrder.PROD_CD, orderStatus, areaCode, currentOrder.SDA_CLSCD,
                         currentOrder.SDA_CD);
 
                     // Which lookup result counts as a missing product depends on the type. Main
@@ -336,10 +336,10 @@ namespace App.Domain
 
                     double originAmount = netAmount;
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 128) ?? ColumnNames.fau()) != 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? ColumnNames.fau()) != 0)
                     { originAmount -= serviceCharge; }
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 129) ?? ColumnNames.fav()) != 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? ColumnNames.fav()) != 0)
                     { originAmount -= vat; }
 
                     double taxableAmount = 0;
@@ -352,10 +352,10 @@ namespace App.Domain
 
                     double grossAmount = netAmount;
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 128) ?? ColumnNames.fau()) == 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? ColumnNames.fau()) == 0)
                     { grossAmount += serviceCharge; }
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 129) ?? ColumnNames.fav()) == 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? ColumnNames.fav()) == 0)
                     { grossAmount += vat; }
                     else
                     { netAmount -= vat; }
@@ -393,12 +393,12 @@ namespace App.Domain
 
                     session.GetPrimaryItems().Add(new ValueRecord {
                         ShopCode = request.SHOP_CD,
-                        KioskCode = AppState.SchemaNames.GetKioskCode(),
+                        KioskCode = AppState.SchemaNames.GetPosNo(),
                         SaleDate = orderHeader.Label49(),
                         BillNo = billNoText,
                         OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
                         OrderNo = externalCode,
-                        TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 539) ?? ColumnNames.fav()) == 1 &&
+                        TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 539) ?? ColumnNames.fav()) == 1 &&
                                    !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? client.GetLastKeyAsync(request.DATA.FLOOR_NO).Result :
                                    request.DATA.POS_NO,
                         ItemCode = ordersResult.Header().ProductCode,
@@ -463,7 +463,7 @@ namespace App.Domain
                     {
                         session.GetColumns().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
                             Text5 = externalCode,
@@ -497,7 +497,7 @@ namespace App.Domain
                         foreach (var approval in currentOrder.APPR_INFO)
                             session.GetColumns().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
                             Text5 = externalCode,
@@ -561,7 +561,7 @@ namespace App.Domain
                         session.GetColumns().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
@@ -575,7 +575,7 @@ namespace App.Domain
                         session.GetColumns().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
@@ -589,7 +589,7 @@ namespace App.Domain
                         session.GetColumns().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
@@ -603,7 +603,7 @@ namespace App.Domain
                         session.GetColumns().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,

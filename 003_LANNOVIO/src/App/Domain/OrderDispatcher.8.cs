@@ -16,7 +16,7 @@ namespace App.Domain
         /// </summary>
         private async Task<ReportData> InquireOrderAsync(ReqOrderRequest request)
         {
-            ReportData report = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.SaleDate());
+            ReportData report = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.GetSaleDate());
             await PlaceOrderAsync(request, report);
             if ((int)report.GetResultCode() == 0)
             {
@@ -53,11 +53,11 @@ namespace App.Domain
             {
                 result.SetResultCode(EOKDcResultCode.SUCCESS);
                 result.SetMessage(request.DATA.EXTERNAL_ORDER_NO);
-                result.GetHeader().SetUpdateTime(AppState.SchemaNames.UpdateTime());
-                result.GetHeader().SetSaleDate(AppState.SchemaNames.SaleDate());
-                result.GetHeader().SetPosNo(AppState.SchemaNames.PosNo());
+                result.GetHeader().SetUpdateTime(AppState.SchemaNames.GetTimestamp());
+                result.GetHeader().SetSaleDate(AppState.SchemaNames.GetSaleDate());
+                result.GetHeader().SetPosNo(AppState.SchemaNames.GetPosNo());
                 result.GetHeader().SetEmployeeNo(AppState.SchemaNames.EmployeeNo());
-                result.GetHeader().SetBusinessNo(AppState.SchemaNames.BusinessNo());
+                result.GetHeader().SetBusinessNo(AppState.SchemaNames.GetBizNo());
 
                 // This check always passes after SUCCESS has just been set. The checks at 84 and
                 // 114 do the real gating: once one payment kind fails, the later kinds are not
@@ -77,11 +77,11 @@ namespace App.Domain
                             // values.
                             if (item.GetOrgApprovalDate() == item2.ORG_APPR_DATE && item.GetOrgApprovalTime() == item2.ORG_APPR_TIME && item.GetOrgApprovalNo() == item2.ORG_APPR_NO)
                             {
-                                item.SetUpdateTime(AppState.SchemaNames.UpdateTime());
-                                item.SetSaleDate(AppState.SchemaNames.SaleDate());
-                                item.SetPosNo(AppState.SchemaNames.PosNo());
+                                item.SetUpdateTime(AppState.SchemaNames.GetTimestamp());
+                                item.SetSaleDate(AppState.SchemaNames.GetSaleDate());
+                                item.SetPosNo(AppState.SchemaNames.GetPosNo());
                                 item.SetEmployeeNo(AppState.SchemaNames.EmployeeNo());
-                                item.SetBusinessNo(AppState.SchemaNames.BusinessNo());
+                                item.SetBusinessNo(AppState.SchemaNames.GetBizNo());
                                 // The row is marked cancelled and takes the new approval date,
                                 // time and number from the request entry, replacing the old
                                 // approval values.
@@ -113,11 +113,11 @@ namespace App.Domain
                         {
                             if (item.GetOrgApprovalDate() == item2.ORG_APPR_DATE && item.GetOrgApprovalTime() == item2.ORG_APPR_TIME && item.GetOrgApprovalNo() == item2.ORG_APPR_NO)
                             {
-                                item.SetUpdateTime(AppState.SchemaNames.UpdateTime());
-                                item.SetSaleDate(AppState.SchemaNames.SaleDate());
-                                item.SetPosNo(AppState.SchemaNames.PosNo());
+                                item.SetUpdateTime(AppState.SchemaNames.GetTimestamp());
+                                item.SetSaleDate(AppState.SchemaNames.GetSaleDate());
+                                item.SetPosNo(AppState.SchemaNames.GetPosNo());
                                 item.SetEmployeeNo(AppState.SchemaNames.EmployeeNo());
-                                item.SetBusinessNo(AppState.SchemaNames.BusinessNo());
+                                item.SetBusinessNo(AppState.SchemaNames.GetBizNo());
                                 item.SetCancelFlag(ColumnNames.CancelFlag());
                                 item.SetApprovalDate(item2.APPR_DATE);
                                 item.SetApprovalTime(item2.APPR_TIME);
@@ -146,9 +146,9 @@ namespace App.Domain
                             // order in the request.
                             if (item.Text13() == item2.ORG_APPR_DATE && item.Text15() == item2.ORG_APPR_TIME && item.Text14() == item2.ORG_APPR_NO)
                             {
-                                item.Text19(AppState.SchemaNames.UpdateTime());
-                                item.Text18(AppState.SchemaNames.SaleDate());
-                                item.Text16(AppState.SchemaNames.PosNo());
+                                item.Text19(AppState.SchemaNames.GetTimestamp());
+                                item.Text18(AppState.SchemaNames.GetSaleDate());
+                                item.Text16(AppState.SchemaNames.GetPosNo());
                                 // Easy-pay rows get no business number, unlike cash and card rows.
                                 item.Text17(AppState.SchemaNames.EmployeeNo());
                                 item.Text01(ColumnNames.CancelFlag());

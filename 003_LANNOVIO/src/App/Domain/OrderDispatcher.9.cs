@@ -180,7 +180,7 @@ namespace App.Domain {
         public async Task<EOKDcResultCode> BroadcastEmployeeCheckAsync(CallEmployeeCheckRequest request) {
             EmployeeCheckContext context = new EmployeeCheckContext();
             context.CheckRequest = request;
-            foreach (string target in AppState.SchemaNames.GetTargets()) {
+            foreach (string target in AppState.SchemaNames.GetAllPosNos()) {
                 EmployeeCheckSender sender = new EmployeeCheckSender();
                 sender.Check = context;
                 sender.LogPrefix = target;

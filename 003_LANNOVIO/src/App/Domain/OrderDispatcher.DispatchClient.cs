@@ -105,7 +105,7 @@ namespace App.Domain
                 /*
                  * 포스 마감 상태 체크
                  */
-                else if (ObjectExtensions.ToInt(AppState.SchemaNames.GetSaleState()) != 1)
+                else if (ObjectExtensions.ToInt(AppState.SchemaNames.GetPosState()) != 1)
                     result = EOKDcResultCode.포스_마감_상태;
                 else
                 {
@@ -163,7 +163,7 @@ namespace App.Domain
                                 bill = false;
                             else if (rq.DATA.BILL_PRINT_YN == eConstantMzs.Y)
                                 bill = true;
-                            else if ((LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetAuthorizedConfigurations(), new Tuple<string, string>(rq.EXTERNAL_CODE, eConstantMzs.BILL_PRINT_YN)) ?? eConstantMzs.N) == eConstantMzs.Y)
+                            else if ((LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), new Tuple<string, string>(rq.EXTERNAL_CODE, eConstantMzs.BILL_PRINT_YN)) ?? eConstantMzs.N) == eConstantMzs.Y)
                                 bill = true;
                             else
                                 bill = false;
@@ -179,7 +179,7 @@ namespace App.Domain
 
                                 // The payment summary is sent only when sale setting 325 is "1". A
                                 // missing setting counts as "0".
-                                if ((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetSaleConfigurations(), 325) ?? "0") == "1")
+                                if ((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 325) ?? "0") == "1")
                                     copyData.SendPaymentSummary(saleClose.GetHeader().PaymentSummaryByDateByCrdcpByTime());
                             }
                         }
@@ -283,7 +283,7 @@ namespace App.Domain
                 SHOP_CD = paymentMessage.SHOP_CD,
                 DATA = new ReqOrderRequest.ReqOrderData
                 {
-                    EXTERNAL_ORDER_NO = AppState.SchemaNames.GetBusinessDate() + paymentMessage.ORDER_NO,
+                    EXTERNAL_ORDER_NO = AppState.SchemaNames.GetSaleDate() + paymentMessage.ORDER_NO,
                     ORDER_NO = paymentMessage.ORDER_NO,
                     TABLE_CD = paymentMessage.TABLE_CD,
                     EASYPAY_INFO = new List<ReqOrderRequest.ReqOrderData.EasypayInfo>()

@@ -24,7 +24,7 @@ namespace App.Domain
                 || (pReq.EXTERNAL_CODE != a.ColumnNames.ExternalCodeDefault() && StringExtensions.IsNullOrEmpty(pReq.DATA.EXTERNAL_ORDER_NO))
                 || (pReq.EXTERNAL_CODE != a.ColumnNames.ExternalCodeDefault() && StringExtensions.IsNullOrEmpty(pReq.DATA.EXTERNAL_ORDER_SEQ))
                 || (pReq.EXTERNAL_CODE == a.ColumnNames.ExternalCodeDefault() && StringExtensions.IsNullOrEmpty(pReq.DATA.ORDER_NO))
-                || (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetPosOptions(), 204) ?? a.ColumnNames.FlagOff()) == 1 && StringExtensions.IsNullOrEmpty(pReq.DATA.TABLE_CD))
+                || (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? a.ColumnNames.FlagOff()) == 1 && StringExtensions.IsNullOrEmpty(pReq.DATA.TABLE_CD))
                 || (pReq.DATA.ORDER_INFO ?? (pReq.DATA.ORDER_INFO = new List<ReqOrderRequest.ReqOrderData.OrderInfo>())).Count + (pReq.DATA.CARD_INFO ?? (pReq.DATA.CARD_INFO = new List<ReqOrderRequest.ReqOrderData.CardInfo>())).Count + (pReq.DATA.CASH_INFO ?? (pReq.DATA.CASH_INFO = new List<ReqOrderRequest.ReqOrderData.CashInfo>())).Count + (pReq.DATA.EASYPAY_INFO ?? (pReq.DATA.EASYPAY_INFO = new List<ReqOrderRequest.ReqOrderData.EasypayInfo>())).Count + (pReq.DATA.ONLINE_PG_INFO ?? (pReq.DATA.ONLINE_PG_INFO = new List<ReqOrderRequest.ReqOrderData.OnlinePgInfo>())).Count + (pReq.DATA.CRM_INFO ?? (pReq.DATA.CRM_INFO = new List<ReqOrderRequest.ReqOrderData.CrmInfo>())).Count + (pReq.DATA.MOBILE_COUPON_INFO ?? (pReq.DATA.MOBILE_COUPON_INFO = new List<ReqOrderRequest.ReqOrderData.MobileCouponInfo>())).Count == 0)
             {
                 result = EOKDcResultCode.전문_필수값_없음;
@@ -39,7 +39,7 @@ namespace App.Domain
                 // or the order comes from the QR service, any table code the caller sent is
                 // replaced with the default table. Validation and the saved order then never see
                 // the caller's table.
-                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetPosOptions(), 204) ?? a.ColumnNames.FlagOff()) == 0 || pReq.EXTERNAL_SERVICE == a.ColumnNames.ServiceQr())
+                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? a.ColumnNames.FlagOff()) == 0 || pReq.EXTERNAL_SERVICE == a.ColumnNames.ServiceQr())
                 {
                     pReq.DATA.TABLE_CD = a.ColumnNames.TableDefault();
                 }
@@ -79,7 +79,7 @@ namespace App.Domain
                                 // alone. tableOrder becomes 1 only in that case.
                                 if (StringExtensions.ContainsAny(pReq.EXTERNAL_CODE, new string[] { a.ColumnNames.ExternalCodeDefault(), a.ColumnNames.ExternalCodeTableSet() }, a.ColumnNames.CodeSeparator()))
                                 {
-                                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 937) ?? a.ColumnNames.OptionOff()) == 1)
+                                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 937) ?? a.ColumnNames.OptionOff()) == 1)
                                     {
                                         printCustomerForm = true;
                                         tableOrder = 1;
@@ -101,7 +101,7 @@ namespace App.Domain
                                 {
                                     // The fallback is the per-external-code print setting. A code
                                     // with no entry counts as "No", so nothing is printed.
-                                    printCustomerForm = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetPrintOptions(), Tuple.Create(pReq.EXTERNAL_CODE, a.ColumnNames.PrintOptionKey())) ?? a.ColumnNames.No()) == a.ColumnNames.Yes();
+                                    printCustomerForm = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(pReq.EXTERNAL_CODE, a.ColumnNames.PrintOptionKey())) ?? a.ColumnNames.No()) == a.ColumnNames.Yes();
                                 }
 
                                 if (printCustomerForm)
@@ -132,7 +132,7 @@ namespace App.Domain
                                 }
                                 else
                                 {
-                                    printReceipt = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetPrintOptions(), Tuple.Create(pReq.EXTERNAL_CODE, a.ColumnNames.PrintOptionKey())) ?? a.ColumnNames.No()) == a.ColumnNames.Yes();
+                                    printReceipt = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(pReq.EXTERNAL_CODE, a.ColumnNames.PrintOptionKey())) ?? a.ColumnNames.No()) == a.ColumnNames.Yes();
                                 }
                                 // Easypay and online PG entries are both saved with the easy-pay
                                 // payment kind and never print a receipt here.
@@ -169,11 +169,11 @@ namespace App.Domain
                                 // The else-if means points are sent at most once per order. They
                                 // go out when the first condition holds, or for non-default
                                 // external codes when shop option 709 is not the disabled value.
-                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetPosOptions(), 204) ?? a.ColumnNames.FlagOff()) == 0 || pReq.EXTERNAL_SERVICE == a.ColumnNames.ServiceQr())
+                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? a.ColumnNames.FlagOff()) == 0 || pReq.EXTERNAL_SERVICE == a.ColumnNames.ServiceQr())
                                 {
                                     await CompleteOrderAsync(_Value, printReceipt);
                                 }
-                                else if (!StringExtensions.ContainsAny(pReq.EXTERNAL_CODE, new string[] { a.ColumnNames.ExternalCodeDefault(), a.ColumnNames.ExternalCodeTableSet() }, a.ColumnNames.CodeSeparator()) && (LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 709) ?? a.ColumnNames.FlagOff()) != a.ColumnNames.PointDisabled())
+                                else if (!StringExtensions.ContainsAny(pReq.EXTERNAL_CODE, new string[] { a.ColumnNames.ExternalCodeDefault(), a.ColumnNames.ExternalCodeTableSet() }, a.ColumnNames.CodeSeparator()) && (LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 709) ?? a.ColumnNames.FlagOff()) != a.ColumnNames.PointDisabled())
                                 {
                                     await CompleteOrderAsync(_Value, printReceipt);
                                 }
@@ -185,14 +185,14 @@ namespace App.Domain
                             // The sale-complete notice is sent only when shop option 325 equals
                             // the flag-off value. A missing option falls back to option-off, which
                             // is a different constant.
-                            if ((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 325) ?? a.ColumnNames.OptionOff()) == a.ColumnNames.FlagOff())
+                            if ((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 325) ?? a.ColumnNames.OptionOff()) == a.ColumnNames.FlagOff())
                             {
                                 SPSend.SendSaleComplete(_Value.GetHeader().GetSaleDate());
                             }
                             // Any positive value of option 913 forwards the order to the table QR
                             // service. The detail notifications further down need it to be exactly
                             // 1.
-                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 913) ?? a.ColumnNames.OptionOff()) > 0)
+                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 913) ?? a.ColumnNames.OptionOff()) > 0)
                             {
                                 OrdersShopRequest OrdersShopRequestPost = new OrdersShopRequest();
                                 OrdersShopRequestPost.SHOP_INFO = new OrdersShopRequest.ShopInfo
@@ -235,7 +235,7 @@ namespace App.Domain
                             }
                             if (StringExtensions.ContainsAny(pReq.EXTERNAL_CODE, new string[] { a.ColumnNames.ExternalCodeDefault(), a.ColumnNames.ExternalCodeTableSet() }, a.ColumnNames.CodeSeparator()))
                             {
-                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 913) ?? a.ColumnNames.OptionOff()) == 1 && ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetShopOptions(), 969) ?? a.ColumnNames.OptionOff()) == 1)
+                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 913) ?? a.ColumnNames.OptionOff()) == 1 && ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 969) ?? a.ColumnNames.OptionOff()) == 1)
                                 {
                                     if (pReq.DATA.ORDER_INFO.Count > 0)
                                     {

@@ -256,7 +256,7 @@ namespace App.Domain
         /// </summary>
         private void UpdateTerminalSettings()
         {
-            foreach (string terminalId in AppState.ConfigData.TerminalIds())
+            foreach (string terminalId in AppState.ConfigData.GetExternalCodes())
             {
                 var logText = new StringBuilder(App2.ColumnNames.TerminalLogPrefix() + terminalId + App2.ColumnNames.TerminalLogSuffix());
 
@@ -269,7 +269,7 @@ namespace App.Domain
                         value = App2.ColumnNames.BaseCode();
                     }
                 }
-                AppState.ConfigData.TerminalSettings()[Tuple.Create(terminalId, App2.ColumnNames.FirstSettingKey())] = value;
+                AppState.ConfigData.GetExternalCodeSettings()[Tuple.Create(terminalId, App2.ColumnNames.FirstSettingKey())] = value;
                 logText.Append(App2.ColumnNames.FirstSettingLabel() + value);
 
                 value = Logger.ReadSetting(App2.ColumnNames.TerminalSectionPrefix() + terminalId, App2.ColumnNames.SecondSettingKey());
@@ -281,7 +281,7 @@ namespace App.Domain
                         value = App2.ColumnNames.DefaultSetting();
                     }
                 }
-                AppState.ConfigData.TerminalSettings()[Tuple.Create(terminalId, App2.ColumnNames.SecondSettingKey())] = value;
+                AppState.ConfigData.GetExternalCodeSettings()[Tuple.Create(terminalId, App2.ColumnNames.SecondSettingKey())] = value;
                 logText.Append(App2.ColumnNames.SecondSettingLabel() + value);
 
                 value = Logger.ReadSetting(App2.ColumnNames.TerminalSectionPrefix() + terminalId, App2.ColumnNames.ThirdSettingKey());
@@ -293,7 +293,7 @@ namespace App.Domain
                         value = App2.ColumnNames.DefaultSetting();
                     }
                 }
-                AppState.ConfigData.TerminalSettings()[Tuple.Create(terminalId, App2.ColumnNames.ThirdSettingKey())] = value;
+                AppState.ConfigData.GetExternalCodeSettings()[Tuple.Create(terminalId, App2.ColumnNames.ThirdSettingKey())] = value;
                 logText.Append(App2.ColumnNames.ThirdSettingLabel() + value);
 
                 // This key does not fall back to the default section, only to the base code.
@@ -302,7 +302,7 @@ namespace App.Domain
                 {
                     value = App2.ColumnNames.BaseCode();
                 }
-                AppState.ConfigData.TerminalSettings()[Tuple.Create(terminalId, App2.ColumnNames.FourthSettingKey())] = value;
+                AppState.ConfigData.GetExternalCodeSettings()[Tuple.Create(terminalId, App2.ColumnNames.FourthSettingKey())] = value;
                 logText.Append(App2.ColumnNames.FourthSettingLabel() + value);
 
                 // One log line is written per terminal, holding all four resolved values.

@@ -109,7 +109,7 @@ namespace App.Records
 				using (FbConnection fbConnection = new FbConnection(this.connectionString))
 				{
 					await fbConnection.OpenAsync();
-					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fzs()).AppendLine(ColumnNames.fzt()).AppendLine(ColumnNames.fzu()).AppendLine(ColumnNames.fqt()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fzv(), AppState.SchemaNames.aue(), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzw(), EscapeLiteral(productTypeReader.ProductKey), ColumnNames.fhf())).AppendLine(ColumnNames.fzx())
+					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fzs()).AppendLine(ColumnNames.fzt()).AppendLine(ColumnNames.fzu()).AppendLine(ColumnNames.fqt()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fzv(), AppState.SchemaNames.GetShopCode(), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzw(), EscapeLiteral(productTypeReader.ProductKey), ColumnNames.fhf())).AppendLine(ColumnNames.fzx())
 						.AppendLine((status != ColumnNames.fjc()) ? string.Concat(ColumnNames.fzy(), EscapeLiteral(status), ColumnNames.fhf()) : ColumnNames.ems())
 						.AppendLine(!StringExtensions.IsNullOrEmpty(notes) ? string.Concat(ColumnNames.fzz(), EscapeLiteral(notes), ColumnNames.fhf()) : ColumnNames.ems());
 					await this.ExecuteWithRetryAsync(stringBuilder.ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(productTypeReader.ReadProductTypesAsync), 0);

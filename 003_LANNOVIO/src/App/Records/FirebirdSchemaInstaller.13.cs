@@ -67,7 +67,7 @@ namespace App.Records
                                         {
                                             if (endpoint == ColumnNames.fjj())
                                             {
-                                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.PosSettings(), 204) ?? ColumnNames.fau()) == 0)
+                                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? ColumnNames.fau()) == 0)
                                                 {
                                                     request.MasterInfo.TABLE = new List<MasterInfoData.TableInfo>();
                                                     MasterInfoData.TableInfo tableInfo = new MasterInfoData.TableInfo();
@@ -150,7 +150,7 @@ namespace App.Records
                                                                         {
                                                                             if (endpoint == ColumnNames.fjr())
                                                                             {
-                                                                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.StoreSettings(), 188) ?? ColumnNames.fav()) == 1)
+                                                                                if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 188) ?? ColumnNames.fav()) == 1)
                                                                                 {
                                                                                     DcReasonListReader reasonReader = new DcReasonListReader();
                                                                                     reasonReader.Context = request;

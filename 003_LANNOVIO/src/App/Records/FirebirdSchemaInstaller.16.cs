@@ -101,15 +101,15 @@ namespace App.Records
 
                     var vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fos())
                                   .AppendLine(ColumnNames.fot()).AppendLine(ColumnNames.fou()).AppendLine(ColumnNames.fov())
-                                  .AppendLine($@"{ColumnNames.fow()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
-                                  .AppendLine($@"{ColumnNames.fox()}{EscapeSqlLiteral(AppState.SchemaNames.aub())}{ColumnNames.fhf()}")
+                                  .AppendLine($@"{ColumnNames.fow()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
+                                  .AppendLine($@"{ColumnNames.fox()}{EscapeSqlLiteral(AppState.SchemaNames.GetPosNo())}{ColumnNames.fhf()}")
                                   .AppendLine(ColumnNames.foy()).ToString();
 
                     await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.LoadIndexedValuesAsync, 0);
 
                     vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.foz())
                                .AppendLine(ColumnNames.fpa()).AppendLine(ColumnNames.fpb()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fpc()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fpc()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
                                .AppendLine(ColumnNames.fpd()).ToString();
 
                     await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.LoadSecondIndexedValuesAsync, 0);
@@ -119,7 +119,7 @@ namespace App.Records
                                .AppendLine(ColumnNames.fpi()).AppendLine(ColumnNames.fpj()).AppendLine(ColumnNames.fpk())
                                .AppendLine(ColumnNames.fpl()).AppendLine(ColumnNames.fpm()).AppendLine(ColumnNames.fpn())
                                .AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fpo()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fpo()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
                                .ToString();
 
                     await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.LoadSettingsAsync, 0);
@@ -127,17 +127,17 @@ namespace App.Records
                     vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fpp())
                                .AppendLine(ColumnNames.fpq()).AppendLine(ColumnNames.fpr()).AppendLine(ColumnNames.fps())
                                .AppendLine(ColumnNames.fpt()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fpu()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fpu()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
                                .ToString();
 
                     await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.ReadColumnRecordAsync, 0);
 
-                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.auf(), 114) ?? ColumnNames.fat()) == ColumnNames.fat())
+                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 114) ?? ColumnNames.fat()) == ColumnNames.fat())
                     {
                         vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fpw())
                                    .AppendLine(ColumnNames.fpx()).AppendLine(ColumnNames.fov())
-                                   .AppendLine($@"{ColumnNames.fpy()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
-                                   .AppendLine($@"{ColumnNames.gvz()}{EscapeSqlLiteral(AppState.SchemaNames.aub())}{ColumnNames.fhf()}")
+                                   .AppendLine($@"{ColumnNames.fpy()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
+                                   .AppendLine($@"{ColumnNames.gvz()}{EscapeSqlLiteral(AppState.SchemaNames.GetPosNo())}{ColumnNames.fhf()}")
                                    .AppendLine(ColumnNames.fpz()).ToString();
 
                         await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.LoadCurrentKeyAsync, 0);
@@ -145,7 +145,7 @@ namespace App.Records
 
                     vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fqd())
                                .AppendLine(ColumnNames.fqe()).AppendLine(ColumnNames.fqf()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fqg()}{EscapeSqlLiteral(AppState.SchemaNames.aul())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fqg()}{EscapeSqlLiteral(AppState.SchemaNames.GetVanCode())}{ColumnNames.fhf()}")
                                .AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.fqh())
                                .ToString();
 
@@ -153,7 +153,7 @@ namespace App.Records
 
                     vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fqi())
                                .AppendLine(ColumnNames.fqj()).AppendLine(ColumnNames.fqk()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fql()}{EscapeSqlLiteral(AppState.SchemaNames.aul())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fql()}{EscapeSqlLiteral(AppState.SchemaNames.GetVanCode())}{ColumnNames.fhf()}")
                                .AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb()).AppendLine(ColumnNames.fqm())
                                .ToString();
 
@@ -161,14 +161,14 @@ namespace App.Records
 
                     vSql = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fqn())
                                .AppendLine(ColumnNames.fqo()).AppendLine(ColumnNames.fqp()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fqq()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fqq()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
                                .ToString();
 
                     await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.ReadOverflowAsync, 0);
 
                     vSql = new StringBuilder().AppendLine(ColumnNames.fqr()).AppendLine(ColumnNames.fqs())
                                .AppendLine(ColumnNames.fqt()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fqu()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fqu()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
                                .AppendLine(ColumnNames.fqv()).ToString();
 
                     await this.ExecuteWithRetryAsync(vSql, vCn, null, null, CallbackCache.Instance.ReadExtraAsync, 0);
@@ -177,7 +177,7 @@ namespace App.Records
                                .AppendLine(ColumnNames.fqx()).AppendLine(ColumnNames.fqy()).AppendLine(ColumnNames.fqz())
                                .AppendLine(ColumnNames.fra()).AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.frc())
                                .AppendLine(ColumnNames.frd()).AppendLine(ColumnNames.fov())
-                               .AppendLine($@"{ColumnNames.fre()}{EscapeSqlLiteral(AppState.SchemaNames.aue())}{ColumnNames.fhf()}")
+                               .AppendLine($@"{ColumnNames.fre()}{EscapeSqlLiteral(AppState.SchemaNames.GetShopCode())}{ColumnNames.fhf()}")
                                .AppendLine(ColumnNames.frf()).AppendLine(ColumnNames.fqa()).AppendLine(ColumnNames.fqb())
                                .AppendLine(ColumnNames.fqc()).ToString();
 

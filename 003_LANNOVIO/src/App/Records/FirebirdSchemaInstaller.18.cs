@@ -30,7 +30,7 @@ namespace App.Records {
                                 .AppendLine(a.ColumnNames.gxv())
                                 .AppendLine(a.ColumnNames.gxw())
                                 .AppendLine(a.ColumnNames.few())
-                                .AppendLine(a.ColumnNames.gxx() + AppState.SchemaNames.aue() + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxx() + AppState.SchemaNames.GetShopCode() + a.ColumnNames.fhf())
                                 .AppendLine(a.ColumnNames.gxy() + (firstValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
                                 .AppendLine(a.ColumnNames.gxz())
                                 .AppendLine(a.ColumnNames.gxy() + (secondValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())

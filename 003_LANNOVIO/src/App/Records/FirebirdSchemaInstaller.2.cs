@@ -22,74 +22,74 @@ namespace App.Records
                 {
                     if (reader[ColumnNames.ftk()].ToString() == ColumnNames.fct())
                     {
-                        AppState.SchemaNames.aub(reader[ColumnNames.ftl()].ToString());
-                        // The code read by aul picks the label written through auc; most labels
+                        AppState.SchemaNames.SetPosNo(reader[ColumnNames.ftl()].ToString());
+                        // The code read by GetVanCode picks the label written through SetVanName; most labels
                         // are reached by two codes (1 or 21, 2 or 20 and so on), while 11 and 15
                         // each have only one.
-                        switch (ObjectExtensions.ToInt(AppState.SchemaNames.aul()))
+                        switch (ObjectExtensions.ToInt(AppState.SchemaNames.GetVanCode()))
                         {
                             case 1:
                             case 21:
-                                AppState.SchemaNames.auc(ColumnNames.fbe());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbe());
                                 break;
                             case 2:
                             case 20:
-                                AppState.SchemaNames.auc(ColumnNames.fbg());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbg());
                                 break;
                             case 3:
                             case 28:
-                                AppState.SchemaNames.auc(ColumnNames.fbf());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbf());
                                 break;
                             case 4:
                             case 23:
-                                AppState.SchemaNames.auc(ColumnNames.ftm());
+                                AppState.SchemaNames.SetVanName(ColumnNames.ftm());
                                 break;
                             case 5:
                             case 18:
-                                AppState.SchemaNames.auc(ColumnNames.fbc());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbc());
                                 break;
                             case 6:
                             case 22:
-                                AppState.SchemaNames.auc(ColumnNames.fay());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fay());
                                 break;
                             case 7:
                             case 25:
-                                AppState.SchemaNames.auc(ColumnNames.fbh());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbh());
                                 break;
                             case 8:
                             case 26:
-                                AppState.SchemaNames.auc(ColumnNames.fba());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fba());
                                 break;
                             case 9:
                             case 27:
-                                AppState.SchemaNames.auc(ColumnNames.fbi());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbi());
                                 break;
                             case 10:
                             case 24:
-                                AppState.SchemaNames.auc(ColumnNames.fax());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fax());
                                 break;
                             case 11:
-                                AppState.SchemaNames.auc(ColumnNames.ftn());
+                                AppState.SchemaNames.SetVanName(ColumnNames.ftn());
                                 break;
                             case 12:
                             case 16:
-                                AppState.SchemaNames.auc(ColumnNames.faw());
+                                AppState.SchemaNames.SetVanName(ColumnNames.faw());
                                 break;
                             case 13:
                             case 17:
-                                AppState.SchemaNames.auc(ColumnNames.fto());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fto());
                                 break;
                             case 14:
                             case 19:
-                                AppState.SchemaNames.auc(ColumnNames.fbd());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbd());
                                 break;
                             case 15:
-                                AppState.SchemaNames.auc(ColumnNames.ftp());
+                                AppState.SchemaNames.SetVanName(ColumnNames.ftp());
                                 break;
 
                         }
-                        AppState.SchemaNames.aud(reader[ColumnNames.ftq()].ToString());
-                        AppState.SchemaNames.atn(reader[ColumnNames.ftr()].ToString());
+                        AppState.SchemaNames.SetVanTerminalNo(reader[ColumnNames.ftq()].ToString());
+                        AppState.SchemaNames.SetBizNo(reader[ColumnNames.ftr()].ToString());
                         // Leaves the loop after the first matching row, so a later row with the
                         // same ftk value cannot overwrite the values just set.
                         break;
@@ -101,7 +101,7 @@ namespace App.Records
             }
 
             /// <summary>
-            /// Copies fts to ftt pairs into the atq map without clearing it first; a key that
+            /// Copies fts to ftt pairs into the GetCardKeys map without clearing it first; a key that
             /// repeats in the result or is already present is overwritten, so the last row read
             /// wins.
             /// </summary>
@@ -109,7 +109,7 @@ namespace App.Records
             {
                 while (reader.Read())
                 {
-                    AppState.SchemaNames.atq()[reader[ColumnNames.fts()].ToString()] = reader[ColumnNames.ftt()].ToString();
+                    AppState.SchemaNames.GetCardKeys()[reader[ColumnNames.fts()].ToString()] = reader[ColumnNames.ftt()].ToString();
                 }
                 return 0;
             }
@@ -118,7 +118,7 @@ namespace App.Records
             {
                 while (reader.Read())
                 {
-                    AppState.SchemaNames.aun()[reader[ColumnNames.ftu()].ToString()] = reader[ColumnNames.ftv()].ToString();
+                    AppState.SchemaNames.GetPayCompanyKeys()[reader[ColumnNames.ftu()].ToString()] = reader[ColumnNames.ftv()].ToString();
                 }
                 return 0;
             }
@@ -127,13 +127,13 @@ namespace App.Records
             {
                 while (reader.Read())
                 {
-                    AppState.SchemaNames.auj()[reader[ColumnNames.ftw()].ToString()] = reader[ColumnNames.ftx()].ToString();
+                    AppState.SchemaNames.GetTableNames()[reader[ColumnNames.ftw()].ToString()] = reader[ColumnNames.ftx()].ToString();
                 }
                 return 0;
             }
 
             /// <summary>
-            /// Adds each fty value to the arv list only if it is not already there, so the list
+            /// Adds each fty value to the GetExternalCodes list only if it is not already there, so the list
             /// keeps first-seen order with no duplicates. Each Contains is a linear scan, so the
             /// cost grows with the square of the number of names.
             /// </summary>
@@ -142,16 +142,16 @@ namespace App.Records
                 while (reader.Read())
                 {
                     var name = reader[ColumnNames.fty()].ToString();
-                    if (!AppState.ConfigData.arv().Contains(name))
+                    if (!AppState.ConfigData.GetExternalCodes().Contains(name))
                     {
-                        AppState.ConfigData.arv().Add(name);
+                        AppState.ConfigData.GetExternalCodes().Add(name);
                     }
                 }
                 return 0;
             }
 
             /// <summary>
-            /// Keys the auf map by fsz converted with ToInt; the same key read twice keeps the
+            /// Keys the Settings map by fsz converted with ToInt; the same key read twice keeps the
             /// later fta value. ReadNameList reads entry 114 of this map, so this loader should run
             /// before ReadNameList for that check to see it.
             /// </summary>
@@ -159,7 +159,7 @@ namespace App.Records
             {
                 while (await reader.ReadAsync())
                 {
-                    AppState.SchemaNames.auf()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
+                    AppState.SchemaNames.Settings()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
                 }
                 return 0;
             }
@@ -168,7 +168,7 @@ namespace App.Records
             {
                 while (await reader.ReadAsync())
                 {
-                    AppState.SchemaNames.aua()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
+                    AppState.SchemaNames.Settings()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
                 }
                 return 0;
             }
@@ -183,10 +183,10 @@ namespace App.Records
                 {
                     AppState.SchemaNames.atm(reader[ColumnNames.ftb()].ToString());
                     AppState.SchemaNames.atr(reader[ColumnNames.ftc()].ToString());
-                    AppState.SchemaNames.aty(reader[ColumnNames.ftd()].ToString());
-                    AppState.SchemaNames.atj(reader[ColumnNames.fte()].ToString());
-                    AppState.SchemaNames.atk(reader[ColumnNames.ftf()].ToString());
-                    AppState.SchemaNames.att(reader[ColumnNames.ftg()].ToString());
+                    AppState.SchemaNames.SetDbHost(reader[ColumnNames.ftd()].ToString());
+                    AppState.SchemaNames.SetAddress(reader[ColumnNames.fte()].ToString());
+                    AppState.SchemaNames.SetAddressDetail(reader[ColumnNames.ftf()].ToString());
+                    AppState.SchemaNames.SetHqShopCode(reader[ColumnNames.ftg()].ToString());
                     AppState.SchemaNames.aua(reader[ColumnNames.fth()].ToString());
                     AppState.SchemaNames.ato(reader[ColumnNames.fti()].ToString());
                     AppState.SchemaNames.atq(reader[ColumnNames.ftj()].ToString());
@@ -201,7 +201,7 @@ namespace App.Records
             {
                 while (await reader.ReadAsync())
                 {
-                    AppState.SchemaNames.aud(reader[ColumnNames.ftq()].ToString());
+                    AppState.SchemaNames.SetVanTerminalNo(reader[ColumnNames.ftq()].ToString());
                 }
                 return 0;
             }
@@ -210,7 +210,7 @@ namespace App.Records
             {
                 while (await reader.ReadAsync())
                 {
-                    AppState.SchemaNames.atq()[reader[ColumnNames.fts()].ToString()] = reader[ColumnNames.ftt()].ToString();
+                    AppState.SchemaNames.GetCardKeys()[reader[ColumnNames.fts()].ToString()] = reader[ColumnNames.ftt()].ToString();
                 }
                 return 0;
             }
@@ -263,7 +263,7 @@ namespace App.Records
             {
                 while (await reader.ReadAsync())
                 {
-                    AppState.SchemaNames.atj(reader[ColumnNames.fte()].ToString());
+                    AppState.SchemaNames.SetAddress(reader[ColumnNames.fte()].ToString());
                 }
                 return 0;
             }
@@ -278,26 +278,26 @@ namespace App.Records
             }
 
             /// <summary>
-            /// Rebuilds the atm list from scratch in row order, so the list mirrors only the latest
+            /// Rebuilds the GetAllPosNos list from scratch in row order, so the list mirrors only the latest
             /// result.
             /// </summary>
             internal int ReadNameList(FbDataReader reader)
             {
-                if (AppState.SchemaNames.atm().Count > 0) AppState.SchemaNames.atm().Clear();
+                if (AppState.SchemaNames.GetAllPosNos().Count > 0) AppState.SchemaNames.GetAllPosNos().Clear();
                 while (reader.Read())
                 {
                     var name = reader[ColumnNames.eoz()].ToString();
-                    AppState.SchemaNames.atm().Add(name);
-                    // Entry 114 of auf counts as fat when it is missing or null. Only then is the
-                    // row whose eoz equals the current aub allowed to update aud, which makes this
-                    // depend on aub having been set earlier, for example by ReadColumnRecord.
-                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.auf(), 114) ?? ColumnNames.fat()) == ColumnNames.fat()
-                        && name == AppState.SchemaNames.aub()
+                    AppState.SchemaNames.GetAllPosNos().Add(name);
+                    // Entry 114 of Settings counts as fat when it is missing or null. Only then is the
+                    // row whose eoz equals the current GetPosNo allowed to update GetVanTerminalNo, which makes this
+                    // depend on GetPosNo having been set earlier, for example by ReadColumnRecord.
+                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 114) ?? ColumnNames.fat()) == ColumnNames.fat()
+                        && name == AppState.SchemaNames.GetPosNo()
                         )
                     {
                         // If several rows match, the last matching row's ftq value is the one
                         // kept.
-                        AppState.SchemaNames.aud(reader[ColumnNames.ftq()].ToString());
+                        AppState.SchemaNames.SetVanTerminalNo(reader[ColumnNames.ftq()].ToString());
                     }
                 }
                 return 0;
@@ -309,10 +309,10 @@ namespace App.Records
                 {
                     AppState.SchemaNames.atm(reader[ColumnNames.ftb()].ToString());
                     AppState.SchemaNames.atr(reader[ColumnNames.ftc()].ToString());
-                    AppState.SchemaNames.aty(reader[ColumnNames.ftd()].ToString());
-                    AppState.SchemaNames.atj(reader[ColumnNames.fte()].ToString());
-                    AppState.SchemaNames.atk(reader[ColumnNames.ftf()].ToString());
-                    AppState.SchemaNames.att(reader[ColumnNames.ftg()].ToString());
+                    AppState.SchemaNames.SetDbHost(reader[ColumnNames.ftd()].ToString());
+                    AppState.SchemaNames.SetAddress(reader[ColumnNames.fte()].ToString());
+                    AppState.SchemaNames.SetAddressDetail(reader[ColumnNames.ftf()].ToString());
+                    AppState.SchemaNames.SetHqShopCode(reader[ColumnNames.ftg()].ToString());
                     AppState.SchemaNames.aua(reader[ColumnNames.fth()].ToString());
                     AppState.SchemaNames.ato(reader[ColumnNames.fti()].ToString());
                     AppState.SchemaNames.atq(reader[ColumnNames.ftj()].ToString());
@@ -330,70 +330,70 @@ namespace App.Records
                 {
                     if (reader[ColumnNames.ftk()].ToString() == ColumnNames.fct())
                     {
-                        AppState.SchemaNames.aub(reader[ColumnNames.ftl()].ToString());
-                        switch (ObjectExtensions.ToInt(AppState.SchemaNames.aul()))
+                        AppState.SchemaNames.SetPosNo(reader[ColumnNames.ftl()].ToString());
+                        switch (ObjectExtensions.ToInt(AppState.SchemaNames.GetVanCode()))
                         {
                             case 1:
                             case 21:
-                                AppState.SchemaNames.auc(ColumnNames.fbe());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbe());
                                 break;
                             case 2:
                             case 20:
-                                AppState.SchemaNames.auc(ColumnNames.fbg());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbg());
                                 break;
                             case 3:
                             case 28:
-                                AppState.SchemaNames.auc(ColumnNames.fbf());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbf());
                                 break;
                             case 4:
                             case 23:
-                                AppState.SchemaNames.auc(ColumnNames.ftm());
+                                AppState.SchemaNames.SetVanName(ColumnNames.ftm());
                                 break;
                             case 5:
                             case 18:
-                                AppState.SchemaNames.auc(ColumnNames.fbc());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbc());
                                 break;
                             case 6:
                             case 22:
-                                AppState.SchemaNames.auc(ColumnNames.fay());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fay());
                                 break;
                             case 7:
                             case 25:
-                                AppState.SchemaNames.auc(ColumnNames.fbh());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbh());
                                 break;
                             case 8:
                             case 26:
-                                AppState.SchemaNames.auc(ColumnNames.fba());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fba());
                                 break;
                             case 9:
                             case 27:
-                                AppState.SchemaNames.auc(ColumnNames.fbi());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbi());
                                 break;
                             case 10:
                             case 24:
-                                AppState.SchemaNames.auc(ColumnNames.fax());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fax());
                                 break;
                             case 11:
-                                AppState.SchemaNames.auc(ColumnNames.ftn());
+                                AppState.SchemaNames.SetVanName(ColumnNames.ftn());
                                 break;
                             case 12:
                             case 16:
-                                AppState.SchemaNames.auc(ColumnNames.faw());
+                                AppState.SchemaNames.SetVanName(ColumnNames.faw());
                                 break;
                             case 13:
                             case 17:
-                                AppState.SchemaNames.auc(ColumnNames.fto());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fto());
                                 break;
                             case 14:
                             case 19:
-                                AppState.SchemaNames.auc(ColumnNames.fbd());
+                                AppState.SchemaNames.SetVanName(ColumnNames.fbd());
                                 break;
                             case 15:
-                                AppState.SchemaNames.auc(ColumnNames.ftp());
+                                AppState.SchemaNames.SetVanName(ColumnNames.ftp());
                                 break;
                         }
-                        AppState.SchemaNames.aud(reader[ColumnNames.ftq()].ToString());
-                        AppState.SchemaNames.atn(reader[ColumnNames.ftr()].ToString());
+                        AppState.SchemaNames.SetVanTerminalNo(reader[ColumnNames.ftq()].ToString());
+                        AppState.SchemaNames.SetBizNo(reader[ColumnNames.ftr()].ToString());
                         break;
                     }
                 }
@@ -401,19 +401,19 @@ namespace App.Records
             }
 
             /// <summary>
-            /// Clears and refills the atx list with one entry per row, so the list lines up by
-            /// index with the query rows. The row naming the current aub gets the fixed ftz text
+            /// Clears and refills the GetDisplayNames list with one entry per row, so the list lines up by
+            /// index with the query rows. The row naming the current GetPosNo gets the fixed ftz text
             /// instead of its fua value.
             /// </summary>
             internal int ReadDisplayNames(FbDataReader reader)
             {
-                // Works on the list object atx returns and clears it in place, so other holders of
+                // Works on the list object GetDisplayNames returns and clears it in place, so other holders of
                 // that same list see the refill.
-                var names = AppState.SchemaNames.atx();
+                var names = AppState.SchemaNames.GetDisplayNames();
                 names.Clear();
                 while (reader.Read())
                 {
-                    if (AppState.SchemaNames.aub() == reader[ColumnNames.eoz()].ToString())
+                    if (AppState.SchemaNames.GetPosNo() == reader[ColumnNames.eoz()].ToString())
                     {
                         names.Add(ColumnNames.ftz());
                     }

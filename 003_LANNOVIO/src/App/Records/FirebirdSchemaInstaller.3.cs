@@ -41,7 +41,7 @@ namespace App.Records
 					// If the lookup has no entry for 114, it falls back to fat(). The ftk() column
 					// is read only when the result equals fco(); otherwise the constant fct() is
 					// stored.
-					header.cru((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.auf(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
+					header.cru((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
 					header.ctj(reader[ColumnNames.hrv()].ToString());
 					header.ctk(reader[ColumnNames.hrw()].ToString());
 					header.csn(reader[ColumnNames.hrx()].ToString());

@@ -76,10 +76,10 @@ namespace App.Records
             {
                 // These four parameters share names with the first four master parameters but take
                 // their values from the schema names instead of the target record.
-                Command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value = AppState.SchemaNames.aue();
-                Command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value = AppState.SchemaNames.auh();
-                Command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value = AppState.SchemaNames.aub();
-                Command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value = AppState.SchemaNames.aud();
+                Command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value = AppState.SchemaNames.GetShopCode();
+                Command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value = AppState.SchemaNames.GetSaleDate();
+                Command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value = AppState.SchemaNames.GetPosNo();
+                Command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value = AppState.SchemaNames.GetVanTerminalNo();
                 Command.Parameters.Add(a.ColumnNames.fuf(), FbDbType.VarChar).Value = Owner.Product.GetHeader().bqa();
                 Command.Parameters.Add(a.ColumnNames.fuz(), FbDbType.VarChar).Value = Owner.Product.GetHeader().bmz();
             }
@@ -190,9 +190,9 @@ namespace App.Records
                 {
                     // ProductKey is added to the shared list at most once; the Contains check
                     // keeps repeated rows from adding duplicates.
-                    if (!AppState.ConfigData.arv().Contains(ProductKey))
+                    if (!AppState.ConfigData.GetExternalCodes().Contains(ProductKey))
                     {
-                        AppState.ConfigData.arv().Add(ProductKey);
+                        AppState.ConfigData.GetExternalCodes().Add(ProductKey);
                     }
                     // Each row overwrites ProductType, so with several rows the last row decides
                     // the value.

@@ -12,11 +12,11 @@ namespace App.Records
     internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
     {
         /// <summary>
-        /// The first argument depends on the atu() flag, so the data source is chosen at
+        /// The first argument depends on the IsRemoteDb() flag, so the data source is chosen at
         /// construction time. The remaining arguments are read from shared state before the setup
         /// queries run, and port 3050 is fixed.
         /// </summary>
-        internal FirebirdSchemaInstaller() : base(AppState.SchemaNames.atu() == true ? ColumnNames.fon() + AppState.SchemaNames.aue() + ColumnNames.foo() : ColumnNames.fom(), AppState.SchemaNames.aty(), 3050, Logger.rk(AppState.ConfigData.aru()[1], ColumnNames.ems(), 0), Logger.rk(AppState.ConfigData.aru()[2], ColumnNames.ems(), 0), ColumnNames.fop())
+        internal FirebirdSchemaInstaller() : base(AppState.SchemaNames.IsRemoteDb() == true ? ColumnNames.fon() + AppState.SchemaNames.GetShopCode() + ColumnNames.foo() : ColumnNames.fom(), AppState.SchemaNames.GetDbHost(), 3050, Logger.rk(AppState.ConfigData.GetDbAccount()[1], ColumnNames.ems(), 0), Logger.rk(AppState.ConfigData.GetDbAccount()[2], ColumnNames.ems(), 0), ColumnNames.fop())
         {
             // The constructor runs every setup query itself, so creating this object triggers
             // database reads and changes shared application state.
@@ -40,8 +40,8 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fot());
                     query.AppendLine(ColumnNames.fou());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fow() + AppState.SchemaNames.aue() + ColumnNames.fhf());
-                    query.AppendLine(ColumnNames.fox() + AppState.SchemaNames.aub() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fow() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fox() + AppState.SchemaNames.GetPosNo() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.foy());
                     // Each ExecuteWithRetry call passes a CallbackCache method that consumes the
                     // reader. The argument order is the same for every query in this method.
@@ -53,7 +53,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fpa());
                     query.AppendLine(ColumnNames.fpb());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fpc() + AppState.SchemaNames.aue() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fpc() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.fpd());
                     ExecuteWithRetry(query.ToString(), connection, null, null, CallbackCache.Instance.LoadOtherMap, 0);
 
@@ -70,8 +70,8 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fpm());
                     query.AppendLine(ColumnNames.fpn());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fpo() + AppState.SchemaNames.aue() + ColumnNames.fhf());
-                    // LoadMasterRecords sets aty(), which the constructor reads for its second
+                    query.AppendLine(ColumnNames.fpo() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
+                    // LoadMasterRecords sets GetDbHost(), which the constructor reads for its second
                     // base argument. Values loaded here only affect a connection made later.
                     ExecuteWithRetry(query.ToString(), connection, null, null, CallbackCache.Instance.LoadMasterRecords, 0);
 
@@ -83,7 +83,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fps());
                     query.AppendLine(ColumnNames.fpt());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fpu() + AppState.SchemaNames.aue() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fpu() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
                     ExecuteWithRetry(query.ToString(), connection, null, null, CallbackCache.Instance.ReadColumnRecord, 0);
 
                     query = new StringBuilder();
@@ -92,7 +92,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fpw());
                     query.AppendLine(ColumnNames.fpx());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fpy() + AppState.SchemaNames.aue() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fpy() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.fpz());
                     query.AppendLine(ColumnNames.fqa());
                     query.AppendLine(ColumnNames.fqb());
@@ -105,9 +105,9 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fqe());
                     query.AppendLine(ColumnNames.fqf());
                     query.AppendLine(ColumnNames.fov());
-                    // This query and the next one are filtered by aul() instead of aue(), unlike
+                    // This query and the next one are filtered by GetVanCode() instead of GetShopCode(), unlike
                     // the others.
-                    query.AppendLine(ColumnNames.fqg() + AppState.SchemaNames.aul() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fqg() + AppState.SchemaNames.GetVanCode() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.fqa());
                     query.AppendLine(ColumnNames.fqb());
                     query.AppendLine(ColumnNames.fqh());
@@ -119,7 +119,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fqj());
                     query.AppendLine(ColumnNames.fqk());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fql() + AppState.SchemaNames.aul() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fql() + AppState.SchemaNames.GetVanCode() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.fqa());
                     query.AppendLine(ColumnNames.fqb());
                     query.AppendLine(ColumnNames.fqm());
@@ -131,7 +131,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fqo());
                     query.AppendLine(ColumnNames.fqp());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fqq() + AppState.SchemaNames.aue() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fqq() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
                     ExecuteWithRetry(query.ToString(), connection, null, null, CallbackCache.Instance.LoadThirdDictionary, 0);
 
                     query = new StringBuilder();
@@ -141,7 +141,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.fqs());
                     query.AppendLine(ColumnNames.fqt());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fqu() + AppState.SchemaNames.aue() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fqu() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.fqv());
                     ExecuteWithRetry(query.ToString(), connection, null, null, CallbackCache.Instance.LoadDistinctNames, 0);
 
@@ -156,7 +156,7 @@ namespace App.Records
                     query.AppendLine(ColumnNames.frc());
                     query.AppendLine(ColumnNames.frd());
                     query.AppendLine(ColumnNames.fov());
-                    query.AppendLine(ColumnNames.fre() + AppState.SchemaNames.aue() + ColumnNames.fhf());
+                    query.AppendLine(ColumnNames.fre() + AppState.SchemaNames.GetShopCode() + ColumnNames.fhf());
                     query.AppendLine(ColumnNames.frf());
                     query.AppendLine(ColumnNames.fqa());
                     query.AppendLine(ColumnNames.fqb());
@@ -236,19 +236,19 @@ namespace App.Records
             internal int LoadSettingsMap(FbDataReader reader) {
                 while (reader.Read())
                 {
-                    AppState.SchemaNames.aua()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
+                    AppState.SchemaNames.Settings()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
                 }
                 return 0;
             }
 
             /// <summary>
-            /// Works the same way as LoadSettingsMap but writes into auf(). Duplicate keys are
+            /// Works the same way as LoadSettingsMap but writes into Settings(). Duplicate keys are
             /// resolved with the last row winning.
             /// </summary>
             internal int LoadOtherMap(FbDataReader reader) {
                 while (reader.Read())
                 {
-                    AppState.SchemaNames.auf()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
+                    AppState.SchemaNames.Settings()[ObjectExtensions.ToInt(reader[ColumnNames.fsz()])] = reader[ColumnNames.fta()].ToString();
                 }
                 return 0;
             }
@@ -263,10 +263,10 @@ namespace App.Records
                 {
                     AppState.SchemaNames.atm(reader[ColumnNames.ftb()].ToString());
                     AppState.SchemaNames.atr(reader[ColumnNames.ftc()].ToString());
-                    AppState.SchemaNames.aty(reader[ColumnNames.ftd()].ToString());
-                    AppState.SchemaNames.atj(reader[ColumnNames.fte()].ToString());
-                    AppState.SchemaNames.atk(reader[ColumnNames.ftf()].ToString());
-                    AppState.SchemaNames.att(reader[ColumnNames.ftg()].ToString());
+                    AppState.SchemaNames.SetDbHost(reader[ColumnNames.ftd()].ToString());
+                    AppState.SchemaNames.SetAddress(reader[ColumnNames.fte()].ToString());
+                    AppState.SchemaNames.SetAddressDetail(reader[ColumnNames.ftf()].ToString());
+                    AppState.SchemaNames.SetHqShopCode(reader[ColumnNames.ftg()].ToString());
                     AppState.SchemaNames.aua(reader[ColumnNames.fth()].ToString());
                     AppState.SchemaNames.ato(reader[ColumnNames.fti()].ToString());
                     AppState.SchemaNames.atq(reader[ColumnNames.ftj()].ToString());

@@ -18,7 +18,7 @@ namespace App.Records
                 {
                     // The indexer overwrites, so a key that appears twice keeps the value from its
                     // last row.
-                    AppState.SchemaNames.aun()[reader[a.ColumnNames.ftu()].ToString()] = reader[a.ColumnNames.ftv()].ToString();
+                    AppState.SchemaNames.GetPayCompanyKeys()[reader[a.ColumnNames.ftu()].ToString()] = reader[a.ColumnNames.ftv()].ToString();
                 }
                 return 0;
             }
@@ -28,7 +28,7 @@ namespace App.Records
                 while (await reader.ReadAsync())
                 {
                     // Same overwrite rule as above: the last row for a key wins.
-                    AppState.SchemaNames.auj()[reader[a.ColumnNames.ftw()].ToString()] = reader[a.ColumnNames.ftx()].ToString();
+                    AppState.SchemaNames.GetTableNames()[reader[a.ColumnNames.ftw()].ToString()] = reader[a.ColumnNames.ftx()].ToString();
                 }
                 return 0;
             }
@@ -42,9 +42,9 @@ namespace App.Records
                 while (await reader.ReadAsync())
                 {
                     string value = reader[a.ColumnNames.fty()].ToString();
-                    if (!AppState.ConfigData.arv().Contains(value))
+                    if (!AppState.ConfigData.GetExternalCodes().Contains(value))
                     {
-                        AppState.ConfigData.arv().Add(value);
+                        AppState.ConfigData.GetExternalCodes().Add(value);
                     }
                 }
                 return 0;
@@ -54,18 +54,18 @@ namespace App.Records
             {
                 // Cleared first so that a repeated call rebuilds the list instead of appending to
                 // it.
-                AppState.SchemaNames.atx().Clear();
+                AppState.SchemaNames.GetDisplayNames().Clear();
                 while (await reader.ReadAsync())
                 {
                     // A row whose key matches this setting adds a fixed value in place of its own
                     // column.
-                    if (AppState.SchemaNames.aub() == reader[a.ColumnNames.eoz()].ToString())
+                    if (AppState.SchemaNames.GetPosNo() == reader[a.ColumnNames.eoz()].ToString())
                     {
-                        AppState.SchemaNames.atx().Add(a.ColumnNames.ftz());
+                        AppState.SchemaNames.GetDisplayNames().Add(a.ColumnNames.ftz());
                     }
                     else
                     {
-                        AppState.SchemaNames.atx().Add(reader[a.ColumnNames.fua()].ToString());
+                        AppState.SchemaNames.GetDisplayNames().Add(reader[a.ColumnNames.fua()].ToString());
                     }
                 }
                 return 0;
@@ -226,7 +226,7 @@ namespace App.Records
                     // setting is absent, the fallback value is compared instead. For example, a
                     // tax column of 1100 with VAT 100 gives 1000 when VAT is subtracted, and 1100
                     // when it is not.
-                    item.TAX_AMT = string.Format(a.ColumnNames.fmo(), ObjectExtensions.ToDouble(reader[a.ColumnNames.hrk()]) - (((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.auf(), 128) ?? a.ColumnNames.fav()) != a.ColumnNames.fau()) ? vatAmount : 0.0));
+                    item.TAX_AMT = string.Format(a.ColumnNames.fmo(), ObjectExtensions.ToDouble(reader[a.ColumnNames.hrk()]) - (((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? a.ColumnNames.fav()) != a.ColumnNames.fau()) ? vatAmount : 0.0));
                     item.NOTAX_AMT = string.Format(a.ColumnNames.fmo(), ObjectExtensions.ToDouble(reader[a.ColumnNames.hrl()]));
                     item.PROD_CNT = reader[a.ColumnNames.hrm()].ToString();
                     item.PROD_TYPE = reader[a.ColumnNames.hrn()].ToString();
