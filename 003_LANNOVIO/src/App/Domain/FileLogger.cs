@@ -134,7 +134,7 @@ namespace App.Domain
                 Logger.Write(App2.ColumnNames.fhr(), Logger.LogLevel.Info, false);
 
                 // i receives the status code; only exactly 200 is logged as success.
-                sr1 = Logger.rk(formData, endpoint, contentType, ref i);
+                sr1 = Logger.PostForm(formData, endpoint, contentType, ref i);
 
                 if (i == 200)
                 {

@@ -30,9 +30,9 @@ namespace App.Domain
         }
 
         /// <summary>
-        /// The rolling file log beside the program; rj.Shutdown() closes it.
+        /// The rolling file log beside the program; LogFile.Shutdown() closes it.
         /// </summary>
-        internal static FileLogger rj = OpenLog();
+        internal static FileLogger LogFile = OpenLog();
 
         /// <summary>
         /// The file's size limit, date pattern and layout are hidden strings; where log4net refuses
@@ -57,17 +57,17 @@ namespace App.Domain
         /// </summary>
         internal static void Write(string message, LogLevel level, bool upload = false)
         {
-            rj.LogDebug(string.Format("[{0}] {1}", level, message));
+            LogFile.LogDebug(string.Format("[{0}] {1}", level, message));
             if (upload)
             {
-                rj.TryLog(message);
+                LogFile.TryLog(message);
             }
         }
 
         /// <summary>
         /// Whether the program registers itself to start with Windows.
         /// </summary>
-        internal static bool rl()
+        internal static bool RunsAtStartup()
         {
             return StartupFlags.RunAtStartup;
         }
@@ -75,7 +75,7 @@ namespace App.Domain
         /// <summary>
         /// Byte length of a message in the encoding the ZeroMQ frames use.
         /// </summary>
-        internal static int rl(string message)
+        internal static int ByteCount(string message)
         {
             return Encoding.GetEncoding(ColumnNames.erf()).GetByteCount(message);
         }
@@ -83,7 +83,7 @@ namespace App.Domain
         /// <summary>
         /// The current time as text that Convert.ToDateTime reads back.
         /// </summary>
-        internal static string rk()
+        internal static string CurrentTimeText()
         {
             return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
         }
@@ -91,7 +91,7 @@ namespace App.Domain
         /// <summary>
         /// A random number below max, as text.
         /// </summary>
-        internal static string rk(int max)
+        internal static string RandomNumber(int max)
         {
             return new Random().Next(max).ToString();
         }
@@ -99,7 +99,7 @@ namespace App.Domain
         /// <summary>
         /// Stands in for the decoding of a stored setting; the text comes back as given.
         /// </summary>
-        internal static string rk(string text, string key, int mode)
+        internal static string DecodeSetting(string text, string key, int mode)
         {
             return text;
         }
@@ -108,7 +108,7 @@ namespace App.Domain
         /// Posts the rows of form (name, value) as multipart/form-data and returns the reply body;
         /// status receives the HTTP status code.
         /// </summary>
-        internal static string rk(string[,] form, string url, string contentType, ref int status)
+        internal static string PostForm(string[,] form, string url, string contentType, ref int status)
         {
             string boundary = "----" + DateTime.Now.Ticks.ToString("x");
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);

@@ -126,7 +126,7 @@ namespace App.Domain
             if (sharedMemory != null) { sharedMemory.Close(); }
             #endregion
 
-            Logger.rj.Shutdown();
+            Logger.LogFile.Shutdown();
             StopWorker(false);
             requestQueue.Clear();
             pendingRequests.Clear();
@@ -187,7 +187,7 @@ namespace App.Domain
         private void ConfigureAutoStart()
         {
             #region 자동 시작 여부 설정
-            if (Logger.rl())
+            if (Logger.RunsAtStartup())
             {
                 try
                 {
@@ -516,7 +516,7 @@ namespace App.Domain
                 {
                     try
                     {
-                        Logger.Write(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.rl(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
+                        Logger.Write(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.ByteCount(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
                         requestQueue.TryEnqueue(new SocketSession(socket, message[0].ToString(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))));
                     }
                     catch (Exception ex)
@@ -614,22 +614,22 @@ namespace App.Domain
                     {
                         if (pendingRequests[tmprequestId].errorCount == 1)
                         {
-                            rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
+                            rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
                         }
                         else
                         {
-                            rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euh(), ColumnNames.eui());
+                            rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euh(), ColumnNames.eui());
                         }
                     }
                 }
                 else
                 {
-                    rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euj(), ColumnNames.euk());
+                    rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euj(), ColumnNames.euk());
                 }
             }
             catch (Exception ex)
             {
-                rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.eul(), ColumnNames.eum());
+                rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.eul(), ColumnNames.eum());
                 Trace.WriteLine(ex.ToString());
             }
 
@@ -653,16 +653,16 @@ namespace App.Domain
                     {
                         pendingRequests[tmprequestId].errorCount = 1;
                     }
-                    rtn = ResponseBuilder.ari(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
+                    rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
                 }
                 else
                 {
-                    rtn = ResponseBuilder.ari(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euo(), ColumnNames.euk());
+                    rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euo(), ColumnNames.euk());
                 }
             }
             catch (Exception ex)
             {
-                rtn = ResponseBuilder.ari(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.eup(), ColumnNames.euq());
+                rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.eup(), ColumnNames.euq());
                 Trace.WriteLine(ex.ToString());
             }
 
@@ -679,7 +679,7 @@ namespace App.Domain
                 lock (publisher)
                 {
                     publisher.Send(new ZFrame(topic), ZSocketFlags.More);
-                    publisher.Send(new ZFrame(Logger.rl(message).ToString()), ZSocketFlags.More);
+                    publisher.Send(new ZFrame(Logger.ByteCount(message).ToString()), ZSocketFlags.More);
                     publisher.Send(new ZFrame(message, Encoding.GetEncoding(ColumnNames.erf())));
                 }
 
@@ -687,7 +687,7 @@ namespace App.Domain
 
                 if (message != ColumnNames.esm())
                 {
-                    Logger.Write(string.Format(ColumnNames.ets(), topic, Logger.rl(message).ToString(), ColumnNames.ems(), message), Logger.LogLevel.Publish, false);
+                    Logger.Write(string.Format(ColumnNames.ets(), topic, Logger.ByteCount(message).ToString(), ColumnNames.ems(), message), Logger.LogLevel.Publish, false);
                 }
             }
             catch (Exception ex)
@@ -764,12 +764,12 @@ namespace App.Domain
 
                 // 응답 전문 JSON OBJECT
                 JObject resp_global_jobj = new JObject();
-                resp_global_jobj[ColumnNames.euw()] = session.State.vn;
+                resp_global_jobj[ColumnNames.euw()] = session.State.Command;
 
                 resp_jobj = JObject.Parse(session.Subject);
 
                 #region 전역변수 처리
-                string checkpos = session.State.vn;
+                string checkpos = session.State.Command;
                 if (checkpos == ColumnNames.eux())
                 {
                     AppState.SchemaNames.SetOwnerName(resp_jobj[ColumnNames.euz()][ColumnNames.eva()].ToString());
@@ -798,7 +798,7 @@ namespace App.Domain
                         resp_jobj.Remove(ColumnNames.eud());
                         session.Subject = JsonConvert.SerializeObject(resp_jobj, new JsonSerializerSettings { Formatting = Newtonsoft.Json.Formatting.None });
 
-                        if (session.State.vn.CompareTo(ColumnNames.eve()) == 0 || session.State.vn.CompareTo(ColumnNames.evf()) == 0)
+                        if (session.State.Command.CompareTo(ColumnNames.eve()) == 0 || session.State.Command.CompareTo(ColumnNames.evf()) == 0)
                         {
                             if (resp_jobj.ContainsKey(ColumnNames.evg()))
                             {
@@ -878,7 +878,7 @@ namespace App.Domain
                         FileList.FileEntry entry = new FileList.FileEntry();
                         entry.SetName(reqId);
                         entry.SetHash(session.Subject);
-                        entry.SetEnabled(session.State.vn.Equals(ColumnNames.euy()));
+                        entry.SetEnabled(session.State.Command.Equals(ColumnNames.euy()));
                         Logger.Write(string.Format(ColumnNames.evn(), entry.GetName(), entry.GetHash()), Logger.LogLevel.Debug, false);
                         pendingRegistry.GetFiles().Add(entry);
 
@@ -1024,7 +1024,7 @@ namespace App.Domain
 
             SendResult(session.Socket, JsonConvert.SerializeObject(new LannoVioZeroMqResponse
             {
-                COMMAND = session.State.vn,
+                COMMAND = session.State.Command,
                 DIRECTION = ColumnNames.fim(),
                 EXTERNAL_CODE = null,
                 MSG_UID = null,
@@ -1077,7 +1077,7 @@ namespace App.Domain
             if (pendingRequests.Count < 1) return;
 
             HashSet<string> removeKeyList = new HashSet<string>();
-            DateTime nowTime = Convert.ToDateTime(Logger.rk());
+            DateTime nowTime = Convert.ToDateTime(Logger.CurrentTimeText());
 
             foreach (KeyValuePair<string, SocketSession> richItem in pendingRequests)
             {
@@ -1112,7 +1112,7 @@ namespace App.Domain
                 {
                     if (logTextBox.Parent == null) return;
 
-                    string msg = string.Format(ColumnNames.ewj(), Logger.rk(), level, text);
+                    string msg = string.Format(ColumnNames.ewj(), Logger.CurrentTimeText(), level, text);
 
                     if (append == true)
                     {
@@ -1244,8 +1244,8 @@ namespace App.Domain
                                 if (retJobj[ColumnNames.fia()][ColumnNames.fib()] != null && retJobj[ColumnNames.fia()][ColumnNames.fib()].Type != JTokenType.Null)
                                 {
                                     SocketSession cWait = request;
-                                    cWait.State.vn = ColumnNames.evf();
-                                    cWait.State.vo = ColumnNames.ews();
+                                    cWait.State.Command = ColumnNames.evf();
+                                    cWait.State.Direction = ColumnNames.ews();
                                     cWait.Address = requestKey;
                                     JObject reqJobj_ = JObject.Parse(cWait.Subject);
 
@@ -1369,32 +1369,32 @@ namespace App.Domain
                         wResult.retryCount = 0;
                         wResult.Prefix = ColumnNames.ewr();
                     }
-                    else if (ResponseBuilder.ari(ref wResult, 0) == false)
+                    else if (ResponseBuilder.ParseRequest(ref wResult, 0) == false)
                     {
-                        wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exr(), ColumnNames.exs());
+                        wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exr(), ColumnNames.exs());
                     }
                     else
                     {
                         #region POS 요청 처리
-                        if (wResult.State.vo.CompareTo(ColumnNames.ews()) == 0)
+                        if (wResult.State.Direction.CompareTo(ColumnNames.ews()) == 0)
                         {
                             #region POS 요청 처리 - C->S
                             if (AppState.ConfigData.IsActive() == false)
                             {
                                 wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.ewt(), ColumnNames.ewu());
+                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.ewt(), ColumnNames.ewu());
                             }
-                            else if (AppState.SchemaNames.IsPosAlive() == false && wResult.State.vn.Contains(ColumnNames.ewv()) == false)
+                            else if (AppState.SchemaNames.IsPosAlive() == false && wResult.State.Command.Contains(ColumnNames.ewv()) == false)
                             {
                                 wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.eww(), ColumnNames.ewx());
+                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.eww(), ColumnNames.ewx());
                             }
                             else if (AppState.ConfigData.IsStandalone() == false
                                 && ((AppState.ConfigData.GetMode() != 2 && Process.GetProcessesByName(ColumnNames.ewy()).Length == 0)
                                     || (AppState.ConfigData.GetMode() == 2 && AppState.ConfigData.IsExternalOrder() == false)))
                             {
                                 wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.ewz(), ColumnNames.exa());
+                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.ewz(), ColumnNames.exa());
                             }
                             else
                             {
@@ -1403,21 +1403,21 @@ namespace App.Domain
                             }
                             #endregion
                         }
-                        else if (wResult.State.vo.CompareTo(ColumnNames.exb()) == 0)
+                        else if (wResult.State.Direction.CompareTo(ColumnNames.exb()) == 0)
                         {
                             #region POS 요청 처리 - C->C(전역변수의 경우 소켓 바로 전송)
                             wResult.retryCount = 1;
                             HandleGlobalVariable(wResult);
                             #endregion
                         }
-                        else if (wResult.State.vo.CompareTo(ColumnNames.exc()) == 0)
+                        else if (wResult.State.Direction.CompareTo(ColumnNames.exc()) == 0)
                         {
                             #region POS 요청 처리 - C-C
                             wResult.retryCount = 1;
                             HandleRelay(wResult);
                             #endregion
                         }
-                        else if (wResult.State.vo.CompareTo(ColumnNames.exd()) == 0)
+                        else if (wResult.State.Direction.CompareTo(ColumnNames.exd()) == 0)
                         {
                             #region POS 요청 처리 - NATIVE 제어 명령
                             wResult.retryCount = 1;
@@ -1428,50 +1428,50 @@ namespace App.Domain
                         {
                             wResult.retryCount = 0;
                             #region POS 요청 처리 - C<->S
-                            if (wResult.State.vn.CompareTo(ColumnNames.exe()) == 0)
+                            if (wResult.State.Command.CompareTo(ColumnNames.exe()) == 0)
                             {
-                                wResult.Prefix = ResponseBuilder.ari(ref boundPorts);
+                                wResult.Prefix = ResponseBuilder.JoinWithCommas(ref boundPorts);
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exf()) == 0)
+                            else if (wResult.State.Command.CompareTo(ColumnNames.exf()) == 0)
                             {
                                 if (wResult.Properties.ContainsKey(ColumnNames.exg()))
                                 {
-                                    wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.euf(), ColumnNames.exh());
+                                    wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
                                 }
                                 else
                                 {
-                                    wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exi(), ColumnNames.exj());
+                                    wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
                                 }
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exk()) == 0)
+                            else if (wResult.State.Command.CompareTo(ColumnNames.exk()) == 0)
                             {
                                 if (wResult.Properties.ContainsKey(ColumnNames.exg()))
                                 {
                                     if (OrderDispatcher.CheckPosNoAsync(wResult.Properties[ColumnNames.exg()].ToString()).Result == false)
                                     {
-                                        wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exl(), ColumnNames.exm());
+                                        wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exl(), ColumnNames.exm());
                                     }
                                     else
                                     {
-                                        wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.euf(), ColumnNames.exh());
+                                        wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
                                     }
                                 }
                                 else
                                 {
-                                    wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exi(), ColumnNames.exj());
+                                    wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
                                 }
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exn()) == 0)
+                            else if (wResult.State.Command.CompareTo(ColumnNames.exn()) == 0)
                             {
                                 wResult.Prefix = CompleteFetch(wResult);
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exo()) == 0)
+                            else if (wResult.State.Command.CompareTo(ColumnNames.exo()) == 0)
                             {
                                 wResult.Prefix = this.CheckFetchState(wResult);
                             }
                             else
                             {
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exp(), ColumnNames.exq());
+                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exp(), ColumnNames.exq());
                             }
                             #endregion
                         }
@@ -1493,7 +1493,7 @@ namespace App.Domain
                             wResult.Socket.Send(response, ZSocketFlags.More);
                             wResult.Socket.Send(resultMessage);
 
-                            if (StringExtensions.ContainsAny(wResult.State.vn, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
+                            if (StringExtensions.ContainsAny(wResult.State.Command, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
                                 && wResult.Properties.ContainsKey(ColumnNames.exg())
                                 && wResult.Properties[ColumnNames.exg()].ToString().Contains(ColumnNames.eur()) == false
                                 && handledKeys.Contains(wResult.Properties[ColumnNames.exg()].ToString()) == false)

@@ -205,8 +205,8 @@ namespace App.Domain
             string date = LookupExtensions.Slice(now2, 0, 14);
             string date2 = LookupExtensions.Slice(date, 0, 8);
             string time = LookupExtensions.Slice(date, 8, 6);
-            // The order number is the full timestamp followed by the result of Logger.rk(10).
-            string orderNo = now2 + Logger.rk(10);
+            // The order number is the full timestamp followed by the result of Logger.RandomNumber(10).
+            string orderNo = now2 + Logger.RandomNumber(10);
 
             await ((TableQrApiClient)eventHandlers[default(ClientKind)]).SendQrOrdersShopAsync(new QrOrdersShopRequest
             {

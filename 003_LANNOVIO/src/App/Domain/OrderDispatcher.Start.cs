@@ -186,7 +186,7 @@ namespace App.Domain
                 // The appender writes with a minimal lock, so the file is opened shared.
                 using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
-                    Logger.rj.TryLog(reader.ReadToEnd());
+                    Logger.LogFile.TryLog(reader.ReadToEnd());
                 }
             }
         }

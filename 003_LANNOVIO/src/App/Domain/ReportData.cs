@@ -88,8 +88,6 @@ namespace App.Domain
 
         internal MeasurementRecord GetOwner() { return m_header; }
 
-        internal MeasurementRecord xs() { return m_header; }
-
         internal List<ValueRecord> ValueRecords { get { return m_values; } }
 
         internal List<ValueRecord> GetPrimaryItems() { return m_values; }

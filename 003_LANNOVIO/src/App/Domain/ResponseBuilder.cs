@@ -13,7 +13,7 @@ namespace App.Domain
         /// <summary>
         /// The JSON reply to a request: command, message id, result code and message.
         /// </summary>
-        internal static string ari(string command, string msgUid, string code, string message)
+        internal static string BuildReply(string command, string msgUid, string code, string message)
         {
             return JsonConvert.SerializeObject(new LannoVioZeroMqResponse
             {
@@ -30,7 +30,7 @@ namespace App.Domain
         /// Reads the session's JSON body, from character start on, into its State and Properties;
         /// false when that is not a JSON object or names no command.
         /// </summary>
-        internal static bool ari(ref SocketSession session, int start)
+        internal static bool ParseRequest(ref SocketSession session, int start)
         {
             try
             {
@@ -38,11 +38,11 @@ namespace App.Domain
                 LannoVioZeroMqRequest request = json.ToObject<LannoVioZeroMqRequest>();
 
                 session.Properties = json;
-                session.State.vn = request.COMMAND ?? string.Empty;
-                session.State.vo = request.DIRECTION ?? string.Empty;
-                session.State.vq = request.MSG_UID ?? string.Empty;
+                session.State.Command = request.COMMAND ?? string.Empty;
+                session.State.Direction = request.DIRECTION ?? string.Empty;
+                session.State.MessageId = request.MSG_UID ?? string.Empty;
 
-                return session.State.vn.Length > 0;
+                return session.State.Command.Length > 0;
             }
             catch (Exception ex)
             {
@@ -54,7 +54,7 @@ namespace App.Domain
         /// <summary>
         /// The items of the list joined with commas.
         /// </summary>
-        internal static string ari(ref ArrayList list)
+        internal static string JoinWithCommas(ref ArrayList list)
         {
             return string.Join(",", list.ToArray());
         }

@@ -23,17 +23,17 @@ namespace App.Domain
             Socket = socket;
             Address = address;
             Subject = subject;
-            Token = Logger.rk();
+            Token = Logger.CurrentTimeText();
         }
 
         /// <summary>
-        /// vn: the command; vo: the direction (route); vq: the message id.
+        /// Command: the command; Direction: the direction (route); MessageId: the message id.
         /// </summary>
         internal class RequestState
         {
-            internal string vn = string.Empty;
-            internal string vo = string.Empty;
-            internal string vq = string.Empty;
+            internal string Command = string.Empty;
+            internal string Direction = string.Empty;
+            internal string MessageId = string.Empty;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace App.Records
         /// construction time. The remaining arguments are read from shared state before the setup
         /// queries run, and port 3050 is fixed.
         /// </summary>
-        internal FirebirdSchemaInstaller() : base(AppState.SchemaNames.IsRemoteDb() == true ? ColumnNames.fon() + AppState.SchemaNames.GetShopCode() + ColumnNames.foo() : ColumnNames.fom(), AppState.SchemaNames.GetDbHost(), 3050, Logger.rk(AppState.ConfigData.GetDbAccount()[1], ColumnNames.ems(), 0), Logger.rk(AppState.ConfigData.GetDbAccount()[2], ColumnNames.ems(), 0), ColumnNames.fop())
+        internal FirebirdSchemaInstaller() : base(AppState.SchemaNames.IsRemoteDb() == true ? ColumnNames.fon() + AppState.SchemaNames.GetShopCode() + ColumnNames.foo() : ColumnNames.fom(), AppState.SchemaNames.GetDbHost(), 3050, Logger.DecodeSetting(AppState.ConfigData.GetDbAccount()[1], ColumnNames.ems(), 0), Logger.DecodeSetting(AppState.ConfigData.GetDbAccount()[2], ColumnNames.ems(), 0), ColumnNames.fop())
         {
             // The constructor runs every setup query itself, so creating this object triggers
             // database reads and changes shared application state.
