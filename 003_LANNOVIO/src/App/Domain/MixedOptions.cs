@@ -3,8 +3,8 @@ using Newtonsoft.Json;
 namespace App.Domain
 {
     /// <summary>
-    /// Header of an OperationResult. The short names follow declaration order; the Set* names
-    /// write the same fields. ToJsonString writes every field under its field name.
+    /// Header of an OperationResult. The short names follow declaration order. ToJsonString writes
+    /// every field under its field name.
     /// </summary>
     public class MixedOptions
     {
@@ -38,11 +38,9 @@ namespace App.Domain
 
         internal void cxu(int value) { cxuValue = value; }
 
-        internal string cxv() { return cxvValue; }
+        internal string GetBillNo() { return cxvValue; }
 
-        internal void cxv(string value) { cxvValue = value; }
-
-        internal string GetChecksum() { return cxvValue; }
+        internal void SetBillNo(string value) { cxvValue = value; }
 
         internal string cxw() { return cxwValue; }
 
@@ -64,39 +62,27 @@ namespace App.Domain
 
         internal void cya(string value) { cyaValue = value; }
 
-        internal string cyb() { return cybValue; }
-
-        internal void cyb(string value) { cybValue = value; }
+        internal string GetUpdateTime() { return cybValue; }
 
         internal void SetUpdateTime(string value) { cybValue = value; }
 
-        internal string cyc() { return cycValue; }
-
-        internal void cyc(string value) { cycValue = value; }
+        internal string GetSaleDate() { return cycValue; }
 
         internal void SetSaleDate(string value) { cycValue = value; }
 
-        internal string cyd() { return cydValue; }
-
-        internal void cyd(string value) { cydValue = value; }
+        internal string GetEmployeeNo() { return cydValue; }
 
         internal void SetEmployeeNo(string value) { cydValue = value; }
 
-        internal string cye() { return cyeValue; }
-
-        internal void cye(string value) { cyeValue = value; }
+        internal string GetPosNo() { return cyeValue; }
 
         internal void SetPosNo(string value) { cyeValue = value; }
 
-        internal string cyf() { return cyfValue; }
-
-        internal void cyf(string value) { cyfValue = value; }
+        internal string GetBusinessNo() { return cyfValue; }
 
         internal void SetBusinessNo(string value) { cyfValue = value; }
 
-        internal string cyg() { return cygValue; }
-
-        internal void cyg(string value) { cygValue = value; }
+        internal string GetShopCode() { return cygValue; }
 
         /// <summary>
         /// The header values as JSON, keyed by field name.
@@ -105,22 +91,21 @@ namespace App.Domain
     }
 
     /// <summary>
-    /// One line of OperationResult.GetItems(). The Set* and GetOrg* names reach the same fields
-    /// as the short names.
+    /// One line of OperationResult.GetItems().
     /// </summary>
     public class TextOptions
     {
-        private string cuuValue = a.ColumnNames.ems();
+        private string cancelFlag = a.ColumnNames.ems();
 
-        private string cuvValue = a.ColumnNames.ems();
+        private string approvalDate = a.ColumnNames.ems();
 
-        private string cuwValue = a.ColumnNames.ems();
+        private string approvalTime = a.ColumnNames.ems();
 
-        private string cuxValue = a.ColumnNames.ems();
+        private string approvalNo = a.ColumnNames.ems();
 
-        private string cuyValue = a.ColumnNames.ems();
+        private string updateTime = a.ColumnNames.ems();
 
-        private string cvaValue = a.ColumnNames.ems();
+        private string businessNo = a.ColumnNames.ems();
 
         private string cvbValue = a.ColumnNames.ems();
 
@@ -134,59 +119,47 @@ namespace App.Domain
 
         private string cvgValue = a.ColumnNames.ems();
 
-        private string cvhValue = a.ColumnNames.ems();
+        private string orgApprovalDate = a.ColumnNames.ems();
 
-        private string cviValue = a.ColumnNames.ems();
+        private string orgApprovalNo = a.ColumnNames.ems();
 
-        private string cvjValue = a.ColumnNames.ems();
+        private string orgApprovalTime = a.ColumnNames.ems();
 
-        private string cvkValue = a.ColumnNames.ems();
+        private string saleDate = a.ColumnNames.ems();
 
-        private string cvmValue = a.ColumnNames.ems();
+        private string employeeNo = a.ColumnNames.ems();
 
-        private string cvnValue = a.ColumnNames.ems();
+        private string posNo = a.ColumnNames.ems();
 
-        private string cvoValue = a.ColumnNames.ems();
+        private string shopCode = a.ColumnNames.ems();
 
         private string cvpValue = a.ColumnNames.ems();
 
         private string cvqValue = a.ColumnNames.ems();
 
-        internal string cuu() { return cuuValue; }
+        internal string GetCancelFlag() { return cancelFlag; }
 
-        internal void cuu(string value) { cuuValue = value; }
+        internal void SetCancelFlag(string value) { cancelFlag = value; }
 
-        internal void SetCancelFlag(string value) { cuuValue = value; }
+        internal string GetApprovalDate() { return approvalDate; }
 
-        internal string cuv() { return cuvValue; }
+        internal void SetApprovalDate(string value) { approvalDate = value; }
 
-        internal void cuv(string value) { cuvValue = value; }
+        internal string GetApprovalTime() { return approvalTime; }
 
-        internal void SetApprovalDate(string value) { cuvValue = value; }
+        internal void SetApprovalTime(string value) { approvalTime = value; }
 
-        internal string cuw() { return cuwValue; }
+        internal string GetApprovalNo() { return approvalNo; }
 
-        internal void cuw(string value) { cuwValue = value; }
+        internal void SetApprovalNo(string value) { approvalNo = value; }
 
-        internal void SetApprovalTime(string value) { cuwValue = value; }
+        internal string GetUpdateTime() { return updateTime; }
 
-        internal string cux() { return cuxValue; }
+        internal void SetUpdateTime(string value) { updateTime = value; }
 
-        internal void cux(string value) { cuxValue = value; }
+        internal string GetBusinessNo() { return businessNo; }
 
-        internal void SetApprovalNo(string value) { cuxValue = value; }
-
-        internal string cuy() { return cuyValue; }
-
-        internal void cuy(string value) { cuyValue = value; }
-
-        internal void SetUpdateTime(string value) { cuyValue = value; }
-
-        internal string cva() { return cvaValue; }
-
-        internal void cva(string value) { cvaValue = value; }
-
-        internal void SetBusinessNo(string value) { cvaValue = value; }
+        internal void SetBusinessNo(string value) { businessNo = value; }
 
         internal string cvb() { return cvbValue; }
 
@@ -212,45 +185,31 @@ namespace App.Domain
 
         internal void cvg(string value) { cvgValue = value; }
 
-        internal string cvh() { return cvhValue; }
+        internal void SetOrgApprovalDate(string value) { orgApprovalDate = value; }
 
-        internal void cvh(string value) { cvhValue = value; }
+        internal string GetOrgApprovalDate() { return orgApprovalDate; }
 
-        internal string GetOrgApprovalDate() { return cvhValue; }
+        internal void SetOrgApprovalNo(string value) { orgApprovalNo = value; }
 
-        internal string cvi() { return cviValue; }
+        internal string GetOrgApprovalNo() { return orgApprovalNo; }
 
-        internal void cvi(string value) { cviValue = value; }
+        internal void SetOrgApprovalTime(string value) { orgApprovalTime = value; }
 
-        internal string GetOrgApprovalNo() { return cviValue; }
+        internal string GetOrgApprovalTime() { return orgApprovalTime; }
 
-        internal string cvj() { return cvjValue; }
+        internal string GetSaleDate() { return saleDate; }
 
-        internal void cvj(string value) { cvjValue = value; }
+        internal void SetSaleDate(string value) { saleDate = value; }
 
-        internal string GetOrgApprovalTime() { return cvjValue; }
+        internal string GetEmployeeNo() { return employeeNo; }
 
-        internal string cvk() { return cvkValue; }
+        internal void SetEmployeeNo(string value) { employeeNo = value; }
 
-        internal void cvk(string value) { cvkValue = value; }
+        internal string GetPosNo() { return posNo; }
 
-        internal void SetSaleDate(string value) { cvkValue = value; }
+        internal void SetPosNo(string value) { posNo = value; }
 
-        internal string cvm() { return cvmValue; }
-
-        internal void cvm(string value) { cvmValue = value; }
-
-        internal void SetEmployeeNo(string value) { cvmValue = value; }
-
-        internal string cvn() { return cvnValue; }
-
-        internal void cvn(string value) { cvnValue = value; }
-
-        internal void SetPosNo(string value) { cvnValue = value; }
-
-        internal string cvo() { return cvoValue; }
-
-        internal void cvo(string value) { cvoValue = value; }
+        internal string GetShopCode() { return shopCode; }
 
         internal string cvp() { return cvpValue; }
 
@@ -262,22 +221,21 @@ namespace App.Domain
     }
 
     /// <summary>
-    /// One line of OperationResult.GetEntries(). The Set* and GetOrg* names reach the same fields
-    /// as the short names.
+    /// One line of OperationResult.GetEntries().
     /// </summary>
     public class LabelOptions
     {
-        private string cwmValue = a.ColumnNames.ems();
+        private string cancelFlag = a.ColumnNames.ems();
 
-        private string cwnValue = a.ColumnNames.ems();
+        private string approvalDate = a.ColumnNames.ems();
 
-        private string cwoValue = a.ColumnNames.ems();
+        private string approvalTime = a.ColumnNames.ems();
 
-        private string cwpValue = a.ColumnNames.ems();
+        private string approvalNo = a.ColumnNames.ems();
 
-        private string cwqValue = a.ColumnNames.ems();
+        private string updateTime = a.ColumnNames.ems();
 
-        private string cwsValue = a.ColumnNames.ems();
+        private string businessNo = a.ColumnNames.ems();
 
         private string cwtValue = a.ColumnNames.ems();
 
@@ -291,57 +249,45 @@ namespace App.Domain
 
         private string cwyValue = a.ColumnNames.ems();
 
-        private string cwzValue = a.ColumnNames.ems();
+        private string orgApprovalDate = a.ColumnNames.ems();
 
-        private string cxaValue = a.ColumnNames.ems();
+        private string orgApprovalNo = a.ColumnNames.ems();
 
-        private string cxbValue = a.ColumnNames.ems();
+        private string orgApprovalTime = a.ColumnNames.ems();
 
-        private string cxcValue = a.ColumnNames.ems();
+        private string saleDate = a.ColumnNames.ems();
 
         private string cxdValue = a.ColumnNames.ems();
 
-        private string cxeValue = a.ColumnNames.ems();
+        private string employeeNo = a.ColumnNames.ems();
 
-        private string cxfValue = a.ColumnNames.ems();
+        private string posNo = a.ColumnNames.ems();
 
-        private string cxgValue = a.ColumnNames.ems();
+        private string shopCode = a.ColumnNames.ems();
 
-        internal string cwm() { return cwmValue; }
+        internal string GetCancelFlag() { return cancelFlag; }
 
-        internal void cwm(string value) { cwmValue = value; }
+        internal void SetCancelFlag(string value) { cancelFlag = value; }
 
-        internal void SetCancelFlag(string value) { cwmValue = value; }
+        internal string GetApprovalDate() { return approvalDate; }
 
-        internal string cwn() { return cwnValue; }
+        internal void SetApprovalDate(string value) { approvalDate = value; }
 
-        internal void cwn(string value) { cwnValue = value; }
+        internal string GetApprovalTime() { return approvalTime; }
 
-        internal void SetApprovalDate(string value) { cwnValue = value; }
+        internal void SetApprovalTime(string value) { approvalTime = value; }
 
-        internal string cwo() { return cwoValue; }
+        internal string GetApprovalNo() { return approvalNo; }
 
-        internal void cwo(string value) { cwoValue = value; }
+        internal void SetApprovalNo(string value) { approvalNo = value; }
 
-        internal void SetApprovalTime(string value) { cwoValue = value; }
+        internal string GetUpdateTime() { return updateTime; }
 
-        internal string cwp() { return cwpValue; }
+        internal void SetUpdateTime(string value) { updateTime = value; }
 
-        internal void cwp(string value) { cwpValue = value; }
+        internal string GetBusinessNo() { return businessNo; }
 
-        internal void SetApprovalNo(string value) { cwpValue = value; }
-
-        internal string cwq() { return cwqValue; }
-
-        internal void cwq(string value) { cwqValue = value; }
-
-        internal void SetUpdateTime(string value) { cwqValue = value; }
-
-        internal string cws() { return cwsValue; }
-
-        internal void cws(string value) { cwsValue = value; }
-
-        internal void SetBusinessNo(string value) { cwsValue = value; }
+        internal void SetBusinessNo(string value) { businessNo = value; }
 
         internal string cwt() { return cwtValue; }
 
@@ -367,48 +313,34 @@ namespace App.Domain
 
         internal void cwy(string value) { cwyValue = value; }
 
-        internal string cwz() { return cwzValue; }
+        internal void SetOrgApprovalDate(string value) { orgApprovalDate = value; }
 
-        internal void cwz(string value) { cwzValue = value; }
+        internal string GetOrgApprovalDate() { return orgApprovalDate; }
 
-        internal string GetOrgApprovalDate() { return cwzValue; }
+        internal void SetOrgApprovalNo(string value) { orgApprovalNo = value; }
 
-        internal string cxa() { return cxaValue; }
+        internal string GetOrgApprovalNo() { return orgApprovalNo; }
 
-        internal void cxa(string value) { cxaValue = value; }
+        internal void SetOrgApprovalTime(string value) { orgApprovalTime = value; }
 
-        internal string GetOrgApprovalNo() { return cxaValue; }
+        internal string GetOrgApprovalTime() { return orgApprovalTime; }
 
-        internal string cxb() { return cxbValue; }
+        internal string GetSaleDate() { return saleDate; }
 
-        internal void cxb(string value) { cxbValue = value; }
-
-        internal string GetOrgApprovalTime() { return cxbValue; }
-
-        internal string cxc() { return cxcValue; }
-
-        internal void cxc(string value) { cxcValue = value; }
-
-        internal void SetSaleDate(string value) { cxcValue = value; }
+        internal void SetSaleDate(string value) { saleDate = value; }
 
         internal string cxd() { return cxdValue; }
 
         internal void cxd(string value) { cxdValue = value; }
 
-        internal string cxe() { return cxeValue; }
+        internal string GetEmployeeNo() { return employeeNo; }
 
-        internal void cxe(string value) { cxeValue = value; }
+        internal void SetEmployeeNo(string value) { employeeNo = value; }
 
-        internal void SetEmployeeNo(string value) { cxeValue = value; }
+        internal string GetPosNo() { return posNo; }
 
-        internal string cxf() { return cxfValue; }
+        internal void SetPosNo(string value) { posNo = value; }
 
-        internal void cxf(string value) { cxfValue = value; }
-
-        internal void SetPosNo(string value) { cxfValue = value; }
-
-        internal string cxg() { return cxgValue; }
-
-        internal void cxg(string value) { cxgValue = value; }
+        internal string GetShopCode() { return shopCode; }
     }
 }

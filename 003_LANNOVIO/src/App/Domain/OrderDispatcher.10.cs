@@ -353,12 +353,12 @@ namespace App.Domain
             {
                 COMMAND = ColumnNames.fml(),
                 DIRECTION = ColumnNames.exb(),
-                SHOP_CD = result.GetHeader().cyg(),
+                SHOP_CD = result.GetHeader().GetShopCode(),
                 DATA = new OrderReturnAllCallback.OrderReturnAllData
                 {
                     SALE_DATE = AppState.SchemaNames.GetSaleDate(),
                     POS_NO = AppState.SchemaNames.GetPosNo(),
-                    BILL_NO = result.GetHeader().cxv(),
+                    BILL_NO = result.GetHeader().GetBillNo(),
                     EXTERNAL_ORDER_NO = result.GetMessage()
                 }
             }, ColumnNames.ems());

@@ -197,7 +197,7 @@ namespace App.Domain
                     // validation and processing succeeded, and the POS program is not notified.
                     if (await installer.SaveOperationResultAsync(resp) == true)
                     {
-                        sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetChecksum());
+                        sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetBillNo());
                         await requestSendOrderReturnAll(resp);
                     }
                     else

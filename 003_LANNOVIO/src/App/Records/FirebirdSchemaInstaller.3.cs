@@ -155,9 +155,9 @@ namespace App.Records
 					entry.cwv(reader[ColumnNames.eoz()].ToString());
 					entry.cwt(reader[ColumnNames.hss()].ToString());
 					entry.cwu(reader[ColumnNames.hsv()].ToString());
-					entry.cwz(reader[ColumnNames.hsw()].ToString());
-					entry.cxb(reader[ColumnNames.hsx()].ToString());
-					entry.cxa(reader[ColumnNames.hsy()].ToString());
+					entry.SetOrgApprovalDate(reader[ColumnNames.hsw()].ToString());
+					entry.SetOrgApprovalTime(reader[ColumnNames.hsx()].ToString());
+					entry.SetOrgApprovalNo(reader[ColumnNames.hsy()].ToString());
 					pst.Add(entry);
 				}
 				return 0;
@@ -175,9 +175,9 @@ namespace App.Records
 					item.cvb(reader[ColumnNames.hss()].ToString());
 					item.cvc(reader[ColumnNames.hsv()].ToString());
 					item.cvf(reader[ColumnNames.hsz()].ToString());
-					item.cvh(reader[ColumnNames.hsw()].ToString());
-					item.cvj(reader[ColumnNames.hsx()].ToString());
-					item.cvi(reader[ColumnNames.hsy()].ToString());
+					item.SetOrgApprovalDate(reader[ColumnNames.hsw()].ToString());
+					item.SetOrgApprovalTime(reader[ColumnNames.hsx()].ToString());
+					item.SetOrgApprovalNo(reader[ColumnNames.hsy()].ToString());
 					item.cvp(reader[ColumnNames.hta()].ToString());
 					item.cvq(reader[ColumnNames.htb()].ToString());
 					pst.Add(item);

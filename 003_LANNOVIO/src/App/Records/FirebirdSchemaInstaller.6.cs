@@ -57,17 +57,17 @@ namespace App.Records
     await Task.Run(() =>
     {
      command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value =
-      Result.GetHeader().cyg();
+      Result.GetHeader().GetShopCode();
      command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value =
-      Result.GetHeader().cye();
+      Result.GetHeader().GetPosNo();
      command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value =
-      Result.GetHeader().cyc();
+      Result.GetHeader().GetSaleDate();
      command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value =
-      Result.GetHeader().cyd();
+      Result.GetHeader().GetEmployeeNo();
      command.Parameters.Add(a.ColumnNames.fum(), FbDbType.VarChar).Value =
       Result.GetHeader().cxu();
      command.Parameters.Add(a.ColumnNames.fus(), FbDbType.VarChar).Value =
-      Result.GetHeader().cyb();
+      Result.GetHeader().GetUpdateTime();
      command.Parameters.Add(a.ColumnNames.fut(), FbDbType.VarChar).Value =
       Result.GetHeader().cya();
      command.Parameters.Add(a.ColumnNames.fuu(), FbDbType.VarChar).Value =
@@ -75,7 +75,7 @@ namespace App.Records
      command.Parameters.Add(a.ColumnNames.fuv(), FbDbType.VarChar).Value =
       Result.GetHeader().cxy();
      command.Parameters.Add(a.ColumnNames.fuh(), FbDbType.VarChar).Value =
-      Result.GetHeader().cyf();
+      Result.GetHeader().GetBusinessNo();
      command.Parameters.Add(a.ColumnNames.fuw(), FbDbType.Numeric).Value =
       Result.GetHeader().cxw();
      // These two columns are bound with the same value from the column-name table, not taken from
@@ -99,7 +99,7 @@ namespace App.Records
     // value is the one kept.
     while (await reader.ReadAsync())
     {
-     Result.GetHeader().cxv(reader[a.ColumnNames.htk()].ToString());
+     Result.GetHeader().SetBillNo(reader[a.ColumnNames.htk()].ToString());
      // This is set only when at least one row is read and is never cleared here. A binder reused
      // across queries keeps true from an earlier hit.
      HasRecord = true;
@@ -120,30 +120,30 @@ namespace App.Records
     await Task.Run(() =>
     {
      command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value =
-      Item.cxg();
+      Item.GetShopCode();
      command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value =
-      Item.cxf();
+      Item.GetPosNo();
      command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value =
-      Item.cxc();
+      Item.GetSaleDate();
      // This reads the key that ReadRowsAsync stored in the owner's header, so the owner's reader
      // pass must finish before this runs. Otherwise the line item is bound with whatever key the
      // header held before.
      command.Parameters.Add(a.ColumnNames.fva(), FbDbType.VarChar).Value =
-      Owner.Result.GetHeader().cxv();
+      Owner.Result.GetHeader().GetBillNo();
      command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value =
-      Item.cxe();
+      Item.GetEmployeeNo();
      command.Parameters.Add(a.ColumnNames.fvb(), FbDbType.VarChar).Value =
-      Item.cwm();
+      Item.GetCancelFlag();
      command.Parameters.Add(a.ColumnNames.fvc(), FbDbType.VarChar).Value =
-      Item.cwn();
+      Item.GetApprovalDate();
      command.Parameters.Add(a.ColumnNames.fvd(), FbDbType.VarChar).Value =
-      Item.cwo();
+      Item.GetApprovalTime();
      command.Parameters.Add(a.ColumnNames.fve(), FbDbType.VarChar).Value =
-      Item.cwp();
+      Item.GetApprovalNo();
      command.Parameters.Add(a.ColumnNames.fvf(), FbDbType.VarChar).Value =
-      Item.cwq();
+      Item.GetUpdateTime();
      command.Parameters.Add(a.ColumnNames.fum(), FbDbType.VarChar).Value =
-      Item.cws();
+      Item.GetBusinessNo();
      command.Parameters.Add(a.ColumnNames.fus(), FbDbType.VarChar).Value =
       Item.cwy();
      command.Parameters.Add(a.ColumnNames.fut(), FbDbType.VarChar).Value =
@@ -172,35 +172,35 @@ namespace App.Records
     await Task.Run(() =>
     {
      command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value =
-      Source.cvo();
+      Source.GetShopCode();
      command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value =
-      Source.cvn();
+      Source.GetPosNo();
      command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value =
-      Source.cvk();
+      Source.GetSaleDate();
      // This reads the key from the owner's header, like the line-item binder. It depends on
      // ReadRowsAsync having run first.
      command.Parameters.Add(a.ColumnNames.fva(), FbDbType.VarChar).Value =
-      Owner.Result.GetHeader().cxv();
+      Owner.Result.GetHeader().GetBillNo();
      command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value =
-      Source.cvm();
+      Source.GetEmployeeNo();
      command.Parameters.Add(a.ColumnNames.fvb(), FbDbType.VarChar).Value =
-      Source.cuu();
+      Source.GetCancelFlag();
      command.Parameters.Add(a.ColumnNames.fvj(), FbDbType.VarChar).Value =
       Source.cvp();
      command.Parameters.Add(a.ColumnNames.fvc(), FbDbType.VarChar).Value =
-      Source.cuv();
+      Source.GetApprovalDate();
      command.Parameters.Add(a.ColumnNames.fvd(), FbDbType.VarChar).Value =
-      Source.cuw();
+      Source.GetApprovalTime();
      command.Parameters.Add(a.ColumnNames.fve(), FbDbType.VarChar).Value =
-      Source.cux();
+      Source.GetApprovalNo();
      command.Parameters.Add(a.ColumnNames.fvf(), FbDbType.VarChar).Value =
-      Source.cuy();
+      Source.GetUpdateTime();
      // Several columns in this group get the same fixed value from the column-name table instead
      // of a value from Source.
      command.Parameters.Add(a.ColumnNames.fvk(), FbDbType.VarChar).Value =
       a.ColumnNames.ems();
      command.Parameters.Add(a.ColumnNames.fum(), FbDbType.VarChar).Value =
-      Source.cva();
+      Source.GetBusinessNo();
      command.Parameters.Add(a.ColumnNames.fus(), FbDbType.VarChar).Value =
       Source.cvg();
      command.Parameters.Add(a.ColumnNames.fut(), FbDbType.VarChar).Value =

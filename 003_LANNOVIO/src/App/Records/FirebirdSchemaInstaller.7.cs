@@ -20,7 +20,7 @@ namespace App.Records
                 Command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value = Owner.Target.czp();
                 // This value comes from the outer owner's state rather than from the target
                 // record.
-                Command.Parameters.Add(a.ColumnNames.fva(), FbDbType.VarChar).Value = Owner.Owner.Result.GetHeader().cxv();
+                Command.Parameters.Add(a.ColumnNames.fva(), FbDbType.VarChar).Value = Owner.Owner.Result.GetHeader().GetBillNo();
                 Command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value = Owner.Target.czq();
                 Command.Parameters.Add(a.ColumnNames.fvb(), FbDbType.VarChar).Value = Owner.Target.cza();
                 Command.Parameters.Add(a.ColumnNames.fvc(), FbDbType.VarChar).Value = Owner.Target.czb();
