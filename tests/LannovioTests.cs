@@ -35,7 +35,7 @@ namespace Tests
             var session = new SocketSession(null, "A1", body);
             ((BoundedQueue<SocketSession>)typeof(MainForm).GetField("requestQueue", Hidden).GetValue(form)).TryEnqueue(session);
             Call(form, "ProcessQueue");
-            return session.Prefix;
+            return session.Reply;
         }
 
         static string Field(string json, string name) => (string)JObject.Parse(json)[name];
@@ -151,20 +151,20 @@ namespace Tests
         [Fact]
         public async Task CallbackForUnconnectedTargetWaitsUntilItsKeyRegisters()
         {
-            var pending = MainForm.pendingRegistry.GetFiles();
+            var pending = MainForm.pendingRegistry.GetMessages();
             MainForm.handledKeys.Add("ON");
             try
             {
                 foreach (string target in new[] { "ON", "OFF", "OTHER" })
                     await CallbackSender.SendCallbackAsync(new LannoVioZeroMqCallback { COMMAND = "C" }, target);
                 await OrderDispatcher.zs().postTableOrderStatus("S9");
-                Assert.Equal(new[] { "OFF", "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
-                Assert.Equal("OFF", Field(pending[0].GetHash(), "EXTERNAL_CODE"));
-                Assert.Equal("S9", Field(pending[2].GetHash(), "STATUS"));
+                Assert.Equal(new[] { "OFF", "OTHER", Names.ems() }, pending.Select(e => e.GetTarget()));
+                Assert.Equal("OFF", Field(pending[0].GetMessage(), "EXTERNAL_CODE"));
+                Assert.Equal("S9", Field(pending[2].GetMessage(), "STATUS"));
                 // Last: a form on this thread makes later awaits wait for its message loop.
                 using (var form = new MainForm())
                     Call(form, "FlushPending", "OFF");
-                Assert.Equal(new[] { "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
+                Assert.Equal(new[] { "OTHER", Names.ems() }, pending.Select(e => e.GetTarget()));
             }
             finally
             {

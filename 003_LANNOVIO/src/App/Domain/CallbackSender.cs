@@ -47,14 +47,14 @@ namespace App.Domain
                         else
                         {
                             FileList.FileEntry entry = new FileList.FileEntry();
-                            entry.SetName(item);
-                            entry.SetHash(json);
+                            entry.SetTarget(item);
+                            entry.SetMessage(json);
                             entry.SetEnabled(callback.COMMAND.Equals(App2.ColumnNames.EnabledCommand()));
 
                             Logger.Write(App2.ColumnNames.QueuedMessage(), Logger.LogLevel.Info, false);
-                            Logger.Write(App2.ColumnNames.QueuedTargetPrefix() + entry.GetName() + App2.ColumnNames.QueuedDataSeparator() + entry.GetHash(), Logger.LogLevel.Info, false);
+                            Logger.Write(App2.ColumnNames.QueuedTargetPrefix() + entry.GetTarget() + App2.ColumnNames.QueuedDataSeparator() + entry.GetMessage(), Logger.LogLevel.Info, false);
 
-                            MainForm.pendingRegistry.GetFiles().Add(entry);
+                            MainForm.pendingRegistry.GetMessages().Add(entry);
                         }
                     }
                 }

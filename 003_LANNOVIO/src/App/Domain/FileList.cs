@@ -4,47 +4,47 @@ namespace App.Domain
 {
     internal class FileList
     {
-        private List<FileEntry> files;
+        private List<FileEntry> messages;
 
-        internal List<FileEntry> GetFiles()
+        internal List<FileEntry> GetMessages()
         {
-            return this.files;
+            return this.messages;
         }
 
-        internal void SetFiles(List<FileEntry> value)
+        internal void SetMessages(List<FileEntry> value)
         {
-            this.files = value;
+            this.messages = value;
         }
 
         internal FileList()
         {
-            this.SetFiles(new List<FileEntry>());
+            this.SetMessages(new List<FileEntry>());
         }
 
         internal class FileEntry
         {
-            private string name;
-            private string hash;
+            private string target;
+            private string message;
             private bool enabled;
 
-            internal string GetName()
+            internal string GetTarget()
             {
-                return this.name;
+                return this.target;
             }
 
-            internal void SetName(string value)
+            internal void SetTarget(string value)
             {
-                this.name = value;
+                this.target = value;
             }
 
-            internal string GetHash()
+            internal string GetMessage()
             {
-                return this.hash;
+                return this.message;
             }
 
-            internal void SetHash(string value)
+            internal void SetMessage(string value)
             {
-                this.hash = value;
+                this.message = value;
             }
 
             internal bool GetEnabled()

@@ -586,7 +586,7 @@ namespace App.Domain
             // Fetch 완료를 기다린다.
             for (int idx = 0; idx < 10; idx++)
             {
-                if (pendingRequests.ContainsKey(requestId) == false || pendingRequests[requestId].errorCount != 0)
+                if (pendingRequests.ContainsKey(requestId) == false || pendingRequests[requestId].fetchDone != 0)
                 {
                     break;
                 }
@@ -601,18 +601,18 @@ namespace App.Domain
         {
             JObject json = new JObject();
             string rtn = ColumnNames.ems();
-            string tmprequestId = ColumnNames.ems();
+            string requestId = ColumnNames.ems();
 
             try
             {
                 json = JObject.Parse(session.Subject);
                 if (json.ContainsKey(ColumnNames.eud()))
                 {
-                    tmprequestId = json[ColumnNames.eud()].ToString();
+                    requestId = json[ColumnNames.eud()].ToString();
 
-                    if (pendingRequests.ContainsKey(tmprequestId))
+                    if (pendingRequests.ContainsKey(requestId))
                     {
-                        if (pendingRequests[tmprequestId].errorCount == 1)
+                        if (pendingRequests[requestId].fetchDone == 1)
                         {
                             rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
                         }
@@ -640,18 +640,18 @@ namespace App.Domain
         {
             JObject json = new JObject();
             string rtn = ColumnNames.ems();
-            string tmprequestId = ColumnNames.ems();
+            string requestId = ColumnNames.ems();
 
             try
             {
                 json = JObject.Parse(session.Subject);
                 if (json.ContainsKey(ColumnNames.eud()))
                 {
-                    tmprequestId = json[ColumnNames.eud()].ToString();
+                    requestId = json[ColumnNames.eud()].ToString();
 
-                    if (pendingRequests.ContainsKey(tmprequestId))
+                    if (pendingRequests.ContainsKey(requestId))
                     {
-                        pendingRequests[tmprequestId].errorCount = 1;
+                        pendingRequests[requestId].fetchDone = 1;
                     }
                     rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
                 }
@@ -701,11 +701,11 @@ namespace App.Domain
         {
             try
             {
-                session.Prefix = OrderDispatcher.zs().ProcessRequestAsync(session.Subject, session.Address).Result;
+                session.Reply = OrderDispatcher.zs().ProcessRequestAsync(session.Subject, session.Address).Result;
 
-                if (StringExtensions.IsNullOrEmpty(session.Prefix) == false)
+                if (StringExtensions.IsNullOrEmpty(session.Reply) == false)
                 {
-                    session.Subject = session.Prefix;
+                    session.Subject = session.Reply;
                     lock (pendingRequests) { pendingRequests.Add(session.Address, session); }
                     HandleGlobalVariable(session);
                 }
@@ -876,14 +876,14 @@ namespace App.Domain
                     else
                     {
                         FileList.FileEntry entry = new FileList.FileEntry();
-                        entry.SetName(reqId);
-                        entry.SetHash(session.Subject);
+                        entry.SetTarget(reqId);
+                        entry.SetMessage(session.Subject);
                         entry.SetEnabled(session.State.Command.Equals(ColumnNames.euy()));
-                        Logger.Write(string.Format(ColumnNames.evn(), entry.GetName(), entry.GetHash()), Logger.LogLevel.Debug, false);
-                        pendingRegistry.GetFiles().Add(entry);
+                        Logger.Write(string.Format(ColumnNames.evn(), entry.GetTarget(), entry.GetMessage()), Logger.LogLevel.Debug, false);
+                        pendingRegistry.GetMessages().Add(entry);
 
                         resp_global_jobj[ColumnNames.evg()] = ColumnNames.evo();
-                        resp_global_jobj[ColumnNames.evi()] = ColumnNames.evp() + entry.GetName() + ColumnNames.evq();
+                        resp_global_jobj[ColumnNames.evi()] = ColumnNames.evp() + entry.GetTarget() + ColumnNames.evq();
                     }
                 }
                 else
@@ -1039,28 +1039,28 @@ namespace App.Domain
             try
             {
                 Logger.Write(ColumnNames.ewc() + key, Logger.LogLevel.Debug, false);
-                Logger.Write(string.Format(ColumnNames.ewd(), pendingRegistry.GetFiles().Count), Logger.LogLevel.Debug, false);
+                Logger.Write(string.Format(ColumnNames.ewd(), pendingRegistry.GetMessages().Count), Logger.LogLevel.Debug, false);
 
-                for (int i = 0; i < pendingRegistry.GetFiles().Count; i++)
+                for (int i = 0; i < pendingRegistry.GetMessages().Count; i++)
                 {
-                    if (pendingRegistry.GetFiles()[i].GetName().CompareTo(key) == 0)
+                    if (pendingRegistry.GetMessages()[i].GetTarget().CompareTo(key) == 0)
                     {
                         if ((LookupExtensions.GetValueOrDefault<Tuple<string, string>, string>(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create<string, string>(key, ColumnNames.ewe())) ?? ColumnNames.ewf()) == ColumnNames.ewg()
-                            && !pendingRegistry.GetFiles()[i].GetEnabled())
+                            && !pendingRegistry.GetMessages()[i].GetEnabled())
                         {
-                            Logger.Write(ColumnNames.ewh() + pendingRegistry.GetFiles()[i].GetHash(), Logger.LogLevel.Debug, false);
+                            Logger.Write(ColumnNames.ewh() + pendingRegistry.GetMessages()[i].GetMessage(), Logger.LogLevel.Debug, false);
                         }
                         else
                         {
-                            PublishFrames(key, pendingRegistry.GetFiles()[i].GetHash(), ColumnNames.ems());
+                            PublishFrames(key, pendingRegistry.GetMessages()[i].GetMessage(), ColumnNames.ems());
                         }
                     }
                 }
-                for (int i = pendingRegistry.GetFiles().Count - 1; i >= 0; i--)
+                for (int i = pendingRegistry.GetMessages().Count - 1; i >= 0; i--)
                 {
-                    if (pendingRegistry.GetFiles()[i].GetName().CompareTo(key) == 0)
+                    if (pendingRegistry.GetMessages()[i].GetTarget().CompareTo(key) == 0)
                     {
-                        pendingRegistry.GetFiles().Remove(pendingRegistry.GetFiles()[i]);
+                        pendingRegistry.GetMessages().Remove(pendingRegistry.GetMessages()[i]);
                     }
                 }
                 Logger.Write(ColumnNames.ewi(), Logger.LogLevel.Debug, false);
@@ -1083,7 +1083,7 @@ namespace App.Domain
             {
                 try
                 {
-                    if (DateTime.Compare(Convert.ToDateTime(richItem.Value.Token).AddMinutes(10), nowTime) == -1) removeKeyList.Add(richItem.Key);
+                    if (DateTime.Compare(Convert.ToDateTime(richItem.Value.ReceivedAt).AddMinutes(10), nowTime) == -1) removeKeyList.Add(richItem.Key);
                 }
                 catch (Exception) { }
             }
@@ -1363,143 +1363,143 @@ namespace App.Domain
                 {
                     if (requestQueue.Count() < 1) break;
 
-                    SocketSession wResult = requestQueue.Dequeue();
-                    if (wResult.Subject.CompareTo(ColumnNames.ewq()) == 0)
+                    SocketSession session = requestQueue.Dequeue();
+                    if (session.Subject.CompareTo(ColumnNames.ewq()) == 0)
                     {
-                        wResult.retryCount = 0;
-                        wResult.Prefix = ColumnNames.ewr();
+                        session.deferredReply = 0;
+                        session.Reply = ColumnNames.ewr();
                     }
-                    else if (ResponseBuilder.ParseRequest(ref wResult, 0) == false)
+                    else if (ResponseBuilder.ParseRequest(ref session, 0) == false)
                     {
-                        wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exr(), ColumnNames.exs());
+                        session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exr(), ColumnNames.exs());
                     }
                     else
                     {
                         #region POS 요청 처리
-                        if (wResult.State.Direction.CompareTo(ColumnNames.ews()) == 0)
+                        if (session.State.Direction.CompareTo(ColumnNames.ews()) == 0)
                         {
                             #region POS 요청 처리 - C->S
                             if (AppState.ConfigData.IsActive() == false)
                             {
-                                wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.ewt(), ColumnNames.ewu());
+                                session.deferredReply = 0;
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.ewt(), ColumnNames.ewu());
                             }
-                            else if (AppState.SchemaNames.IsPosAlive() == false && wResult.State.Command.Contains(ColumnNames.ewv()) == false)
+                            else if (AppState.SchemaNames.IsPosAlive() == false && session.State.Command.Contains(ColumnNames.ewv()) == false)
                             {
-                                wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.eww(), ColumnNames.ewx());
+                                session.deferredReply = 0;
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.eww(), ColumnNames.ewx());
                             }
                             else if (AppState.ConfigData.IsStandalone() == false
                                 && ((AppState.ConfigData.GetMode() != 2 && Process.GetProcessesByName(ColumnNames.ewy()).Length == 0)
                                     || (AppState.ConfigData.GetMode() == 2 && AppState.ConfigData.IsExternalOrder() == false)))
                             {
-                                wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.ewz(), ColumnNames.exa());
+                                session.deferredReply = 0;
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.ewz(), ColumnNames.exa());
                             }
                             else
                             {
-                                wResult.retryCount = 1;
-                                ForwardToServer(wResult);
+                                session.deferredReply = 1;
+                                ForwardToServer(session);
                             }
                             #endregion
                         }
-                        else if (wResult.State.Direction.CompareTo(ColumnNames.exb()) == 0)
+                        else if (session.State.Direction.CompareTo(ColumnNames.exb()) == 0)
                         {
                             #region POS 요청 처리 - C->C(전역변수의 경우 소켓 바로 전송)
-                            wResult.retryCount = 1;
-                            HandleGlobalVariable(wResult);
+                            session.deferredReply = 1;
+                            HandleGlobalVariable(session);
                             #endregion
                         }
-                        else if (wResult.State.Direction.CompareTo(ColumnNames.exc()) == 0)
+                        else if (session.State.Direction.CompareTo(ColumnNames.exc()) == 0)
                         {
                             #region POS 요청 처리 - C-C
-                            wResult.retryCount = 1;
-                            HandleRelay(wResult);
+                            session.deferredReply = 1;
+                            HandleRelay(session);
                             #endregion
                         }
-                        else if (wResult.State.Direction.CompareTo(ColumnNames.exd()) == 0)
+                        else if (session.State.Direction.CompareTo(ColumnNames.exd()) == 0)
                         {
                             #region POS 요청 처리 - NATIVE 제어 명령
-                            wResult.retryCount = 1;
-                            HandleNativeCommand(wResult);
+                            session.deferredReply = 1;
+                            HandleNativeCommand(session);
                             #endregion
                         }
                         else
                         {
-                            wResult.retryCount = 0;
+                            session.deferredReply = 0;
                             #region POS 요청 처리 - C<->S
-                            if (wResult.State.Command.CompareTo(ColumnNames.exe()) == 0)
+                            if (session.State.Command.CompareTo(ColumnNames.exe()) == 0)
                             {
-                                wResult.Prefix = ResponseBuilder.JoinWithCommas(ref boundPorts);
+                                session.Reply = ResponseBuilder.JoinWithCommas(ref boundPorts);
                             }
-                            else if (wResult.State.Command.CompareTo(ColumnNames.exf()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exf()) == 0)
                             {
-                                if (wResult.Properties.ContainsKey(ColumnNames.exg()))
+                                if (session.Properties.ContainsKey(ColumnNames.exg()))
                                 {
-                                    wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
+                                    session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
                                 }
                                 else
                                 {
-                                    wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
+                                    session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
                                 }
                             }
-                            else if (wResult.State.Command.CompareTo(ColumnNames.exk()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exk()) == 0)
                             {
-                                if (wResult.Properties.ContainsKey(ColumnNames.exg()))
+                                if (session.Properties.ContainsKey(ColumnNames.exg()))
                                 {
-                                    if (OrderDispatcher.CheckPosNoAsync(wResult.Properties[ColumnNames.exg()].ToString()).Result == false)
+                                    if (OrderDispatcher.CheckPosNoAsync(session.Properties[ColumnNames.exg()].ToString()).Result == false)
                                     {
-                                        wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exl(), ColumnNames.exm());
+                                        session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exl(), ColumnNames.exm());
                                     }
                                     else
                                     {
-                                        wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
+                                        session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
                                     }
                                 }
                                 else
                                 {
-                                    wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
+                                    session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
                                 }
                             }
-                            else if (wResult.State.Command.CompareTo(ColumnNames.exn()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exn()) == 0)
                             {
-                                wResult.Prefix = CompleteFetch(wResult);
+                                session.Reply = CompleteFetch(session);
                             }
-                            else if (wResult.State.Command.CompareTo(ColumnNames.exo()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exo()) == 0)
                             {
-                                wResult.Prefix = this.CheckFetchState(wResult);
+                                session.Reply = this.CheckFetchState(session);
                             }
                             else
                             {
-                                wResult.Prefix = ResponseBuilder.BuildReply(wResult.State.Command, wResult.State.MessageId, ColumnNames.exp(), ColumnNames.exq());
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exp(), ColumnNames.exq());
                             }
                             #endregion
                         }
                         #endregion
                     }
 
-                    if (wResult.retryCount == 0)
+                    if (session.deferredReply == 0)
                     {
                         using (ZMessage response = new ZMessage())
                         {
                             Thread.Sleep(50);
-                            ZFrame resultMessage = new ZFrame(wResult.Prefix, Encoding.GetEncoding(ColumnNames.erf()));
-                            response.Add(new ZFrame(wResult.Address));
+                            ZFrame resultMessage = new ZFrame(session.Reply, Encoding.GetEncoding(ColumnNames.erf()));
+                            response.Add(new ZFrame(session.Address));
                             response.Add(new ZFrame(ColumnNames.ems()));
                             response.Add(new ZFrame(string.Format(ColumnNames.euu(), resultMessage.Length)));
 
-                            Logger.Write(string.Format(ColumnNames.ets(), wResult.Address, resultMessage.Length, ColumnNames.ems(), wResult.Prefix), Logger.LogLevel.Send, false);
+                            Logger.Write(string.Format(ColumnNames.ets(), session.Address, resultMessage.Length, ColumnNames.ems(), session.Reply), Logger.LogLevel.Send, false);
 
-                            wResult.Socket.Send(response, ZSocketFlags.More);
-                            wResult.Socket.Send(resultMessage);
+                            session.Socket.Send(response, ZSocketFlags.More);
+                            session.Socket.Send(resultMessage);
 
-                            if (StringExtensions.ContainsAny(wResult.State.Command, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
-                                && wResult.Properties.ContainsKey(ColumnNames.exg())
-                                && wResult.Properties[ColumnNames.exg()].ToString().Contains(ColumnNames.eur()) == false
-                                && handledKeys.Contains(wResult.Properties[ColumnNames.exg()].ToString()) == false)
+                            if (StringExtensions.ContainsAny(session.State.Command, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
+                                && session.Properties.ContainsKey(ColumnNames.exg())
+                                && session.Properties[ColumnNames.exg()].ToString().Contains(ColumnNames.eur()) == false
+                                && handledKeys.Contains(session.Properties[ColumnNames.exg()].ToString()) == false)
                             {
-                                handledKeys.Add(wResult.Properties[ColumnNames.exg()].ToString());
-                                FlushPending(wResult.Properties[ColumnNames.exg()].ToString());
+                                handledKeys.Add(session.Properties[ColumnNames.exg()].ToString());
+                                FlushPending(session.Properties[ColumnNames.exg()].ToString());
                             }
                         }
                     }

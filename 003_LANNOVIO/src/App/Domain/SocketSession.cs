@@ -11,19 +11,19 @@ namespace App.Domain
         internal ZSocket Socket;
         internal string Address;
         internal string Subject;
-        internal string Prefix = string.Empty;
-        internal string Token;
+        internal string Reply = string.Empty;
+        internal string ReceivedAt;
         internal RequestState State = new RequestState();
         internal JObject Properties = new JObject();
-        internal int retryCount;
-        internal int errorCount;
+        internal int deferredReply;
+        internal int fetchDone;
 
         internal SocketSession(ZSocket socket, string address, string subject)
         {
             Socket = socket;
             Address = address;
             Subject = subject;
-            Token = Logger.CurrentTimeText();
+            ReceivedAt = Logger.CurrentTimeText();
         }
 
         /// <summary>
