@@ -24,7 +24,7 @@ namespace App.Domain
 		private Label ModelName;
 		private Label AddressLabel;
 
-		private List<UpdateResponse.UpdateFile> OVAL = new List<UpdateResponse.UpdateFile>();
+		private List<UpdateResponse.UpdateFile> downloadFiles = new List<UpdateResponse.UpdateFile>();
 
 		internal UpdateForm()
 		{
@@ -69,7 +69,7 @@ namespace App.Domain
 		private bool checkUpdates()
 		{
 			bool retBool = false;
-			string TmpString = ColumnNames.EMPTY;
+			string requestJson = ColumnNames.EMPTY;
 			string versionJsonStr = ColumnNames.EMPTY;
 			string getModelKind = ColumnNames.EMPTY;
 			StringBuilder sectionValue_1 = new StringBuilder(128);
@@ -95,16 +95,16 @@ namespace App.Domain
 				obj.Add(ColumnNames.MODEL_KIND(), getModelKind);
 
 				Logger.Write(ColumnNames.REQ_PARAMETER() + obj, Logger.LogLevel.Debug, false);
-				TmpString = JsonConvert.SerializeObject(obj, new JsonSerializerSettings { Formatting = Newtonsoft.Json.Formatting.None });
-				versionJsonStr = createWebRequest(TmpString);
+				requestJson = JsonConvert.SerializeObject(obj, new JsonSerializerSettings { Formatting = Newtonsoft.Json.Formatting.None });
+				versionJsonStr = createWebRequest(requestJson);
 				if(versionJsonStr.Length > 3)
 				{
-					UpdateResponse S = JsonConvert.DeserializeObject<UpdateResponse>(versionJsonStr);
-					if(S.GetStatus().ToLower().CompareTo(ColumnNames.RES_OK()) == 0)
+					UpdateResponse response = JsonConvert.DeserializeObject<UpdateResponse>(versionJsonStr);
+					if(response.GetStatus().ToLower().CompareTo(ColumnNames.RES_OK()) == 0)
 					{
 						string versionString = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 						Logger.Write(ColumnNames.VERSION_CHECK_1() + versionString, Logger.LogLevel.Debug, false);
-						string newVer = S.GetDetails().GetVersion();
+						string newVer = response.GetDetails().GetVersion();
 						Logger.Write(ColumnNames.VERSION_CHECK_2() + newVer, Logger.LogLevel.Debug, false);
 
 						if(versionString.CompareTo(newVer) == 0)//本運用の時は最新版実行時はfalseにしてます
@@ -116,37 +116,37 @@ namespace App.Domain
 						{
 							Logger.Write(ColumnNames.START_UPDATE(), Logger.LogLevel.Debug, false);
 
-							string tmpHash = ColumnNames.EMPTY;
+							string fileName = ColumnNames.EMPTY;
 
 							FileInfo checkFile;
 							string appStartPath = (System.Windows.Forms.Application.StartupPath);
-							Logger.Write(string.Format(ColumnNames.CHECK_FILE_OBJ_CNT(), S.GetDetails().GetFiles().Count), Logger.LogLevel.Debug, false);
-							for(int fileCnt = 0; fileCnt < S.GetDetails().GetFiles().Count; fileCnt++)
+							Logger.Write(string.Format(ColumnNames.CHECK_FILE_OBJ_CNT(), response.GetDetails().GetFiles().Count), Logger.LogLevel.Debug, false);
+							for(int fileCnt = 0; fileCnt < response.GetDetails().GetFiles().Count; fileCnt++)
 							{
-								tmpHash = S.GetDetails().GetFiles()[fileCnt].GetFileName();
-								if(tmpHash.CompareTo(ColumnNames.SELF_APP_NAME()) == 0)
+								fileName = response.GetDetails().GetFiles()[fileCnt].GetFileName();
+								if(fileName.CompareTo(ColumnNames.SELF_APP_NAME()) == 0)
 								{
 									Logger.Write(ColumnNames.EXIST_UPDATE_APP(), Logger.LogLevel.Debug, false);
 									continue;
 								}
-								else if(!IsInsideFolder(appStartPath, appStartPath + ColumnNames.FILE_SLASH() + tmpHash))
+								else if(!IsInsideFolder(appStartPath, appStartPath + ColumnNames.FILE_SLASH() + fileName))
 								{
-									Logger.Write(ColumnNames.APP_EXCEPTION() + tmpHash, Logger.LogLevel.Error, false);
+									Logger.Write(ColumnNames.APP_EXCEPTION() + fileName, Logger.LogLevel.Error, false);
 									continue;
 								}
 								else
 								{
-									checkFile = new FileInfo(appStartPath + ColumnNames.FILE_SLASH() + tmpHash);
+									checkFile = new FileInfo(appStartPath + ColumnNames.FILE_SLASH() + fileName);
 									if(checkFile.Exists)
 									{
-										Logger.Write(string.Format(ColumnNames.EXIST_VERSION_FILE(), tmpHash), Logger.LogLevel.Debug, false);
+										Logger.Write(string.Format(ColumnNames.EXIST_VERSION_FILE(), fileName), Logger.LogLevel.Debug, false);
 										//比較対象のファイルが存在していたら
 										//ハッシュを比較し、異なっていたらDL、同じならスルー
-										if(BitConverter.ToString(MD5.Create().ComputeHash(checkFile.OpenRead())).Replace(ColumnNames.HASH_SEPARATOR(), ColumnNames.EMPTY).ToUpperInvariant().CompareTo(S.GetDetails().GetFiles()[fileCnt].GetHash()) != 0)
+										if(BitConverter.ToString(MD5.Create().ComputeHash(checkFile.OpenRead())).Replace(ColumnNames.HASH_SEPARATOR(), ColumnNames.EMPTY).ToUpperInvariant().CompareTo(response.GetDetails().GetFiles()[fileCnt].GetHash()) != 0)
 										{
 											Logger.Write(ColumnNames.DIFFERENT_VERSION(), Logger.LogLevel.Debug, false);
-											Logger.Write(string.Format(ColumnNames.CTX_DL_DIFFERENCE_FILE(), S.GetDetails().GetFiles()[fileCnt].GetFileName()), Logger.LogLevel.Debug, false);
-											OVAL.Add(S.GetDetails().GetFiles()[fileCnt]);
+											Logger.Write(string.Format(ColumnNames.CTX_DL_DIFFERENCE_FILE(), response.GetDetails().GetFiles()[fileCnt].GetFileName()), Logger.LogLevel.Debug, false);
+											downloadFiles.Add(response.GetDetails().GetFiles()[fileCnt]);
 											retBool = true;
 										}
 										else
@@ -156,9 +156,9 @@ namespace App.Domain
 									}
 									else
 									{
-										Logger.Write(string.Format(ColumnNames.NON_EXIST_VERSION_FILE(), tmpHash), Logger.LogLevel.Debug, false);
-										Logger.Write(string.Format(ColumnNames.CTX_DL_DIFFERENCE_FILE(), S.GetDetails().GetFiles()[fileCnt].GetFileName()), Logger.LogLevel.Debug, false);
-										OVAL.Add(S.GetDetails().GetFiles()[fileCnt]);
+										Logger.Write(string.Format(ColumnNames.NON_EXIST_VERSION_FILE(), fileName), Logger.LogLevel.Debug, false);
+										Logger.Write(string.Format(ColumnNames.CTX_DL_DIFFERENCE_FILE(), response.GetDetails().GetFiles()[fileCnt].GetFileName()), Logger.LogLevel.Debug, false);
+										downloadFiles.Add(response.GetDetails().GetFiles()[fileCnt]);
 										retBool = true;
 									}
 								}
@@ -167,7 +167,7 @@ namespace App.Domain
 					}
 					else
 					{
-						Logger.Write(ColumnNames.NG_SERVER_AUTHENTICATION() + S.GetStatus(), Logger.LogLevel.Debug, false);
+						Logger.Write(ColumnNames.NG_SERVER_AUTHENTICATION() + response.GetStatus(), Logger.LogLevel.Debug, false);
 					}
 				}
 				Logger.Write(ColumnNames.APP_CHECKUPDATE_END(), Logger.LogLevel.Debug, false);
@@ -178,12 +178,12 @@ namespace App.Domain
 		}
 
 		//	サーバーから最新の情報を取得する
-		private string createWebRequest(string stram)
+		private string createWebRequest(string requestJson)
 		{
 			string apiServerPath = ColumnNames.EMPTY;
 			string retStr = ColumnNames.EMPTY;
 			try {
-				Logger.Write(ColumnNames.APP_CREATE_WEBREQUEST() + stram, Logger.LogLevel.Debug, false);
+				Logger.Write(ColumnNames.APP_CREATE_WEBREQUEST() + requestJson, Logger.LogLevel.Debug, false);
 				//server
 				apiServerPath = ColumnNames.HTTPS_REQUEST();
 
@@ -202,7 +202,7 @@ namespace App.Domain
 					try {
 						using(StreamWriter requestWriter = new System.IO.StreamWriter(request.GetRequestStream()))
 						{
-							requestWriter.Write(stram);
+							requestWriter.Write(requestJson);
 							requestWriter.Flush();
 
 							using(StreamReader responseReader = new System.IO.StreamReader(((HttpWebResponse)request.GetResponse()).GetResponseStream()))
@@ -291,9 +291,9 @@ namespace App.Domain
 		{
 			try {
 				Logger.Write(ColumnNames.FUNC_DO_UPDATE(), Logger.LogLevel.Debug, false);
-				for(int i = 0; i < OVAL.Count; i++)
+				for(int i = 0; i < downloadFiles.Count; i++)
 				{
-					await doFileDL(OVAL[i].GetUrl(), OVAL[i].GetFileName());
+					await doFileDL(downloadFiles[i].GetUrl(), downloadFiles[i].GetFileName());
 				}
 				Logger.Write(ColumnNames.END_UPDATE(), Logger.LogLevel.Debug, false);
 				//exe再起動用バッチファイル
