@@ -84,49 +84,42 @@ namespace App.Domain
         private Dictionary<string, LineItem> lines = new Dictionary<string, LineItem>();
 
         /// <summary>
-        /// Holds a minimum and a maximum for one line; nothing here keeps the minimum at or below
-        /// the maximum.
+        /// Holds the sale price and the amount of one line.
         /// </summary>
         internal class LineItem
         {
-            internal double MinValue()
+            internal double SalePrice()
             {
-                return this.minValue;
+                return this.salePrice;
             }
 
-            internal void MinValue(double value)
+            internal void SalePrice(double value)
             {
-                this.minValue = value;
+                this.salePrice = value;
             }
 
-            internal double MaxValue()
+            internal double LineAmount()
             {
-                return this.maxValue;
+                return this.lineAmount;
             }
 
-            internal void MaxValue(double value)
+            internal void LineAmount(double value)
             {
-                this.maxValue = value;
+                this.lineAmount = value;
             }
 
-            private double minValue;
+            private double salePrice;
 
-            private double maxValue;
-
-            // The sale price is the minimum, the amount the maximum.
-            internal double GetSalePrice()
-            {
-                return this.minValue;
-            }
+            private double lineAmount;
 
             internal double Price
             {
-                get { return this.minValue; }
+                get { return this.salePrice; }
             }
 
             internal double Amount
             {
-                get { return this.maxValue; }
+                get { return this.lineAmount; }
             }
         }
     }

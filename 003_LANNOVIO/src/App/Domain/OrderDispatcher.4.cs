@@ -193,7 +193,7 @@ namespace App.Domain
                             // With the default price type, the price comes from the product lines
                             // under sdsCode, which is empty for lines that are not side lines.
                             // Otherwise the amount sent in the request is used.
-                            double unitPrice = (product.Header().GetPriceType() == App2.ColumnNames.DefaultCode()) ? product.Lines()[sdsCode].GetSalePrice() : ObjectExtensions.ToDouble(currentOrder.PROD_AMT);
+                            double unitPrice = (product.Header().GetPriceType() == App2.ColumnNames.DefaultCode()) ? product.Lines()[sdsCode].SalePrice() : ObjectExtensions.ToDouble(currentOrder.PROD_AMT);
                             int count = ObjectExtensions.ToInt(currentOrder.PROD_CNT);
                             // Example: unit price 5000, count 3 and discount 1000 give gross 15000
                             // and net 14000.

@@ -72,8 +72,8 @@ namespace App.Records
 					var dict = pst.Settings.Lines();
 					var key = ColumnNames.ems();
 					var value = new Invoice.LineItem();
-					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
-					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
+					value.SalePrice(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+					value.LineAmount(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
 					dict[key] = value;
 				}
 				return 0;
@@ -90,8 +90,8 @@ namespace App.Records
 					var dict = Settings.Lines();
 					var key = Filter;
 					var value = new Invoice.LineItem();
-					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
-					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
+					value.SalePrice(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+					value.LineAmount(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
 					dict[key] = value;
 				}
 				return 0;
