@@ -46,7 +46,7 @@ namespace Tests
         // Runs test with the dispatcher's database calls going to an installer that has no database.
         static async Task WithoutDatabase(Func<Task> test)
         {
-            Handlers("sessionHandlers")[ReceiptPrinterKind.Default] = RecordsTests.Installer();
+            Handlers("sessionHandlers")[ReceiptPrinterKind.Database] = RecordsTests.Installer();
             try { await test(); }
             finally { Handlers("sessionHandlers").Clear(); }
         }
@@ -56,7 +56,7 @@ namespace Tests
         {
             string exe = typeof(MainForm).Assembly.Location;
             Func<string, object> run = name => Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue(name);
-            Action clear = () => { RuleManager.RemoveRule(Names.esj(), RuleManager.RuleKind.AutoStart); RuleManager.RemoveRule(Names.esk(), RuleManager.RuleKind.AutoStart); };
+            Action clear = () => { RuleManager.RemoveEntry(Names.esj(), RuleManager.RuleKind.AutoStart); RuleManager.RemoveEntry(Names.esk(), RuleManager.RuleKind.AutoStart); };
             clear();
             try
             {

@@ -36,20 +36,17 @@ namespace App.Domain
     }
 
     /// <summary>
-    /// Keys of the database handler map; all name the one FirebirdSchemaInstaller.
+    /// Keys of the database handler map; its one key names the FirebirdSchemaInstaller.
     /// </summary>
     public enum ReceiptPrinterKind
     {
-        Default,
-        Database = Default,
-        Primary = Default,
+        Database,
     }
 
     public enum ClientKind
     {
         TableQr = 0,
         RestApi,
-        Rest = RestApi,
     }
 
     public enum SubscriberKind

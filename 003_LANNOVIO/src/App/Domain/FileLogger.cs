@@ -20,7 +20,7 @@ namespace App.Domain
         #region internal
 
         //konstruktor
-        internal FileLogger(string apl)
+        internal FileLogger(string path)
         {
             logger = LogManager.GetLogger(typeof(FileLogger));
 
@@ -30,27 +30,27 @@ namespace App.Domain
             hier.Configured = true;
             
             //поднимаем аппендер, его путь и параметры:
-            LogFileAppender tra2 = new LogFileAppender();
-            tra2.File = apl;
-            tra2.AppendToFile = true;
-            tra2.Encoding = Encoding.UTF8;
-            tra2.RollingStyle = LogFileAppender.RollingMode.Composite;
-            tra2.MaximumFileSize = App2.ColumnNames.eqw();
-            tra2.SetRetainDays(0);
+            LogFileAppender appender = new LogFileAppender();
+            appender.File = path;
+            appender.AppendToFile = true;
+            appender.Encoding = Encoding.UTF8;
+            appender.RollingStyle = LogFileAppender.RollingMode.Composite;
+            appender.MaximumFileSize = App2.ColumnNames.eqw();
+            appender.SetRetainDays(0);
             // MinimalLock opens the file only for each write, so other processes can reach it
             // between writes.
-            tra2.LockingModel = new FileAppender.MinimalLock();
-            tra2.DatePattern = App2.ColumnNames.eqx();
-            tra2.PreserveLogFileNameExtension = true;
+            appender.LockingModel = new FileAppender.MinimalLock();
+            appender.DatePattern = App2.ColumnNames.eqx();
+            appender.PreserveLogFileNameExtension = true;
             // The file name gets the date pattern, inserted before the extension because of
             // PreserveLogFileNameExtension.
-            tra2.StaticLogFileName = false;
+            appender.StaticLogFileName = false;
             //событие (не) пишется:
-            tra2.Layout = new PatternLayout(App2.ColumnNames.eqy());
-            hier.Root.AddAppender(tra2);
+            appender.Layout = new PatternLayout(App2.ColumnNames.eqy());
+            hier.Root.AddAppender(appender);
             hier.Root.Level = Level.All;
             // The settings above take effect only once ActivateOptions runs.
-            tra2.ActivateOptions();
+            appender.ActivateOptions();
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace App.Domain
             }
         }
 
-        internal void LogDebug(string ass)
+        internal void LogDebug(string message)
         {
             if (logger != null)
             {
@@ -78,7 +78,7 @@ namespace App.Domain
                     //или (в зависимости от флага) пишем Debug лога
                     if (logger.IsDebugEnabled)
                     {
-                        logger.Debug(ass);
+                        logger.Debug(message);
                     }
                     else
                     {
@@ -96,11 +96,11 @@ namespace App.Domain
         /// Only errors raised while starting the task are caught here; errors thrown inside Execute
         /// stay with the task.
         /// </summary>
-        internal void TryLog(string ass)
+        internal void TryLog(string message)
         {
             try
             {
-                SendInBackground(ass);
+                SendInBackground(message);
             }
             catch (Exception ex)
             {
@@ -109,11 +109,11 @@ namespace App.Domain
             }
         }
 
-        internal void SendInBackground(string ess)
+        internal void SendInBackground(string message)
         {
             UploadRequest request = new UploadRequest();
             request.endpoint = App2.ColumnNames.era();
-            request.formData = new string[,] { { App2.ColumnNames.erb(), ess } };
+            request.formData = new string[,] { { App2.ColumnNames.erb(), message } };
             request.contentType = App2.ColumnNames.erc();
             // Nothing waits for the task, so this returns before the upload finishes.
             Task<string>.Factory.StartNew(request.Execute);
@@ -129,22 +129,22 @@ namespace App.Domain
 
             internal string Execute()
             {
-                int i = 0;
-                string sr1 = App2.ColumnNames.ems();
+                int status = 0;
+                string response = App2.ColumnNames.ems();
                 Logger.Write(App2.ColumnNames.fhr(), Logger.LogLevel.Info, false);
 
-                // i receives the status code; only exactly 200 is logged as success.
-                sr1 = Logger.PostForm(formData, endpoint, contentType, ref i);
+                // status receives the status code; only exactly 200 is logged as success.
+                response = Logger.PostForm(formData, endpoint, contentType, ref status);
 
-                if (i == 200)
+                if (status == 200)
                 {
-                    Logger.Write(sr1, Logger.LogLevel.Info, false);
+                    Logger.Write(response, Logger.LogLevel.Info, false);
                 }
                 else
                 {
-                    Logger.Write(string.Format(App2.ColumnNames.fhs(), i.ToString()), Logger.LogLevel.Error, false);
+                    Logger.Write(string.Format(App2.ColumnNames.fhs(), status.ToString()), Logger.LogLevel.Error, false);
                 }
-                return sr1;
+                return response;
             }
         }
         #endregion private

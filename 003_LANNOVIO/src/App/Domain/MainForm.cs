@@ -192,19 +192,19 @@ namespace App.Domain
                 try
                 {
                     #region 기존 자동 시작 설정 삭제 후 다시 추가
-                    if (RuleManager.HasRuleKind(ColumnNames.esj(), RuleManager.RuleKind.AutoStart))
+                    if (RuleManager.HasEntry(ColumnNames.esj(), RuleManager.RuleKind.AutoStart))
                     {
-                        RuleManager.RemoveRule(ColumnNames.esj(), RuleManager.RuleKind.AutoStart);
+                        RuleManager.RemoveEntry(ColumnNames.esj(), RuleManager.RuleKind.AutoStart);
                     }
-                    RuleManager.AddRule(ColumnNames.esj(), Assembly.GetExecutingAssembly().Location);
+                    RuleManager.AddEntry(ColumnNames.esj(), Assembly.GetExecutingAssembly().Location);
                     #endregion
 
                     #region 기존 자동 시작 설정 삭제 후 다시 추가
-                    if (RuleManager.HasRuleKind(ColumnNames.esk(), RuleManager.RuleKind.AutoStart))
+                    if (RuleManager.HasEntry(ColumnNames.esk(), RuleManager.RuleKind.AutoStart))
                     {
-                        RuleManager.RemoveRule(ColumnNames.esk(), RuleManager.RuleKind.AutoStart);
+                        RuleManager.RemoveEntry(ColumnNames.esk(), RuleManager.RuleKind.AutoStart);
                     }
-                    RuleManager.AddScopedRule(ColumnNames.esk(), Assembly.GetExecutingAssembly().Location);
+                    RuleManager.AddQuotedEntry(ColumnNames.esk(), Assembly.GetExecutingAssembly().Location);
                     #endregion
                 }
                 catch (Exception ex)
@@ -214,7 +214,7 @@ namespace App.Domain
             }
             else
             {
-                RuleManager.ExecuteAndLogPair(ColumnNames.esm(), Assembly.GetExecutingAssembly().Location);
+                RuleManager.LogEntry(ColumnNames.esm(), Assembly.GetExecutingAssembly().Location);
             }
             #endregion
         }

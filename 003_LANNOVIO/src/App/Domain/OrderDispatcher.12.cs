@@ -190,7 +190,7 @@ namespace App.Domain
                 resultCode = resp.GetResultCode();
                 if (resultCode == EOKDcResultCode.전문_정상)
                 {
-                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
                     App.Records.CopyDataSender sender = (App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
 
                     // If saving the result fails, the result becomes 반품_처리_실패 even though

@@ -342,7 +342,7 @@ namespace App.Domain
             if (posNo == ColumnNames.NoCheckValue())
                 return true;
 
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
             for (int attempt = 0; attempt < 4; ++attempt)
             {
                 var retCode = await client.GetProductTypeAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
@@ -364,7 +364,7 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReqOrderAsync(ReqOrderRequest request)
         {
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
             if (StringExtensions.IsNullOrEmpty(request.DATA.POS_NO))
             {
                 request.DATA.POS_NO = AppState.SchemaNames.GetPosNo();
@@ -480,7 +480,7 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReturnOrderAsync(ReqReturnRequest request)
         {
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
 
             var result = await client.SaveMasterRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
 

@@ -173,7 +173,7 @@ namespace App.Domain
                 PosNo = AppState.SchemaNames.GetPosNo(),
                 ServiceId = AppState.SchemaNames.GetServiceId()
             };
-            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)eventHandlers[ClientKind.Rest]).LannovioLatestVersionAsync(reqParam);
+            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)eventHandlers[ClientKind.RestApi]).LannovioLatestVersionAsync(reqParam);
 
             // Any non-success result code returns an empty list, the same answer as when every
             // file is up to date.

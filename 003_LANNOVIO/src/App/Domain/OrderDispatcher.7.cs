@@ -19,7 +19,7 @@ namespace App.Domain
         /// </summary>
         private async Task PlaceOrderAsync(ReqOrderRequest request, ReportData session) {
             try {
-                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)sessionHandlers[ReceiptPrinterKind.Default];
+                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)sessionHandlers[ReceiptPrinterKind.Database];
                 DateTime now = DateTime.Now;
                 string nowText = now.ToString(ColumnNames.etg());
                 // A guest count of zero, or one that cannot be read, counts as a single guest.

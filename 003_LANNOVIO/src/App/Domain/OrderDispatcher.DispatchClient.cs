@@ -109,7 +109,7 @@ namespace App.Domain
                     result = EOKDcResultCode.포스_마감_상태;
                 else
                 {
-                    _ = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+                    _ = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
                     // This is an order with every item and payment list empty. Submitting it only
                     // opens or fetches the slip that is then closed.
                     var request = new ReqOrderRequest
@@ -319,7 +319,7 @@ namespace App.Domain
             // cancel.
             var result = EOKDcResultCode.SUCCESS;
 
-            if (!await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default]).HasRowsAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
+            if (!await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).HasRowsAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
             {
                 result = await HandleReqOrderAsync(reqOrderRequest);
             }

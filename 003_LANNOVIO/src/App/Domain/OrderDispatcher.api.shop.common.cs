@@ -51,7 +51,7 @@ namespace App.Domain
                     result = _Value.GetResultCode();
                     if (result == EOKDcResultCode.처리결과_정상)
                     {
-                        FirebirdSchemaInstaller GWSend = (FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Primary];
+                        FirebirdSchemaInstaller GWSend = (FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Database];
                         App.Records.CopyDataSender SPSend = (App.Records.CopyDataSender)OrderDispatcher.copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
                         TableQrApiClient rTableUse = (TableQrApiClient)OrderDispatcher.eventHandlers[ClientKind.TableQr];
                         // A zero return means the order was not stored. None of the prints,

@@ -14,7 +14,7 @@ namespace App.Domain
             AutoStart,
         }
 
-        internal static bool HasRuleKind(string name, RuleKind kind)
+        internal static bool HasEntry(string name, RuleKind kind)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RunKey, false))
             {
@@ -22,7 +22,7 @@ namespace App.Domain
             }
         }
 
-        internal static void RemoveRule(string name, RuleKind kind)
+        internal static void RemoveEntry(string name, RuleKind kind)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RunKey, true))
             {
@@ -30,7 +30,7 @@ namespace App.Domain
             }
         }
 
-        internal static void AddRule(string name, string path)
+        internal static void AddEntry(string name, string path)
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RunKey))
             {
@@ -39,17 +39,17 @@ namespace App.Domain
         }
 
         /// <summary>
-        /// As AddRule, with the path in quotes so that a path with spaces starts as one program.
+        /// As AddEntry, with the path in quotes so that a path with spaces starts as one program.
         /// </summary>
-        internal static void AddScopedRule(string name, string path)
+        internal static void AddQuotedEntry(string name, string path)
         {
-            AddRule(name, "\"" + path + "\"");
+            AddEntry(name, "\"" + path + "\"");
         }
 
         /// <summary>
         /// Autostart is off: the pair is only written to the log.
         /// </summary>
-        internal static void ExecuteAndLogPair(string name, string path)
+        internal static void LogEntry(string name, string path)
         {
             Logger.Write(name + " " + path, Logger.LogLevel.Info, false);
         }
