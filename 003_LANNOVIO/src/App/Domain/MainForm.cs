@@ -760,7 +760,7 @@ namespace App.Domain
 
                 // 요청 식별자가 있을 경우 파싱 및 기초 검사
                 string reqId = ColumnNames.ems();
-                SocketSession tmpReq;
+                SocketSession pendingRequest;
 
                 // 응답 전문 JSON OBJECT
                 JObject resp_global_jobj = new JObject();
@@ -769,12 +769,12 @@ namespace App.Domain
                 resp_jobj = JObject.Parse(session.Subject);
 
                 #region 전역변수 처리
-                string checkpos = session.State.Command;
-                if (checkpos == ColumnNames.eux())
+                string command = session.State.Command;
+                if (command == ColumnNames.eux())
                 {
                     AppState.SchemaNames.SetOwnerName(resp_jobj[ColumnNames.euz()][ColumnNames.eva()].ToString());
                 }
-                else if (checkpos == ColumnNames.euy())
+                else if (command == ColumnNames.euy())
                 {
                     if (resp_jobj[ColumnNames.evb()].ToString() == ColumnNames.evc())
                     {
@@ -793,7 +793,7 @@ namespace App.Domain
 
                     if (pendingRequests.ContainsKey(reqId))
                     {
-                        tmpReq = pendingRequests[reqId];
+                        pendingRequest = pendingRequests[reqId];
 
                         resp_jobj.Remove(ColumnNames.eud());
                         session.Subject = JsonConvert.SerializeObject(resp_jobj, new JsonSerializerSettings { Formatting = Newtonsoft.Json.Formatting.None });
@@ -804,13 +804,13 @@ namespace App.Domain
                             {
                                 if (AppState.ConfigData.GetMode() == 1 || AppState.ConfigData.GetMode() == 2)
                                 {
-                                    SendResult(tmpReq.Socket, session.Subject, reqId);
+                                    SendResult(pendingRequest.Socket, session.Subject, reqId);
                                 }
                                 else if (resp_jobj[ColumnNames.evg()].ToString() == ColumnNames.euf())
                                 {
                                     if (resp_jobj[ColumnNames.evh()] != null && resp_jobj[ColumnNames.evh()].Type != JTokenType.Null)
                                     {
-                                        SendResult(tmpReq.Socket, session.Subject, reqId);
+                                        SendResult(pendingRequest.Socket, session.Subject, reqId);
                                     }
                                     else
                                     {
@@ -824,17 +824,17 @@ namespace App.Domain
                                 }
                                 else
                                 {
-                                    SendResult(tmpReq.Socket, session.Subject, reqId);
+                                    SendResult(pendingRequest.Socket, session.Subject, reqId);
                                 }
                             }
                             else
                             {
-                                SendResult(tmpReq.Socket, session.Subject, reqId);
+                                SendResult(pendingRequest.Socket, session.Subject, reqId);
                             }
                         }
                         else
                         {
-                            SendResult(tmpReq.Socket, session.Subject, reqId);
+                            SendResult(pendingRequest.Socket, session.Subject, reqId);
                         }
 
                         lock (pendingRequests) { pendingRequests.Remove(reqId); }
@@ -993,7 +993,6 @@ namespace App.Domain
                     {
                         using (WebResponse response = ex.Response)
                         {
-                            HttpWebResponse httpResponse = (HttpWebResponse)response;
                             using (Stream data = response.GetResponseStream())
                                 retData = new StreamReader(data).ReadToEnd();
                             break;
@@ -1079,11 +1078,11 @@ namespace App.Domain
             HashSet<string> removeKeyList = new HashSet<string>();
             DateTime nowTime = Convert.ToDateTime(Logger.CurrentTimeText());
 
-            foreach (KeyValuePair<string, SocketSession> richItem in pendingRequests)
+            foreach (KeyValuePair<string, SocketSession> pending in pendingRequests)
             {
                 try
                 {
-                    if (DateTime.Compare(Convert.ToDateTime(richItem.Value.ReceivedAt).AddMinutes(10), nowTime) == -1) removeKeyList.Add(richItem.Key);
+                    if (DateTime.Compare(Convert.ToDateTime(pending.Value.ReceivedAt).AddMinutes(10), nowTime) == -1) removeKeyList.Add(pending.Key);
                 }
                 catch (Exception) { }
             }
@@ -1314,12 +1313,12 @@ namespace App.Domain
             #region DLL 통신
             try
             {
-                byte[] dllRP = new byte[4096];
-                Array.Clear(dllRP, 0, dllRP.Length);
-                received = RequestSend(Encoding.Default.GetBytes(first), Encoding.Default.GetBytes(second), Encoding.Default.GetBytes(third), Encoding.Default.GetBytes(fourth), dllRP, true);
+                byte[] replyBuffer = new byte[4096];
+                Array.Clear(replyBuffer, 0, replyBuffer.Length);
+                received = RequestSend(Encoding.Default.GetBytes(first), Encoding.Default.GetBytes(second), Encoding.Default.GetBytes(third), Encoding.Default.GetBytes(fourth), replyBuffer, true);
                 if (received > 0)
                 {
-                    result = Encoding.Default.GetString(dllRP, 0, received);
+                    result = Encoding.Default.GetString(replyBuffer, 0, received);
                 }
             }
             catch (Exception ex)
@@ -1338,12 +1337,12 @@ namespace App.Domain
             #region DLL 통신
             try
             {
-                byte[] dllRP = new byte[4096];
-                Array.Clear(dllRP, 0, dllRP.Length);
-                received = RequestSendForLannovio(requestType, Encoding.Default.GetBytes(body), dllRP, true);
+                byte[] replyBuffer = new byte[4096];
+                Array.Clear(replyBuffer, 0, replyBuffer.Length);
+                received = RequestSendForLannovio(requestType, Encoding.Default.GetBytes(body), replyBuffer, true);
                 if (received > 0)
                 {
-                    result = Encoding.Default.GetString(dllRP, 0, received);
+                    result = Encoding.Default.GetString(replyBuffer, 0, received);
                 }
             }
             catch (Exception ex)
