@@ -233,11 +233,11 @@ namespace Tests
             session.GetHeader().Label49("20240101");
             session.SetTitle("0001");
             session.SetRowCount(3);
-            session.GetColumns().Add(new PaymentRecord { Text10 = "EARLIER" });
+            session.GetPayments().Add(new PaymentRecord { Text10 = "EARLIER" });
             var request = JObject.Parse("{'SHOP_CD':'S1','EXTERNAL_CODE':'X','DATA':{'EXTERNAL_ORDER_SEQ':'0002','ORDER_INFO':[],'CARD_INFO':[{'APPR_DC_NO':'N1'}],'CASH_INFO':[],'EASYPAY_INFO':[],'ONLINE_PG_INFO':[],'CRM_INFO':[]}}").ToObject<ReqOrderRequest>();
             await (Task)Call(OrderDispatcher.zs(), "PlaceOrderAsync", request, session);
             Assert.Equal(3, session.GetRowCount());
-            Assert.Equal(new[] { "EARLIER", "N1" }, session.GetColumns().Select(p => p.Text10));
+            Assert.Equal(new[] { "EARLIER", "N1" }, session.GetPayments().Select(p => p.Text10));
         });
 
         [Fact]

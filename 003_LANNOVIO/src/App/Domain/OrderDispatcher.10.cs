@@ -172,7 +172,7 @@ namespace App.Domain
                 SHOP_CD = report.GetHeader().bqv(),
                 DATA = new OrderSalePartialCallback.OrderSalePartailData
                 {
-                    EXTERNAL_ORDER_NO = report.GetSummary().beh(),
+                    EXTERNAL_ORDER_NO = report.GetTableQrSettings().beh(),
                     ORDER_NO = report.GetHeader().bqa(),
                     PAY_AMT = string.Format(ColumnNames.fmo(), ObjectExtensions.ToDouble(paymentInfo.APPR_REQ_AMT)),
                     PAY_TYPE = payType,
@@ -341,7 +341,7 @@ namespace App.Domain
                     BILL_NO = report.GetHeader().bms(),
                     PAY_AMT = report.GetHeader().bpf().ToString(),
                     TABLE_CD = report.GetHeader().bpe(),
-                    EXTERNAL_ORDER_NO = report.GetSummary().beh(),
+                    EXTERNAL_ORDER_NO = report.GetTableQrSettings().beh(),
                     ORDER_NO = report.GetHeader().bqa(),
                     CHANGE_BILL_INFO = (changeBillInfo.Count > 0) ? changeBillInfo : null
                 }

@@ -116,7 +116,7 @@ namespace App.Domain
                     // An approval entry is written only for lines that carry an ID type other than
                     // FlagDefault. The sale section below is written for every cash line.
                     if (data.ID_TYPE != ColumnNames.FlagDefault())
-                    { _.GetEntries().Add(new LabelRecord
+                    { _.GetLabels().Add(new LabelRecord
                         {
                             Text26 = in_Store.Label62(),
                             Text23 = in_Store.Label59(),
@@ -148,7 +148,7 @@ namespace App.Domain
                     // An empty corner code falls back to the first key in the weights map, or
                     // DefaultCorner when the map is empty. Card, easy-pay and online lines use the
                     // same fallback.
-                    _.GetSections().Add(new MeasurementRecord2
+                    _.GetMeasurements().Add(new MeasurementRecord2
                     {
                         STORE_CD = in_Store.Label62(),
                         POS_NO = in_Store.Label59(),
@@ -195,7 +195,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     // Only lines with an explicit corner code change the weights. The amount is
                     // subtracted whatever the pay type, and a corner not yet in the map starts
@@ -279,7 +279,7 @@ namespace App.Domain
 
                     double non = ObjectExtensions.ToDouble(data.NO_VAT_AMT);
 
-                    _.GetGroups().Add(new Settings
+                    _.GetSettings().Add(new Settings
                     {
                         CARD_CORNER_CD = in_Store.Label62(),
                         CARD_TERM_NO = in_Store.Label59(),
@@ -319,7 +319,7 @@ namespace App.Domain
                         PAY_ID = id
                     });
 
-                    _.GetMarkers().Add(new GeometryRecord
+                    _.GetGeometries().Add(new GeometryRecord
                     {
                         Label14 = in_Store.Label62(),
                         Label11 = in_Store.Label59(),
@@ -360,7 +360,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     if (!StringExtensions.IsNullOrEmpty(data.CORNER_CD))
                     { _.GetWeights()[data.CORNER_CD] = LookupExtensions.GetValueOrDefault(_.GetWeights(), data.CORNER_CD) - amt; }
@@ -457,7 +457,7 @@ namespace App.Domain
                     prepaid.SetTag09(in_Order_Date);
                     prepaid.SetTag28(code);
                     prepaid.SetTag27(name);
-                    _.GetRecords().Add(prepaid);
+                    _.GetJournals().Add(prepaid);
 
                     // Easy-pay shares Measure43 with online payments of external orders.
                     in_Store.Measure43(in_Store.Measure43() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
@@ -478,7 +478,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     if (!StringExtensions.IsNullOrEmpty(data.CORNER_CD))
                     { _.GetWeights()[data.CORNER_CD] = LookupExtensions.GetValueOrDefault(_.GetWeights(), data.CORNER_CD) - amt; }
@@ -542,7 +542,7 @@ namespace App.Domain
                         prepaid.SetTag08(data.CRDCP_TERM_NO);
                         prepaid.SetTag02(data.APPR_MSG);
                         prepaid.SetTag09(in_Order_Date);
-                        _.GetRecords().Add(prepaid);
+                        _.GetJournals().Add(prepaid);
 
                         in_Store.Measure43(in_Store.Measure43() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
@@ -562,7 +562,7 @@ namespace App.Domain
                         trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                         trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                         trans.SetText7(o.EXTERNAL_CODE);
-                        _.GetCells().Add(trans);
+                        _.GetPreferences().Add(trans);
                     }
                     else
                     { in_Store.Measure34(in_Store.Measure34() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt); }
@@ -608,7 +608,7 @@ namespace App.Domain
                     else if (data.MCP_TYPE == ColumnNames.CardInFlagA())
                     { flag = ColumnNames.FlagPrimary(); }
 
-                    _.GetNotes().Add(new ReadingRecord
+                    _.GetReadings().Add(new ReadingRecord
                     {
                         STORE_CD = in_Store.Label62(),
                         POS_NO = in_Store.Label59(),
@@ -649,7 +649,7 @@ namespace App.Domain
                     mobile.SetMeasure01(amt);
                     mobile.SetLabel04(in_Order_Date);
                     mobile.SetLabel03(in_Store.Label29());
-                    _.GetRanges().Add(mobile);
+                    _.GetSnapshots().Add(mobile);
 
                     // Coupon totals go to Measure30 with the same sale/refund sign.
                     in_Store.Measure30(in_Store.Measure30() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
@@ -670,7 +670,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     if (!StringExtensions.IsNullOrEmpty(data.CORNER_CD))
                     { _.GetWeights()[data.CORNER_CD] = LookupExtensions.GetValueOrDefault(_.GetWeights(), data.CORNER_CD) - amt; }

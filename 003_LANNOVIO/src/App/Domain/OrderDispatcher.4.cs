@@ -79,7 +79,7 @@ namespace App.Domain
                 SALE_DATE = orderData.GetHeader().GetSaleDate(),
                 ORDER_NO = orderData.GetHeader().GetOrderNo(),
                 ORDER_SEQ_NO = orderData.GetRowCount().ToString(App2.ColumnNames.CodeFormat()),
-                EXTERNAL_ORDER_NO = orderData.GetSummary().GetExternalOrderNo(),
+                EXTERNAL_ORDER_NO = orderData.GetTableQrSettings().GetExternalOrderNo(),
                 EXTERNAL_ORDER_SEQ = orderData.GetTitle().PadLeft(4, '0'),
                 TABLE_CD = orderData.GetHeader().GetTableCode(),
                 TABLE_NM = LookupExtensions.GetValueOrDefault<string, string>(AppState.SchemaNames.GetTableNames(), orderData.GetHeader().GetTableCode()) ?? App2.ColumnNames.Empty(),

@@ -77,14 +77,14 @@ namespace App.Domain
                     orderHeader.Label20(ColumnNames.fau());
                 }
 
-                if (session.GetSummary() == null)
-                { session.SetSummary(new TableQrSettings()); }
+                if (session.GetTableQrSettings() == null)
+                { session.SetTableQrSettings(new TableQrSettings()); }
 
                 // The summary is filled only once per session, keyed by the external order number.
                 // Later requests leave it unchanged.
-                if (StringExtensions.IsNullOrEmpty(session.GetSummary().Line11))
+                if (StringExtensions.IsNullOrEmpty(session.GetTableQrSettings().Line11))
                 {
-                    TableQrSettings summary = session.GetSummary();
+                    TableQrSettings summary = session.GetTableQrSettings();
                     summary.Line1 = request.SHOP_CD;
                     summary.Line2 = AppState.SchemaNames.GetPosNo();
                     summary.Line3 = session.GetHeader().Label49();
@@ -103,8 +103,8 @@ namespace App.Domain
                 {
                     if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 938) ?? ColumnNames.fav()) != ColumnNames.fav())
                     {
-                        if (session.GetSummary().Line5.Equals(ColumnNames.fcx()) && request.DATA.ORDER_INFO.Count > 0)
-                        { session.GetSummary().Line14 = ColumnNames.fau(); }
+                        if (session.GetTableQrSettings().Line5.Equals(ColumnNames.fcx()) && request.DATA.ORDER_INFO.Count > 0)
+                        { session.GetTableQrSettings().Line14 = ColumnNames.fau(); }
                     }
                 }
 
@@ -387,11 +387,11 @@ namespace App.Domain
 
                     // Bill numbers continue across both item lists, so numbering stays unique when
                     // primary and secondary items are mixed.
-                    int billNo = session.GetSecondaryItems().Count + session.GetPrimaryItems().Count + 1;
+                    int billNo = session.GetLoadedItems().Count + session.GetItems().Count + 1;
 
                     string billNoText = billNo.ToString(ColumnNames.fcn());
 
-                    session.GetPrimaryItems().Add(new ValueRecord {
+                    session.GetItems().Add(new ValueRecord {
                         ShopCode = request.SHOP_CD,
                         KioskCode = AppState.SchemaNames.GetPosNo(),
                         SaleDate = orderHeader.Label49(),
@@ -461,7 +461,7 @@ namespace App.Domain
                     // has at least one.
                     if (apprInfos.Count == 0)
                     {
-                        session.GetColumns().Add(new PaymentRecord {
+                        session.GetPayments().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
@@ -495,7 +495,7 @@ namespace App.Domain
                         // One payment record is written per approval, each carrying the approval
                         // date and number.
                         foreach (var approval in currentOrder.APPR_INFO)
-                            session.GetColumns().Add(new PaymentRecord {
+                            session.GetPayments().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
@@ -531,7 +531,7 @@ namespace App.Domain
                 }
 
                 // An order with no sale date and no lines has no usable order number.
-                if (StringExtensions.IsNullOrEmpty(session.GetHeader().Label49()) && session.GetPrimaryItems().Count == 0)
+                if (StringExtensions.IsNullOrEmpty(session.GetHeader().Label49()) && session.GetItems().Count == 0)
                 {
                     session.SetResultCode(EOKDcResultCode.주문_번호_오류);
                     return;
@@ -558,7 +558,7 @@ namespace App.Domain
 
                     foreach (var card in request.DATA.CARD_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetPosNo(),
@@ -572,7 +572,7 @@ namespace App.Domain
 
                     foreach (var cash in request.DATA.CASH_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetPosNo(),
@@ -586,7 +586,7 @@ namespace App.Domain
 
                     foreach (var easyPay in request.DATA.EASYPAY_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetPosNo(),
@@ -600,7 +600,7 @@ namespace App.Domain
 
                     foreach (var onlinePg in request.DATA.ONLINE_PG_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
                             Text2 = AppState.SchemaNames.GetPosNo(),

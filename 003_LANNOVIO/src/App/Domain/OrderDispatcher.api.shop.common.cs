@@ -70,7 +70,7 @@ namespace App.Domain
                             // Kitchen and customer-form prints and the item save happen only when
                             // the saved order has primary items. A payment-only request skips this
                             // block.
-                            if (_Value.GetPrimaryItems().Count > 0)
+                            if (_Value.GetItems().Count > 0)
                             {
                                 bool printCustomerForm;
                                 int tableOrder = 0;
@@ -213,7 +213,7 @@ namespace App.Domain
                                     SALE_DATE = _Value.GetHeader().GetSaleDate(),
                                     ORDER_NO = _Value.GetHeader().GetOrderNo(),
                                     ORDER_SEQ_NO = _Value.GetRowCount().ToString(a.ColumnNames.OrderSeqFormat()),
-                                    EXTERNAL_ORDER_NO = _Value.GetSummary().GetExternalOrderNo(),
+                                    EXTERNAL_ORDER_NO = _Value.GetTableQrSettings().GetExternalOrderNo(),
                                     EXTERNAL_ORDER_SEQ = _Value.GetTitle().PadLeft(4, '0'),
                                     TABLE_CD = _Value.GetHeader().GetTableCode(),
                                     TABLE_NM = LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetTableNames(), _Value.GetHeader().GetTableCode()) ?? a.ColumnNames.TableNameDefault(),

@@ -5,9 +5,9 @@ namespace App.Domain
 {
     /// <summary>
     /// The order being booked: one header and the lists of lines, payments and notes that go with
-    /// it. Each list is reached under several names; every name reads the same list. Items and
-    /// payments read back from the database (GetSecondaryItems, GetRows) are kept apart from the
-    /// ones added for this booking.
+    /// it. Most lists are reached both by a Get method and by a property. Items and payments read
+    /// back from the database (GetLoadedItems, GetLoadedPayments) are kept apart from the ones
+    /// added for this booking.
     /// </summary>
     public class ReportData
     {
@@ -82,69 +82,57 @@ namespace App.Domain
 
         internal void SetHeader(MeasurementRecord value) { m_header = value; }
 
-        internal void SetMeasurementRecord(MeasurementRecord value) { m_header = value; }
-
         internal MeasurementRecord Measurement { get { return m_header; } set { m_header = value; } }
-
-        internal MeasurementRecord GetOwner() { return m_header; }
 
         internal List<ValueRecord> ValueRecords { get { return m_values; } }
 
-        internal List<ValueRecord> GetPrimaryItems() { return m_values; }
+        internal List<ValueRecord> GetItems() { return m_values; }
 
-        internal List<ValueRecord> GetSecondaryItems() { return m_loadedValues; }
+        internal List<ValueRecord> GetLoadedItems() { return m_loadedValues; }
 
         internal List<PaymentRecord> PaymentRecords { get { return m_payments; } }
 
-        internal List<PaymentRecord> GetColumns() { return m_payments; }
+        internal List<PaymentRecord> GetPayments() { return m_payments; }
 
-        internal List<PaymentRecord> GetRows() { return m_loadedPayments; }
+        internal List<PaymentRecord> GetLoadedPayments() { return m_loadedPayments; }
 
         internal TableQrSettings TableQr { get { return m_tableQr; } set { m_tableQr = value; } }
 
-        internal TableQrSettings GetSummary() { return m_tableQr; }
-
-        internal void SetSummary(TableQrSettings value) { m_tableQr = value; }
+        internal TableQrSettings GetTableQrSettings() { return m_tableQr; }
 
         internal void SetTableQrSettings(TableQrSettings value) { m_tableQr = value; }
 
         internal List<LabelRecord> LabelRecords { get { return m_labels; } }
 
-        internal List<LabelRecord> GetEntries() { return m_labels; }
+        internal List<LabelRecord> GetLabels() { return m_labels; }
 
         internal List<MeasurementRecord2> EntryRecords { get { return m_entries; } }
-
-        internal List<MeasurementRecord2> GetSections() { return m_entries; }
 
         internal List<MeasurementRecord2> GetMeasurements() { return m_entries; }
 
         internal List<Settings> SettingsRecords { get { return m_settings; } }
 
-        internal List<Settings> GetGroups() { return m_settings; }
+        internal List<Settings> GetSettings() { return m_settings; }
 
         internal List<GeometryRecord> GeometryRecords { get { return m_geometries; } }
-
-        internal List<GeometryRecord> GetMarkers() { return m_geometries; }
 
         internal List<GeometryRecord> GetGeometries() { return m_geometries; }
 
         internal List<JournalRecord> JournalRecords { get { return m_journals; } }
 
-        internal List<JournalRecord> GetRecords() { return m_journals; }
+        internal List<JournalRecord> GetJournals() { return m_journals; }
 
         internal List<ReadingRecord> ReadingRecords { get { return m_readings; } }
 
-        internal List<ReadingRecord> GetNotes() { return m_readings; }
+        internal List<ReadingRecord> GetReadings() { return m_readings; }
 
         internal List<SnapshotRecord> SnapshotRecords { get { return m_snapshots; } }
-
-        internal List<SnapshotRecord> GetRanges() { return m_snapshots; }
 
         internal List<SnapshotRecord> GetSnapshots() { return m_snapshots; }
 
         internal List<UserPreferences> Preferences { get { return m_preferences; } }
 
-        internal List<UserPreferences> GetCells() { return m_preferences; }
+        internal List<UserPreferences> GetPreferences() { return m_preferences; }
 
         internal List<MeasurementRecord> MeasurementMatches { get { return m_measurementMatches; } }
 

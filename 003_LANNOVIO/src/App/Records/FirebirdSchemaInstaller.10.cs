@@ -209,7 +209,7 @@ namespace App.Records {
                     record.Label36(reader[ColumnNames.hyx()].ToString());
                     // The record is passed to the report before the QR settings for the same row
                     // are built. How repeated calls over several rows combine is up to ReportData.
-                    report.SetMeasurementRecord(record);
+                    report.SetHeader(record);
                     // This is the same Details reference as the report above. The separate local
                     // does not point at a different report.
                     ReportData qrReport = Details;
@@ -237,7 +237,7 @@ namespace App.Records {
                 return 0;
             }
             /// <summary>
-            /// Adds one value record per row to GetSecondaryItems and keeps the running counters (same rows as the first query of the ReportData overload of LoadReportDataAsync).
+            /// Adds one value record per row to GetLoadedItems and keeps the running counters (same rows as the first query of the ReportData overload of LoadReportDataAsync).
             /// </summary>
             internal async Task<int> ReadBatchAsync(FbDataReader reader) {
                 while (await reader.ReadAsync())
@@ -345,7 +345,7 @@ namespace App.Records {
                     // subtracts from this same map.
                     Details.GetWeights()[record.buo()] = LookupExtensions.GetValueOrDefault(Details.GetWeights(), record.buo()) + record.bvm();
 
-                    Details.GetSecondaryItems().Add(record);
+                    Details.GetLoadedItems().Add(record);
                 }
 
                 return 0;
@@ -381,7 +381,7 @@ namespace App.Records {
                 return 0;
             }
             /// <summary>
-            /// Adds one payment record per row to GetRows and raises the title.
+            /// Adds one payment record per row to GetLoadedPayments and raises the title.
             /// </summary>
             internal async Task<int> ReadTrailerAsync(FbDataReader reader) {
                 while (await reader.ReadAsync())
@@ -398,7 +398,7 @@ namespace App.Records {
                         Details.SetTitle(iquery8);
                     }
 
-                    var itysTextCaption = Details.GetRows();
+                    var itysTextCaption = Details.GetLoadedPayments();
 
                     var ity = new PaymentRecord();
                     ity.Text1 = reader[ColumnNames.epa()].ToString();

@@ -209,7 +209,7 @@ namespace App.Records
                             b_builder2.AppendLine(ColumnNames.fwl() + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ColumnNames.fhf());
                         }
 
-                        // Each row becomes one PaymentRecord added to GetRows(). The title is
+                        // Each row becomes one PaymentRecord added to GetLoadedPayments(). The title is
                         // raised along the way.
                         await base.ExecuteWithRetryAsync(b_builder2.ToString(), con, null, null, detailReader.ReadTrailerAsync, 0);
                     }

@@ -94,7 +94,7 @@ namespace App.Records
 
                         // The summary is read here, before summaryQuery runs, so the check below
                         // depends on whatever state the earlier readers left in Details.
-                        TableQrSettings summary = writer.Details.GetSummary();
+                        TableQrSettings summary = writer.Details.GetTableQrSettings();
 
                         // The trailer is only read when the summary already holds a non-empty
                         // Line11 value; with no summary, or an empty Line11, no trailer query

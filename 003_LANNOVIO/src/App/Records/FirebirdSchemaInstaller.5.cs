@@ -101,7 +101,7 @@ namespace App.Records
                     // Unlike the other fields, this value comes from the connection's owner rather
                     // than from the page, so every row saved through this context gets the same
                     // code.
-                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Context.Sender.Connection.GetOwner().GetCode();
+                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Context.Sender.Connection.GetHeader().GetCode();
                 });
             }
         }
