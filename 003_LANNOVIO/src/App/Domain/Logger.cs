@@ -97,7 +97,7 @@ namespace App.Domain
         }
 
         /// <summary>
-        /// Stands in for the decoding of a stored setting; the text comes back as given.
+        /// The stored setting's text, returned as given; key and mode are not used.
         /// </summary>
         internal static string DecodeSetting(string text, string key, int mode)
         {

@@ -14,13 +14,13 @@ namespace App.Domain {
 
         private string msg = a.ColumnNames.ems();
 
-        private MixedOptions m_info;            //부분 소거 세부정보
+        private MixedOptions header;            //부분 소거 세부정보
 
-        private List<TextOptions> m_info_json = new List<TextOptions>();
+        private List<TextOptions> items = new List<TextOptions>();
 
-        private List<LabelOptions> m_info_lot = new List<LabelOptions>(); //roll_num, length 저장 위한 List
+        private List<LabelOptions> entries = new List<LabelOptions>(); //roll_num, length 저장 위한 List
 
-        private List<Profile> m_info_image = new List<Profile>();
+        private List<Profile> records = new List<Profile>();
 
         internal EOKDcResultCode GetResultCode() { return error_code; }
 
@@ -33,24 +33,24 @@ namespace App.Domain {
         /// <summary>
         /// Returns null until SetHeader is called.
         /// </summary>
-        internal MixedOptions GetHeader() { return m_info; }
+        internal MixedOptions GetHeader() { return header; }
 
-        internal void SetHeader(MixedOptions value) { m_info = value; }
+        internal void SetHeader(MixedOptions value) { header = value; }
 
-        internal List<TextOptions> GetItems() { return m_info_json; }
+        internal List<TextOptions> GetItems() { return items; }
 
         /// <summary>
-        /// The three SetEntries overloads are chosen by list element type. This one replaces the
-        /// list read by GetItems, not GetEntries.
+        /// Replaces the list read by GetItems; SetEntries and SetRecords replace the other two
+        /// lists.
         /// </summary>
-        internal void SetEntries(List<TextOptions> value) { m_info_json = value; }
+        internal void SetItems(List<TextOptions> value) { items = value; }
 
-        internal List<LabelOptions> GetEntries() { return m_info_lot; }
+        internal List<LabelOptions> GetEntries() { return entries; }
 
-        internal void SetEntries(List<LabelOptions> value) { m_info_lot = value; }
+        internal void SetEntries(List<LabelOptions> value) { entries = value; }
 
-        internal List<Profile> GetRecords() { return m_info_image; }
+        internal List<Profile> GetRecords() { return records; }
 
-        internal void SetEntries(List<Profile> value) { m_info_image = value; }
+        internal void SetRecords(List<Profile> value) { records = value; }
     }
 }
