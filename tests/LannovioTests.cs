@@ -152,7 +152,7 @@ namespace Tests
         public async Task CallbackForUnconnectedTargetWaitsUntilItsKeyRegisters()
         {
             var pending = MainForm.pendingRegistry.GetMessages();
-            MainForm.handledKeys.Add("ON");
+            MainForm.connectedTargets.Add("ON");
             try
             {
                 foreach (string target in new[] { "ON", "OFF", "OTHER" })
@@ -168,7 +168,7 @@ namespace Tests
             }
             finally
             {
-                MainForm.handledKeys.Remove("ON");
+                MainForm.connectedTargets.Remove("ON");
                 pending.Clear();
             }
         }

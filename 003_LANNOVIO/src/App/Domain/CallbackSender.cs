@@ -40,7 +40,7 @@ namespace App.Domain
 
                         // A connected target gets the message now; any other target is queued and
                         // logged.
-                        if (MainForm.handledKeys.Contains(item))
+                        if (MainForm.connectedTargets.Contains(item))
                         {
                             MainForm.PublishFrames(item, json, string.Empty);
                         }

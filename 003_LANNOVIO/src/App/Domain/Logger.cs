@@ -35,8 +35,8 @@ namespace App.Domain
         internal static FileLogger LogFile = OpenLog();
 
         /// <summary>
-        /// The file's size limit, date pattern and layout are hidden strings; where log4net refuses
-        /// them the program runs on without a log file, as a FileLogger does after Shutdown.
+        /// The file's size limit, date pattern and layout come from ColumnNames; where log4net
+        /// refuses them the program runs on without a log file, as a FileLogger does after Shutdown.
         /// </summary>
         private static FileLogger OpenLog()
         {

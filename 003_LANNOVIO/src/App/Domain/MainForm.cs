@@ -36,7 +36,7 @@ namespace App.Domain
 
         private FlaggedWorker worker;
 
-        internal static ArrayList handledKeys = new ArrayList();
+        internal static ArrayList connectedTargets = new ArrayList();
         private Dictionary<string, SocketSession> pendingRequests = new Dictionary<string, SocketSession>();
 
         private const string MainChannel = "MIVEVO_MAIN";
@@ -847,7 +847,7 @@ namespace App.Domain
                         reqId = resp_jobj[ColumnNames.evj()].ToString();
 
                         // 해당 식별자가 처리 목록에 있다면, 바로 전송.
-                        if (handledKeys.Contains(reqId))
+                        if (connectedTargets.Contains(reqId))
                         {
                             PublishFrames(reqId, session.Subject, ColumnNames.ems());
                         }
@@ -869,7 +869,7 @@ namespace App.Domain
 
                     // 해당 식별자가 처리 목록에 있다면, 바로 전송.
                     // 없다면, 대기 목록에 보관한다.
-                    if (handledKeys.Contains(reqId))
+                    if (connectedTargets.Contains(reqId))
                     {
                         PublishFrames(reqId, session.Subject, ColumnNames.ems());
                     }
@@ -1495,9 +1495,9 @@ namespace App.Domain
                             if (StringExtensions.ContainsAny(session.State.Command, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
                                 && session.Properties.ContainsKey(ColumnNames.exg())
                                 && session.Properties[ColumnNames.exg()].ToString().Contains(ColumnNames.eur()) == false
-                                && handledKeys.Contains(session.Properties[ColumnNames.exg()].ToString()) == false)
+                                && connectedTargets.Contains(session.Properties[ColumnNames.exg()].ToString()) == false)
                             {
-                                handledKeys.Add(session.Properties[ColumnNames.exg()].ToString());
+                                connectedTargets.Add(session.Properties[ColumnNames.exg()].ToString());
                                 FlushPending(session.Properties[ColumnNames.exg()].ToString());
                             }
                         }

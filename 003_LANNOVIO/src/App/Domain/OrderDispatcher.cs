@@ -89,9 +89,9 @@ namespace App.Domain
                         client.Close();
                     }
 
-                    if (MainForm.handledKeys.Count > 0)
+                    if (MainForm.connectedTargets.Count > 0)
                     {
-                        MainForm.handledKeys.Clear();
+                        MainForm.connectedTargets.Clear();
                     }
                 }
                 isDisposed = true;
