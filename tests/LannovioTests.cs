@@ -35,7 +35,7 @@ namespace Tests
             var session = new SocketSession(null, "A1", body);
             ((BoundedQueue<SocketSession>)typeof(MainForm).GetField("requestQueue", Hidden).GetValue(form)).TryEnqueue(session);
             Call(form, "ProcessQueue");
-            return session.Prefix;
+            return session.Reply;
         }
 
         static string Field(string json, string name) => (string)JObject.Parse(json)[name];
@@ -46,7 +46,7 @@ namespace Tests
         // Runs test with the dispatcher's database calls going to an installer that has no database.
         static async Task WithoutDatabase(Func<Task> test)
         {
-            Handlers("sessionHandlers")[ReceiptPrinterKind.Default] = RecordsTests.Installer();
+            Handlers("sessionHandlers")[ReceiptPrinterKind.Database] = RecordsTests.Installer();
             try { await test(); }
             finally { Handlers("sessionHandlers").Clear(); }
         }
@@ -56,7 +56,7 @@ namespace Tests
         {
             string exe = typeof(MainForm).Assembly.Location;
             Func<string, object> run = name => Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue(name);
-            Action clear = () => { RuleManager.RemoveRule(Names.esj(), RuleManager.RuleKind.AutoStart); RuleManager.RemoveRule(Names.esk(), RuleManager.RuleKind.AutoStart); };
+            Action clear = () => { RuleManager.RemoveEntry(Names.esj(), RuleManager.RuleKind.AutoStart); RuleManager.RemoveEntry(Names.esk(), RuleManager.RuleKind.AutoStart); };
             clear();
             try
             {
@@ -151,24 +151,24 @@ namespace Tests
         [Fact]
         public async Task CallbackForUnconnectedTargetWaitsUntilItsKeyRegisters()
         {
-            var pending = MainForm.pendingRegistry.GetFiles();
-            MainForm.handledKeys.Add("ON");
+            var pending = MainForm.pendingRegistry.GetMessages();
+            MainForm.connectedTargets.Add("ON");
             try
             {
                 foreach (string target in new[] { "ON", "OFF", "OTHER" })
                     await CallbackSender.SendCallbackAsync(new LannoVioZeroMqCallback { COMMAND = "C" }, target);
                 await OrderDispatcher.zs().postTableOrderStatus("S9");
-                Assert.Equal(new[] { "OFF", "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
-                Assert.Equal("OFF", Field(pending[0].GetHash(), "EXTERNAL_CODE"));
-                Assert.Equal("S9", Field(pending[2].GetHash(), "STATUS"));
+                Assert.Equal(new[] { "OFF", "OTHER", Names.ems() }, pending.Select(e => e.GetTarget()));
+                Assert.Equal("OFF", Field(pending[0].GetMessage(), "EXTERNAL_CODE"));
+                Assert.Equal("S9", Field(pending[2].GetMessage(), "STATUS"));
                 // Last: a form on this thread makes later awaits wait for its message loop.
                 using (var form = new MainForm())
                     Call(form, "FlushPending", "OFF");
-                Assert.Equal(new[] { "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
+                Assert.Equal(new[] { "OTHER", Names.ems() }, pending.Select(e => e.GetTarget()));
             }
             finally
             {
-                MainForm.handledKeys.Remove("ON");
+                MainForm.connectedTargets.Remove("ON");
                 pending.Clear();
             }
         }
@@ -233,11 +233,11 @@ namespace Tests
             session.GetHeader().Label49("20240101");
             session.SetTitle("0001");
             session.SetRowCount(3);
-            session.GetColumns().Add(new PaymentRecord { Text10 = "EARLIER" });
+            session.GetPayments().Add(new PaymentRecord { Text10 = "EARLIER" });
             var request = JObject.Parse("{'SHOP_CD':'S1','EXTERNAL_CODE':'X','DATA':{'EXTERNAL_ORDER_SEQ':'0002','ORDER_INFO':[],'CARD_INFO':[{'APPR_DC_NO':'N1'}],'CASH_INFO':[],'EASYPAY_INFO':[],'ONLINE_PG_INFO':[],'CRM_INFO':[]}}").ToObject<ReqOrderRequest>();
             await (Task)Call(OrderDispatcher.zs(), "PlaceOrderAsync", request, session);
             Assert.Equal(3, session.GetRowCount());
-            Assert.Equal(new[] { "EARLIER", "N1" }, session.GetColumns().Select(p => p.Text10));
+            Assert.Equal(new[] { "EARLIER", "N1" }, session.GetPayments().Select(p => p.Text10));
         });
 
         [Fact]

@@ -36,7 +36,7 @@ namespace App.Domain
 
         private FlaggedWorker worker;
 
-        internal static ArrayList handledKeys = new ArrayList();
+        internal static ArrayList connectedTargets = new ArrayList();
         private Dictionary<string, SocketSession> pendingRequests = new Dictionary<string, SocketSession>();
 
         private const string MainChannel = "MIVEVO_MAIN";
@@ -126,7 +126,7 @@ namespace App.Domain
             if (sharedMemory != null) { sharedMemory.Close(); }
             #endregion
 
-            Logger.rj.Shutdown();
+            Logger.LogFile.Shutdown();
             StopWorker(false);
             requestQueue.Clear();
             pendingRequests.Clear();
@@ -187,24 +187,24 @@ namespace App.Domain
         private void ConfigureAutoStart()
         {
             #region 자동 시작 여부 설정
-            if (Logger.rl())
+            if (Logger.RunsAtStartup())
             {
                 try
                 {
                     #region 기존 자동 시작 설정 삭제 후 다시 추가
-                    if (RuleManager.HasRuleKind(ColumnNames.esj(), RuleManager.RuleKind.AutoStart))
+                    if (RuleManager.HasEntry(ColumnNames.esj(), RuleManager.RuleKind.AutoStart))
                     {
-                        RuleManager.RemoveRule(ColumnNames.esj(), RuleManager.RuleKind.AutoStart);
+                        RuleManager.RemoveEntry(ColumnNames.esj(), RuleManager.RuleKind.AutoStart);
                     }
-                    RuleManager.AddRule(ColumnNames.esj(), Assembly.GetExecutingAssembly().Location);
+                    RuleManager.AddEntry(ColumnNames.esj(), Assembly.GetExecutingAssembly().Location);
                     #endregion
 
                     #region 기존 자동 시작 설정 삭제 후 다시 추가
-                    if (RuleManager.HasRuleKind(ColumnNames.esk(), RuleManager.RuleKind.AutoStart))
+                    if (RuleManager.HasEntry(ColumnNames.esk(), RuleManager.RuleKind.AutoStart))
                     {
-                        RuleManager.RemoveRule(ColumnNames.esk(), RuleManager.RuleKind.AutoStart);
+                        RuleManager.RemoveEntry(ColumnNames.esk(), RuleManager.RuleKind.AutoStart);
                     }
-                    RuleManager.AddScopedRule(ColumnNames.esk(), Assembly.GetExecutingAssembly().Location);
+                    RuleManager.AddQuotedEntry(ColumnNames.esk(), Assembly.GetExecutingAssembly().Location);
                     #endregion
                 }
                 catch (Exception ex)
@@ -214,7 +214,7 @@ namespace App.Domain
             }
             else
             {
-                RuleManager.ExecuteAndLogPair(ColumnNames.esm(), Assembly.GetExecutingAssembly().Location);
+                RuleManager.LogEntry(ColumnNames.esm(), Assembly.GetExecutingAssembly().Location);
             }
             #endregion
         }
@@ -516,7 +516,7 @@ namespace App.Domain
                 {
                     try
                     {
-                        Logger.Write(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.rl(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
+                        Logger.Write(string.Format(ColumnNames.ets(), message[0].ToString(), Logger.ByteCount(message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), ColumnNames.ems(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))), Logger.LogLevel.Receive, false);
                         requestQueue.TryEnqueue(new SocketSession(socket, message[0].ToString(), message[2].ToString(Encoding.GetEncoding(ColumnNames.erf()))));
                     }
                     catch (Exception ex)
@@ -586,7 +586,7 @@ namespace App.Domain
             // Fetch 완료를 기다린다.
             for (int idx = 0; idx < 10; idx++)
             {
-                if (pendingRequests.ContainsKey(requestId) == false || pendingRequests[requestId].errorCount != 0)
+                if (pendingRequests.ContainsKey(requestId) == false || pendingRequests[requestId].fetchDone != 0)
                 {
                     break;
                 }
@@ -601,35 +601,35 @@ namespace App.Domain
         {
             JObject json = new JObject();
             string rtn = ColumnNames.ems();
-            string tmprequestId = ColumnNames.ems();
+            string requestId = ColumnNames.ems();
 
             try
             {
                 json = JObject.Parse(session.Subject);
                 if (json.ContainsKey(ColumnNames.eud()))
                 {
-                    tmprequestId = json[ColumnNames.eud()].ToString();
+                    requestId = json[ColumnNames.eud()].ToString();
 
-                    if (pendingRequests.ContainsKey(tmprequestId))
+                    if (pendingRequests.ContainsKey(requestId))
                     {
-                        if (pendingRequests[tmprequestId].errorCount == 1)
+                        if (pendingRequests[requestId].fetchDone == 1)
                         {
-                            rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
+                            rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
                         }
                         else
                         {
-                            rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euh(), ColumnNames.eui());
+                            rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euh(), ColumnNames.eui());
                         }
                     }
                 }
                 else
                 {
-                    rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euj(), ColumnNames.euk());
+                    rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.euj(), ColumnNames.euk());
                 }
             }
             catch (Exception ex)
             {
-                rtn = ResponseBuilder.ari(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.eul(), ColumnNames.eum());
+                rtn = ResponseBuilder.BuildReply(ColumnNames.eue(), ColumnNames.ems(), ColumnNames.eul(), ColumnNames.eum());
                 Trace.WriteLine(ex.ToString());
             }
 
@@ -640,29 +640,29 @@ namespace App.Domain
         {
             JObject json = new JObject();
             string rtn = ColumnNames.ems();
-            string tmprequestId = ColumnNames.ems();
+            string requestId = ColumnNames.ems();
 
             try
             {
                 json = JObject.Parse(session.Subject);
                 if (json.ContainsKey(ColumnNames.eud()))
                 {
-                    tmprequestId = json[ColumnNames.eud()].ToString();
+                    requestId = json[ColumnNames.eud()].ToString();
 
-                    if (pendingRequests.ContainsKey(tmprequestId))
+                    if (pendingRequests.ContainsKey(requestId))
                     {
-                        pendingRequests[tmprequestId].errorCount = 1;
+                        pendingRequests[requestId].fetchDone = 1;
                     }
-                    rtn = ResponseBuilder.ari(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
+                    rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euf(), ColumnNames.eug());
                 }
                 else
                 {
-                    rtn = ResponseBuilder.ari(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euo(), ColumnNames.euk());
+                    rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.euo(), ColumnNames.euk());
                 }
             }
             catch (Exception ex)
             {
-                rtn = ResponseBuilder.ari(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.eup(), ColumnNames.euq());
+                rtn = ResponseBuilder.BuildReply(ColumnNames.eun(), ColumnNames.ems(), ColumnNames.eup(), ColumnNames.euq());
                 Trace.WriteLine(ex.ToString());
             }
 
@@ -679,7 +679,7 @@ namespace App.Domain
                 lock (publisher)
                 {
                     publisher.Send(new ZFrame(topic), ZSocketFlags.More);
-                    publisher.Send(new ZFrame(Logger.rl(message).ToString()), ZSocketFlags.More);
+                    publisher.Send(new ZFrame(Logger.ByteCount(message).ToString()), ZSocketFlags.More);
                     publisher.Send(new ZFrame(message, Encoding.GetEncoding(ColumnNames.erf())));
                 }
 
@@ -687,7 +687,7 @@ namespace App.Domain
 
                 if (message != ColumnNames.esm())
                 {
-                    Logger.Write(string.Format(ColumnNames.ets(), topic, Logger.rl(message).ToString(), ColumnNames.ems(), message), Logger.LogLevel.Publish, false);
+                    Logger.Write(string.Format(ColumnNames.ets(), topic, Logger.ByteCount(message).ToString(), ColumnNames.ems(), message), Logger.LogLevel.Publish, false);
                 }
             }
             catch (Exception ex)
@@ -701,11 +701,11 @@ namespace App.Domain
         {
             try
             {
-                session.Prefix = OrderDispatcher.zs().ProcessRequestAsync(session.Subject, session.Address).Result;
+                session.Reply = OrderDispatcher.zs().ProcessRequestAsync(session.Subject, session.Address).Result;
 
-                if (StringExtensions.IsNullOrEmpty(session.Prefix) == false)
+                if (StringExtensions.IsNullOrEmpty(session.Reply) == false)
                 {
-                    session.Subject = session.Prefix;
+                    session.Subject = session.Reply;
                     lock (pendingRequests) { pendingRequests.Add(session.Address, session); }
                     HandleGlobalVariable(session);
                 }
@@ -760,29 +760,29 @@ namespace App.Domain
 
                 // 요청 식별자가 있을 경우 파싱 및 기초 검사
                 string reqId = ColumnNames.ems();
-                SocketSession tmpReq;
+                SocketSession pendingRequest;
 
                 // 응답 전문 JSON OBJECT
                 JObject resp_global_jobj = new JObject();
-                resp_global_jobj[ColumnNames.euw()] = session.State.vn;
+                resp_global_jobj[ColumnNames.euw()] = session.State.Command;
 
                 resp_jobj = JObject.Parse(session.Subject);
 
                 #region 전역변수 처리
-                string checkpos = session.State.vn;
-                if (checkpos == ColumnNames.eux())
+                string command = session.State.Command;
+                if (command == ColumnNames.eux())
                 {
-                    AppState.SchemaNames.atz(resp_jobj[ColumnNames.euz()][ColumnNames.eva()].ToString());
+                    AppState.SchemaNames.SetOwnerName(resp_jobj[ColumnNames.euz()][ColumnNames.eva()].ToString());
                 }
-                else if (checkpos == ColumnNames.euy())
+                else if (command == ColumnNames.euy())
                 {
                     if (resp_jobj[ColumnNames.evb()].ToString() == ColumnNames.evc())
                     {
-                        AppState.SchemaNames.atl(true);
+                        AppState.SchemaNames.SetPosAlive(true);
                     }
                     else if (resp_jobj[ColumnNames.evb()].ToString() == ColumnNames.evd())
                     {
-                        AppState.SchemaNames.atl(false);
+                        AppState.SchemaNames.SetPosAlive(false);
                     }
                 }
                 #endregion
@@ -793,24 +793,24 @@ namespace App.Domain
 
                     if (pendingRequests.ContainsKey(reqId))
                     {
-                        tmpReq = pendingRequests[reqId];
+                        pendingRequest = pendingRequests[reqId];
 
                         resp_jobj.Remove(ColumnNames.eud());
                         session.Subject = JsonConvert.SerializeObject(resp_jobj, new JsonSerializerSettings { Formatting = Newtonsoft.Json.Formatting.None });
 
-                        if (session.State.vn.CompareTo(ColumnNames.eve()) == 0 || session.State.vn.CompareTo(ColumnNames.evf()) == 0)
+                        if (session.State.Command.CompareTo(ColumnNames.eve()) == 0 || session.State.Command.CompareTo(ColumnNames.evf()) == 0)
                         {
                             if (resp_jobj.ContainsKey(ColumnNames.evg()))
                             {
-                                if (AppState.ConfigData.asc() == 1 || AppState.ConfigData.asc() == 2)
+                                if (AppState.ConfigData.GetMode() == 1 || AppState.ConfigData.GetMode() == 2)
                                 {
-                                    SendResult(tmpReq.Socket, session.Subject, reqId);
+                                    SendResult(pendingRequest.Socket, session.Subject, reqId);
                                 }
                                 else if (resp_jobj[ColumnNames.evg()].ToString() == ColumnNames.euf())
                                 {
                                     if (resp_jobj[ColumnNames.evh()] != null && resp_jobj[ColumnNames.evh()].Type != JTokenType.Null)
                                     {
-                                        SendResult(tmpReq.Socket, session.Subject, reqId);
+                                        SendResult(pendingRequest.Socket, session.Subject, reqId);
                                     }
                                     else
                                     {
@@ -824,17 +824,17 @@ namespace App.Domain
                                 }
                                 else
                                 {
-                                    SendResult(tmpReq.Socket, session.Subject, reqId);
+                                    SendResult(pendingRequest.Socket, session.Subject, reqId);
                                 }
                             }
                             else
                             {
-                                SendResult(tmpReq.Socket, session.Subject, reqId);
+                                SendResult(pendingRequest.Socket, session.Subject, reqId);
                             }
                         }
                         else
                         {
-                            SendResult(tmpReq.Socket, session.Subject, reqId);
+                            SendResult(pendingRequest.Socket, session.Subject, reqId);
                         }
 
                         lock (pendingRequests) { pendingRequests.Remove(reqId); }
@@ -847,7 +847,7 @@ namespace App.Domain
                         reqId = resp_jobj[ColumnNames.evj()].ToString();
 
                         // 해당 식별자가 처리 목록에 있다면, 바로 전송.
-                        if (handledKeys.Contains(reqId))
+                        if (connectedTargets.Contains(reqId))
                         {
                             PublishFrames(reqId, session.Subject, ColumnNames.ems());
                         }
@@ -869,21 +869,21 @@ namespace App.Domain
 
                     // 해당 식별자가 처리 목록에 있다면, 바로 전송.
                     // 없다면, 대기 목록에 보관한다.
-                    if (handledKeys.Contains(reqId))
+                    if (connectedTargets.Contains(reqId))
                     {
                         PublishFrames(reqId, session.Subject, ColumnNames.ems());
                     }
                     else
                     {
                         FileList.FileEntry entry = new FileList.FileEntry();
-                        entry.SetName(reqId);
-                        entry.SetHash(session.Subject);
-                        entry.SetEnabled(session.State.vn.Equals(ColumnNames.euy()));
-                        Logger.Write(string.Format(ColumnNames.evn(), entry.GetName(), entry.GetHash()), Logger.LogLevel.Debug, false);
-                        pendingRegistry.GetFiles().Add(entry);
+                        entry.SetTarget(reqId);
+                        entry.SetMessage(session.Subject);
+                        entry.SetEnabled(session.State.Command.Equals(ColumnNames.euy()));
+                        Logger.Write(string.Format(ColumnNames.evn(), entry.GetTarget(), entry.GetMessage()), Logger.LogLevel.Debug, false);
+                        pendingRegistry.GetMessages().Add(entry);
 
                         resp_global_jobj[ColumnNames.evg()] = ColumnNames.evo();
-                        resp_global_jobj[ColumnNames.evi()] = ColumnNames.evp() + entry.GetName() + ColumnNames.evq();
+                        resp_global_jobj[ColumnNames.evi()] = ColumnNames.evp() + entry.GetTarget() + ColumnNames.evq();
                     }
                 }
                 else
@@ -993,7 +993,6 @@ namespace App.Domain
                     {
                         using (WebResponse response = ex.Response)
                         {
-                            HttpWebResponse httpResponse = (HttpWebResponse)response;
                             using (Stream data = response.GetResponseStream())
                                 retData = new StreamReader(data).ReadToEnd();
                             break;
@@ -1024,7 +1023,7 @@ namespace App.Domain
 
             SendResult(session.Socket, JsonConvert.SerializeObject(new LannoVioZeroMqResponse
             {
-                COMMAND = session.State.vn,
+                COMMAND = session.State.Command,
                 DIRECTION = ColumnNames.fim(),
                 EXTERNAL_CODE = null,
                 MSG_UID = null,
@@ -1039,28 +1038,28 @@ namespace App.Domain
             try
             {
                 Logger.Write(ColumnNames.ewc() + key, Logger.LogLevel.Debug, false);
-                Logger.Write(string.Format(ColumnNames.ewd(), pendingRegistry.GetFiles().Count), Logger.LogLevel.Debug, false);
+                Logger.Write(string.Format(ColumnNames.ewd(), pendingRegistry.GetMessages().Count), Logger.LogLevel.Debug, false);
 
-                for (int i = 0; i < pendingRegistry.GetFiles().Count; i++)
+                for (int i = 0; i < pendingRegistry.GetMessages().Count; i++)
                 {
-                    if (pendingRegistry.GetFiles()[i].GetName().CompareTo(key) == 0)
+                    if (pendingRegistry.GetMessages()[i].GetTarget().CompareTo(key) == 0)
                     {
-                        if ((LookupExtensions.GetValueOrDefault<Tuple<string, string>, string>(AppState.ConfigData.asa(), Tuple.Create<string, string>(key, ColumnNames.ewe())) ?? ColumnNames.ewf()) == ColumnNames.ewg()
-                            && !pendingRegistry.GetFiles()[i].GetEnabled())
+                        if ((LookupExtensions.GetValueOrDefault<Tuple<string, string>, string>(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create<string, string>(key, ColumnNames.ewe())) ?? ColumnNames.ewf()) == ColumnNames.ewg()
+                            && !pendingRegistry.GetMessages()[i].GetEnabled())
                         {
-                            Logger.Write(ColumnNames.ewh() + pendingRegistry.GetFiles()[i].GetHash(), Logger.LogLevel.Debug, false);
+                            Logger.Write(ColumnNames.ewh() + pendingRegistry.GetMessages()[i].GetMessage(), Logger.LogLevel.Debug, false);
                         }
                         else
                         {
-                            PublishFrames(key, pendingRegistry.GetFiles()[i].GetHash(), ColumnNames.ems());
+                            PublishFrames(key, pendingRegistry.GetMessages()[i].GetMessage(), ColumnNames.ems());
                         }
                     }
                 }
-                for (int i = pendingRegistry.GetFiles().Count - 1; i >= 0; i--)
+                for (int i = pendingRegistry.GetMessages().Count - 1; i >= 0; i--)
                 {
-                    if (pendingRegistry.GetFiles()[i].GetName().CompareTo(key) == 0)
+                    if (pendingRegistry.GetMessages()[i].GetTarget().CompareTo(key) == 0)
                     {
-                        pendingRegistry.GetFiles().Remove(pendingRegistry.GetFiles()[i]);
+                        pendingRegistry.GetMessages().Remove(pendingRegistry.GetMessages()[i]);
                     }
                 }
                 Logger.Write(ColumnNames.ewi(), Logger.LogLevel.Debug, false);
@@ -1077,13 +1076,13 @@ namespace App.Domain
             if (pendingRequests.Count < 1) return;
 
             HashSet<string> removeKeyList = new HashSet<string>();
-            DateTime nowTime = Convert.ToDateTime(Logger.rk());
+            DateTime nowTime = Convert.ToDateTime(Logger.CurrentTimeText());
 
-            foreach (KeyValuePair<string, SocketSession> richItem in pendingRequests)
+            foreach (KeyValuePair<string, SocketSession> pending in pendingRequests)
             {
                 try
                 {
-                    if (DateTime.Compare(Convert.ToDateTime(richItem.Value.Token).AddMinutes(10), nowTime) == -1) removeKeyList.Add(richItem.Key);
+                    if (DateTime.Compare(Convert.ToDateTime(pending.Value.ReceivedAt).AddMinutes(10), nowTime) == -1) removeKeyList.Add(pending.Key);
                 }
                 catch (Exception) { }
             }
@@ -1112,7 +1111,7 @@ namespace App.Domain
                 {
                     if (logTextBox.Parent == null) return;
 
-                    string msg = string.Format(ColumnNames.ewj(), Logger.rk(), level, text);
+                    string msg = string.Format(ColumnNames.ewj(), Logger.CurrentTimeText(), level, text);
 
                     if (append == true)
                     {
@@ -1146,9 +1145,9 @@ namespace App.Domain
 
             try
             {
-                if (AppState.ConfigData.arx() == true)
+                if (AppState.ConfigData.IsQrOrderEnabled() == true)
                 {
-                    if (AppState.SchemaNames.auh().Length > 0)
+                    if (AppState.SchemaNames.GetSaleDate().Length > 0)
                     {
                         OrderDispatcher.zs().zx();
                         OrderDispatcher.zs().zy();
@@ -1244,8 +1243,8 @@ namespace App.Domain
                                 if (retJobj[ColumnNames.fia()][ColumnNames.fib()] != null && retJobj[ColumnNames.fia()][ColumnNames.fib()].Type != JTokenType.Null)
                                 {
                                     SocketSession cWait = request;
-                                    cWait.State.vn = ColumnNames.evf();
-                                    cWait.State.vo = ColumnNames.ews();
+                                    cWait.State.Command = ColumnNames.evf();
+                                    cWait.State.Direction = ColumnNames.ews();
                                     cWait.Address = requestKey;
                                     JObject reqJobj_ = JObject.Parse(cWait.Subject);
 
@@ -1314,12 +1313,12 @@ namespace App.Domain
             #region DLL 통신
             try
             {
-                byte[] dllRP = new byte[4096];
-                Array.Clear(dllRP, 0, dllRP.Length);
-                received = RequestSend(Encoding.Default.GetBytes(first), Encoding.Default.GetBytes(second), Encoding.Default.GetBytes(third), Encoding.Default.GetBytes(fourth), dllRP, true);
+                byte[] replyBuffer = new byte[4096];
+                Array.Clear(replyBuffer, 0, replyBuffer.Length);
+                received = RequestSend(Encoding.Default.GetBytes(first), Encoding.Default.GetBytes(second), Encoding.Default.GetBytes(third), Encoding.Default.GetBytes(fourth), replyBuffer, true);
                 if (received > 0)
                 {
-                    result = Encoding.Default.GetString(dllRP, 0, received);
+                    result = Encoding.Default.GetString(replyBuffer, 0, received);
                 }
             }
             catch (Exception ex)
@@ -1338,12 +1337,12 @@ namespace App.Domain
             #region DLL 통신
             try
             {
-                byte[] dllRP = new byte[4096];
-                Array.Clear(dllRP, 0, dllRP.Length);
-                received = RequestSendForLannovio(requestType, Encoding.Default.GetBytes(body), dllRP, true);
+                byte[] replyBuffer = new byte[4096];
+                Array.Clear(replyBuffer, 0, replyBuffer.Length);
+                received = RequestSendForLannovio(requestType, Encoding.Default.GetBytes(body), replyBuffer, true);
                 if (received > 0)
                 {
-                    result = Encoding.Default.GetString(dllRP, 0, received);
+                    result = Encoding.Default.GetString(replyBuffer, 0, received);
                 }
             }
             catch (Exception ex)
@@ -1363,143 +1362,143 @@ namespace App.Domain
                 {
                     if (requestQueue.Count() < 1) break;
 
-                    SocketSession wResult = requestQueue.Dequeue();
-                    if (wResult.Subject.CompareTo(ColumnNames.ewq()) == 0)
+                    SocketSession session = requestQueue.Dequeue();
+                    if (session.Subject.CompareTo(ColumnNames.ewq()) == 0)
                     {
-                        wResult.retryCount = 0;
-                        wResult.Prefix = ColumnNames.ewr();
+                        session.deferredReply = 0;
+                        session.Reply = ColumnNames.ewr();
                     }
-                    else if (ResponseBuilder.ari(ref wResult, 0) == false)
+                    else if (ResponseBuilder.ParseRequest(ref session, 0) == false)
                     {
-                        wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exr(), ColumnNames.exs());
+                        session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exr(), ColumnNames.exs());
                     }
                     else
                     {
                         #region POS 요청 처리
-                        if (wResult.State.vo.CompareTo(ColumnNames.ews()) == 0)
+                        if (session.State.Direction.CompareTo(ColumnNames.ews()) == 0)
                         {
                             #region POS 요청 처리 - C->S
-                            if (AppState.ConfigData.arz() == false)
+                            if (AppState.ConfigData.IsActive() == false)
                             {
-                                wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.ewt(), ColumnNames.ewu());
+                                session.deferredReply = 0;
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.ewt(), ColumnNames.ewu());
                             }
-                            else if (AppState.SchemaNames.atw() == false && wResult.State.vn.Contains(ColumnNames.ewv()) == false)
+                            else if (AppState.SchemaNames.IsPosAlive() == false && session.State.Command.Contains(ColumnNames.ewv()) == false)
                             {
-                                wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.eww(), ColumnNames.ewx());
+                                session.deferredReply = 0;
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.eww(), ColumnNames.ewx());
                             }
-                            else if (AppState.ConfigData.ary() == false
-                                && ((AppState.ConfigData.asc() != 2 && Process.GetProcessesByName(ColumnNames.ewy()).Length == 0)
-                                    || (AppState.ConfigData.asc() == 2 && AppState.ConfigData.arw() == false)))
+                            else if (AppState.ConfigData.IsStandalone() == false
+                                && ((AppState.ConfigData.GetMode() != 2 && Process.GetProcessesByName(ColumnNames.ewy()).Length == 0)
+                                    || (AppState.ConfigData.GetMode() == 2 && AppState.ConfigData.IsExternalOrder() == false)))
                             {
-                                wResult.retryCount = 0;
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.ewz(), ColumnNames.exa());
+                                session.deferredReply = 0;
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.ewz(), ColumnNames.exa());
                             }
                             else
                             {
-                                wResult.retryCount = 1;
-                                ForwardToServer(wResult);
+                                session.deferredReply = 1;
+                                ForwardToServer(session);
                             }
                             #endregion
                         }
-                        else if (wResult.State.vo.CompareTo(ColumnNames.exb()) == 0)
+                        else if (session.State.Direction.CompareTo(ColumnNames.exb()) == 0)
                         {
                             #region POS 요청 처리 - C->C(전역변수의 경우 소켓 바로 전송)
-                            wResult.retryCount = 1;
-                            HandleGlobalVariable(wResult);
+                            session.deferredReply = 1;
+                            HandleGlobalVariable(session);
                             #endregion
                         }
-                        else if (wResult.State.vo.CompareTo(ColumnNames.exc()) == 0)
+                        else if (session.State.Direction.CompareTo(ColumnNames.exc()) == 0)
                         {
                             #region POS 요청 처리 - C-C
-                            wResult.retryCount = 1;
-                            HandleRelay(wResult);
+                            session.deferredReply = 1;
+                            HandleRelay(session);
                             #endregion
                         }
-                        else if (wResult.State.vo.CompareTo(ColumnNames.exd()) == 0)
+                        else if (session.State.Direction.CompareTo(ColumnNames.exd()) == 0)
                         {
                             #region POS 요청 처리 - NATIVE 제어 명령
-                            wResult.retryCount = 1;
-                            HandleNativeCommand(wResult);
+                            session.deferredReply = 1;
+                            HandleNativeCommand(session);
                             #endregion
                         }
                         else
                         {
-                            wResult.retryCount = 0;
+                            session.deferredReply = 0;
                             #region POS 요청 처리 - C<->S
-                            if (wResult.State.vn.CompareTo(ColumnNames.exe()) == 0)
+                            if (session.State.Command.CompareTo(ColumnNames.exe()) == 0)
                             {
-                                wResult.Prefix = ResponseBuilder.ari(ref boundPorts);
+                                session.Reply = ResponseBuilder.JoinWithCommas(ref boundPorts);
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exf()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exf()) == 0)
                             {
-                                if (wResult.Properties.ContainsKey(ColumnNames.exg()))
+                                if (session.Properties.ContainsKey(ColumnNames.exg()))
                                 {
-                                    wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.euf(), ColumnNames.exh());
+                                    session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
                                 }
                                 else
                                 {
-                                    wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exi(), ColumnNames.exj());
+                                    session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
                                 }
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exk()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exk()) == 0)
                             {
-                                if (wResult.Properties.ContainsKey(ColumnNames.exg()))
+                                if (session.Properties.ContainsKey(ColumnNames.exg()))
                                 {
-                                    if (OrderDispatcher.CheckPosNoAsync(wResult.Properties[ColumnNames.exg()].ToString()).Result == false)
+                                    if (OrderDispatcher.CheckPosNoAsync(session.Properties[ColumnNames.exg()].ToString()).Result == false)
                                     {
-                                        wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exl(), ColumnNames.exm());
+                                        session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exl(), ColumnNames.exm());
                                     }
                                     else
                                     {
-                                        wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.euf(), ColumnNames.exh());
+                                        session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.euf(), ColumnNames.exh());
                                     }
                                 }
                                 else
                                 {
-                                    wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exi(), ColumnNames.exj());
+                                    session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exi(), ColumnNames.exj());
                                 }
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exn()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exn()) == 0)
                             {
-                                wResult.Prefix = CompleteFetch(wResult);
+                                session.Reply = CompleteFetch(session);
                             }
-                            else if (wResult.State.vn.CompareTo(ColumnNames.exo()) == 0)
+                            else if (session.State.Command.CompareTo(ColumnNames.exo()) == 0)
                             {
-                                wResult.Prefix = this.CheckFetchState(wResult);
+                                session.Reply = this.CheckFetchState(session);
                             }
                             else
                             {
-                                wResult.Prefix = ResponseBuilder.ari(wResult.State.vn, wResult.State.vq, ColumnNames.exp(), ColumnNames.exq());
+                                session.Reply = ResponseBuilder.BuildReply(session.State.Command, session.State.MessageId, ColumnNames.exp(), ColumnNames.exq());
                             }
                             #endregion
                         }
                         #endregion
                     }
 
-                    if (wResult.retryCount == 0)
+                    if (session.deferredReply == 0)
                     {
                         using (ZMessage response = new ZMessage())
                         {
                             Thread.Sleep(50);
-                            ZFrame resultMessage = new ZFrame(wResult.Prefix, Encoding.GetEncoding(ColumnNames.erf()));
-                            response.Add(new ZFrame(wResult.Address));
+                            ZFrame resultMessage = new ZFrame(session.Reply, Encoding.GetEncoding(ColumnNames.erf()));
+                            response.Add(new ZFrame(session.Address));
                             response.Add(new ZFrame(ColumnNames.ems()));
                             response.Add(new ZFrame(string.Format(ColumnNames.euu(), resultMessage.Length)));
 
-                            Logger.Write(string.Format(ColumnNames.ets(), wResult.Address, resultMessage.Length, ColumnNames.ems(), wResult.Prefix), Logger.LogLevel.Send, false);
+                            Logger.Write(string.Format(ColumnNames.ets(), session.Address, resultMessage.Length, ColumnNames.ems(), session.Reply), Logger.LogLevel.Send, false);
 
-                            wResult.Socket.Send(response, ZSocketFlags.More);
-                            wResult.Socket.Send(resultMessage);
+                            session.Socket.Send(response, ZSocketFlags.More);
+                            session.Socket.Send(resultMessage);
 
-                            if (StringExtensions.ContainsAny(wResult.State.vn, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
-                                && wResult.Properties.ContainsKey(ColumnNames.exg())
-                                && wResult.Properties[ColumnNames.exg()].ToString().Contains(ColumnNames.eur()) == false
-                                && handledKeys.Contains(wResult.Properties[ColumnNames.exg()].ToString()) == false)
+                            if (StringExtensions.ContainsAny(session.State.Command, new string[] { ColumnNames.exf(), ColumnNames.exk() }, ColumnNames.ext())
+                                && session.Properties.ContainsKey(ColumnNames.exg())
+                                && session.Properties[ColumnNames.exg()].ToString().Contains(ColumnNames.eur()) == false
+                                && connectedTargets.Contains(session.Properties[ColumnNames.exg()].ToString()) == false)
                             {
-                                handledKeys.Add(wResult.Properties[ColumnNames.exg()].ToString());
-                                FlushPending(wResult.Properties[ColumnNames.exg()].ToString());
+                                connectedTargets.Add(session.Properties[ColumnNames.exg()].ToString());
+                                FlushPending(session.Properties[ColumnNames.exg()].ToString());
                             }
                         }
                     }

@@ -102,7 +102,7 @@ namespace App.Domain
         public async Task OrdersShopProcess(JObject inJson)
         {
             // Forwarded only when option 204 parses to 1; a missing option falls back to Str.기본값.
-            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? Str.기본값) == 1)
+            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? Str.기본값) == 1)
             {
                 var request = inJson.ToObject<OrdersShopRequest>();
                 await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopAsync(request);
@@ -176,7 +176,7 @@ namespace App.Domain
             }
 
             // 결제 지불 수단 반품 작업 시작
-            if (ObjectExtensions.ToInt(AppState.SchemaNames.GetPosFinalizeState()) != 1)
+            if (ObjectExtensions.ToInt(AppState.SchemaNames.GetPosState()) != 1)
             {
                 return EOKDcResultCode.포스_마감_상태;
             }
@@ -190,14 +190,14 @@ namespace App.Domain
                 resultCode = resp.GetResultCode();
                 if (resultCode == EOKDcResultCode.전문_정상)
                 {
-                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
                     App.Records.CopyDataSender sender = (App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
 
                     // If saving the result fails, the result becomes 반품_처리_실패 even though
                     // validation and processing succeeded, and the POS program is not notified.
                     if (await installer.SaveOperationResultAsync(resp) == true)
                     {
-                        sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetChecksum());
+                        sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetBillNo());
                         await requestSendOrderReturnAll(resp);
                     }
                     else

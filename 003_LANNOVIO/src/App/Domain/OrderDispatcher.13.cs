@@ -17,7 +17,7 @@ namespace App.Domain
             // Overpayment counts as paid: total 10000 with 12000 paid gives -2000, which passes.
             if (order.GetColumnCount() > 0 && (order.GetHeader().GetTotalAmount() - order.GetHeader().GetPaidAmount()) <= 0)
             {
-                App.Records.FirebirdSchemaInstaller installer = (App.Records.FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Default];
+                App.Records.FirebirdSchemaInstaller installer = (App.Records.FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Database];
                 App.Records.CopyDataSender copyDataSender = (App.Records.CopyDataSender)OrderDispatcher.copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
                 global::Records.TableQrApiClient tableQrClient = (global::Records.TableQrApiClient)OrderDispatcher.eventHandlers[ClientKind.TableQr];
                 // Storing comes first so that no notice or table clear goes out for an order that
@@ -34,9 +34,9 @@ namespace App.Domain
                     copyDataSender.Send(order.GetHeader().GetShopCode(), order.GetHeader().GetSaleDate(), AppState.SchemaNames.GetTimestamp(), order.GetHeader().GetPosNo());
                     // Option 204 decides whether table QR ordering is on; a missing entry falls
                     // back to the default, and text that does not parse reads as 0.
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? a.ColumnNames.TableQrOrderDefault()) == 1)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? a.ColumnNames.TableQrOrderDefault()) == 1)
                     {
-                        if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetTableQrOptions(), 913) ?? a.ColumnNames.TableQrClearDefault()) > 0)
+                        if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 913) ?? a.ColumnNames.TableQrClearDefault()) > 0)
                         {
                             // This call is not awaited, so its outcome and any failure do not
                             // delay or stop finalization.

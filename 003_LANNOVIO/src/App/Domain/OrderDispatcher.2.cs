@@ -116,11 +116,11 @@ namespace App.Domain
                     // An approval entry is written only for lines that carry an ID type other than
                     // FlagDefault. The sale section below is written for every cash line.
                     if (data.ID_TYPE != ColumnNames.FlagDefault())
-                    { _.GetEntries().Add(new LabelRecord
+                    { _.GetLabels().Add(new LabelRecord
                         {
                             Text26 = in_Store.Label62(),
                             Text23 = in_Store.Label59(),
-                            Text21 = SchemaNames.GetInDate(),
+                            Text21 = SchemaNames.GetTimestamp(),
                             Text27 = TranslateResultMessage(data.VAN_CD),
                             Text14 = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                             Text11 = ColumnNames.FlagDefault(),
@@ -148,14 +148,14 @@ namespace App.Domain
                     // An empty corner code falls back to the first key in the weights map, or
                     // DefaultCorner when the map is empty. Card, easy-pay and online lines use the
                     // same fallback.
-                    _.GetSections().Add(new MeasurementRecord2
+                    _.GetMeasurements().Add(new MeasurementRecord2
                     {
                         STORE_CD = in_Store.Label62(),
                         POS_NO = in_Store.Label59(),
                         SALE_DATE = in_Store.Label49(),
                         LINE_NO = data.LINE_NO,
                         LINE_FG = ColumnNames.LineFlag(),
-                        IN_DATE = SchemaNames.GetInDate(),
+                        IN_DATE = SchemaNames.GetTimestamp(),
                         PAY_TYPE = pay,
                         CORNER_CD = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                         PAY_AMT = amt,
@@ -181,7 +181,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     // An order whose external code matches either external code gets the external
@@ -195,7 +195,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     // Only lines with an explicit corner code change the weights. The amount is
                     // subtracted whatever the pay type, and a corner not yet in the map starts
@@ -238,24 +238,24 @@ namespace App.Domain
                     {
                         // Under VanKindA, flags A and B share one media code and are told apart
                         // only by the inquiry flag.
-                        if (SchemaNames.GetVanKind() == ColumnNames.VanKindA())
+                        if (SchemaNames.GetVanName() == ColumnNames.VanKindA())
                         {
                             flag = ColumnNames.MediaCodeShared();
                             input = ColumnNames.InquiryFlagA();
                         }
-                        else if (SchemaNames.GetVanKind() == ColumnNames.VanKindB())
+                        else if (SchemaNames.GetVanName() == ColumnNames.VanKindB())
                         {
                             flag = ColumnNames.MediaCodeA();
                         }
                     }
                     else if (flag == ColumnNames.CardInFlagB())
                     {
-                        if (SchemaNames.GetVanKind() == ColumnNames.VanKindA())
+                        if (SchemaNames.GetVanName() == ColumnNames.VanKindA())
                         {
                             flag = ColumnNames.MediaCodeShared();
                             input = ColumnNames.InquiryFlagB();
                         }
-                        else if (SchemaNames.GetVanKind() == ColumnNames.VanKindB())
+                        else if (SchemaNames.GetVanName() == ColumnNames.VanKindB())
                         {
                             flag = ColumnNames.MediaCodeB();
                         }
@@ -279,11 +279,11 @@ namespace App.Domain
 
                     double non = ObjectExtensions.ToDouble(data.NO_VAT_AMT);
 
-                    _.GetGroups().Add(new Settings
+                    _.GetSettings().Add(new Settings
                     {
                         CARD_CORNER_CD = in_Store.Label62(),
                         CARD_TERM_NO = in_Store.Label59(),
-                        IN_DATE = SchemaNames.GetInDate(),
+                        IN_DATE = SchemaNames.GetTimestamp(),
                         VAN_CD = TranslateResultMessage(data.VAN_CD),
                         READ_CORNER_CD = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? _.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                         READ_COUNT = ColumnNames.FlagDefault(),
@@ -319,14 +319,14 @@ namespace App.Domain
                         PAY_ID = id
                     });
 
-                    _.GetMarkers().Add(new GeometryRecord
+                    _.GetGeometries().Add(new GeometryRecord
                     {
                         Label14 = in_Store.Label62(),
                         Label11 = in_Store.Label59(),
                         Label08 = in_Store.Label49(),
                         Label07 = data.LINE_NO,
                         Label13 = ColumnNames.LineFlag(),
-                        Label09 = SchemaNames.GetInDate(),
+                        Label09 = SchemaNames.GetTimestamp(),
                         Label12 = pay,
                         Scale = amt,
                         Weight = svc,
@@ -346,7 +346,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternalCard() : ColumnNames.LineFlag());
@@ -360,7 +360,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     if (!StringExtensions.IsNullOrEmpty(data.CORNER_CD))
                     { _.GetWeights()[data.CORNER_CD] = LookupExtensions.GetValueOrDefault(_.GetWeights(), data.CORNER_CD) - amt; }
@@ -402,7 +402,7 @@ namespace App.Domain
                     // With a VAN kind other than A or B, the media code stays MediaCodeA and the
                     // code and name stay empty.
                     string id = ColumnNames.MediaCodeA();
-                    string van = SchemaNames.GetVanKind();
+                    string van = SchemaNames.GetVanName();
                     if (van == ColumnNames.VanKindB())
                     {
                         if (!StringExtensions.IsNullOrEmpty(data.PAY_ETC))
@@ -424,7 +424,7 @@ namespace App.Domain
                     JournalRecord prepaid = new JournalRecord();
                     prepaid.SetTag26(in_Store.Label62());
                     prepaid.SetTag23(in_Store.Label59());
-                    prepaid.SetTag20(SchemaNames.GetInDate());
+                    prepaid.SetTag20(SchemaNames.GetTimestamp());
                     prepaid.SetTag14(in_Store.Label49());
                     prepaid.SetTag13(data.LINE_NO);
                     prepaid.SetTag25(ColumnNames.LineFlag());
@@ -457,7 +457,7 @@ namespace App.Domain
                     prepaid.SetTag09(in_Order_Date);
                     prepaid.SetTag28(code);
                     prepaid.SetTag27(name);
-                    _.GetRecords().Add(prepaid);
+                    _.GetJournals().Add(prepaid);
 
                     // Easy-pay shares Measure43 with online payments of external orders.
                     in_Store.Measure43(in_Store.Measure43() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
@@ -466,7 +466,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternal() : ColumnNames.TranFlagEasypay());
@@ -478,7 +478,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     if (!StringExtensions.IsNullOrEmpty(data.CORNER_CD))
                     { _.GetWeights()[data.CORNER_CD] = LookupExtensions.GetValueOrDefault(_.GetWeights(), data.CORNER_CD) - amt; }
@@ -514,7 +514,7 @@ namespace App.Domain
                         JournalRecord prepaid = new JournalRecord();
                         prepaid.SetTag26(in_Store.Label62());
                         prepaid.SetTag23(in_Store.Label59());
-                        prepaid.SetTag20(SchemaNames.GetInDate());
+                        prepaid.SetTag20(SchemaNames.GetTimestamp());
                         prepaid.SetTag14(in_Store.Label49());
                         prepaid.SetTag13(data.LINE_NO);
                         prepaid.SetTag25(ColumnNames.LineFlag());
@@ -542,7 +542,7 @@ namespace App.Domain
                         prepaid.SetTag08(data.CRDCP_TERM_NO);
                         prepaid.SetTag02(data.APPR_MSG);
                         prepaid.SetTag09(in_Order_Date);
-                        _.GetRecords().Add(prepaid);
+                        _.GetJournals().Add(prepaid);
 
                         in_Store.Measure43(in_Store.Measure43() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
 
@@ -550,7 +550,7 @@ namespace App.Domain
                         trans.SetText14(in_Store.Label62());
                         trans.SetText12(in_Store.Label59());
                         trans.SetText9(in_Store.Label49());
-                        trans.SetText11(SchemaNames.GetInDate());
+                        trans.SetText11(SchemaNames.GetTimestamp());
                         trans.SetText8(data.LINE_NO);
                         trans.SetText13(ColumnNames.LineFlag());
                         trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternal() : ColumnNames.TranFlagOnline());
@@ -562,7 +562,7 @@ namespace App.Domain
                         trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                         trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                         trans.SetText7(o.EXTERNAL_CODE);
-                        _.GetCells().Add(trans);
+                        _.GetPreferences().Add(trans);
                     }
                     else
                     { in_Store.Measure34(in_Store.Measure34() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt); }
@@ -608,11 +608,11 @@ namespace App.Domain
                     else if (data.MCP_TYPE == ColumnNames.CardInFlagA())
                     { flag = ColumnNames.FlagPrimary(); }
 
-                    _.GetNotes().Add(new ReadingRecord
+                    _.GetReadings().Add(new ReadingRecord
                     {
                         STORE_CD = in_Store.Label62(),
                         POS_NO = in_Store.Label59(),
-                        IN_DATE = SchemaNames.GetInDate(),
+                        IN_DATE = SchemaNames.GetTimestamp(),
                         CORNER_CD = !StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? data.CORNER_CD : ColumnNames.DefaultCorner(),
                         CARD_FG = pay == ColumnNames.PayTypeSale() ? ColumnNames.FlagDefault() : ColumnNames.FlagPrimary(),
                         AMT_PROC_FG = ColumnNames.FlagPrimary(),
@@ -642,14 +642,14 @@ namespace App.Domain
                     mobile.SetLabel09(in_Store.Label49());
                     mobile.SetLabel05(data.LINE_NO);
                     mobile.SetLabel13(ColumnNames.LineFlag());
-                    mobile.SetLabel10(SchemaNames.GetInDate());
+                    mobile.SetLabel10(SchemaNames.GetTimestamp());
                     mobile.SetLabel12(pay);
                     mobile.SetLabel06(code);
                     mobile.SetMeasure03(amt);
                     mobile.SetMeasure01(amt);
                     mobile.SetLabel04(in_Order_Date);
                     mobile.SetLabel03(in_Store.Label29());
-                    _.GetRanges().Add(mobile);
+                    _.GetSnapshots().Add(mobile);
 
                     // Coupon totals go to Measure30 with the same sale/refund sign.
                     in_Store.Measure30(in_Store.Measure30() + (pay == ColumnNames.PayTypeSale() ? 1 : -1) * amt);
@@ -658,7 +658,7 @@ namespace App.Domain
                     trans.SetText14(in_Store.Label62());
                     trans.SetText12(in_Store.Label59());
                     trans.SetText9(in_Store.Label49());
-                    trans.SetText11(SchemaNames.GetInDate());
+                    trans.SetText11(SchemaNames.GetTimestamp());
                     trans.SetText8(data.LINE_NO);
                     trans.SetText13(ColumnNames.LineFlag());
                     trans.SetText10(StringExtensions.ContainsAny(o.EXTERNAL_CODE, new string[] { ColumnNames.ExternalCodeA(), ColumnNames.ExternalCodeB() }, ColumnNames.ExternalCodeOption()) ? ColumnNames.TranFlagExternalCard() : ColumnNames.LineFlag());
@@ -670,7 +670,7 @@ namespace App.Domain
                     trans.SetAmount(ObjectExtensions.ToDouble(data.APPR_REQ_AMT) * (pay == ColumnNames.PayTypeSale() ? 1 : -1));
                     trans.SetText5(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     trans.SetText7(o.EXTERNAL_CODE);
-                    _.GetCells().Add(trans);
+                    _.GetPreferences().Add(trans);
 
                     if (!StringExtensions.IsNullOrEmpty(data.CORNER_CD))
                     { _.GetWeights()[data.CORNER_CD] = LookupExtensions.GetValueOrDefault(_.GetWeights(), data.CORNER_CD) - amt; }

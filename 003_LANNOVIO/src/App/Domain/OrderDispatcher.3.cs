@@ -342,7 +342,7 @@ namespace App.Domain
             if (posNo == ColumnNames.NoCheckValue())
                 return true;
 
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
             for (int attempt = 0; attempt < 4; ++attempt)
             {
                 var retCode = await client.GetProductTypeAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
@@ -364,10 +364,10 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReqOrderAsync(ReqOrderRequest request)
         {
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
             if (StringExtensions.IsNullOrEmpty(request.DATA.POS_NO))
             {
-                request.DATA.POS_NO = AppState.SchemaNames.GetDefaultPosNo();
+                request.DATA.POS_NO = AppState.SchemaNames.GetPosNo();
             }
             else
             {
@@ -423,7 +423,7 @@ namespace App.Domain
 
             // When option 204 equals 1, table occupancy is checked, except for the table-order
             // service. A missing option counts as zero.
-            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? ColumnNames.ZeroValue()) == 1 && request.EXTERNAL_SERVICE != ColumnNames.TableOrderService())
+            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? ColumnNames.ZeroValue()) == 1 && request.EXTERNAL_SERVICE != ColumnNames.TableOrderService())
             {
                 switch (await client.CountRowsAsync(request.SHOP_CD, request.DATA.TABLE_CD))
                 {
@@ -480,7 +480,7 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReturnOrderAsync(ReqReturnRequest request)
         {
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
 
             var result = await client.SaveMasterRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
 

@@ -69,7 +69,7 @@ namespace App.Domain
                 TEL_NO = AppState.SchemaNames.GetTelNo(),
                 VAN_CD = AppState.SchemaNames.GetVanCode(),
                 VAN_NM = AppState.SchemaNames.GetVanName(),
-                VAN_TERM_NO = AppState.SchemaNames.GetVanTermNo()
+                VAN_TERM_NO = AppState.SchemaNames.GetVanTerminalNo()
             };
             // EXTERNAL_ORDER_SEQ pads to four digits, so "7" becomes "0007". REMAIN_PAY_AMT is the
             // expected amount minus the guest payment: 12000 - 5000 = 7000. An unknown table code
@@ -79,7 +79,7 @@ namespace App.Domain
                 SALE_DATE = orderData.GetHeader().GetSaleDate(),
                 ORDER_NO = orderData.GetHeader().GetOrderNo(),
                 ORDER_SEQ_NO = orderData.GetRowCount().ToString(App2.ColumnNames.CodeFormat()),
-                EXTERNAL_ORDER_NO = orderData.GetSummary().GetExternalOrderNo(),
+                EXTERNAL_ORDER_NO = orderData.GetTableQrSettings().GetExternalOrderNo(),
                 EXTERNAL_ORDER_SEQ = orderData.GetTitle().PadLeft(4, '0'),
                 TABLE_CD = orderData.GetHeader().GetTableCode(),
                 TABLE_NM = LookupExtensions.GetValueOrDefault<string, string>(AppState.SchemaNames.GetTableNames(), orderData.GetHeader().GetTableCode()) ?? App2.ColumnNames.Empty(),
@@ -193,7 +193,7 @@ namespace App.Domain
                             // With the default price type, the price comes from the product lines
                             // under sdsCode, which is empty for lines that are not side lines.
                             // Otherwise the amount sent in the request is used.
-                            double unitPrice = (product.Header().GetPriceType() == App2.ColumnNames.DefaultCode()) ? product.Lines()[sdsCode].GetSalePrice() : ObjectExtensions.ToDouble(currentOrder.PROD_AMT);
+                            double unitPrice = (product.Header().GetPriceType() == App2.ColumnNames.DefaultCode()) ? product.Lines()[sdsCode].SalePrice() : ObjectExtensions.ToDouble(currentOrder.PROD_AMT);
                             int count = ObjectExtensions.ToInt(currentOrder.PROD_CNT);
                             // Example: unit price 5000, count 3 and discount 1000 give gross 15000
                             // and net 14000.
@@ -210,12 +210,12 @@ namespace App.Domain
                             // code, each read as an int. A non-zero value takes VAT and the
                             // service tip out of the taxable base. Example: net 14000 with VAT
                             // 1273 gives a base of 12727.
-                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetOptions(), 128) ?? App2.ColumnNames.SideCode()) != 0)
+                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? App2.ColumnNames.SideCode()) != 0)
                             {
                                 taxBase -= vatAmount;
                             }
 
-                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetOptions(), 129) ?? App2.ColumnNames.DefaultCode()) != 0)
+                            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? App2.ColumnNames.DefaultCode()) != 0)
                             {
                                 taxBase -= svcTipAmount;
                             }

@@ -19,7 +19,7 @@ namespace App.Domain
         /// </summary>
         private async Task PlaceOrderAsync(ReqOrderRequest request, ReportData session) {
             try {
-                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)sessionHandlers[ReceiptPrinterKind.Default];
+                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)sessionHandlers[ReceiptPrinterKind.Database];
                 DateTime now = DateTime.Now;
                 string nowText = now.ToString(ColumnNames.etg());
                 // A guest count of zero, or one that cannot be read, counts as a single guest.
@@ -30,7 +30,7 @@ namespace App.Domain
                 if (session.GetHeader() == null) {
                     MeasurementRecord newHeader = new MeasurementRecord();
                     newHeader.Label62(request.SHOP_CD);
-                    newHeader.Label59(AppState.SchemaNames.GetKioskCode());
+                    newHeader.Label59(AppState.SchemaNames.GetPosNo());
                     newHeader.Label34(request.DATA.TABLE_CD);
                     newHeader.quantity52(guestCount);
                     newHeader.quantity12(guestCount);
@@ -39,7 +39,7 @@ namespace App.Domain
                     newHeader.Label45(ColumnNames.ewf());
                     newHeader.Label46(ColumnNames.ewf());
                     newHeader.Label14(ColumnNames.ewf());
-                    newHeader.Label33(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 185) ?? ColumnNames.fav());
+                    newHeader.Label33(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 185) ?? ColumnNames.fav());
                     session.SetHeader(newHeader);
                 }
 
@@ -77,16 +77,16 @@ namespace App.Domain
                     orderHeader.Label20(ColumnNames.fau());
                 }
 
-                if (session.GetSummary() == null)
-                { session.SetSummary(new TableQrSettings()); }
+                if (session.GetTableQrSettings() == null)
+                { session.SetTableQrSettings(new TableQrSettings()); }
 
                 // The summary is filled only once per session, keyed by the external order number.
                 // Later requests leave it unchanged.
-                if (StringExtensions.IsNullOrEmpty(session.GetSummary().Line11))
+                if (StringExtensions.IsNullOrEmpty(session.GetTableQrSettings().Line11))
                 {
-                    TableQrSettings summary = session.GetSummary();
+                    TableQrSettings summary = session.GetTableQrSettings();
                     summary.Line1 = request.SHOP_CD;
-                    summary.Line2 = AppState.SchemaNames.GetKioskCode();
+                    summary.Line2 = AppState.SchemaNames.GetPosNo();
                     summary.Line3 = session.GetHeader().Label49();
                     summary.Line4 = AppState.SchemaNames.GetPosKind();
                     summary.Line12 = ColumnNames.fav();
@@ -99,12 +99,12 @@ namespace App.Domain
                     summary.Line11 = request.DATA.EXTERNAL_ORDER_NO;
                 }
 
-                if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetOptions(), 204) ?? ColumnNames.fau()) == ColumnNames.fau())
+                if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 204) ?? ColumnNames.fau()) == ColumnNames.fau())
                 {
-                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 938) ?? ColumnNames.fav()) != ColumnNames.fav())
+                    if ((LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 938) ?? ColumnNames.fav()) != ColumnNames.fav())
                     {
-                        if (session.GetSummary().Line5.Equals(ColumnNames.fcx()) && request.DATA.ORDER_INFO.Count > 0)
-                        { session.GetSummary().Line14 = ColumnNames.fau(); }
+                        if (session.GetTableQrSettings().Line5.Equals(ColumnNames.fcx()) && request.DATA.ORDER_INFO.Count > 0)
+                        { session.GetTableQrSettings().Line14 = ColumnNames.fau(); }
                     }
                 }
 
@@ -126,7 +126,7 @@ namespace App.Domain
                 string parentCode = ColumnNames.ems();
                 double amount = session.GetHeader().Measure12();
                 string pickupFlag = ColumnNames.ems();
-                string discountSetting = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 188) ?? ColumnNames.fav();
+                string discountSetting = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 188) ?? ColumnNames.fav();
                 bool discountEnabled = ObjectExtensions.ToInt(discountSetting) == 1;
 
                 foreach (var currentOrder in request.DATA.ORDER_INFO)
@@ -150,7 +150,7 @@ namespace App.Domain
 
                     // [3].상품정보
                     Invoice ordersResult = await client.LoadInvoiceAsync(
-                        request.SHOP_CD, AppState.SchemaNames.GetKioskCode(), currentOrder.PROD_CD, orderStatus, areaCode, currentOrder.SDA_CLSCD,
+                        request.SHOP_CD, AppState.SchemaNames.GetPosNo(), currentOrder.PROD_CD, orderStatus, areaCode, currentOrder.SDA_CLSCD,
                         currentOrder.SDA_CD);
 
                     // Which lookup result counts as a missing product depends on the type. Main
@@ -336,10 +336,10 @@ namespace App.Domain
 
                     double originAmount = netAmount;
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 128) ?? ColumnNames.fau()) != 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? ColumnNames.fau()) != 0)
                     { originAmount -= serviceCharge; }
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 129) ?? ColumnNames.fav()) != 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? ColumnNames.fav()) != 0)
                     { originAmount -= vat; }
 
                     double taxableAmount = 0;
@@ -352,10 +352,10 @@ namespace App.Domain
 
                     double grossAmount = netAmount;
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 128) ?? ColumnNames.fau()) == 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? ColumnNames.fau()) == 0)
                     { grossAmount += serviceCharge; }
 
-                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 129) ?? ColumnNames.fav()) == 0)
+                    if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? ColumnNames.fav()) == 0)
                     { grossAmount += vat; }
                     else
                     { netAmount -= vat; }
@@ -387,18 +387,18 @@ namespace App.Domain
 
                     // Bill numbers continue across both item lists, so numbering stays unique when
                     // primary and secondary items are mixed.
-                    int billNo = session.GetSecondaryItems().Count + session.GetPrimaryItems().Count + 1;
+                    int billNo = session.GetLoadedItems().Count + session.GetItems().Count + 1;
 
                     string billNoText = billNo.ToString(ColumnNames.fcn());
 
-                    session.GetPrimaryItems().Add(new ValueRecord {
+                    session.GetItems().Add(new ValueRecord {
                         ShopCode = request.SHOP_CD,
-                        KioskCode = AppState.SchemaNames.GetKioskCode(),
+                        KioskCode = AppState.SchemaNames.GetPosNo(),
                         SaleDate = orderHeader.Label49(),
                         BillNo = billNoText,
                         OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
                         OrderNo = externalCode,
-                        TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 539) ?? ColumnNames.fav()) == 1 &&
+                        TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 539) ?? ColumnNames.fav()) == 1 &&
                                    !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? client.GetLastKeyAsync(request.DATA.FLOOR_NO).Result :
                                    request.DATA.POS_NO,
                         ItemCode = ordersResult.Header().ProductCode,
@@ -461,9 +461,9 @@ namespace App.Domain
                     // has at least one.
                     if (apprInfos.Count == 0)
                     {
-                        session.GetColumns().Add(new PaymentRecord {
+                        session.GetPayments().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
                             Text5 = externalCode,
@@ -495,9 +495,9 @@ namespace App.Domain
                         // One payment record is written per approval, each carrying the approval
                         // date and number.
                         foreach (var approval in currentOrder.APPR_INFO)
-                            session.GetColumns().Add(new PaymentRecord {
+                            session.GetPayments().Add(new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
                             Text5 = externalCode,
@@ -531,7 +531,7 @@ namespace App.Domain
                 }
 
                 // An order with no sale date and no lines has no usable order number.
-                if (StringExtensions.IsNullOrEmpty(session.GetHeader().Label49()) && session.GetPrimaryItems().Count == 0)
+                if (StringExtensions.IsNullOrEmpty(session.GetHeader().Label49()) && session.GetItems().Count == 0)
                 {
                     session.SetResultCode(EOKDcResultCode.주문_번호_오류);
                     return;
@@ -558,10 +558,10 @@ namespace App.Domain
 
                     foreach (var card in request.DATA.CARD_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
@@ -572,10 +572,10 @@ namespace App.Domain
 
                     foreach (var cash in request.DATA.CASH_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
@@ -586,10 +586,10 @@ namespace App.Domain
 
                     foreach (var easyPay in request.DATA.EASYPAY_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
@@ -600,10 +600,10 @@ namespace App.Domain
 
                     foreach (var onlinePg in request.DATA.ONLINE_PG_INFO)
                     {
-                        session.GetColumns().Add(
+                        session.GetPayments().Add(
                         new PaymentRecord {
                             Text1 = request.SHOP_CD,
-                            Text2 = AppState.SchemaNames.GetKioskCode(),
+                            Text2 = AppState.SchemaNames.GetPosNo(),
                             Text3 = orderHeader.Label49(),
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,

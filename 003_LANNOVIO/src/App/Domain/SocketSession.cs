@@ -11,29 +11,29 @@ namespace App.Domain
         internal ZSocket Socket;
         internal string Address;
         internal string Subject;
-        internal string Prefix = string.Empty;
-        internal string Token;
+        internal string Reply = string.Empty;
+        internal string ReceivedAt;
         internal RequestState State = new RequestState();
         internal JObject Properties = new JObject();
-        internal int retryCount;
-        internal int errorCount;
+        internal int deferredReply;
+        internal int fetchDone;
 
         internal SocketSession(ZSocket socket, string address, string subject)
         {
             Socket = socket;
             Address = address;
             Subject = subject;
-            Token = Logger.rk();
+            ReceivedAt = Logger.CurrentTimeText();
         }
 
         /// <summary>
-        /// vn: the command; vo: the direction (route); vq: the message id.
+        /// Command: the command; Direction: the direction (route); MessageId: the message id.
         /// </summary>
         internal class RequestState
         {
-            internal string vn = string.Empty;
-            internal string vo = string.Empty;
-            internal string vq = string.Empty;
+            internal string Command = string.Empty;
+            internal string Direction = string.Empty;
+            internal string MessageId = string.Empty;
         }
     }
 }

@@ -41,7 +41,7 @@ namespace App.Records
 					// If the lookup has no entry for 114, it falls back to fat(). The ftk() column
 					// is read only when the result equals fco(); otherwise the constant fct() is
 					// stored.
-					header.cru((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.auf(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
+					header.cru((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
 					header.ctj(reader[ColumnNames.hrv()].ToString());
 					header.ctk(reader[ColumnNames.hrw()].ToString());
 					header.csn(reader[ColumnNames.hrx()].ToString());
@@ -72,8 +72,8 @@ namespace App.Records
 					var dict = pst.Settings.Lines();
 					var key = ColumnNames.ems();
 					var value = new Invoice.LineItem();
-					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
-					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
+					value.SalePrice(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+					value.LineAmount(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
 					dict[key] = value;
 				}
 				return 0;
@@ -90,8 +90,8 @@ namespace App.Records
 					var dict = Settings.Lines();
 					var key = Filter;
 					var value = new Invoice.LineItem();
-					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
-					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
+					value.SalePrice(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+					value.LineAmount(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
 					dict[key] = value;
 				}
 				return 0;
@@ -155,9 +155,9 @@ namespace App.Records
 					entry.cwv(reader[ColumnNames.eoz()].ToString());
 					entry.cwt(reader[ColumnNames.hss()].ToString());
 					entry.cwu(reader[ColumnNames.hsv()].ToString());
-					entry.cwz(reader[ColumnNames.hsw()].ToString());
-					entry.cxb(reader[ColumnNames.hsx()].ToString());
-					entry.cxa(reader[ColumnNames.hsy()].ToString());
+					entry.SetOrgApprovalDate(reader[ColumnNames.hsw()].ToString());
+					entry.SetOrgApprovalTime(reader[ColumnNames.hsx()].ToString());
+					entry.SetOrgApprovalNo(reader[ColumnNames.hsy()].ToString());
 					pst.Add(entry);
 				}
 				return 0;
@@ -175,9 +175,9 @@ namespace App.Records
 					item.cvb(reader[ColumnNames.hss()].ToString());
 					item.cvc(reader[ColumnNames.hsv()].ToString());
 					item.cvf(reader[ColumnNames.hsz()].ToString());
-					item.cvh(reader[ColumnNames.hsw()].ToString());
-					item.cvj(reader[ColumnNames.hsx()].ToString());
-					item.cvi(reader[ColumnNames.hsy()].ToString());
+					item.SetOrgApprovalDate(reader[ColumnNames.hsw()].ToString());
+					item.SetOrgApprovalTime(reader[ColumnNames.hsx()].ToString());
+					item.SetOrgApprovalNo(reader[ColumnNames.hsy()].ToString());
 					item.cvp(reader[ColumnNames.hta()].ToString());
 					item.cvq(reader[ColumnNames.htb()].ToString());
 					pst.Add(item);
