@@ -1007,345 +1007,84 @@ namespace Records
 
         private string text50 = a.ColumnNames.ems();
 
-        // Short-name and FieldNN accessors over the fields above: getters from bul in the order the
-        // getters are declared, text setters from bul in text01..text50 order, number setters from
-        // bul in number01..number30 order. FieldNN is the NN-th value in declaration order.
+        // Property accessors over the fields above: TextNN and NumberNN where the field's use has
+        // no name, then the named ones.
 
-        internal string buo() { return text03; }
+        internal double Number02 { get { return number02; } set { number02 = value; } }
 
-        internal double bvm() { return number17; }
+        internal double Number03 { get { return number03; } set { number03 = value; } }
 
-        internal string bwg() { return text28; }
+        internal double Number05 { get { return number05; } set { number05 = value; } }
 
-        internal string bwp() { return text36; }
+        internal double Number06 { get { return number06; } set { number06 = value; } }
 
-        internal double bww() { return number24; }
+        internal double Number07 { get { return number07; } set { number07 = value; } }
 
-        internal string bxa() { return text43; }
+        internal double Number08 { get { return number08; } set { number08 = value; } }
 
-        internal void bul(string value) { text01 = value; }
+        internal double Number09 { get { return number09; } set { number09 = value; } }
 
-        internal void bum(string value) { text02 = value; }
+        internal double Number10 { get { return number10; } set { number10 = value; } }
 
-        internal void bun(string value) { text03 = value; }
+        internal double Number11 { get { return number11; } set { number11 = value; } }
 
-        internal void buo(string value) { text04 = value; }
+        internal double Number12 { get { return number12; } set { number12 = value; } }
 
-        internal void bup(string value) { text05 = value; }
+        internal double Number13 { get { return number13; } set { number13 = value; } }
 
-        internal void buq(string value) { text06 = value; }
+        internal double Number14 { get { return number14; } set { number14 = value; } }
 
-        internal void bur(string value) { text07 = value; }
+        internal double Number15 { get { return number15; } set { number15 = value; } }
 
-        internal void bus(string value) { text08 = value; }
+        internal double Number16 { get { return number16; } set { number16 = value; } }
 
-        internal void but(string value) { text09 = value; }
+        internal string Text05 { get { return text05; } set { text05 = value; } }
 
-        internal void buu(string value) { text10 = value; }
+        internal string Text06 { get { return text06; } set { text06 = value; } }
 
-        internal void buv(string value) { text11 = value; }
+        internal string Text07 { get { return text07; } set { text07 = value; } }
 
-        internal void buw(string value) { text12 = value; }
+        internal string Text08 { get { return text08; } set { text08 = value; } }
 
-        internal void bux(string value) { text13 = value; }
+        internal string Text09 { get { return text09; } set { text09 = value; } }
 
-        internal void buy(string value) { text14 = value; }
+        internal string Text10 { get { return text10; } set { text10 = value; } }
 
-        internal void buz(string value) { text15 = value; }
+        internal double Number18 { get { return number18; } set { number18 = value; } }
 
-        internal void bva(string value) { text16 = value; }
+        internal string Text14 { get { return text14; } set { text14 = value; } }
 
-        internal void bvb(string value) { text17 = value; }
+        internal string Text16 { get { return text16; } set { text16 = value; } }
 
-        internal void bvc(string value) { text18 = value; }
+        internal string Text18 { get { return text18; } set { text18 = value; } }
 
-        internal void bvd(string value) { text19 = value; }
+        internal string Text19 { get { return text19; } set { text19 = value; } }
 
-        internal void bve(string value) { text20 = value; }
+        internal string Text20 { get { return text20; } set { text20 = value; } }
 
-        internal void bvf(string value) { text21 = value; }
+        internal string Text25 { get { return text25; } set { text25 = value; } }
 
-        internal void bvg(string value) { text22 = value; }
+        internal string Text26 { get { return text26; } set { text26 = value; } }
 
-        internal void bvh(string value) { text23 = value; }
+        internal string Text27 { get { return text27; } set { text27 = value; } }
 
-        internal void bvi(string value) { text24 = value; }
+        internal double Number22 { get { return number22; } set { number22 = value; } }
 
-        internal void bvj(string value) { text25 = value; }
+        internal string Text44 { get { return text44; } set { text44 = value; } }
 
-        internal void bvk(string value) { text26 = value; }
+        internal double Number26 { get { return number26; } set { number26 = value; } }
 
-        internal void bvl(string value) { text27 = value; }
+        internal double Number28 { get { return number28; } set { number28 = value; } }
 
-        internal void bvm(string value) { text28 = value; }
+        internal double Number29 { get { return number29; } set { number29 = value; } }
 
-        internal void bvn(string value) { text29 = value; }
+        internal string Text49 { get { return text49; } set { text49 = value; } }
 
-        internal void bvo(string value) { text30 = value; }
-
-        internal void bvp(string value) { text31 = value; }
-
-        internal void bvq(string value) { text32 = value; }
-
-        internal void bvr(string value) { text33 = value; }
-
-        internal void bvs(string value) { text34 = value; }
-
-        internal void bvt(string value) { text35 = value; }
-
-        internal void bvu(string value) { text36 = value; }
-
-        internal void bvv(string value) { text37 = value; }
-
-        internal void bvw(string value) { text38 = value; }
-
-        internal void bvx(string value) { text39 = value; }
-
-        internal void bvy(string value) { text40 = value; }
-
-        internal void bvz(string value) { text41 = value; }
-
-        internal void bwa(string value) { text42 = value; }
-
-        internal void bwb(string value) { text43 = value; }
-
-        internal void bwc(string value) { text44 = value; }
-
-        internal void bwd(string value) { text45 = value; }
-
-        internal void bwe(string value) { text46 = value; }
-
-        internal void bwf(string value) { text47 = value; }
-
-        internal void bwg(string value) { text48 = value; }
-
-        internal void bwh(string value) { text49 = value; }
-
-        internal void bwi(string value) { text50 = value; }
-
-        internal void bul(double value) { number01 = value; }
-
-        internal void bum(double value) { number02 = value; }
-
-        internal void bun(double value) { number03 = value; }
-
-        internal void buo(double value) { number04 = value; }
-
-        internal void bup(double value) { number05 = value; }
-
-        internal void buq(double value) { number06 = value; }
-
-        internal void bur(double value) { number07 = value; }
-
-        internal void bus(double value) { number08 = value; }
-
-        internal void but(double value) { number09 = value; }
-
-        internal void buu(double value) { number10 = value; }
-
-        internal void buv(double value) { number11 = value; }
-
-        internal void buw(double value) { number12 = value; }
-
-        internal void bux(double value) { number13 = value; }
-
-        internal void buy(double value) { number14 = value; }
-
-        internal void buz(double value) { number15 = value; }
-
-        internal void bva(double value) { number16 = value; }
-
-        internal void bvb(double value) { number17 = value; }
-
-        internal void bvc(double value) { number18 = value; }
-
-        internal void bvd(double value) { number19 = value; }
-
-        internal void bve(double value) { number20 = value; }
-
-        internal void bvf(double value) { number21 = value; }
-
-        internal void bvg(double value) { number22 = value; }
-
-        internal void bvh(double value) { number23 = value; }
-
-        internal void bvi(double value) { number24 = value; }
-
-        internal void bvj(double value) { number25 = value; }
-
-        internal void bvk(double value) { number26 = value; }
-
-        internal void bvl(double value) { number27 = value; }
-
-        internal void bvm(double value) { number28 = value; }
-
-        internal void bvn(double value) { number29 = value; }
-
-        internal void bvo(double value) { number30 = value; }
-
-        internal double Field01 { get { return number01; } set { number01 = value; } }
-
-        internal string Field02 { get { return text01; } set { text01 = value; } }
-
-        internal string Field03 { get { return text02; } set { text02 = value; } }
-
-        internal string Field04 { get { return text03; } set { text03 = value; } }
-
-        internal double Field05 { get { return number02; } set { number02 = value; } }
-
-        internal double Field06 { get { return number03; } set { number03 = value; } }
-
-        internal double Field07 { get { return number04; } set { number04 = value; } }
-
-        internal double Field08 { get { return number05; } set { number05 = value; } }
-
-        internal double Field09 { get { return number06; } set { number06 = value; } }
-
-        internal double Field10 { get { return number07; } set { number07 = value; } }
-
-        internal double Field11 { get { return number08; } set { number08 = value; } }
-
-        internal double Field12 { get { return number09; } set { number09 = value; } }
-
-        internal double Field13 { get { return number10; } set { number10 = value; } }
-
-        internal double Field14 { get { return number11; } set { number11 = value; } }
-
-        internal double Field15 { get { return number12; } set { number12 = value; } }
-
-        internal double Field16 { get { return number13; } set { number13 = value; } }
-
-        internal double Field17 { get { return number14; } set { number14 = value; } }
-
-        internal double Field18 { get { return number15; } set { number15 = value; } }
-
-        internal double Field19 { get { return number16; } set { number16 = value; } }
-
-        internal string Field20 { get { return text04; } set { text04 = value; } }
-
-        internal string Field21 { get { return text05; } set { text05 = value; } }
-
-        internal string Field22 { get { return text06; } set { text06 = value; } }
-
-        internal string Field23 { get { return text07; } set { text07 = value; } }
-
-        internal string Field24 { get { return text08; } set { text08 = value; } }
-
-        internal string Field25 { get { return text09; } set { text09 = value; } }
-
-        internal string Field26 { get { return text10; } set { text10 = value; } }
-
-        internal string Field27 { get { return text11; } set { text11 = value; } }
-
-        internal double Field28 { get { return number17; } set { number17 = value; } }
-
-        internal string Field29 { get { return text12; } set { text12 = value; } }
-
-        internal double Field30 { get { return number18; } set { number18 = value; } }
-
-        internal string Field31 { get { return text13; } set { text13 = value; } }
-
-        internal string Field32 { get { return text14; } set { text14 = value; } }
-
-        internal double Field33 { get { return number19; } set { number19 = value; } }
-
-        internal string Field34 { get { return text15; } set { text15 = value; } }
-
-        internal string Field35 { get { return text16; } set { text16 = value; } }
-
-        internal string Field36 { get { return text17; } set { text17 = value; } }
-
-        internal double Field37 { get { return number20; } set { number20 = value; } }
-
-        internal string Field38 { get { return text18; } set { text18 = value; } }
-
-        internal string Field39 { get { return text19; } set { text19 = value; } }
-
-        internal string Field40 { get { return text20; } set { text20 = value; } }
-
-        internal string Field41 { get { return text21; } set { text21 = value; } }
-
-        internal string Field42 { get { return text22; } set { text22 = value; } }
-
-        internal string Field43 { get { return text23; } set { text23 = value; } }
-
-        internal string Field44 { get { return text24; } set { text24 = value; } }
-
-        internal string Field45 { get { return text25; } set { text25 = value; } }
-
-        internal string Field46 { get { return text26; } set { text26 = value; } }
-
-        internal string Field47 { get { return text27; } set { text27 = value; } }
-
-        internal string Field48 { get { return text28; } set { text28 = value; } }
-
-        internal string Field49 { get { return text29; } set { text29 = value; } }
-
-        internal string Field50 { get { return text30; } set { text30 = value; } }
-
-        internal string Field51 { get { return text31; } set { text31 = value; } }
-
-        internal double Field52 { get { return number21; } set { number21 = value; } }
-
-        internal string Field53 { get { return text32; } set { text32 = value; } }
-
-        internal string Field54 { get { return text33; } set { text33 = value; } }
-
-        internal string Field55 { get { return text34; } set { text34 = value; } }
-
-        internal string Field56 { get { return text35; } set { text35 = value; } }
-
-        internal string Field57 { get { return text36; } set { text36 = value; } }
-
-        internal string Field58 { get { return text37; } set { text37 = value; } }
-
-        internal double Field59 { get { return number22; } set { number22 = value; } }
-
-        internal string Field60 { get { return text38; } set { text38 = value; } }
-
-        internal double Field61 { get { return number23; } set { number23 = value; } }
-
-        internal string Field62 { get { return text39; } set { text39 = value; } }
-
-        internal string Field63 { get { return text40; } set { text40 = value; } }
-
-        internal double Field64 { get { return number24; } set { number24 = value; } }
-
-        internal double Field65 { get { return number25; } set { number25 = value; } }
-
-        internal string Field66 { get { return text41; } set { text41 = value; } }
-
-        internal string Field67 { get { return text42; } set { text42 = value; } }
-
-        internal string Field68 { get { return text43; } set { text43 = value; } }
-
-        internal string Field69 { get { return text44; } set { text44 = value; } }
-
-        internal string Field70 { get { return text45; } set { text45 = value; } }
-
-        internal double Field71 { get { return number26; } set { number26 = value; } }
-
-        internal string Field72 { get { return text46; } set { text46 = value; } }
-
-        internal double Field73 { get { return number27; } set { number27 = value; } }
-
-        internal double Field74 { get { return number28; } set { number28 = value; } }
-
-        internal double Field75 { get { return number29; } set { number29 = value; } }
-
-        internal string Field76 { get { return text47; } set { text47 = value; } }
-
-        internal string Field77 { get { return text48; } set { text48 = value; } }
-
-        internal double Field78 { get { return number30; } set { number30 = value; } }
-
-        internal string Field79 { get { return text49; } set { text49 = value; } }
-
-        internal string Field80 { get { return text50; } set { text50 = value; } }
+        internal string Text50 { get { return text50; } set { text50 = value; } }
 
         internal string ShopCode { get { return text45; } set { text45 = value; } }
 
-        internal string KioskCode { get { return text39; } set { text39 = value; } }
+        internal string PosNo { get { return text39; } set { text39 = value; } }
 
         internal string SaleDate { get { return text24; } set { text24 = value; } }
 

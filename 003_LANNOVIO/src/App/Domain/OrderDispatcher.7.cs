@@ -393,7 +393,7 @@ namespace App.Domain
 
                     session.GetPrimaryItems().Add(new ValueRecord {
                         ShopCode = request.SHOP_CD,
-                        KioskCode = AppState.SchemaNames.GetKioskCode(),
+                        PosNo = AppState.SchemaNames.GetKioskCode(),
                         SaleDate = orderHeader.Label49(),
                         BillNo = billNoText,
                         OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),

@@ -243,107 +243,107 @@ namespace App.Records {
                 while (await reader.ReadAsync())
                 {
                     var record = new ValueRecord();
-                    record.bwd(reader[ColumnNames.epa()].ToString());
-                    record.bvx(reader[ColumnNames.eva()].ToString());
-                    record.bvi(reader[ColumnNames.hra()].ToString());
-                    record.bvg(reader[ColumnNames.hzd()].ToString());
-                    record.bvf(reader[ColumnNames.hze()].ToString());
-                    record.bvm(reader[ColumnNames.hzf()].ToString());
-                    record.bvq(reader[ColumnNames.eoz()].ToString());
-                    record.bvu(reader[ColumnNames.hqo()].ToString());
-                    record.bvv(reader[ColumnNames.hqn()].ToString());
-                    record.bun(reader[ColumnNames.ftk()].ToString());
-                    record.bul(reader[ColumnNames.hto()].ToString());
-                    record.bwf(reader[ColumnNames.hrv()].ToString());
-                    record.buw(reader[ColumnNames.hzg()].ToString());
-                    record.bvp(reader[ColumnNames.hzh()].ToString());
-                    record.bvf(ObjectExtensions.ToDouble(reader[ColumnNames.hzi()]));
-                    record.bve(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
-                    record.bvy(reader[ColumnNames.hso()].ToString());
-                    record.bvi(ObjectExtensions.ToDouble(reader[ColumnNames.hqr()]));
-                    record.bvj(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
-                    record.bvh(ObjectExtensions.ToDouble(reader[ColumnNames.hzj()]));
-                    record.buo(ObjectExtensions.ToDouble(reader[ColumnNames.hqu()]));
-                    record.bvd(ObjectExtensions.ToDouble(reader[ColumnNames.hzk()]));
-                    record.bvl(ObjectExtensions.ToDouble(reader[ColumnNames.hrg()]));
-                    record.bvb(ObjectExtensions.ToDouble(reader[ColumnNames.hqs()]));
-                    record.bvo(ObjectExtensions.ToDouble(reader[ColumnNames.hqt()]));
-                    record.bwe(reader[ColumnNames.hzl()].ToString());
-                    record.bwg(reader[ColumnNames.hzm()].ToString());
-                    record.buv(reader[ColumnNames.hzn()].ToString());
-                    record.but(ObjectExtensions.ToDouble(reader[ColumnNames.hzo()]));
-                    record.buy(ObjectExtensions.ToDouble(reader[ColumnNames.hzp()]));
-                    record.buu(ObjectExtensions.ToDouble(reader[ColumnNames.hzq()]));
-                    record.bup(ObjectExtensions.ToDouble(reader[ColumnNames.hzr()]));
-                    record.bur(ObjectExtensions.ToDouble(reader[ColumnNames.hzs()]));
-                    record.bus(ObjectExtensions.ToDouble(reader[ColumnNames.hzt()]));
-                    record.bux(ObjectExtensions.ToDouble(reader[ColumnNames.hzu()]));
-                    record.buq(ObjectExtensions.ToDouble(reader[ColumnNames.hzv()]));
-                    record.buw(ObjectExtensions.ToDouble(reader[ColumnNames.hzw()]));
-                    record.buv(ObjectExtensions.ToDouble(reader[ColumnNames.hzx()]));
-                    record.bum(ObjectExtensions.ToDouble(reader[ColumnNames.hvp()]));
-                    record.bun(ObjectExtensions.ToDouble(reader[ColumnNames.hxs()]));
-                    record.bvs(reader[ColumnNames.hzy()].ToString());
-                    record.bvr(reader[ColumnNames.hzz()].ToString());
-                    record.bvt(reader[ColumnNames.iaa()].ToString());
-                    record.bvz(reader[ColumnNames.hqx()].ToString());
-                    record.bwb(reader[ColumnNames.hqv()].ToString());
-                    record.bvh(reader[ColumnNames.iab()].ToString());
-                    record.bvo(reader[ColumnNames.hxt()].ToString());
-                    record.bvn(reader[ColumnNames.hxu()].ToString());
-                    record.bvw(reader[ColumnNames.iac()].ToString());
-                    record.bva(reader[ColumnNames.hrp()].ToString());
-                    record.buy(reader[ColumnNames.ffe()].ToString());
-                    record.buu(reader[ColumnNames.iad()].ToString());
-                    record.bur(reader[ColumnNames.iae()].ToString());
-                    record.bus(reader[ColumnNames.iaf()].ToString());
-                    record.but(reader[ColumnNames.iag()].ToString());
-                    record.bvk(reader[ColumnNames.iah()].ToString());
-                    record.bvj(reader[ColumnNames.iai()].ToString());
-                    record.bvl(reader[ColumnNames.iaj()].ToString());
-                    record.bvd(reader[ColumnNames.iak()].ToString());
-                    record.bul(ObjectExtensions.ToDouble(reader[ColumnNames.ial()]));
-                    record.bvb(reader[ColumnNames.iam()].ToString());
-                    record.bvk(ObjectExtensions.ToDouble(reader[ColumnNames.ian()]));
-                    record.bwa(reader[ColumnNames.hqw()].ToString());
-                    record.bux(reader[ColumnNames.iao()].ToString());
-                    record.bvc(ObjectExtensions.ToDouble(reader[ColumnNames.iap()]));
-                    record.bvg(ObjectExtensions.ToDouble(reader[ColumnNames.iaq()]));
-                    record.bum(reader[ColumnNames.iar()].ToString());
-                    record.bvm(ObjectExtensions.ToDouble(reader[ColumnNames.hxw()]));
-                    record.bvn(ObjectExtensions.ToDouble(reader[ColumnNames.hxx()]));
-                    record.buz(ObjectExtensions.ToDouble(reader[ColumnNames.ias()]));
-                    record.buz(reader[ColumnNames.iat()].ToString());
-                    record.bva(ObjectExtensions.ToDouble(reader[ColumnNames.iau()]));
-                    record.buo(reader[ColumnNames.iav()].ToString());
-                    record.bup(reader[ColumnNames.iaw()].ToString());
-                    record.buq(reader[ColumnNames.hsj()].ToString());
-                    record.bwc(reader[ColumnNames.iax()].ToString());
-                    record.bwi(reader[ColumnNames.iay()].ToString());
-                    record.bwh(reader[ColumnNames.iaz()].ToString());
-                    record.bvc(reader[ColumnNames.iba()].ToString());
-                    record.bve(reader[ColumnNames.ibb()].ToString());
+                    record.SetText45(reader[ColumnNames.epa()].ToString());
+                    record.SetText39(reader[ColumnNames.eva()].ToString());
+                    record.SetText24(reader[ColumnNames.hra()].ToString());
+                    record.SetText22(reader[ColumnNames.hzd()].ToString());
+                    record.SetText21(reader[ColumnNames.hze()].ToString());
+                    record.SetText28(reader[ColumnNames.hzf()].ToString());
+                    record.SetText32(reader[ColumnNames.eoz()].ToString());
+                    record.SetText36(reader[ColumnNames.hqo()].ToString());
+                    record.SetText37(reader[ColumnNames.hqn()].ToString());
+                    record.SetText03(reader[ColumnNames.ftk()].ToString());
+                    record.SetText01(reader[ColumnNames.hto()].ToString());
+                    record.SetText47(reader[ColumnNames.hrv()].ToString());
+                    record.SetText12(reader[ColumnNames.hzg()].ToString());
+                    record.SetText31(reader[ColumnNames.hzh()].ToString());
+                    record.SetNumber21(ObjectExtensions.ToDouble(reader[ColumnNames.hzi()]));
+                    record.SetNumber20(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
+                    record.SetText40(reader[ColumnNames.hso()].ToString());
+                    record.SetNumber24(ObjectExtensions.ToDouble(reader[ColumnNames.hqr()]));
+                    record.SetNumber25(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
+                    record.SetNumber23(ObjectExtensions.ToDouble(reader[ColumnNames.hzj()]));
+                    record.SetNumber04(ObjectExtensions.ToDouble(reader[ColumnNames.hqu()]));
+                    record.SetNumber19(ObjectExtensions.ToDouble(reader[ColumnNames.hzk()]));
+                    record.SetNumber27(ObjectExtensions.ToDouble(reader[ColumnNames.hrg()]));
+                    record.SetNumber17(ObjectExtensions.ToDouble(reader[ColumnNames.hqs()]));
+                    record.SetNumber30(ObjectExtensions.ToDouble(reader[ColumnNames.hqt()]));
+                    record.SetText46(reader[ColumnNames.hzl()].ToString());
+                    record.SetText48(reader[ColumnNames.hzm()].ToString());
+                    record.SetText11(reader[ColumnNames.hzn()].ToString());
+                    record.SetNumber09(ObjectExtensions.ToDouble(reader[ColumnNames.hzo()]));
+                    record.SetNumber14(ObjectExtensions.ToDouble(reader[ColumnNames.hzp()]));
+                    record.SetNumber10(ObjectExtensions.ToDouble(reader[ColumnNames.hzq()]));
+                    record.SetNumber05(ObjectExtensions.ToDouble(reader[ColumnNames.hzr()]));
+                    record.SetNumber07(ObjectExtensions.ToDouble(reader[ColumnNames.hzs()]));
+                    record.SetNumber08(ObjectExtensions.ToDouble(reader[ColumnNames.hzt()]));
+                    record.SetNumber13(ObjectExtensions.ToDouble(reader[ColumnNames.hzu()]));
+                    record.SetNumber06(ObjectExtensions.ToDouble(reader[ColumnNames.hzv()]));
+                    record.SetNumber12(ObjectExtensions.ToDouble(reader[ColumnNames.hzw()]));
+                    record.SetNumber11(ObjectExtensions.ToDouble(reader[ColumnNames.hzx()]));
+                    record.SetNumber02(ObjectExtensions.ToDouble(reader[ColumnNames.hvp()]));
+                    record.SetNumber03(ObjectExtensions.ToDouble(reader[ColumnNames.hxs()]));
+                    record.SetText34(reader[ColumnNames.hzy()].ToString());
+                    record.SetText33(reader[ColumnNames.hzz()].ToString());
+                    record.SetText35(reader[ColumnNames.iaa()].ToString());
+                    record.SetText41(reader[ColumnNames.hqx()].ToString());
+                    record.SetText43(reader[ColumnNames.hqv()].ToString());
+                    record.SetText23(reader[ColumnNames.iab()].ToString());
+                    record.SetText30(reader[ColumnNames.hxt()].ToString());
+                    record.SetText29(reader[ColumnNames.hxu()].ToString());
+                    record.SetText38(reader[ColumnNames.iac()].ToString());
+                    record.SetText16(reader[ColumnNames.hrp()].ToString());
+                    record.SetText14(reader[ColumnNames.ffe()].ToString());
+                    record.SetText10(reader[ColumnNames.iad()].ToString());
+                    record.SetText07(reader[ColumnNames.iae()].ToString());
+                    record.SetText08(reader[ColumnNames.iaf()].ToString());
+                    record.SetText09(reader[ColumnNames.iag()].ToString());
+                    record.SetText26(reader[ColumnNames.iah()].ToString());
+                    record.SetText25(reader[ColumnNames.iai()].ToString());
+                    record.SetText27(reader[ColumnNames.iaj()].ToString());
+                    record.SetText19(reader[ColumnNames.iak()].ToString());
+                    record.SetNumber01(ObjectExtensions.ToDouble(reader[ColumnNames.ial()]));
+                    record.SetText17(reader[ColumnNames.iam()].ToString());
+                    record.SetNumber26(ObjectExtensions.ToDouble(reader[ColumnNames.ian()]));
+                    record.SetText42(reader[ColumnNames.hqw()].ToString());
+                    record.SetText13(reader[ColumnNames.iao()].ToString());
+                    record.SetNumber18(ObjectExtensions.ToDouble(reader[ColumnNames.iap()]));
+                    record.SetNumber22(ObjectExtensions.ToDouble(reader[ColumnNames.iaq()]));
+                    record.SetText02(reader[ColumnNames.iar()].ToString());
+                    record.SetNumber28(ObjectExtensions.ToDouble(reader[ColumnNames.hxw()]));
+                    record.SetNumber29(ObjectExtensions.ToDouble(reader[ColumnNames.hxx()]));
+                    record.SetNumber15(ObjectExtensions.ToDouble(reader[ColumnNames.ias()]));
+                    record.SetText15(reader[ColumnNames.iat()].ToString());
+                    record.SetNumber16(ObjectExtensions.ToDouble(reader[ColumnNames.iau()]));
+                    record.SetText04(reader[ColumnNames.iav()].ToString());
+                    record.SetText05(reader[ColumnNames.iaw()].ToString());
+                    record.SetText06(reader[ColumnNames.hsj()].ToString());
+                    record.SetText44(reader[ColumnNames.iax()].ToString());
+                    record.SetText50(reader[ColumnNames.iay()].ToString());
+                    record.SetText49(reader[ColumnNames.iaz()].ToString());
+                    record.SetText18(reader[ColumnNames.iba()].ToString());
+                    record.SetText20(reader[ColumnNames.ibb()].ToString());
 
                     // Running maximum of record.bwg() as an integer. Rows giving 3, 7
                     // and 5 leave 7. Because the start is 0, negative values never
                     // lower it.
-                    Details.SetRowCount(ObjectExtensions.ToInt(record.bwg()) > Details.GetRowCount() ? ObjectExtensions.ToInt(record.bwg()) : Details.GetRowCount());
+                    Details.SetRowCount(ObjectExtensions.ToInt(record.GetText28()) > Details.GetRowCount() ? ObjectExtensions.ToInt(record.GetText28()) : Details.GetRowCount());
 
                     // Running maximum of record.bxa(), kept the same way as the one
                     // above.
-                    Details.SetPageSize(ObjectExtensions.ToInt(record.bxa()) > Details.GetPageSize() ? ObjectExtensions.ToInt(record.bxa()) : Details.GetPageSize());
+                    Details.SetPageSize(ObjectExtensions.ToInt(record.GetText43()) > Details.GetPageSize() ? ObjectExtensions.ToInt(record.GetText43()) : Details.GetPageSize());
 
                     // Per-key sum of record.bww(), keyed by record.bwp(). A key seen
                     // for the first time starts from the default of GetValueOrDefault.
-                    Details.counters[record.bwp()] = (LookupExtensions.GetValueOrDefault(Details.counters, record.bwp()) + ObjectExtensions.ToInt((object)record.bww()));
+                    Details.counters[record.GetText36()] = (LookupExtensions.GetValueOrDefault(Details.counters, record.GetText36()) + ObjectExtensions.ToInt((object)record.GetNumber24()));
 
                     // Grand total of the same amount over all keys, so it always
                     // equals the sum of the counters values. For A:2 and B:3 it is 5.
-                    Details.SetColumnCount(Details.GetColumnCount() + ObjectExtensions.ToInt((object)record.bww()));
+                    Details.SetColumnCount(Details.GetColumnCount() + ObjectExtensions.ToInt((object)record.GetNumber24()));
 
                     // Adds record.bvm() under record.buo(). The third query later
                     // subtracts from this same map.
-                    Details.GetWeights()[record.buo()] = LookupExtensions.GetValueOrDefault(Details.GetWeights(), record.buo()) + record.bvm();
+                    Details.GetWeights()[record.GetText03()] = LookupExtensions.GetValueOrDefault(Details.GetWeights(), record.GetText03()) + record.GetNumber17();
 
                     Details.GetSecondaryItems().Add(record);
                 }
