@@ -1383,29 +1383,11 @@ namespace Records
             this.measure54 = value;
         }
 
-        // Short-name accessors over the fields above, in declaration order (bmr is label1).
-
-        internal string bms() { return this.label2; }
-
-        internal void bms(string value) { this.label2 = value; }
-
-        internal string bmz() { return this.label4; }
-
-        internal string bos() { return this.label29; }
-
-        internal string bpe() { return this.label34; }
-
-        internal double bpf() { return this.measure28; }
-
-        internal string bqa() { return this.label49; }
-
-        internal string bqv() { return this.label62; }
+        // Named accessors over the fields above.
 
         internal string GetCode() { return this.label29; }
 
         internal string GetShopCode() { return this.label62; }
-
-        internal string GetHost() { return this.label62; }
 
         internal string GetPosNo() { return this.label59; }
 
@@ -1419,15 +1401,9 @@ namespace Records
 
         internal string GetKey() { return this.label49; }
 
-        internal void Send(string value) { this.label49 = value; }
-
         internal string GetTableCode() { return this.label34; }
 
-        internal string TableSaleBytes() { return this.label34; }
-
         internal string PaymentSummaryByDateByCrdcpByTime() { return this.label49; }
-
-        internal string GetInsertedAt() { return this.label37; }
 
         internal string GetPosInsertTime() { return this.label37; }
 
@@ -1443,10 +1419,6 @@ namespace Records
 
         internal double GetExpectedPayAmount() { return this.measure27; }
 
-        internal double GetTotalAmount() { return this.measure27; }
-
         internal double GetPaidAmount() { return this.measure28; }
-
-        internal double GetGuestPayAmount() { return this.measure28; }
     }
 }

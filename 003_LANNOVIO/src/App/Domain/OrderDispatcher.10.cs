@@ -169,14 +169,14 @@ namespace App.Domain
             {
                 COMMAND = ColumnNames.fmn(),
                 DIRECTION = ColumnNames.exb(),
-                SHOP_CD = report.GetHeader().bqv(),
+                SHOP_CD = report.GetHeader().GetShopCode(),
                 DATA = new OrderSalePartialCallback.OrderSalePartailData
                 {
                     EXTERNAL_ORDER_NO = report.GetSummary().beh(),
-                    ORDER_NO = report.GetHeader().bqa(),
+                    ORDER_NO = report.GetHeader().GetOrderNo(),
                     PAY_AMT = string.Format(ColumnNames.fmo(), ObjectExtensions.ToDouble(paymentInfo.APPR_REQ_AMT)),
                     PAY_TYPE = payType,
-                    TABLE_CD = report.GetHeader().bpe(),
+                    TABLE_CD = report.GetHeader().GetTableCode(),
                     CORNER_CD = paymentInfo.CORNER_CD
                 }
             }, ColumnNames.ems());
@@ -301,8 +301,8 @@ namespace App.Domain
             // addressed with that code.
             foreach (string reqOrderNo in AppState.ConfigData.arv())
             {
-                string shopCode = report.GetHeader().bqv();
-                string orderNo = report.GetHeader().bqa();
+                string shopCode = report.GetHeader().GetShopCode();
+                string orderNo = report.GetHeader().GetOrderNo();
                 // The bill's row count is passed only when this code's mapped flag equals the
                 // compared value. A missing map entry falls back to a default and otherwise gives
                 // an empty string.
@@ -318,7 +318,7 @@ namespace App.Domain
                 {
                     COMMAND = ColumnNames.fmk(),
                     DIRECTION = ColumnNames.exb(),
-                    SHOP_CD = report.GetHeader().bqv(),
+                    SHOP_CD = report.GetHeader().GetShopCode(),
                     DATA = (orderInfo.Count > 0) ? orderInfo[orderInfo.Count - 1] : null
                 }, reqOrderNo);
             }
@@ -327,22 +327,22 @@ namespace App.Domain
         {
             // Change bills are looked up by shop, the configured sale date and POS, and the bill
             // number of this sale.
-            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
+            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().GetShopCode(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().Label2());
 
             await CallbackSender.SendCallbackAsync(new OrderSaleAllCallback
             {
                 COMMAND = ColumnNames.fmm(),
                 DIRECTION = ColumnNames.exb(),
-                SHOP_CD = report.GetHeader().bqv(),
+                SHOP_CD = report.GetHeader().GetShopCode(),
                 DATA = new OrderSaleAllCallback.OrderSaleAllData
                 {
                     SALE_DATE = AppState.SchemaNames.auh(),
                     POS_NO = AppState.SchemaNames.aub(),
-                    BILL_NO = report.GetHeader().bms(),
-                    PAY_AMT = report.GetHeader().bpf().ToString(),
-                    TABLE_CD = report.GetHeader().bpe(),
+                    BILL_NO = report.GetHeader().Label2(),
+                    PAY_AMT = report.GetHeader().GetPaidAmount().ToString(),
+                    TABLE_CD = report.GetHeader().GetTableCode(),
                     EXTERNAL_ORDER_NO = report.GetSummary().beh(),
-                    ORDER_NO = report.GetHeader().bqa(),
+                    ORDER_NO = report.GetHeader().GetOrderNo(),
                     CHANGE_BILL_INFO = (changeBillInfo.Count > 0) ? changeBillInfo : null
                 }
             }, ColumnNames.ems());

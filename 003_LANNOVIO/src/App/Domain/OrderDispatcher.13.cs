@@ -15,7 +15,7 @@ namespace App.Domain
         {
             int result = 0;
             // Overpayment counts as paid: total 10000 with 12000 paid gives -2000, which passes.
-            if (order.GetColumnCount() > 0 && (order.GetHeader().GetTotalAmount() - order.GetHeader().GetPaidAmount()) <= 0)
+            if (order.GetColumnCount() > 0 && (order.GetHeader().GetExpectedPayAmount() - order.GetHeader().GetPaidAmount()) <= 0)
             {
                 App.Records.FirebirdSchemaInstaller installer = (App.Records.FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Default];
                 App.Records.CopyDataSender copyDataSender = (App.Records.CopyDataSender)OrderDispatcher.copyDataTargets[ECopyDataTargetType.MIVEVO_Program];

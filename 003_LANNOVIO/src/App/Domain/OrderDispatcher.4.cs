@@ -89,8 +89,8 @@ namespace App.Domain
                 VAT_AMT = orderData.GetHeader().GetVatAmount().ToString(),
                 TOT_DC_AMT = orderData.GetHeader().GetTotalDiscountAmount().ToString(),
                 EXP_PAY_AMT = orderData.GetHeader().GetExpectedPayAmount().ToString(),
-                GST_PAY_AMT = orderData.GetHeader().GetGuestPayAmount().ToString(),
-                REMAIN_PAY_AMT = (orderData.GetHeader().GetExpectedPayAmount() - orderData.GetHeader().GetGuestPayAmount()).ToString(),
+                GST_PAY_AMT = orderData.GetHeader().GetPaidAmount().ToString(),
+                REMAIN_PAY_AMT = (orderData.GetHeader().GetExpectedPayAmount() - orderData.GetHeader().GetPaidAmount()).ToString(),
                 POS_INS_DT = orderData.GetHeader().GetPosInsertTime()
             };
 

@@ -175,7 +175,7 @@ namespace App.Domain
                             else
                             {
                                 var copyData = (global::App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
-                                copyData.SendTableSale(saleClose.GetHeader().TableSaleBytes());
+                                copyData.SendTableSale(saleClose.GetHeader().GetTableCode());
 
                                 // The payment summary is sent only when sale setting 325 is "1". A
                                 // missing setting counts as "0".

@@ -225,7 +225,7 @@ namespace App.Domain
                                     EXP_PAY_AMT = _Value.GetHeader().GetExpectedPayAmount().ToString(),
                                     GST_PAY_AMT = _Value.GetHeader().GetPaidAmount().ToString(),
                                     REMAIN_PAY_AMT = (_Value.GetHeader().GetExpectedPayAmount() - _Value.GetHeader().GetPaidAmount()).ToString(),
-                                    POS_INS_DT = _Value.GetHeader().GetInsertedAt()
+                                    POS_INS_DT = _Value.GetHeader().GetPosInsertTime()
                                 };
                                 // The detail lines are read back from the store for this shop,
                                 // sale date and order number, so they reflect what was saved

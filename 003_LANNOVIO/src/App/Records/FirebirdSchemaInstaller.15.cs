@@ -88,7 +88,7 @@ namespace App.Records
                         // The trailer, summary and footer queries filter on the host, database
                         // path and key stored in the loaded header, not on the caller's arguments,
                         // so all later parts match the header row that was actually found.
-                        string headerHost = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetHost()));
+                        string headerHost = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetShopCode()));
                         string headerDatabasePath = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetDatabasePath()));
                         string headerKey = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetKey()));
 

@@ -135,7 +135,7 @@ namespace App.Records {
             /// </summary>
             internal async Task<int> SendOrderCodesAsync(FbDataReader fbDataReader) {
                 while (await fbDataReader.ReadAsync()) {
-                    Connection.GetHeader().Send(fbDataReader[ColumnNames.OrderNo()].ToString());
+                    Connection.GetHeader().Label49(fbDataReader[ColumnNames.OrderNo()].ToString());
                 }
                 return 0;
             }

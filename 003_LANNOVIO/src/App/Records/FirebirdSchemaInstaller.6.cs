@@ -33,7 +33,7 @@ namespace App.Records
      command.Parameters.Add(a.ColumnNames.ful(), FbDbType.VarChar).Value =
       Record.cos();
      command.Parameters.Add(a.ColumnNames.fum(), FbDbType.VarChar).Value =
-      Context.Sender.Connection.xs().bos();
+      Context.Sender.Connection.xs().GetCode();
      // Both numeric columns are always bound as 0 here rather than taken from Record.
      command.Parameters.Add(a.ColumnNames.fun(), FbDbType.Numeric).Value =
       0d;

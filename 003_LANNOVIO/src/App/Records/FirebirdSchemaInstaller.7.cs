@@ -60,8 +60,8 @@ namespace App.Records
                     RecordCount = ObjectExtensions.ToInt(reader[a.ColumnNames.htl()]);
                     // The header value is set first, so the log line below reports the value just
                     // read.
-                    Product.GetHeader().bms(reader[a.ColumnNames.htm()].ToString());
-                    Logger.Write(a.ColumnNames.htn() + Product.GetHeader().bms(), Logger.LogLevel.Info, false);
+                    Product.GetHeader().Label2(reader[a.ColumnNames.htm()].ToString());
+                    Logger.Write(a.ColumnNames.htn() + Product.GetHeader().Label2(), Logger.LogLevel.Info, false);
                 }
                 return 0;
             }
@@ -80,8 +80,8 @@ namespace App.Records
                 Command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value = AppState.SchemaNames.auh();
                 Command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value = AppState.SchemaNames.aub();
                 Command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value = AppState.SchemaNames.aud();
-                Command.Parameters.Add(a.ColumnNames.fuf(), FbDbType.VarChar).Value = Owner.Product.GetHeader().bqa();
-                Command.Parameters.Add(a.ColumnNames.fuz(), FbDbType.VarChar).Value = Owner.Product.GetHeader().bmz();
+                Command.Parameters.Add(a.ColumnNames.fuf(), FbDbType.VarChar).Value = Owner.Product.GetHeader().GetOrderNo();
+                Command.Parameters.Add(a.ColumnNames.fuz(), FbDbType.VarChar).Value = Owner.Product.GetHeader().Label4();
             }
         }
 
