@@ -3,7 +3,6 @@ namespace Records
     /// <summary>
     /// One prepaid/card payment line: thirty text tags and seven amounts, each with a getter and,
     /// where callers write it, a setter.
-    /// The short names (cob onwards) follow declaration order and reach the same fields.
     /// </summary>
     internal class JournalRecord : App.Domain.RecordBase
     {
@@ -50,8 +49,6 @@ namespace Records
         internal void SetGauge01(double value) { gauge01 = value; }
 
         internal double GetGauge02() { return gauge02; }
-
-        internal double coc() { return gauge02; }
 
         internal double GetGauge03() { return gauge03; }
 
@@ -113,8 +110,6 @@ namespace Records
 
         internal void SetTag11(string value) { tag11 = value; }
 
-        internal string cos() { return tag11; }
-
         internal string GetTag12() { return tag12; }
 
         internal void SetTag12(string value) { tag12 = value; }
@@ -126,8 +121,6 @@ namespace Records
         internal string GetTag14() { return tag14; }
 
         internal void SetTag14(string value) { tag14 = value; }
-
-        internal string cov() { return tag14; }
 
         internal string GetTag15() { return tag15; }
 
@@ -149,8 +142,6 @@ namespace Records
 
         internal void SetTag20(string value) { tag20 = value; }
 
-        internal string cpb() { return tag20; }
-
         internal string GetTag21() { return tag21; }
 
         internal void SetTag21(string value) { tag21 = value; }
@@ -163,13 +154,9 @@ namespace Records
 
         internal void SetTag23(string value) { tag23 = value; }
 
-        internal string cpe() { return tag23; }
-
         internal string GetTag24() { return tag24; }
 
         internal void SetTag24(string value) { tag24 = value; }
-
-        internal string cpf() { return tag24; }
 
         internal string GetTag25() { return tag25; }
 
@@ -178,8 +165,6 @@ namespace Records
         internal string GetTag26() { return tag26; }
 
         internal void SetTag26(string value) { tag26 = value; }
-
-        internal string cph() { return tag26; }
 
         internal string GetTag27() { return tag27; }
 

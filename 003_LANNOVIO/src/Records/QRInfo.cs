@@ -36,10 +36,8 @@ namespace Records
 
         internal string Line14 { get; set; } = ColumnNames.EMPTY;
 
-        // Line11 is the external order number; beh is its short name (bea is Line1).
+        // Line11 is the external order number.
         internal string GetExternalOrderNo() { return Line11; }
-
-        internal string beh() { return Line11; }
     }
 
     /// <summary>

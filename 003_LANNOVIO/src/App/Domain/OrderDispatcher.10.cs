@@ -172,7 +172,7 @@ namespace App.Domain
                 SHOP_CD = report.GetHeader().GetShopCode(),
                 DATA = new OrderSalePartialCallback.OrderSalePartailData
                 {
-                    EXTERNAL_ORDER_NO = report.GetSummary().beh(),
+                    EXTERNAL_ORDER_NO = report.GetSummary().GetExternalOrderNo(),
                     ORDER_NO = report.GetHeader().GetOrderNo(),
                     PAY_AMT = string.Format(ColumnNames.fmo(), ObjectExtensions.ToDouble(paymentInfo.APPR_REQ_AMT)),
                     PAY_TYPE = payType,
@@ -341,7 +341,7 @@ namespace App.Domain
                     BILL_NO = report.GetHeader().Label2(),
                     PAY_AMT = report.GetHeader().GetPaidAmount().ToString(),
                     TABLE_CD = report.GetHeader().GetTableCode(),
-                    EXTERNAL_ORDER_NO = report.GetSummary().beh(),
+                    EXTERNAL_ORDER_NO = report.GetSummary().GetExternalOrderNo(),
                     ORDER_NO = report.GetHeader().GetOrderNo(),
                     CHANGE_BILL_INFO = (changeBillInfo.Count > 0) ? changeBillInfo : null
                 }

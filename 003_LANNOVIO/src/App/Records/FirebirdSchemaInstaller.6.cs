@@ -15,23 +15,23 @@ namespace App.Records
     await Task.Run(() =>
     {
      command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value =
-      Record.cph();
+      Record.GetTag26();
      command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value =
-      Record.cpe();
+      Record.GetTag23();
      command.Parameters.Add(a.ColumnNames.fuf(), FbDbType.VarChar).Value =
-      Record.cov();
+      Record.GetTag14();
      command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value =
-      Record.cpb();
+      Record.GetTag20();
      command.Parameters.Add(a.ColumnNames.fuh(), FbDbType.VarChar).Value =
-      Record.cpf();
+      Record.GetTag24();
      // This value comes from the column-name table rather than from Record, so it is the same for
      // every record.
      command.Parameters.Add(a.ColumnNames.fui(), FbDbType.VarChar).Value =
       a.ColumnNames.fuq();
      command.Parameters.Add(a.ColumnNames.fuk(), FbDbType.Numeric).Value =
-      Record.coc();
+      Record.GetGauge02();
      command.Parameters.Add(a.ColumnNames.ful(), FbDbType.VarChar).Value =
-      Record.cos();
+      Record.GetTag11();
      command.Parameters.Add(a.ColumnNames.fum(), FbDbType.VarChar).Value =
       Context.Sender.Connection.xs().GetCode();
      // Both numeric columns are always bound as 0 here rather than taken from Record.
