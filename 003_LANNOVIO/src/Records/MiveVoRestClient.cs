@@ -10,12 +10,12 @@ namespace Records
 {
     internal class MiveVoRestClient : RestClientBase
     {
-        private string _occn = ColumnNames.ems();
+        private string _pathPrefix = ColumnNames.ems();
         internal MiveVoRestClient(string ip) : base(ip, SecurityProtocolType.Tls12)
         {
             if (ip.Contains(ColumnNames.fnw()))
             {
-                _occn = ColumnNames.fnx();
+                _pathPrefix = ColumnNames.fnx();
             }
         }
 
@@ -23,25 +23,25 @@ namespace Records
                 GetAllianceMasterAsync(GetAllianceMasterRequest request)
         {
             return await Client<GetAllianceMasterRequest, GetAllianceMasterResponse>
-                (Method.POST, _occn + ColumnNames.fsv(), request, 0);
+                (Method.POST, _pathPrefix + ColumnNames.fsv(), request, 0);
         }
         internal async Task<GetConnectionKeyResponse>
                 GetConnectionKeyAsync(GetConnectionKeyRequest request)
         {
             return await Client<GetConnectionKeyRequest, GetConnectionKeyResponse>
-                (Method.POST, _occn + ColumnNames.fsw(), request, 0);
+                (Method.POST, _pathPrefix + ColumnNames.fsw(), request, 0);
         }
         internal async Task<NaverReviewRequestResponse>
                 NaverReviewRequestAsync(NaverReviewRequestRequest request)
         {
             return await Client<NaverReviewRequestRequest, NaverReviewRequestResponse>
-                (Method.POST, _occn + ColumnNames.fsx(), request, 0);
+                (Method.POST, _pathPrefix + ColumnNames.fsx(), request, 0);
         }
         internal async Task<LannovioLatestVersionResponse>
                 LannovioLatestVersionAsync(LannovioLatestVersionRequest request)
         {
             return await Client<LannovioLatestVersionRequest, LannovioLatestVersionResponse>
-                (Method.POST, _occn + ColumnNames.fsy(), request, 0);
+                (Method.POST, _pathPrefix + ColumnNames.fsy(), request, 0);
         }
     }
 }
