@@ -393,7 +393,7 @@ namespace App.Domain
 
                     session.GetItems().Add(new ValueRecord {
                         ShopCode = request.SHOP_CD,
-                        KioskCode = AppState.SchemaNames.GetPosNo(),
+                        PosNo = AppState.SchemaNames.GetPosNo(),
                         SaleDate = orderHeader.Label49(),
                         BillNo = billNoText,
                         OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
