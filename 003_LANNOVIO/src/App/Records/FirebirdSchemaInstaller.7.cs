@@ -15,24 +15,24 @@ namespace App.Records
             {
                 // Each parameter is added under a column-name key, so a command that already holds
                 // a parameter with one of these names will end up with two.
-                Command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value = Owner.Target.czs();
-                Command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value = Owner.Target.czr();
-                Command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value = Owner.Target.czp();
+                Command.Parameters.Add(a.ColumnNames.fub(), FbDbType.VarChar).Value = Owner.Target.Text19();
+                Command.Parameters.Add(a.ColumnNames.fud(), FbDbType.VarChar).Value = Owner.Target.Text18();
+                Command.Parameters.Add(a.ColumnNames.fug(), FbDbType.VarChar).Value = Owner.Target.Text16();
                 // This value comes from the outer owner's state rather than from the target
                 // record.
                 Command.Parameters.Add(a.ColumnNames.fva(), FbDbType.VarChar).Value = Owner.Owner.Result.GetHeader().cxv();
-                Command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value = Owner.Target.czq();
-                Command.Parameters.Add(a.ColumnNames.fvb(), FbDbType.VarChar).Value = Owner.Target.cza();
-                Command.Parameters.Add(a.ColumnNames.fvc(), FbDbType.VarChar).Value = Owner.Target.czb();
-                Command.Parameters.Add(a.ColumnNames.fvd(), FbDbType.VarChar).Value = Owner.Target.czc();
-                Command.Parameters.Add(a.ColumnNames.fve(), FbDbType.VarChar).Value = Owner.Target.czd();
-                Command.Parameters.Add(a.ColumnNames.fvf(), FbDbType.VarChar).Value = Owner.Target.cze();
-                Command.Parameters.Add(a.ColumnNames.fus(), FbDbType.VarChar).Value = Owner.Target.czl();
-                Command.Parameters.Add(a.ColumnNames.fut(), FbDbType.VarChar).Value = Owner.Target.czj();
-                Command.Parameters.Add(a.ColumnNames.fuu(), FbDbType.VarChar).Value = Owner.Target.czi();
-                Command.Parameters.Add(a.ColumnNames.fuv(), FbDbType.VarChar).Value = Owner.Target.czg();
-                Command.Parameters.Add(a.ColumnNames.fvg(), FbDbType.VarChar).Value = Owner.Target.czh();
-                Command.Parameters.Add(a.ColumnNames.fvh(), FbDbType.VarChar).Value = Owner.Target.czk();
+                Command.Parameters.Add(a.ColumnNames.fur(), FbDbType.VarChar).Value = Owner.Target.Text17();
+                Command.Parameters.Add(a.ColumnNames.fvb(), FbDbType.VarChar).Value = Owner.Target.Text01();
+                Command.Parameters.Add(a.ColumnNames.fvc(), FbDbType.VarChar).Value = Owner.Target.Text02();
+                Command.Parameters.Add(a.ColumnNames.fvd(), FbDbType.VarChar).Value = Owner.Target.Text03();
+                Command.Parameters.Add(a.ColumnNames.fve(), FbDbType.VarChar).Value = Owner.Target.Text04();
+                Command.Parameters.Add(a.ColumnNames.fvf(), FbDbType.VarChar).Value = Owner.Target.Text05();
+                Command.Parameters.Add(a.ColumnNames.fus(), FbDbType.VarChar).Value = Owner.Target.Text12();
+                Command.Parameters.Add(a.ColumnNames.fut(), FbDbType.VarChar).Value = Owner.Target.Text10();
+                Command.Parameters.Add(a.ColumnNames.fuu(), FbDbType.VarChar).Value = Owner.Target.Text09();
+                Command.Parameters.Add(a.ColumnNames.fuv(), FbDbType.VarChar).Value = Owner.Target.Text07();
+                Command.Parameters.Add(a.ColumnNames.fvg(), FbDbType.VarChar).Value = Owner.Target.Text08();
+                Command.Parameters.Add(a.ColumnNames.fvh(), FbDbType.VarChar).Value = Owner.Target.Text11();
             }
         }
 

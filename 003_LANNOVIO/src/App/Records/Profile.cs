@@ -248,38 +248,5 @@ namespace App.Records
         /// adding both methods and an initializer of the same form.
         /// </summary>
         private string text19 = a.ColumnNames.ems();
-
-        // The short names FSI.7 uses for the getters above; they follow declaration order
-        // (Text01 is cza).
-
-        internal string cza() { return this.text01; }
-
-        internal string czb() { return this.text02; }
-
-        internal string czc() { return this.text03; }
-
-        internal string czd() { return this.text04; }
-
-        internal string cze() { return this.text05; }
-
-        internal string czg() { return this.text07; }
-
-        internal string czh() { return this.text08; }
-
-        internal string czi() { return this.text09; }
-
-        internal string czj() { return this.text10; }
-
-        internal string czk() { return this.text11; }
-
-        internal string czl() { return this.text12; }
-
-        internal string czp() { return this.text16; }
-
-        internal string czq() { return this.text17; }
-
-        internal string czr() { return this.text18; }
-
-        internal string czs() { return this.text19; }
     }
 }
