@@ -36,31 +36,31 @@ namespace App.Records
 				{
 					var pst = this;
 					var header = new RecordSet();
-					header.cso(KeyColumn);
-					header.csq(reader[ColumnNames.hqp()].ToString());
+					header.SetTextValue23(KeyColumn);
+					header.SetTextValue25(reader[ColumnNames.hqp()].ToString());
 					// If the lookup has no entry for 114, it falls back to fat(). The ftk() column
 					// is read only when the result equals fco(); otherwise the constant fct() is
 					// stored.
-					header.cru((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.auf(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
-					header.ctj(reader[ColumnNames.hrv()].ToString());
-					header.ctk(reader[ColumnNames.hrw()].ToString());
-					header.csn(reader[ColumnNames.hrx()].ToString());
-					header.csx(reader[ColumnNames.hry()].ToString());
-					header.csz(reader[ColumnNames.hrz()].ToString());
-					header.csu(reader[ColumnNames.hsa()].ToString());
-					header.csv(reader[ColumnNames.hsb()].ToString());
-					header.crx(reader[ColumnNames.hsc()].ToString());
-					header.crs(ObjectExtensions.ToDouble(reader[ColumnNames.hsd()]));
-					header.crz(ObjectExtensions.ToDouble(reader[ColumnNames.hse()]));
-					header.crs(reader[ColumnNames.hsf()].ToString());
-					header.crt(ObjectExtensions.ToDouble(reader[ColumnNames.hsg()]));
-					header.csm(reader[ColumnNames.hsh()].ToString());
-					header.csp(reader[ColumnNames.hsi()].ToString());
-					header.crw(reader[ColumnNames.hsj()].ToString());
-					header.crz(reader[ColumnNames.hsk()].ToString());
-					header.cry(reader[ColumnNames.hsl()].ToString());
-					header.csa(reader[ColumnNames.hsm()].ToString());
-					header.ctc(reader[ColumnNames.hsn()].ToString());
+					header.SetTextValue03((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.auf(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
+					header.SetTextValue44(reader[ColumnNames.hrv()].ToString());
+					header.SetTextValue45(reader[ColumnNames.hrw()].ToString());
+					header.SetTextValue22(reader[ColumnNames.hrx()].ToString());
+					header.SetTextValue32(reader[ColumnNames.hry()].ToString());
+					header.SetTextValue34(reader[ColumnNames.hrz()].ToString());
+					header.SetTextValue29(reader[ColumnNames.hsa()].ToString());
+					header.SetTextValue30(reader[ColumnNames.hsb()].ToString());
+					header.SetTextValue06(reader[ColumnNames.hsc()].ToString());
+					header.SetAmount01(ObjectExtensions.ToDouble(reader[ColumnNames.hsd()]));
+					header.SetAmount08(ObjectExtensions.ToDouble(reader[ColumnNames.hse()]));
+					header.SetTextValue01(reader[ColumnNames.hsf()].ToString());
+					header.SetAmount02(ObjectExtensions.ToDouble(reader[ColumnNames.hsg()]));
+					header.SetTextValue21(reader[ColumnNames.hsh()].ToString());
+					header.SetTextValue24(reader[ColumnNames.hsi()].ToString());
+					header.SetTextValue05(reader[ColumnNames.hsj()].ToString());
+					header.SetTextValue08(reader[ColumnNames.hsk()].ToString());
+					header.SetTextValue07(reader[ColumnNames.hsl()].ToString());
+					header.SetTextValue09(reader[ColumnNames.hsm()].ToString());
+					header.SetTextValue37(reader[ColumnNames.hsn()].ToString());
 					pst.Settings = new Invoice();
 					pst.Settings.Header(header);
 					pst.Settings.Title(reader[ColumnNames.hso()].ToString());
@@ -105,7 +105,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					Settings.Header().csq(reader[ColumnNames.hqy()].ToString());
+					Settings.Header().SetTextValue25(reader[ColumnNames.hqy()].ToString());
 				}
 				return 0;
 			}

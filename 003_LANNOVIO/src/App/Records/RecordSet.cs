@@ -770,52 +770,51 @@ namespace App.Records
 		/// </summary>
 		private string textValue49 = a.ColumnNames.ems();
 
-		// Short-name setters over the fields above, from crs in declaration order: text setters over
-		// textValue01..49, amount setters over amount01..08.
+		// Setter methods over the fields above, for callers that set a field by a method call.
 
-		internal void crs(string value) { this.textValue01 = value; }
+		internal void SetTextValue01(string value) { this.textValue01 = value; }
 
-		internal void cru(string value) { this.textValue03 = value; }
+		internal void SetTextValue03(string value) { this.textValue03 = value; }
 
-		internal void crw(string value) { this.textValue05 = value; }
+		internal void SetTextValue05(string value) { this.textValue05 = value; }
 
-		internal void crx(string value) { this.textValue06 = value; }
+		internal void SetTextValue06(string value) { this.textValue06 = value; }
 
-		internal void cry(string value) { this.textValue07 = value; }
+		internal void SetTextValue07(string value) { this.textValue07 = value; }
 
-		internal void crz(string value) { this.textValue08 = value; }
+		internal void SetTextValue08(string value) { this.textValue08 = value; }
 
-		internal void csa(string value) { this.textValue09 = value; }
+		internal void SetTextValue09(string value) { this.textValue09 = value; }
 
-		internal void csm(string value) { this.textValue21 = value; }
+		internal void SetTextValue21(string value) { this.textValue21 = value; }
 
-		internal void csn(string value) { this.textValue22 = value; }
+		internal void SetTextValue22(string value) { this.textValue22 = value; }
 
-		internal void cso(string value) { this.textValue23 = value; }
+		internal void SetTextValue23(string value) { this.textValue23 = value; }
 
-		internal void csp(string value) { this.textValue24 = value; }
+		internal void SetTextValue24(string value) { this.textValue24 = value; }
 
-		internal void csq(string value) { this.textValue25 = value; }
+		internal void SetTextValue25(string value) { this.textValue25 = value; }
 
-		internal void csu(string value) { this.textValue29 = value; }
+		internal void SetTextValue29(string value) { this.textValue29 = value; }
 
-		internal void csv(string value) { this.textValue30 = value; }
+		internal void SetTextValue30(string value) { this.textValue30 = value; }
 
-		internal void csx(string value) { this.textValue32 = value; }
+		internal void SetTextValue32(string value) { this.textValue32 = value; }
 
-		internal void csz(string value) { this.textValue34 = value; }
+		internal void SetTextValue34(string value) { this.textValue34 = value; }
 
-		internal void ctc(string value) { this.textValue37 = value; }
+		internal void SetTextValue37(string value) { this.textValue37 = value; }
 
-		internal void ctj(string value) { this.textValue44 = value; }
+		internal void SetTextValue44(string value) { this.textValue44 = value; }
 
-		internal void ctk(string value) { this.textValue45 = value; }
+		internal void SetTextValue45(string value) { this.textValue45 = value; }
 
-		internal void crs(double value) { this.amount01 = value; }
+		internal void SetAmount01(double value) { this.amount01 = value; }
 
-		internal void crt(double value) { this.amount02 = value; }
+		internal void SetAmount02(double value) { this.amount02 = value; }
 
-		internal void crz(double value) { this.amount08 = value; }
+		internal void SetAmount08(double value) { this.amount08 = value; }
 
 		internal string ProductCode { get { return this.textValue23; } set { this.textValue23 = value; } }
 
