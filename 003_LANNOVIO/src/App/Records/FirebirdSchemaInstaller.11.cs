@@ -18,13 +18,13 @@ namespace App.Records
         /// the totals and the two maps are reset here. The detail lists get rows appended to
         /// whatever they already hold.
         /// </summary>
-        public async Task<int> LoadReportDataAsync(ReportData Details, string path, string noReg, string pemda, DateTime? tglTransaksi = null)
+        public async Task<int> LoadReportDataAsync(ReportData Details, string orderDate, string shopCode, string externalOrderNo, DateTime? transactionDate = null)
         {
 
             // Reset the totals so this call's running maxima and sums start from zero. A query
             // that returns no rows leaves its totals at these zeros.
             // The four readers below fill Details; they are the DetailRecordReader methods that
-            // LoadReportDataAsync(userName, host, databasePath) uses as well.
+            // LoadReportDataAsync(tableCode, shopCode, saleDate) uses as well.
             var detailReader = new DetailRecordReader { Details = Details };
             Details.SetRowCount(0);
             Details.SetPageSize(0);
@@ -50,7 +50,7 @@ namespace App.Records
 
                         // Filters are added as literal text, so every caller value goes through
                         // EscapeSqlLiteral first.
-                        StringBuilder b_builder01 = new StringBuilder()
+                        StringBuilder batchQuery = new StringBuilder()
                         .AppendLine(ColumnNames.foq())
                         .AppendLine(ColumnNames.fux())
                         .AppendLine(ColumnNames.fuy())
@@ -66,29 +66,29 @@ namespace App.Records
                         .AppendLine(ColumnNames.fvg())
                         .AppendLine(ColumnNames.fvh())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(ColumnNames.fvi() + EscapeSqlLiteral(noReg) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fvj() + EscapeSqlLiteral(path) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fvk() + EscapeSqlLiteral(pemda) + ColumnNames.fhf());
+                        .AppendLine(ColumnNames.fvi() + EscapeSqlLiteral(shopCode) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fvj() + EscapeSqlLiteral(orderDate) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fvk() + EscapeSqlLiteral(externalOrderNo) + ColumnNames.fhf());
 
                         // When no date is given the date clause is left out entirely. When one is
                         // given, it is written as yyyy-MM-dd HH:mm:ss whatever the current culture.
-                        if (tglTransaksi != null)
+                        if (transactionDate != null)
                         {
-                            b_builder01.AppendLine(ColumnNames.fvl()
-                                + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
+                            batchQuery.AppendLine(ColumnNames.fvl()
+                                + transactionDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                 + ColumnNames.fhf());
                         }
 
-                        b_builder01.AppendLine(ColumnNames.fvm())
+                        batchQuery.AppendLine(ColumnNames.fvm())
                         .AppendLine(ColumnNames.fvn());
 
                         // Each row becomes one ValueRecord. The running totals below are updated
                         // as each record is read.
-                        await base.ExecuteWithRetryAsync(b_builder01.ToString(), con, null, null, detailReader.ReadBatchAsync, 0);
+                        await base.ExecuteWithRetryAsync(batchQuery.ToString(), con, null, null, detailReader.ReadBatchAsync, 0);
 
                         // The second query uses its own filter prefixes (fxt, fxu, fxv, fxw) and
                         // trailing lines. Changing the first query's prefixes does not affect it.
-                        StringBuilder b_builder1 = new StringBuilder()
+                        StringBuilder footerQuery = new StringBuilder()
                         .AppendLine(ColumnNames.foq())
                         .AppendLine(ColumnNames.fvo())
                         .AppendLine(ColumnNames.fxg())
@@ -108,29 +108,29 @@ namespace App.Records
                         .AppendLine(ColumnNames.fxr())
                         .AppendLine(ColumnNames.fxs())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(ColumnNames.fxt() + EscapeSqlLiteral(noReg) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fxu() + EscapeSqlLiteral(path) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fxv() + EscapeSqlLiteral(pemda) + ColumnNames.fhf());
+                        .AppendLine(ColumnNames.fxt() + EscapeSqlLiteral(shopCode) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fxu() + EscapeSqlLiteral(orderDate) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fxv() + EscapeSqlLiteral(externalOrderNo) + ColumnNames.fhf());
 
-                        if (tglTransaksi != null)
+                        if (transactionDate != null)
                         {
-                            b_builder1.AppendLine(ColumnNames.fxw()
-                                + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
+                            footerQuery.AppendLine(ColumnNames.fxw()
+                                + transactionDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                 + ColumnNames.fhf());
                         }
 
-                        b_builder1.AppendLine(ColumnNames.fxx())
+                        footerQuery.AppendLine(ColumnNames.fxx())
                         .AppendLine(ColumnNames.fxy());
 
 
                         // Every row overwrites the four values, so only the last row's values
                         // remain. With no rows they stay 0.
-                        await base.ExecuteWithRetryAsync(b_builder1.ToString(), con, null, null, detailReader.ReadFooterAsync, 0);
+                        await base.ExecuteWithRetryAsync(footerQuery.ToString(), con, null, null, detailReader.ReadFooterAsync, 0);
 
                         // The third query reuses the first query's filter prefixes (fvi, fvj, fvk,
                         // fvl) and trailing lines (fvm, fvn). A change to any of them changes both
                         // queries.
-                        StringBuilder b_builder0 = new StringBuilder()
+                        StringBuilder summaryQuery = new StringBuilder()
                         .AppendLine(ColumnNames.foq())
                         .AppendLine(ColumnNames.fux())
                         .AppendLine(ColumnNames.fuy())
@@ -154,30 +154,30 @@ namespace App.Records
                         .AppendLine(ColumnNames.fwh())
                         .AppendLine(ColumnNames.finetrs())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(ColumnNames.fvi() + EscapeSqlLiteral(noReg) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fvj() + EscapeSqlLiteral(path) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fvk() + EscapeSqlLiteral(pemda) + ColumnNames.fhf());
+                        .AppendLine(ColumnNames.fvi() + EscapeSqlLiteral(shopCode) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fvj() + EscapeSqlLiteral(orderDate) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fvk() + EscapeSqlLiteral(externalOrderNo) + ColumnNames.fhf());
 
-                        if (tglTransaksi != null)
+                        if (transactionDate != null)
                         {
-                            b_builder0.AppendLine(ColumnNames.fvl()
-                                + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
+                            summaryQuery.AppendLine(ColumnNames.fvl()
+                                + transactionDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
                                 + ColumnNames.fhf());
                         }
 
-                        b_builder0.AppendLine(ColumnNames.fvm())
+                        summaryQuery.AppendLine(ColumnNames.fvm())
                         .AppendLine(ColumnNames.fvn());
 
                         // Subtracts each row's amount from the weights map filled by the first
                         // query. A key with 150 added and 40 subtracted ends at 110. A key seen
                         // only here ends at -40. Addition and subtraction commute, so the result
                         // does not depend on which pass reads a key first.
-                        await base.ExecuteWithRetryAsync(b_builder0.ToString(), con, null, null, detailReader.ReadSummaryAsync, 0);
+                        await base.ExecuteWithRetryAsync(summaryQuery.ToString(), con, null, null, detailReader.ReadSummaryAsync, 0);
 
                         // The fourth query's text up to its filters is identical to the first
                         // query in FindMatchingOrderAsync. Edits to the shared fragments affect
                         // both.
-                        StringBuilder b_builder2 = new StringBuilder()
+                        StringBuilder trailerQuery = new StringBuilder()
                         .AppendLine(ColumnNames.foq())
                         .AppendLine(ColumnNames.fvu())
                          .AppendLine(ColumnNames.fvv())
@@ -198,20 +198,20 @@ namespace App.Records
                         .AppendLine(ColumnNames.fwg())
                         .AppendLine(ColumnNames.fwh())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(ColumnNames.fwi() + EscapeSqlLiteral(noReg) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fwj() + EscapeSqlLiteral(path) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fwk() + EscapeSqlLiteral(pemda) + ColumnNames.fhf());
+                        .AppendLine(ColumnNames.fwi() + EscapeSqlLiteral(shopCode) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fwj() + EscapeSqlLiteral(orderDate) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fwk() + EscapeSqlLiteral(externalOrderNo) + ColumnNames.fhf());
 
-                        if (tglTransaksi != null)
+                        if (transactionDate != null)
                         {
                             // This query ends at the optional date clause and has no trailing
                             // lines.
-                            b_builder2.AppendLine(ColumnNames.fwl() + tglTransaksi.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ColumnNames.fhf());
+                            trailerQuery.AppendLine(ColumnNames.fwl() + transactionDate.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ColumnNames.fhf());
                         }
 
                         // Each row becomes one PaymentRecord added to GetRows(). The title is
                         // raised along the way.
-                        await base.ExecuteWithRetryAsync(b_builder2.ToString(), con, null, null, detailReader.ReadTrailerAsync, 0);
+                        await base.ExecuteWithRetryAsync(trailerQuery.ToString(), con, null, null, detailReader.ReadTrailerAsync, 0);
                     }
                     catch (Exception)
                     {
@@ -229,17 +229,17 @@ namespace App.Records
         }
 
         /// <summary>
-        /// The positional arguments feed the finder as follows. The first is ExcludedOrderNo, the
-        /// second TableCd, the third OrderNo and the fourth LinkedOrderNo. ReportFrom and ReportTo
+        /// The positional arguments feed the finder as follows. The first is ExternalOrderSeq, the
+        /// second TableCd, the third ExternalOrderNo and the fourth OrderNo. shopCode and saleDate
         /// bound both queries.
         /// </summary>
-        public async Task<int> FindMatchingOrderAsync(string Server, string Database, string UserName, string Password, string ReportFrom, string ReportTo)
+        public async Task<int> FindMatchingOrderAsync(string externalOrderSeq, string tableCode, string externalOrderNo, string orderNo, string shopCode, string saleDate)
         {
             var matchFinder = new OrderMatchFinder();
-            matchFinder.ExcludedOrderNo = Server;
-            matchFinder.TableCd = Database;
-            matchFinder.OrderNo = UserName;
-            matchFinder.LinkedOrderNo = Password;
+            matchFinder.ExternalOrderSeq = externalOrderSeq;
+            matchFinder.TableCd = tableCode;
+            matchFinder.ExternalOrderNo = externalOrderNo;
+            matchFinder.OrderNo = orderNo;
             // A failed connection or query gives -5, which no reader returns.
             int result = 0;
             try
@@ -247,7 +247,7 @@ namespace App.Records
                 using (FbConnection con = new FbConnection(connectionString))
                 {
                     await con.OpenAsync();
-                    StringBuilder b_builder02 = new StringBuilder()
+                    StringBuilder orderQuery = new StringBuilder()
                     .AppendLine(ColumnNames.foq())
                     .AppendLine(ColumnNames.fvu())
                     .AppendLine(ColumnNames.fvv())
@@ -268,22 +268,22 @@ namespace App.Records
                     .AppendLine(ColumnNames.fwg())
                     .AppendLine(ColumnNames.fwh())
                     .AppendLine(ColumnNames.fov())
-                    .AppendLine(ColumnNames.fwi() + EscapeSqlLiteral(ReportFrom) + ColumnNames.fhf())
-                    .AppendLine(ColumnNames.fwj() + EscapeSqlLiteral(ReportTo) + ColumnNames.fhf())
-                    .AppendLine(ColumnNames.fwk() + EscapeSqlLiteral(matchFinder.OrderNo) + ColumnNames.fhf());
+                    .AppendLine(ColumnNames.fwi() + EscapeSqlLiteral(shopCode) + ColumnNames.fhf())
+                    .AppendLine(ColumnNames.fwj() + EscapeSqlLiteral(saleDate) + ColumnNames.fhf())
+                    .AppendLine(ColumnNames.fwk() + EscapeSqlLiteral(matchFinder.ExternalOrderNo) + ColumnNames.fhf());
 
-                    // The first query filters on the report range and OrderNo. Its reader callback
+                    // The first query filters on the shop, the sale date and ExternalOrderNo. Its reader callback
                     // decides the result.
-                    result = await base.ExecuteWithRetryAsync(b_builder02.ToString(), con, null, null, matchFinder.ReadMatchAsync, 0);
+                    result = await base.ExecuteWithRetryAsync(orderQuery.ToString(), con, null, null, matchFinder.ReadMatchAsync, 0);
 
                     // The second query runs only when the first one returned 0. Its result then
                     // replaces the first result.
                     if (result == 0)
                     {
-                        // This query filters on TableCd instead of OrderNo. fwl() here is a full
+                        // This query filters on TableCd instead of ExternalOrderNo. fwl() here is a full
                         // line of the query. In LoadReportDataAsync the same fragment starts the
                         // date clause.
-                        StringBuilder b_builder = new StringBuilder()
+                        StringBuilder tableQuery = new StringBuilder()
                         .AppendLine(ColumnNames.foq())
                         .AppendLine(ColumnNames.fwl())
                         .AppendLine(ColumnNames.fwm())
@@ -296,12 +296,12 @@ namespace App.Records
                         .AppendLine(ColumnNames.fws())
                         .AppendLine(ColumnNames.fwt())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(ColumnNames.fwu() + EscapeSqlLiteral(ReportFrom) + ColumnNames.fhf())
-                        .AppendLine(ColumnNames.fwv() + EscapeSqlLiteral(ReportTo) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fwu() + EscapeSqlLiteral(shopCode) + ColumnNames.fhf())
+                        .AppendLine(ColumnNames.fwv() + EscapeSqlLiteral(saleDate) + ColumnNames.fhf())
                         .AppendLine(ColumnNames.fww() + EscapeSqlLiteral(matchFinder.TableCd) + ColumnNames.fhf())
                         .AppendLine(ColumnNames.fwx());
 
-                        result = await base.ExecuteWithRetryAsync(b_builder.ToString(), con, null, null, matchFinder.ReadLinkAsync, 0);
+                        result = await base.ExecuteWithRetryAsync(tableQuery.ToString(), con, null, null, matchFinder.ReadLinkAsync, 0);
                     }
                 }
             }

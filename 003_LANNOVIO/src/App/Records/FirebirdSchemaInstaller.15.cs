@@ -15,16 +15,16 @@ namespace App.Records
         /// connection, in that order. It never throws for database errors; on failure it returns
         /// the partly or wholly empty result.
         /// </summary>
-        public async Task<ReportData> LoadReportDataAsync(string userName, string host, string databasePath)
+        public async Task<ReportData> LoadReportDataAsync(string tableCode, string shopCode, string saleDate)
         {
             var writer = new DetailRecordReader
             {
                 Details = new ReportData()
             };
 
-            // When the user name equals this value, no database access happens and an empty
+            // When the table code equals this value, no database access happens and an empty
             // ReportData is returned at once.
-            if (userName == ColumnNames.fjc())
+            if (tableCode == ColumnNames.fjc())
             {
                 return writer.Details;
             }
@@ -50,10 +50,10 @@ namespace App.Records
                         .AppendLine(ColumnNames.fws())
                         .AppendLine(ColumnNames.fwt())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(string.Concat(ColumnNames.fwu(), EscapeLiteral(host), ColumnNames.fhf()))
-                        .AppendLine(string.Concat(ColumnNames.fwv(), EscapeLiteral(databasePath), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.fwu(), EscapeLiteral(shopCode), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.fwv(), EscapeLiteral(saleDate), ColumnNames.fhf()))
                         .AppendLine(ColumnNames.fwx())
-                        .AppendLine(string.Concat(ColumnNames.fww(), EscapeLiteral(userName), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.fww(), EscapeLiteral(tableCode), ColumnNames.fhf()))
                         .ToString();
 
                     // The header query must run first: the batch, trailer, summary and footer
@@ -70,8 +70,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gom())
                             .AppendLine(ColumnNames.gkc())
                             .AppendLine(ColumnNames.fov())
-                            .AppendLine(string.Concat(ColumnNames.gkg(), EscapeLiteral(host), ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gkh(), EscapeLiteral(databasePath), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gkg(), EscapeLiteral(shopCode), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gkh(), EscapeLiteral(saleDate), ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gki(), EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetKey())), ColumnNames.fhf()))
                             .AppendLine(ColumnNames.fqa())
                             .AppendLine(ColumnNames.fqb())
@@ -85,11 +85,11 @@ namespace App.Records
                     // summary and footer queries.
                     if (writer.Details.GetHeader() != null)
                     {
-                        // The trailer, summary and footer queries filter on the host, database
-                        // path and key stored in the loaded header, not on the caller's arguments,
+                        // The trailer, summary and footer queries filter on the shop code, sale
+                        // date and key stored in the loaded header, not on the caller's arguments,
                         // so all later parts match the header row that was actually found.
-                        string headerHost = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetHost()));
-                        string headerDatabasePath = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetDatabasePath()));
+                        string headerShopCode = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetHost()));
+                        string headerSaleDate = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetDatabasePath()));
                         string headerKey = EscapeLiteral(Convert.ToString(writer.Details.GetHeader().GetKey()));
 
                         // The summary is read here, before summaryQuery runs, so the check below
@@ -111,8 +111,8 @@ namespace App.Records
                                 .AppendLine(ColumnNames.gmi())
                                 .AppendLine(ColumnNames.gmj())
                                 .AppendLine(ColumnNames.gop())
-                                .AppendLine(string.Concat(ColumnNames.goq(), headerHost, ColumnNames.fhf()))
-                                .AppendLine(string.Concat(ColumnNames.gor(), headerDatabasePath, ColumnNames.fhf()))
+                                .AppendLine(string.Concat(ColumnNames.goq(), headerShopCode, ColumnNames.fhf()))
+                                .AppendLine(string.Concat(ColumnNames.gor(), headerSaleDate, ColumnNames.fhf()))
                                 .AppendLine(string.Concat(ColumnNames.gos(), headerKey, ColumnNames.fhf()))
                                 .AppendLine(ColumnNames.fqa())
                                 .AppendLine(ColumnNames.fqb())
@@ -155,14 +155,14 @@ namespace App.Records
                             .AppendLine(ColumnNames.gpn())
                             .AppendLine(ColumnNames.gpo())
                             .AppendLine(ColumnNames.fov())
-                            .AppendLine(string.Concat(ColumnNames.fwu(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.fwv(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.fwu(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.fwv(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gpp(), headerKey, ColumnNames.fhf()))
                             .ToString();
 
                         await ExecuteWithRetryAsync(summaryQuery, connection, null, null, writer.ReadSummaryAsync, 0);
 
-                        // The footer query repeats the same host, path and key filter in several
+                        // The footer query repeats the same shop, date and key filter in several
                         // sub-selects; each repetition needs the same three escaped values, so a
                         // change to the filter has to be made in every block.
                         string footerQuery = new StringBuilder()
@@ -181,8 +181,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gqc())
                             .AppendLine(ColumnNames.gqd())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.gqf(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gqg(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gqf(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gqg(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gqh(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.gqj())
@@ -192,8 +192,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gqm())
                             .AppendLine(ColumnNames.gqn())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.gqo(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gqp(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gqo(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gqp(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gqq(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.gqr())
@@ -209,8 +209,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gqx())
                             .AppendLine(ColumnNames.gqy())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.gqz(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gra(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gqz(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gra(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.grb(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.grc())
@@ -226,8 +226,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gri())
                             .AppendLine(ColumnNames.grj())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.grk(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.grl(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.grk(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.grl(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.grm(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.grn())
@@ -243,8 +243,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.grt())
                             .AppendLine(ColumnNames.gru())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.grv(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.grw(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.grv(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.grw(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.grx(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.gry())
@@ -254,8 +254,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gsb())
                             .AppendLine(ColumnNames.gsc())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.gsd(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gse(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gsd(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gse(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gsf(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.gsg())
@@ -265,8 +265,8 @@ namespace App.Records
                             .AppendLine(ColumnNames.gsi())
                             .AppendLine(ColumnNames.gsj())
                             .AppendLine(ColumnNames.gqe())
-                            .AppendLine(string.Concat(ColumnNames.gsk(), headerHost, ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gsl(), headerDatabasePath, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gsk(), headerShopCode, ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gsl(), headerSaleDate, ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gsm(), headerKey, ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gqi())
                             .AppendLine(ColumnNames.gsn())
@@ -293,10 +293,10 @@ namespace App.Records
         }
 
         /// <summary>
-        /// Returns the latest key found for the given email. If the query fails or finds no row,
+        /// Returns the latest key found for the given floor number. If the query fails or finds no row,
         /// the default value set on the reader is returned unchanged.
         /// </summary>
-        public async Task<string> GetLastKeyAsync(string email)
+        public async Task<string> GetLastKeyAsync(string floorNo)
         {
             var writer = new KeyReader
             {
@@ -313,7 +313,7 @@ namespace App.Records
                         .AppendLine(ColumnNames.gsq())
                         .AppendLine(ColumnNames.gsr())
                         .AppendLine(ColumnNames.fpx())
-                        .AppendLine(string.Concat(ColumnNames.gss(), EscapeLiteral(email), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gss(), EscapeLiteral(floorNo), ColumnNames.fhf()))
                         .AppendLine(ColumnNames.fqa())
                         .AppendLine(ColumnNames.gst())
                         .ToString();
@@ -336,16 +336,16 @@ namespace App.Records
         /// own try and catch, so a failure in one step is logged and the method still returns the
         /// settings gathered so far, which may be null.
         /// </summary>
-        public async Task<Invoice> LoadInvoiceAsync(string firstName, string lastName, string login, string role, string code, string title, string reference)
+        public async Task<Invoice> LoadInvoiceAsync(string shopCode, string posNo, string productCode, string sdsCode, string categoryCode, string sdaClassCode, string sdaCode)
         {
             // Settings starts as null, so the following check is always true and the settings
             // query always runs.
             var writer = new OrderCommandRunner
             {
-                TableName = firstName,
-                KeyColumn = lastName,
-                ValueColumn = login,
-                Filter = role,
+                ShopCode = shopCode,
+                PosNo = posNo,
+                ProductCode = productCode,
+                SdsCode = sdsCode,
                 Settings = null
             };
 
@@ -385,7 +385,7 @@ namespace App.Records
                 // for a filter that is already present in the dictionary.
                 if
                 (
-                    !writer.Settings.Lines().ContainsKey(writer.Filter)
+                    !writer.Settings.Lines().ContainsKey(writer.SdsCode)
                 )
                 {
                     try
@@ -400,9 +400,9 @@ namespace App.Records
                                 .AppendLine(ColumnNames.gsx())
                                 .AppendLine(ColumnNames.gdr())
                                 .AppendLine(ColumnNames.fov())
-                                .AppendLine(string.Concat(ColumnNames.gds(), EscapeLiteral(writer.TableName), ColumnNames.fhf()))
-                                .AppendLine(string.Concat(ColumnNames.gsy(), EscapeLiteral(writer.Filter), ColumnNames.fhf()))
-                                .AppendLine(string.Concat(ColumnNames.gsz(), EscapeLiteral(writer.KeyColumn), ColumnNames.fhf()))
+                                .AppendLine(string.Concat(ColumnNames.gds(), EscapeLiteral(writer.ShopCode), ColumnNames.fhf()))
+                                .AppendLine(string.Concat(ColumnNames.gsy(), EscapeLiteral(writer.SdsCode), ColumnNames.fhf()))
+                                .AppendLine(string.Concat(ColumnNames.gsz(), EscapeLiteral(writer.PosNo), ColumnNames.fhf()))
                                 .ToString();
 
                             await ExecuteWithRetryAsync(query, connection, null, null, writer.ReadDictionaryAsync, 0);
@@ -414,13 +414,13 @@ namespace App.Records
                     }
                 }
 
-                // A blank or whitespace code, title or reference skips the field query. In that
+                // A blank or whitespace categoryCode, sdaClassCode or sdaCode skips the field query. In that
                 // case the settings are returned with only their lines loaded.
                 if
                 (
-                    string.IsNullOrWhiteSpace(code) ||
-                    string.IsNullOrWhiteSpace(title) ||
-                    string.IsNullOrWhiteSpace(reference)
+                    string.IsNullOrWhiteSpace(categoryCode) ||
+                    string.IsNullOrWhiteSpace(sdaClassCode) ||
+                    string.IsNullOrWhiteSpace(sdaCode)
                 )
                 {
                     return writer.Settings;
@@ -432,7 +432,7 @@ namespace App.Records
                     {
                         await connection.OpenAsync();
 
-                        // The table name appears twice in this query, and both copies must be
+                        // The shop code appears twice in this query, and both copies must be
                         // escaped the same way.
                         string query = new StringBuilder()
                             .AppendLine(ColumnNames.gtb())
@@ -440,13 +440,13 @@ namespace App.Records
                             .AppendLine(ColumnNames.fqz())
                             .AppendLine(ColumnNames.gtc())
                             .AppendLine(ColumnNames.gtd())
-                            .AppendLine(string.Concat(ColumnNames.gte(), EscapeLiteral(writer.TableName), ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gtf(), EscapeLiteral(reference), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gte(), EscapeLiteral(writer.ShopCode), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gtf(), EscapeLiteral(sdaCode), ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gtg())
                             .AppendLine(ColumnNames.gth())
-                            .AppendLine(string.Concat(ColumnNames.gti(), EscapeLiteral(writer.TableName), ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gtj(), EscapeLiteral(code), ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gtk(), EscapeLiteral(title), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gti(), EscapeLiteral(writer.ShopCode), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gtj(), EscapeLiteral(categoryCode), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gtk(), EscapeLiteral(sdaClassCode), ColumnNames.fhf()))
                             .AppendLine(ColumnNames.gtl())
                             .ToString();
 

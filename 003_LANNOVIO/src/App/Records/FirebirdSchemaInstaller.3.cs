@@ -12,17 +12,17 @@ namespace App.Records
 		private sealed partial class OrderCommandRunner
 		{
 			/// <summary>
-			/// Binds the four lookup values by name. KeyColumn is bound twice, under two different
+			/// Binds the four lookup values by name. PosNo is bound twice, under two different
 			/// parameter names, so the query can use the key in two places.
 			/// </summary>
 			internal async Task AddParametersAsync(FbCommand command)
 			{
 				await Task.Run(() =>
 								{
-									command.Parameters.Add(ColumnNames.fub(), FbDbType.VarChar).Value = TableName;
-									command.Parameters.Add(ColumnNames.fuc(), FbDbType.VarChar).Value = KeyColumn;
-									command.Parameters.Add(ColumnNames.fud(), FbDbType.VarChar).Value = ValueColumn;
-									command.Parameters.Add(ColumnNames.fue(), FbDbType.VarChar).Value = KeyColumn;
+									command.Parameters.Add(ColumnNames.fub(), FbDbType.VarChar).Value = ShopCode;
+									command.Parameters.Add(ColumnNames.fuc(), FbDbType.VarChar).Value = PosNo;
+									command.Parameters.Add(ColumnNames.fud(), FbDbType.VarChar).Value = ProductCode;
+									command.Parameters.Add(ColumnNames.fue(), FbDbType.VarChar).Value = PosNo;
 								});
 			}
 
@@ -36,7 +36,7 @@ namespace App.Records
 				{
 					var pst = this;
 					var header = new RecordSet();
-					header.SetTextValue23(KeyColumn);
+					header.SetTextValue23(PosNo);
 					header.SetTextValue25(reader[ColumnNames.hqp()].ToString());
 					// If the lookup has no entry for 114, it falls back to fat(). The ftk() column
 					// is read only when the result equals fco(); otherwise the constant fct() is
@@ -81,14 +81,14 @@ namespace App.Records
 
 			/// <summary>
 			/// Settings must already be set, for example by ReadRecordsAsync, or this throws. Every
-			/// row writes under the same key Filter, so the last row's limits win.
+			/// row writes under the same key SdsCode, so the last row's limits win.
 			/// </summary>
 			internal async Task<int> ReadDictionaryAsync(FbDataReader reader)
 			{
 				while (await reader.ReadAsync())
 				{
 					var dict = Settings.Lines();
-					var key = Filter;
+					var key = SdsCode;
 					var value = new Invoice.LineItem();
 					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
 					value.MaxValue(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));

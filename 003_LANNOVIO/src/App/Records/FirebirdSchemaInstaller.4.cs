@@ -80,20 +80,20 @@ namespace App.Records {
         }
 
         private sealed class OrderMatchFinder {
-            public string ExcludedOrderNo;
+            public string ExternalOrderSeq;
             public string TableCd;
+            public string ExternalOrderNo;
             public string OrderNo;
-            public string LinkedOrderNo;
 
             /// <summary>
-            /// Returns -2 as soon as a row's external sequence equals ExcludedOrderNo, and -1 for
+            /// Returns -2 as soon as a row's external sequence equals ExternalOrderSeq, and -1 for
             /// the first row on another table, on a table whose state is not the secondary flag, or
             /// when TableCd is the no-table code. These checks run in row order, so the first
             /// offending row decides the result. With no rows the result is 0.
             /// </summary>
             internal async Task<int> ReadMatchAsync(FbDataReader fbDataReader) {
                 while (await fbDataReader.ReadAsync()) {
-                    if (fbDataReader[ColumnNames.ExternalOrderSeq()].ToString() == ExcludedOrderNo) {
+                    if (fbDataReader[ColumnNames.ExternalOrderSeq()].ToString() == ExternalOrderSeq) {
                         return -2;
                     }
                     if (fbDataReader[ColumnNames.TableCd()].ToString() != TableCd || fbDataReader[ColumnNames.TableStateFg()].ToString() != ColumnNames.SecondaryFlag() || TableCd == ColumnNames.NoTableCd()) {
@@ -107,18 +107,18 @@ namespace App.Records {
                 string currentOrderNo = ColumnNames.Empty();
                 while (await fbDataReader.ReadAsync()) {
                     string EXTERNAL_ORDER_NO = fbDataReader[ColumnNames.ExternalOrderNo()].ToString();
-                    // A mismatch between the stored external order number and OrderNo counts only
+                    // A mismatch between the stored external order number and ExternalOrderNo counts only
                     // for a real table and only when both values are non-empty.
-                    if (TableCd != ColumnNames.NoTableCd() && !StringExtensions.IsNullOrEmpty(EXTERNAL_ORDER_NO) && !StringExtensions.IsNullOrEmpty(OrderNo) && EXTERNAL_ORDER_NO != OrderNo) {
+                    if (TableCd != ColumnNames.NoTableCd() && !StringExtensions.IsNullOrEmpty(EXTERNAL_ORDER_NO) && !StringExtensions.IsNullOrEmpty(ExternalOrderNo) && EXTERNAL_ORDER_NO != ExternalOrderNo) {
                         return -3;
                     }
                     // After the loop this holds the order number of the last row read, or stays
                     // empty when there were no rows.
                     currentOrderNo = fbDataReader[ColumnNames.OrderNo()].ToString();
                 }
-                // With LinkedOrderNo set and no rows read, the empty current order number differs
+                // With OrderNo set and no rows read, the empty current order number differs
                 // from it, so the result is -4.
-                if (!StringExtensions.IsNullOrEmpty(LinkedOrderNo) && currentOrderNo != LinkedOrderNo) {
+                if (!StringExtensions.IsNullOrEmpty(OrderNo) && currentOrderNo != OrderNo) {
                     return -4;
                 }
                 return 0;

@@ -277,15 +277,15 @@ namespace App.Records
 
         private sealed partial class OrderCommandRunner
         {
-            public string TableName;
+            public string ShopCode;
 
-            public string KeyColumn;
+            public string PosNo;
 
-            public string ValueColumn;
+            public string ProductCode;
 
             public Invoice Settings;
 
-            public string Filter;
+            public string SdsCode;
         }
     }
 }
