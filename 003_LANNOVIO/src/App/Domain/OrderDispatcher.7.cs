@@ -310,7 +310,7 @@ namespace App.Domain
                     if (discountEnabled && discountPlusPoint != 0d)
                     {
                         discountReason = currentOrder.DC_REASON_CD;
-                        reasonName = await client.GetProductCodeAsync(request.SHOP_CD, discountReason);
+                        reasonName = await client.GetDiscountReasonNameAsync(request.SHOP_CD, discountReason);
 
                         // A normal line with a discount must name a reason the shop recognises. On
                         // other lines an unknown reason is cleared rather than rejected.

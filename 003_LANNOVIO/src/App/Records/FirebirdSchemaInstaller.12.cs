@@ -11,22 +11,22 @@ namespace App.Records
 {
 	internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
 	{
-		public async Task<List<ChangeBillInfo>> GetChangeBillsAsync(string codeFilter, string nameFilter, string typeFilter, string groupFilter)
+		public async Task<List<ChangeBillInfo>> GetChangeBillsAsync(string shopCode, string saleDate, string posNo, string billNo)
 		{
 			ChangeBillReader changeBillReader = new ChangeBillReader();
 			changeBillReader.ChangeBills = new List<ChangeBillInfo>();
-			if (string.IsNullOrWhiteSpace(codeFilter) || string.IsNullOrWhiteSpace(nameFilter) || string.IsNullOrWhiteSpace(typeFilter) || string.IsNullOrWhiteSpace(groupFilter))
+			if (string.IsNullOrWhiteSpace(shopCode) || string.IsNullOrWhiteSpace(saleDate) || string.IsNullOrWhiteSpace(posNo) || string.IsNullOrWhiteSpace(billNo))
 			{
 				Logger.Write(string.Concat(new string[]
 				{
 					ColumnNames.fzi(),
-					codeFilter,
+					shopCode,
 					ColumnNames.fzj(),
-					nameFilter,
+					saleDate,
 					ColumnNames.fzj(),
-					typeFilter,
+					posNo,
 					ColumnNames.fzj(),
-					groupFilter,
+					billNo,
 					ColumnNames.fbx()
 				}), Logger.LogLevel.Error, false);
 				return changeBillReader.ChangeBills;
@@ -36,7 +36,7 @@ namespace App.Records
 				using (FbConnection fbConnection = new FbConnection(this.connectionString))
 				{
 					await fbConnection.OpenAsync();
-					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.fzk()).AppendLine(ColumnNames.fzl()).AppendLine(string.Concat(ColumnNames.fzm(), EscapeLiteral(codeFilter), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzn(), EscapeLiteral(nameFilter), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzo(), EscapeLiteral(typeFilter), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzp(), EscapeLiteral(groupFilter), ColumnNames.fhf())).AppendLine(ColumnNames.fzq()).AppendLine(ColumnNames.fzr());
+					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.fzk()).AppendLine(ColumnNames.fzl()).AppendLine(string.Concat(ColumnNames.fzm(), EscapeLiteral(shopCode), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzn(), EscapeLiteral(saleDate), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzo(), EscapeLiteral(posNo), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzp(), EscapeLiteral(billNo), ColumnNames.fhf())).AppendLine(ColumnNames.fzq()).AppendLine(ColumnNames.fzr());
 					await this.ExecuteWithRetryAsync(stringBuilder.ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(changeBillReader.ReadChangeBillsAsync), 0);
 				}
 			}
@@ -47,18 +47,18 @@ namespace App.Records
 			return changeBillReader.ChangeBills;
 		}
 
-		public async Task<string> GetProductCodeAsync(string code, string name)
+		public async Task<string> GetDiscountReasonNameAsync(string shopCode, string reasonCode)
 		{
 			ProductCodeReader productCodeReader = new ProductCodeReader();
 			productCodeReader.ProductCode = string.Empty;
-			if (StringExtensions.IsNullOrWhiteSpace(code) || StringExtensions.IsNullOrWhiteSpace(name))
+			if (StringExtensions.IsNullOrWhiteSpace(shopCode) || StringExtensions.IsNullOrWhiteSpace(reasonCode))
 			{
 				Logger.Write(string.Concat(new string[]
 				{
 					ColumnNames.gaa(),
-					code,
+					shopCode,
 					ColumnNames.fzj(),
-					name,
+					reasonCode,
 					ColumnNames.fbx()
 				}), Logger.LogLevel.Error, false);
 				return productCodeReader.ProductCode;
@@ -68,7 +68,7 @@ namespace App.Records
 				using (FbConnection fbConnection = new FbConnection(this.connectionString))
 				{
 					await fbConnection.OpenAsync();
-					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.gab()).AppendLine(ColumnNames.gac()).AppendLine(string.Concat(ColumnNames.fzm(), EscapeLiteral(code), ColumnNames.fhf())).AppendLine(ColumnNames.gad()).AppendLine(ColumnNames.gae()).AppendLine(string.Concat(ColumnNames.gaf(), EscapeLiteral(name), ColumnNames.fhf()));
+					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.gab()).AppendLine(ColumnNames.gac()).AppendLine(string.Concat(ColumnNames.fzm(), EscapeLiteral(shopCode), ColumnNames.fhf())).AppendLine(ColumnNames.gad()).AppendLine(ColumnNames.gae()).AppendLine(string.Concat(ColumnNames.gaf(), EscapeLiteral(reasonCode), ColumnNames.fhf()));
 					await this.ExecuteWithRetryAsync(stringBuilder.ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(productCodeReader.ReadProductCodeAsync), 0);
 				}
 			}
@@ -79,7 +79,7 @@ namespace App.Records
 			return productCodeReader.ProductCode;
 		}
 
-		public async Task<bool> HasMatchingRowsAsync(string codeFilter, string database)
+		public async Task<bool> HasMatchingRowsAsync(string shopCode, string posNo)
 		{
 			FlagReader flagReader = new FlagReader();
 			flagReader.HasRows = false;
@@ -88,7 +88,7 @@ namespace App.Records
 				using (FbConnection fbConnection = new FbConnection(this.connectionString))
 				{
 					await fbConnection.OpenAsync();
-					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fwy()).AppendLine(ColumnNames.fpx()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fwz(), EscapeLiteral(codeFilter), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fxa(), EscapeLiteral(database), ColumnNames.fhf())).AppendLine(ColumnNames.fxb());
+					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fwy()).AppendLine(ColumnNames.fpx()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fwz(), EscapeLiteral(shopCode), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fxa(), EscapeLiteral(posNo), ColumnNames.fhf())).AppendLine(ColumnNames.fxb());
 					await this.ExecuteWithRetryAsync(stringBuilder.ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(flagReader.ReadFlagAsync), 0);
 				}
 			}
@@ -122,7 +122,7 @@ namespace App.Records
 			return productTypeReader.ProductType;
 		}
 
-		public async Task<int> SaveMasterRecordAsync(string codeFilter, string nameFilter, string typeFilter, string groupFilter)
+		public async Task<int> SaveMasterRecordAsync(string shopCode, string externalOrderDate, string externalOrderNo, string externalCode)
 		{
 			MasterRecordReader masterRecordReader = new MasterRecordReader();
 			int num = 0;
@@ -139,9 +139,9 @@ namespace App.Records
 						.AppendLine(ColumnNames.fxq())
 						.AppendLine(ColumnNames.fxr())
 						.AppendLine(ColumnNames.fxs())
-						.AppendLine(string.Concat(ColumnNames.fxt(), EscapeLiteral(codeFilter), ColumnNames.fhf()))
-						.AppendLine(string.Concat(ColumnNames.fxu(), EscapeLiteral(nameFilter), ColumnNames.fhf()))
-						.AppendLine(string.Concat(ColumnNames.fxv(), EscapeLiteral(typeFilter), ColumnNames.fhf()))
+						.AppendLine(string.Concat(ColumnNames.fxt(), EscapeLiteral(shopCode), ColumnNames.fhf()))
+						.AppendLine(string.Concat(ColumnNames.fxu(), EscapeLiteral(externalOrderDate), ColumnNames.fhf()))
+						.AppendLine(string.Concat(ColumnNames.fxv(), EscapeLiteral(externalOrderNo), ColumnNames.fhf()))
 						.AppendLine(ColumnNames.fxw())
 						.AppendLine(ColumnNames.fqz())
 						.AppendLine(ColumnNames.fxx())
@@ -149,7 +149,7 @@ namespace App.Records
 						.AppendLine(ColumnNames.fxy())
 						.AppendLine(ColumnNames.fxz())
 						.AppendLine(ColumnNames.fya())
-						.AppendLine(string.Concat(ColumnNames.fyb(), EscapeLiteral(groupFilter), ColumnNames.fhf()))
+						.AppendLine(string.Concat(ColumnNames.fyb(), EscapeLiteral(externalCode), ColumnNames.fhf()))
 						.AppendLine(ColumnNames.fqz())
 						.AppendLine(ColumnNames.fyc())
 						.AppendLine(ColumnNames.frb())
@@ -166,7 +166,7 @@ namespace App.Records
 						num = await this.ExecuteWithRetryAsync(new StringBuilder().AppendLine(ColumnNames.fxg()).AppendLine(ColumnNames.fyk()).AppendLine(ColumnNames.fxl()).AppendLine(ColumnNames.fxm()).AppendLine(ColumnNames.fyl()).AppendLine(ColumnNames.fym()).AppendLine(ColumnNames.fyn()).AppendLine(ColumnNames.fyo()).AppendLine(ColumnNames.fyp())
 							.AppendLine(ColumnNames.fyq())
 							.AppendLine(ColumnNames.fxs())
-							.AppendLine(string.Concat(ColumnNames.fyr(), EscapeLiteral(codeFilter), ColumnNames.fhf()))
+							.AppendLine(string.Concat(ColumnNames.fyr(), EscapeLiteral(shopCode), ColumnNames.fhf()))
 							.AppendLine(string.Concat(ColumnNames.fys(), EscapeLiteral(masterRecordReader.Code), ColumnNames.fhf()))
 							.AppendLine(string.Concat(ColumnNames.fyt(), EscapeLiteral(masterRecordReader.Barcode), ColumnNames.fhf()))
 							.AppendLine(string.Concat(ColumnNames.fyu(), EscapeLiteral(masterRecordReader.Description), ColumnNames.fhf()))
@@ -182,7 +182,7 @@ namespace App.Records
 					}
 					if (num == 0)
 					{
-						num = await this.ExecuteWithRetryAsync(new StringBuilder().AppendLine(ColumnNames.fzb()).AppendLine(ColumnNames.fzc()).AppendLine(ColumnNames.fzd()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fze(), EscapeLiteral(codeFilter), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzf(), EscapeLiteral(masterRecordReader.Code), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzg(), EscapeLiteral(masterRecordReader.Barcode), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzh(), EscapeLiteral(masterRecordReader.Description), ColumnNames.fhf())).ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(CallbackCache.Instance.ReadRowsAsync), 0);
+						num = await this.ExecuteWithRetryAsync(new StringBuilder().AppendLine(ColumnNames.fzb()).AppendLine(ColumnNames.fzc()).AppendLine(ColumnNames.fzd()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fze(), EscapeLiteral(shopCode), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzf(), EscapeLiteral(masterRecordReader.Code), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzg(), EscapeLiteral(masterRecordReader.Barcode), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fzh(), EscapeLiteral(masterRecordReader.Description), ColumnNames.fhf())).ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(CallbackCache.Instance.ReadRowsAsync), 0);
 					}
 				}
 			}
@@ -193,7 +193,7 @@ namespace App.Records
 			return num;
 		}
 
-		public async Task<int> CountRowsAsync(string codeFilter, string nameFilter)
+		public async Task<int> CountRowsAsync(string shopCode, string tableCode)
 		{
 			int count = 0;
 			try
@@ -201,7 +201,7 @@ namespace App.Records
 				using (FbConnection fbConnection = new FbConnection(this.connectionString))
 				{
 					await fbConnection.OpenAsync();
-					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fxc()).AppendLine(ColumnNames.fxd()).AppendLine(ColumnNames.fqp()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fqq(), EscapeLiteral(codeFilter), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fxe(), EscapeLiteral(nameFilter), ColumnNames.fhf())).AppendLine(ColumnNames.fxf());
+					StringBuilder stringBuilder = new StringBuilder().AppendLine(ColumnNames.foq()).AppendLine(ColumnNames.fxc()).AppendLine(ColumnNames.fxd()).AppendLine(ColumnNames.fqp()).AppendLine(ColumnNames.fov()).AppendLine(string.Concat(ColumnNames.fqq(), EscapeLiteral(shopCode), ColumnNames.fhf())).AppendLine(string.Concat(ColumnNames.fxe(), EscapeLiteral(tableCode), ColumnNames.fhf())).AppendLine(ColumnNames.fxf());
 					count = await this.ExecuteWithRetryAsync(stringBuilder.ToString(), fbConnection, null, null, new Func<FbDataReader, Task<int>>(CallbackCache.Instance.ReadRowCountAsync), 0);
 				}
 			}

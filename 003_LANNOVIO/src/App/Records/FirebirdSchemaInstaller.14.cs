@@ -78,13 +78,13 @@ namespace App.Records
         #endregion
 
         #region ⚙ Functions For Run Order Commands By Date Range !!!
-        internal async Task<int> SqlOrdStats_Up(string commandName, string dateFrom, string dateTo)
+        internal async Task<int> SqlOrdStats_Up(string target, string shopCode, string lastDate)
         {
-            var r = 0;
+            var affectedRows = 0;
             var filterText = ColumnNames.ems();
             var sqlText = ColumnNames.ems();
 
-            switch (commandName)
+            switch (target)
             {
                 case var name when name == ColumnNames.fjd():
                     filterText = ColumnNames.gil();
@@ -133,8 +133,8 @@ namespace App.Records
                     sqlText += ColumnNames.gjg();
                     sqlText += ColumnNames.gjh();
                     sqlText += ColumnNames.gji();
-                    sqlText = string.Concat(sqlText, ColumnNames.gjj(), EscapeLiteral(dateFrom), ColumnNames.fhf());
-                    sqlText = string.Concat(sqlText, ColumnNames.gjk(), EscapeLiteral(dateTo), ColumnNames.fhf());
+                    sqlText = string.Concat(sqlText, ColumnNames.gjj(), EscapeLiteral(shopCode), ColumnNames.fhf());
+                    sqlText = string.Concat(sqlText, ColumnNames.gjk(), EscapeLiteral(lastDate), ColumnNames.fhf());
                     break;
                 default:
                     return 0;
@@ -145,19 +145,19 @@ namespace App.Records
                 using (var dbcon = new FbConnection(connectionString))
                 {
                     await dbcon.OpenAsync();
-                    var SQL = commandName.StartsWith(ColumnNames.fjo())
+                    var SQL = target.StartsWith(ColumnNames.fjo())
                         ? new StringBuilder(sqlText)
                         : new StringBuilder()
                             .AppendLine(ColumnNames.foq())
                             .AppendLine(ColumnNames.gjl())
                             .AppendLine(string.Concat(ColumnNames.gjm(), filterText))
                             .AppendLine(ColumnNames.fov())
-                            .AppendLine(string.Concat(ColumnNames.gjn(), EscapeLiteral(dateFrom), ColumnNames.fhf()))
-                            .AppendLine(string.Concat(ColumnNames.gjo(), EscapeLiteral(dateTo), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gjn(), EscapeLiteral(shopCode), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gjo(), EscapeLiteral(lastDate), ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gjp(), sqlText));
 
                     await ExecuteWithRetryAsync(SQL.ToString(), dbcon, null, null, (dbres) => Task.Run(
-                        () => { r = dbres.RecordsAffected; return r; }), 0);
+                        () => { affectedRows = dbres.RecordsAffected; return affectedRows; }), 0);
                 }
             }
             catch (Exception ex)
@@ -165,13 +165,13 @@ namespace App.Records
                 Logger.Write(string.Format(ColumnNames.frg(), ex), Logger.LogLevel.Error, false);
             }
 
-            return r;
+            return affectedRows;
         }
         #endregion
 
         #region ⚙ Functions For Get Orders With DetailsRow !!!
-        internal async Task<List<OrderDetailInfo>> SqlOrdFetchShop(DechShopOrdState dSt, string orderStNo, string email,
-            string userGuid)
+        internal async Task<List<OrderDetailInfo>> SqlOrdFetchShop(DechShopOrdState dSt, string orderNo, string shopCode,
+            string saleDate)
         {
             var OrdersInfo = new List<OrderDetailInfo>();
             var detailsReader = new DetailsResultReader { Details = OrdersInfo };
@@ -204,9 +204,9 @@ namespace App.Records
                         .AppendLine(ColumnNames.frb())
                         .AppendLine(ColumnNames.gkf())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(string.Concat(ColumnNames.gkg(), EscapeLiteral(email), ColumnNames.fhf()))
-                        .AppendLine(string.Concat(ColumnNames.gkh(), EscapeLiteral(userGuid), ColumnNames.fhf()))
-                        .AppendLine(string.Concat(ColumnNames.gki(), EscapeLiteral(orderStNo), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gkg(), EscapeLiteral(shopCode), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gkh(), EscapeLiteral(saleDate), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gki(), EscapeLiteral(orderNo), ColumnNames.fhf()))
                         .AppendLine(ColumnNames.fyg())
                         .AppendLine(ColumnNames.fqb())
                         .AppendLine(ColumnNames.gkj())
@@ -235,11 +235,11 @@ namespace App.Records
         #endregion
 
         #region ⚙ Functions For Fech Get User Orderds Is Soldiered !!!
-        internal async Task<List<OrderInfoData>> SqlOrdGetAll(int rowidOrd, string orderGuid, string modelGuid,
-            string groupGuid, string colorGuid, string orderStNo, string statusNo)
+        internal async Task<List<OrderInfoData>> SqlOrdGetAll(int dateMode, string shopCode, string modelGuid,
+            string groupGuid, string colorGuid, string orderNo, string rowCount)
         {
             var OrdersInfo = new List<OrderInfoData>();
-            var listReader = new OrderListResultReader { Orders = OrdersInfo, DateMode = rowidOrd };
+            var listReader = new OrderListResultReader { Orders = OrdersInfo, DateMode = dateMode };
             try
             {
                 using (var dbcon = new FbConnection(connectionString))
@@ -278,7 +278,7 @@ namespace App.Records
                         .AppendLine(ColumnNames.glp())
                         .AppendLine(ColumnNames.glq())
                         .AppendLine(ColumnNames.glr())
-                        .AppendLine(string.Concat(ColumnNames.gls(), EscapeLiteral(orderGuid), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gls(), EscapeLiteral(shopCode), ColumnNames.fhf()))
                         .AppendLine(string.Concat(ColumnNames.glt(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
                         .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.glu(), EscapeLiteral(modelGuid), ColumnNames.fhf()) : ColumnNames.ems())
                         .AppendLine(ColumnNames.glv())
@@ -298,15 +298,15 @@ namespace App.Records
                         .AppendLine(ColumnNames.gmi())
                         .AppendLine(ColumnNames.gmj())
                         .AppendLine(ColumnNames.fov())
-                        .AppendLine(string.Concat(ColumnNames.gmk(), EscapeLiteral(orderGuid), ColumnNames.fhf()))
+                        .AppendLine(string.Concat(ColumnNames.gmk(), EscapeLiteral(shopCode), ColumnNames.fhf()))
                         .AppendLine(string.Concat(ColumnNames.gml(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
                         .AppendLine(!StringExtensions.IsNullOrEmpty(groupGuid) && !string.Equals(groupGuid, ColumnNames.esi(), StringComparison.OrdinalIgnoreCase)
                             ? string.Concat(ColumnNames.gmn(), EscapeLiteral(groupGuid), ColumnNames.fhf())
                             : ColumnNames.gmm())
                         .AppendLine(!StringExtensions.IsNullOrEmpty(colorGuid)
                             ? string.Concat(ColumnNames.gmp(), EscapeLiteral(colorGuid), ColumnNames.fhf())
-                            : StringExtensions.IsNullOrEmpty(orderStNo) ? ColumnNames.gmo() : ColumnNames.ems())
-                        .AppendLine(!StringExtensions.IsNullOrEmpty(statusNo) ? string.Concat(ColumnNames.gmq(), EscapeLiteral(statusNo), ColumnNames.fhf()) : ColumnNames.ems())
+                            : StringExtensions.IsNullOrEmpty(orderNo) ? ColumnNames.gmo() : ColumnNames.ems())
+                        .AppendLine(!StringExtensions.IsNullOrEmpty(rowCount) ? string.Concat(ColumnNames.gmq(), EscapeLiteral(rowCount), ColumnNames.fhf()) : ColumnNames.ems())
                         .AppendLine(!StringExtensions.IsNullOrEmpty(modelGuid) ? string.Concat(ColumnNames.gmr(), EscapeLiteral(modelGuid), ColumnNames.fhf()) : ColumnNames.ems())
                         .AppendLine(ColumnNames.fqa())
                         .AppendLine(ColumnNames.fqb())
@@ -337,7 +337,7 @@ namespace App.Records
                             .AppendLine(ColumnNames.gnj())
                             .AppendLine(ColumnNames.gnk())
                             .AppendLine(ColumnNames.gnl())
-                            .AppendLine(rowidOrd == 1 ? ColumnNames.gnm() : ColumnNames.ems())
+                            .AppendLine(dateMode == 1 ? ColumnNames.gnm() : ColumnNames.ems())
                             .AppendLine(ColumnNames.gnn())
                             .AppendLine(ColumnNames.gno())
                             .AppendLine(ColumnNames.gkc())
@@ -357,10 +357,10 @@ namespace App.Records
                             .AppendLine(ColumnNames.gnu())
                             .AppendLine(ColumnNames.gnv())
                             .AppendLine(ColumnNames.fov())
-                            .AppendLine(string.Concat(ColumnNames.gnw(), EscapeLiteral(orderGuid), ColumnNames.fhf()))
+                            .AppendLine(string.Concat(ColumnNames.gnw(), EscapeLiteral(shopCode), ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gnx(), AppState.SchemaNames.auh(), ColumnNames.fhf()))
                             .AppendLine(string.Concat(ColumnNames.gny(), EscapeLiteral(order.ORDER_NO), ColumnNames.fhf()))
-                            .AppendLine(!StringExtensions.IsNullOrEmpty(orderStNo) ? string.Concat(ColumnNames.gnz(), EscapeLiteral(orderStNo), ColumnNames.fhf()) : ColumnNames.ems())
+                            .AppendLine(!StringExtensions.IsNullOrEmpty(orderNo) ? string.Concat(ColumnNames.gnz(), EscapeLiteral(orderNo), ColumnNames.fhf()) : ColumnNames.ems())
                             .AppendLine(ColumnNames.fyg())
                             .AppendLine(ColumnNames.fqb())
                             .AppendLine(ColumnNames.gkj())
@@ -374,9 +374,9 @@ namespace App.Records
                             .AppendLine(ColumnNames.gob())
                             .AppendLine(ColumnNames.gko())
                             .AppendLine(ColumnNames.goc())
-                            .AppendLine(rowidOrd == 1 ? ColumnNames.god() : ColumnNames.ems())
+                            .AppendLine(dateMode == 1 ? ColumnNames.god() : ColumnNames.ems())
                             .AppendLine(ColumnNames.goe())
-                            .AppendLine(rowidOrd != 1 && StringExtensions.IsNullOrEmpty(orderStNo) ? ColumnNames.gof() : ColumnNames.ems())
+                            .AppendLine(dateMode != 1 && StringExtensions.IsNullOrEmpty(orderNo) ? ColumnNames.gof() : ColumnNames.ems())
                             .AppendLine(ColumnNames.fqa())
                             .AppendLine(ColumnNames.fqb())
                             .AppendLine(ColumnNames.gog())

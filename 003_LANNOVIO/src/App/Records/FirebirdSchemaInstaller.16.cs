@@ -12,7 +12,7 @@ namespace App.Records
 
     partial class FirebirdSchemaInstaller : FirebirdDataAccess
     {
-        public async Task<OperationResult> GetDocument(string p1, string p2, string p3)
+        public async Task<OperationResult> GetDocument(string shopCode, string externalOrderDate, string externalOrderNo)
         {
             var vLoader = new ListLoader();
             vLoader.Target = new OperationResult();
@@ -28,9 +28,9 @@ namespace App.Records
                                   .AppendLine(ColumnNames.gts()).AppendLine(ColumnNames.gtt()).AppendLine(ColumnNames.gtu())
                                   .AppendLine(ColumnNames.gtv()).AppendLine(ColumnNames.gtw()).AppendLine(ColumnNames.gtx())
                                   .AppendLine(ColumnNames.gty()).AppendLine(ColumnNames.gtz()).AppendLine(ColumnNames.gqe())
-                                  .AppendLine($@"{ColumnNames.gua()}{EscapeSqlLiteral(p1)}{ColumnNames.fhf()}")
-                                  .AppendLine($@"{ColumnNames.gub()}{EscapeSqlLiteral(p2)}{ColumnNames.fhf()}")
-                                  .AppendLine($@"{ColumnNames.guc()}{EscapeSqlLiteral(p3)}{ColumnNames.fhf()}")
+                                  .AppendLine($@"{ColumnNames.gua()}{EscapeSqlLiteral(shopCode)}{ColumnNames.fhf()}")
+                                  .AppendLine($@"{ColumnNames.gub()}{EscapeSqlLiteral(externalOrderDate)}{ColumnNames.fhf()}")
+                                  .AppendLine($@"{ColumnNames.guc()}{EscapeSqlLiteral(externalOrderNo)}{ColumnNames.fhf()}")
                                   .AppendLine(ColumnNames.gud()).AppendLine(ColumnNames.fqz()).AppendLine(ColumnNames.fyc())
                                   .AppendLine(ColumnNames.frb()).AppendLine(ColumnNames.fyd()).AppendLine(ColumnNames.fye())
                                   .AppendLine(ColumnNames.fyf()).ToString();

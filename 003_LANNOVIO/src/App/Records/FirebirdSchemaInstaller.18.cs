@@ -10,9 +10,9 @@ namespace App.Records {
         /// <summary>
         /// Загрузка КД по ИВТР
         /// </summary>
-        public async Task<Int32> SaveIvtrAsync(String firstValue, String secondValue, String thirdValue) {
+        public async Task<Int32> SaveIvtrAsync(String allianceCode, String serviceCode, String connKey) {
             Int32 count = 0;
-            String text = DateTime.Now.ToString(a.ColumnNames.etg());
+            String timestamp = DateTime.Now.ToString(a.ColumnNames.etg());
 
             using (var connection = new FirebirdSql.Data.FirebirdClient.FbConnection(connectionString)) {
                 try {
@@ -31,12 +31,12 @@ namespace App.Records {
                                 .AppendLine(a.ColumnNames.gxw())
                                 .AppendLine(a.ColumnNames.few())
                                 .AppendLine(a.ColumnNames.gxx() + AppState.SchemaNames.aue() + a.ColumnNames.fhf())
-                                .AppendLine(a.ColumnNames.gxy() + (firstValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + (allianceCode ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
                                 .AppendLine(a.ColumnNames.gxz())
-                                .AppendLine(a.ColumnNames.gxy() + (secondValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
-                                .AppendLine(a.ColumnNames.gxy() + (thirdValue ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
-                                .AppendLine(a.ColumnNames.gxy() + text + a.ColumnNames.fhf())
-                                .AppendLine(a.ColumnNames.gxy() + text + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + (serviceCode ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + (connKey ?? String.Empty).Replace("'", "''") + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + timestamp + a.ColumnNames.fhf())
+                                .AppendLine(a.ColumnNames.gxy() + timestamp + a.ColumnNames.fhf())
                                 .AppendLine(a.ColumnNames.gya())
                                 .AppendLine(a.ColumnNames.few())
                                 ;

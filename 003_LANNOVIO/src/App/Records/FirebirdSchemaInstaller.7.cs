@@ -205,7 +205,7 @@ namespace App.Records
         private sealed partial class LoadContext
         {
             public MasterInfoResponse.MasterInfoData MasterInfo;
-            public int Sequence;
+            public int PageSize;
         }
     }
 }

@@ -145,23 +145,23 @@ namespace App.Records
 					    }
 				    }
 
-				    MasterInfoData.TuclsInfo rndItem = null;
+				    MasterInfoData.TuclsInfo overflowItem = null;
 				    // As in the key loader, this runs once after all rows are read. The item at
-				    // index Sequence is taken out, the rest is sorted by flag and then class code,
-				    // and the item is appended last. If Count is not above Sequence, the list is
+				    // index PageSize is taken out, the rest is sorted by flag and then class code,
+				    // and the item is appended last. If Count is not above PageSize, the list is
 				    // only sorted.
-				    if (this.Owner.MasterInfo.TUCLSCODE.Count > this.Owner.Sequence)
+				    if (this.Owner.MasterInfo.TUCLSCODE.Count > this.Owner.PageSize)
 				    {
-					    rndItem = this.Owner.MasterInfo.TUCLSCODE[this.Owner.Sequence];
-					    this.Owner.MasterInfo.TUCLSCODE.RemoveAt(this.Owner.Sequence);
+					    overflowItem = this.Owner.MasterInfo.TUCLSCODE[this.Owner.PageSize];
+					    this.Owner.MasterInfo.TUCLSCODE.RemoveAt(this.Owner.PageSize);
 				    }
 
 				    this.Owner.MasterInfo.TUCLSCODE = this.Owner.MasterInfo.TUCLSCODE.OrderBy(CallbackCache.Instance.GetTuclsFlag)
 					    .ThenBy(CallbackCache.Instance.GetTuclsClassCode)
 					    .ToList();
-				    if (rndItem != null)
+				    if (overflowItem != null)
 				    {
-					    this.Owner.MasterInfo.TUCLSCODE.Add(rndItem);
+					    this.Owner.MasterInfo.TUCLSCODE.Add(overflowItem);
 				    }
 				    return 0;
 			    }
@@ -214,21 +214,21 @@ namespace App.Records
 					    }
 				    }
 
-				    MasterInfoData.TukeyInfo rndItem = null;
+				    MasterInfoData.TukeyInfo overflowItem = null;
 				    // The item is moved and the list sorted only once, after all rows are read.
-				    if (this.Owner.MasterInfo.TUKEYCODE.Count > this.Owner.Sequence)
+				    if (this.Owner.MasterInfo.TUKEYCODE.Count > this.Owner.PageSize)
 				    {
-					    rndItem = this.Owner.MasterInfo.TUKEYCODE[this.Owner.Sequence];
-					    this.Owner.MasterInfo.TUKEYCODE.RemoveAt(this.Owner.Sequence);
+					    overflowItem = this.Owner.MasterInfo.TUKEYCODE[this.Owner.PageSize];
+					    this.Owner.MasterInfo.TUKEYCODE.RemoveAt(this.Owner.PageSize);
 				    }
 
 				    this.Owner.MasterInfo.TUKEYCODE = this.Owner.MasterInfo.TUKEYCODE.OrderBy(CallbackCache.Instance.GetTukeyFlag)
 					    .ThenBy(CallbackCache.Instance.GetTukeyClassCode)
 					    .ThenBy(CallbackCache.Instance.GetTukeyKeyCode)
 					    .ToList();
-				    if (rndItem != null)
+				    if (overflowItem != null)
 				    {
-					    this.Owner.MasterInfo.TUKEYCODE.Add(rndItem);
+					    this.Owner.MasterInfo.TUKEYCODE.Add(overflowItem);
 				    }
 
 				    return 0;
