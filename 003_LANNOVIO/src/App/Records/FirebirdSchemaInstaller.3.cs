@@ -34,7 +34,6 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = this;
 					var header = new RecordSet();
 					header.SetTextValue23(PosNo);
 					header.SetTextValue25(reader[ColumnNames.hqp()].ToString());
@@ -61,15 +60,15 @@ namespace App.Records
 					header.SetTextValue07(reader[ColumnNames.hsl()].ToString());
 					header.SetTextValue09(reader[ColumnNames.hsm()].ToString());
 					header.SetTextValue37(reader[ColumnNames.hsn()].ToString());
-					pst.Settings = new Invoice();
-					pst.Settings.Header(header);
-					pst.Settings.Title(reader[ColumnNames.hso()].ToString());
-					pst.Settings.Code(reader[ColumnNames.hsp()].ToString());
-					pst.Settings.Total(ObjectExtensions.ToDouble(reader[ColumnNames.hsq()]));
+					Settings = new Invoice();
+					Settings.Header(header);
+					Settings.Title(reader[ColumnNames.hso()].ToString());
+					Settings.Code(reader[ColumnNames.hsp()].ToString());
+					Settings.Total(ObjectExtensions.ToDouble(reader[ColumnNames.hsq()]));
 					// The Lines of the new Invoice get one entry, always under the fixed key
 					// ems(). Indexer assignment replaces an existing entry rather than throwing on
 					// a duplicate key.
-					var dict = pst.Settings.Lines();
+					var dict = Settings.Lines();
 					var key = ColumnNames.ems();
 					var value = new Invoice.LineItem();
 					value.MinValue(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
@@ -127,7 +126,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = this.Target;
+					var result = this.Target;
 					var header = new MixedOptions();
 					header.cya(reader[ColumnNames.epa()].ToString());
 					header.cxz(reader[ColumnNames.eva()].ToString());
@@ -135,7 +134,7 @@ namespace App.Records
 					header.cxx(reader[ColumnNames.hss()].ToString());
 					header.cxu(ObjectExtensions.ToInt(reader[ColumnNames.hst()]));
 					header.cxw(reader[ColumnNames.hsu()].ToString());
-					pst.SetHeader(header);
+					result.SetHeader(header);
 				}
 				return 0;
 			}
@@ -148,7 +147,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = Target.GetEntries();
+					var entries = Target.GetEntries();
 					var entry = new LabelOptions();
 					entry.cwy(reader[ColumnNames.epa()].ToString());
 					entry.cww(reader[ColumnNames.eva()].ToString());
@@ -158,7 +157,7 @@ namespace App.Records
 					entry.cwz(reader[ColumnNames.hsw()].ToString());
 					entry.cxb(reader[ColumnNames.hsx()].ToString());
 					entry.cxa(reader[ColumnNames.hsy()].ToString());
-					pst.Add(entry);
+					entries.Add(entry);
 				}
 				return 0;
 			}
@@ -167,7 +166,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = Target.GetItems();
+					var items = Target.GetItems();
 					var item = new TextOptions();
 					item.cvg(reader[ColumnNames.epa()].ToString());
 					item.cve(reader[ColumnNames.eva()].ToString());
@@ -180,7 +179,7 @@ namespace App.Records
 					item.cvi(reader[ColumnNames.hsy()].ToString());
 					item.cvp(reader[ColumnNames.hta()].ToString());
 					item.cvq(reader[ColumnNames.htb()].ToString());
-					pst.Add(item);
+					items.Add(item);
 				}
 				return 0;
 			}
@@ -189,7 +188,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = Target.GetRecords();
+					var records = Target.GetRecords();
 					var record = new Profile();
 					record.Text12(reader[ColumnNames.epa()].ToString());
 					record.Text10(reader[ColumnNames.eva()].ToString());
@@ -200,7 +199,7 @@ namespace App.Records
 					record.Text13(reader[ColumnNames.hsw()].ToString());
 					record.Text15(reader[ColumnNames.hsx()].ToString());
 					record.Text14(reader[ColumnNames.hsy()].ToString());
-					pst.Add(record);
+					records.Add(record);
 				}
 				return 0;
 			}

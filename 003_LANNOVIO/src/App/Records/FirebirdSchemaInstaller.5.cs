@@ -39,27 +39,27 @@ namespace App.Records
         {
             public SnapshotRecord Record;
 
-            internal async System.Threading.Tasks.Task ExecuteAsync(FirebirdSql.Data.FirebirdClient.FbCommand g)
+            internal async System.Threading.Tasks.Task ExecuteAsync(FirebirdSql.Data.FirebirdClient.FbCommand command)
             {
                 await System.Threading.Tasks.Task.Run(() =>
                 {
                     // Parameters are appended, not replaced, so each command must start with an
                     // empty collection; reusing a command would add duplicate names.
-                    g.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel14();
-                    g.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel11();
-                    g.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel09();
-                    g.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel10();
-                    g.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel12();
+                    command.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel14();
+                    command.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel11();
+                    command.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel09();
+                    command.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel10();
+                    command.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel12();
                     // The kind column is a fixed value per runner, which is what tells the record
                     // kinds apart once they share one statement.
-                    g.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.SnapshotKind();
-                    g.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Record.GetMeasure01();
-                    g.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel05();
-                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel03();
+                    command.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.SnapshotKind();
+                    command.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Record.GetMeasure01();
+                    command.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel05();
+                    command.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Record.GetLabel03();
                     // The last two numeric columns are always written as zero for this record
                     // kind.
-                    g.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
-                    g.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
+                    command.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
+                    command.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
                 });
             }
         }
@@ -86,22 +86,22 @@ namespace App.Records
             /// zeroed numeric columns and adds Parameter12 for the key read in ReadPageAsync, so
             /// ReadPageAsync has to run first.
             /// </summary>
-            internal async System.Threading.Tasks.Task ExecutePageAsync(FirebirdSql.Data.FirebirdClient.FbCommand g)
+            internal async System.Threading.Tasks.Task ExecutePageAsync(FirebirdSql.Data.FirebirdClient.FbCommand command)
             {
                 await System.Threading.Tasks.Task.Run(() =>
                 {
-                    g.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText14();
-                    g.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText12();
-                    g.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText9();
+                    command.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText14();
+                    command.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText12();
+                    command.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText9();
                     // Key is stored as text and turned into a number only here, so the conversion
                     // runs once per command instead of per row read.
-                    g.Parameters.Add(ColumnNames.Parameter12(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = ObjectExtensions.ToInt(this.Key);
-                    g.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText11();
-                    g.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText8();
+                    command.Parameters.Add(ColumnNames.Parameter12(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = ObjectExtensions.ToInt(this.Key);
+                    command.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText11();
+                    command.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Page.GetText8();
                     // Unlike the other fields, this value comes from the connection's owner rather
                     // than from the page, so every row saved through this context gets the same
                     // code.
-                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Context.Sender.Connection.GetOwner().GetCode();
+                    command.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Context.Sender.Connection.GetOwner().GetCode();
                 });
             }
         }
@@ -133,21 +133,21 @@ namespace App.Records
         {
             public MeasurementRecord2 Entry;
 
-            internal async System.Threading.Tasks.Task ExecuteAsync(FirebirdSql.Data.FirebirdClient.FbCommand g)
+            internal async System.Threading.Tasks.Task ExecuteAsync(FirebirdSql.Data.FirebirdClient.FbCommand command)
             {
                 await System.Threading.Tasks.Task.Run(() =>
                 {
-                    g.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue14();
-                    g.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue11();
-                    g.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue08();
-                    g.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue09();
-                    g.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue12();
-                    g.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.MeasurementKind();
-                    g.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Entry.NumericValue01();
-                    g.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue07();
-                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue03();
-                    g.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
-                    g.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
+                    command.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue14();
+                    command.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue11();
+                    command.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue08();
+                    command.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue09();
+                    command.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue12();
+                    command.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.MeasurementKind();
+                    command.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Entry.NumericValue01();
+                    command.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue07();
+                    command.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Entry.TextValue03();
+                    command.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
+                    command.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
                 });
             }
         }
@@ -178,21 +178,21 @@ namespace App.Records
         {
             public GeometryRecord Item;
 
-            internal async System.Threading.Tasks.Task ExecuteAsync(FirebirdSql.Data.FirebirdClient.FbCommand g)
+            internal async System.Threading.Tasks.Task ExecuteAsync(FirebirdSql.Data.FirebirdClient.FbCommand command)
             {
                 await System.Threading.Tasks.Task.Run(() =>
                 {
-                    g.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label14;
-                    g.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label11;
-                    g.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label08;
-                    g.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label09;
-                    g.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label12;
-                    g.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.GeometryKind();
-                    g.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Item.OriginX;
-                    g.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label07;
-                    g.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label04;
-                    g.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
-                    g.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
+                    command.Parameters.Add(ColumnNames.Parameter01(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label14;
+                    command.Parameters.Add(ColumnNames.Parameter02(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label11;
+                    command.Parameters.Add(ColumnNames.Parameter03(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label08;
+                    command.Parameters.Add(ColumnNames.Parameter04(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label09;
+                    command.Parameters.Add(ColumnNames.Parameter05(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label12;
+                    command.Parameters.Add(ColumnNames.Parameter06(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = ColumnNames.GeometryKind();
+                    command.Parameters.Add(ColumnNames.Parameter07(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = this.Item.OriginX;
+                    command.Parameters.Add(ColumnNames.Parameter08(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label07;
+                    command.Parameters.Add(ColumnNames.Parameter09(), FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = this.Item.Label04;
+                    command.Parameters.Add(ColumnNames.Parameter10(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
+                    command.Parameters.Add(ColumnNames.Parameter11(), FirebirdSql.Data.FirebirdClient.FbDbType.Numeric).Value = 0.0;
                 });
             }
         }

@@ -1,4 +1,3 @@
-using InstallData = App.Domain.ReportData;
 using System;
 using System.Text;
 using System.Threading.Tasks;
@@ -11,10 +10,10 @@ namespace App.Records
 {
     internal partial class FirebirdSchemaInstaller : FirebirdDataAccess
     {
-        public async Task<int> InstallAsync(InstallData options)
+        public async Task<int> InstallAsync(ReportData report)
         {
             OrderCodeSender sender = new OrderCodeSender();
-            sender.Connection = options;
+            sender.Connection = report;
             int result = 1;
 
             try
