@@ -398,47 +398,47 @@ namespace App.Records {
                         Details.SetTitle(externalOrderSeq);
                     }
 
-                    var rows = Details.GetRows();
+                    var itysTextCaption = Details.GetRows();
 
-                    var payment = new PaymentRecord();
-                    payment.Text1 = reader[ColumnNames.epa()].ToString();
-                    payment.Text2 = reader[ColumnNames.eva()].ToString();
-                    payment.Text3 = reader[ColumnNames.hra()].ToString();
-                    payment.Text4 = reader[ColumnNames.hzd()].ToString();
-                    payment.Text5 = reader[ColumnNames.hzf()].ToString();
-                    payment.Text6 = reader[ColumnNames.eoz()].ToString();
+                    var ity = new PaymentRecord();
+                    ity.Text1 = reader[ColumnNames.epa()].ToString();
+                    ity.Text2 = reader[ColumnNames.eva()].ToString();
+                    ity.Text3 = reader[ColumnNames.hra()].ToString();
+                    ity.Text4 = reader[ColumnNames.hzd()].ToString();
+                    ity.Text5 = reader[ColumnNames.hzf()].ToString();
+                    ity.Text6 = reader[ColumnNames.eoz()].ToString();
 
                     // Reuses the value already read for the title comparison instead
                     // of reading the column again.
-                    payment.Text7 = externalOrderSeq;
-                    payment.Text8 = reader[ColumnNames.ibc()].ToString();
-                    payment.Text9 = reader[ColumnNames.ibd()].ToString();
-                    payment.Text10 = reader[ColumnNames.ibe()].ToString();
-                    payment.Text11 = reader[ColumnNames.ibf()].ToString();
-                    payment.Text12 = reader[ColumnNames.ibg()].ToString();
-                    payment.Text13 = reader[ColumnNames.ibh()].ToString();
-                    payment.Text14 = reader[ColumnNames.ibi()].ToString();
-                    payment.Text15 = reader[ColumnNames.ibj()].ToString();
-                    payment.Text16 = reader[ColumnNames.ibk()].ToString();
-                    payment.Text17 = reader[ColumnNames.hqo()].ToString();
+                    ity.Text7 = externalOrderSeq;
+                    ity.Text8 = reader[ColumnNames.ibc()].ToString();
+                    ity.Text9 = reader[ColumnNames.ibd()].ToString();
+                    ity.Text10 = reader[ColumnNames.ibe()].ToString();
+                    ity.Text11 = reader[ColumnNames.ibf()].ToString();
+                    ity.Text12 = reader[ColumnNames.ibg()].ToString();
+                    ity.Text13 = reader[ColumnNames.ibh()].ToString();
+                    ity.Text14 = reader[ColumnNames.ibi()].ToString();
+                    ity.Text15 = reader[ColumnNames.ibj()].ToString();
+                    ity.Text16 = reader[ColumnNames.ibk()].ToString();
+                    ity.Text17 = reader[ColumnNames.hqo()].ToString();
 
-                    payment.Amount1 = ObjectExtensions.ToDouble(reader[ColumnNames.hrh()]);
-                    payment.Amount2 = ObjectExtensions.ToDouble(reader[ColumnNames.hri()]);
-                    payment.Amount3 = ObjectExtensions.ToDouble(reader[ColumnNames.hqu()]);
-                    payment.Amount4 = ObjectExtensions.ToDouble(reader[ColumnNames.hrj()]);
-                    payment.Amount5 = ObjectExtensions.ToDouble(reader[ColumnNames.hrk()]);
-                    payment.Amount6 = ObjectExtensions.ToDouble(reader[ColumnNames.hrl()]);
-                    payment.Quantity = ObjectExtensions.ToInt(reader[ColumnNames.hrm()]);
+                    ity.Amount1 = ObjectExtensions.ToDouble(reader[ColumnNames.hrh()]);
+                    ity.Amount2 = ObjectExtensions.ToDouble(reader[ColumnNames.hri()]);
+                    ity.Amount3 = ObjectExtensions.ToDouble(reader[ColumnNames.hqu()]);
+                    ity.Amount4 = ObjectExtensions.ToDouble(reader[ColumnNames.hrj()]);
+                    ity.Amount5 = ObjectExtensions.ToDouble(reader[ColumnNames.hrk()]);
+                    ity.Amount6 = ObjectExtensions.ToDouble(reader[ColumnNames.hrl()]);
+                    ity.Quantity = ObjectExtensions.ToInt(reader[ColumnNames.hrm()]);
 
-                    payment.Note1 = reader[ColumnNames.hrn()].ToString();
-                    payment.Note2 = reader[ColumnNames.hro()].ToString();
-                    payment.Note3 = reader[ColumnNames.hrr()].ToString();
-                    payment.Note4 = reader[ColumnNames.hrs()].ToString();
-                    payment.Note5 = reader[ColumnNames.hrt()].ToString();
-                    payment.Note6 = reader[ColumnNames.hru()].ToString();
-                    payment.Note7 = reader[ColumnNames.hqx()].ToString();
+                    ity.Note1 = reader[ColumnNames.hrn()].ToString();
+                    ity.Note2 = reader[ColumnNames.hro()].ToString();
+                    ity.Note3 = reader[ColumnNames.hrr()].ToString();
+                    ity.Note4 = reader[ColumnNames.hrs()].ToString();
+                    ity.Note5 = reader[ColumnNames.hrt()].ToString();
+                    ity.Note6 = reader[ColumnNames.hru()].ToString();
+                    ity.Note7 = reader[ColumnNames.hqx()].ToString();
 
-                    rows.Add(payment);
+                    itysTextCaption.Add(ity);
 
                 }
 
