@@ -335,11 +335,11 @@ namespace App.Records {
 
                     // Per-key sum of record.bww(), keyed by record.bwp(). A key seen
                     // for the first time starts from the default of GetValueOrDefault.
-                    Details.counters[record.GetText36()] = (LookupExtensions.GetValueOrDefault(Details.counters, record.GetText36()) + ObjectExtensions.ToInt((object)record.GetNumber24()));
+                    Details.counters[record.GetText36()] = (LookupExtensions.GetValueOrDefault(Details.counters, record.GetText36()) + ObjectExtensions.ToInt(record.GetNumber24()));
 
                     // Grand total of the same amount over all keys, so it always
                     // equals the sum of the counters values. For A:2 and B:3 it is 5.
-                    Details.SetColumnCount(Details.GetColumnCount() + ObjectExtensions.ToInt((object)record.GetNumber24()));
+                    Details.SetColumnCount(Details.GetColumnCount() + ObjectExtensions.ToInt(record.GetNumber24()));
 
                     // Adds record.bvm() under record.buo(). The third query later
                     // subtracts from this same map.
@@ -386,16 +386,16 @@ namespace App.Records {
             internal async Task<int> ReadTrailerAsync(FbDataReader reader) {
                 while (await reader.ReadAsync())
                 {
-                    var iquery8 = reader[ColumnNames.hqz()].ToString();
+                    var externalOrderSeq = reader[ColumnNames.hqz()].ToString();
 
                     // Padding to four places with zeros makes short digit strings
                     // compare by value: "9" becomes "0009" and sorts below "0012".
                     // Strings longer than four are compared as they are. The title is
                     // not reset here, so a title already held takes part in the
                     // comparison.
-                    if (iquery8.PadLeft(4, '0').CompareTo(Details.GetTitle().PadLeft(4, '0')) > 0)
+                    if (externalOrderSeq.PadLeft(4, '0').CompareTo(Details.GetTitle().PadLeft(4, '0')) > 0)
                     {
-                        Details.SetTitle(iquery8);
+                        Details.SetTitle(externalOrderSeq);
                     }
 
                     var itysTextCaption = Details.GetLoadedPayments();
@@ -410,7 +410,7 @@ namespace App.Records {
 
                     // Reuses the value already read for the title comparison instead
                     // of reading the column again.
-                    ity.Text7 = iquery8;
+                    ity.Text7 = externalOrderSeq;
                     ity.Text8 = reader[ColumnNames.ibc()].ToString();
                     ity.Text9 = reader[ColumnNames.ibd()].ToString();
                     ity.Text10 = reader[ColumnNames.ibe()].ToString();

@@ -12,17 +12,17 @@ namespace App.Records
 		private sealed partial class OrderCommandRunner
 		{
 			/// <summary>
-			/// Binds the four lookup values by name. KeyColumn is bound twice, under two different
+			/// Binds the four lookup values by name. PosNo is bound twice, under two different
 			/// parameter names, so the query can use the key in two places.
 			/// </summary>
 			internal async Task AddParametersAsync(FbCommand command)
 			{
 				await Task.Run(() =>
 								{
-									command.Parameters.Add(ColumnNames.fub(), FbDbType.VarChar).Value = TableName;
-									command.Parameters.Add(ColumnNames.fuc(), FbDbType.VarChar).Value = KeyColumn;
-									command.Parameters.Add(ColumnNames.fud(), FbDbType.VarChar).Value = ValueColumn;
-									command.Parameters.Add(ColumnNames.fue(), FbDbType.VarChar).Value = KeyColumn;
+									command.Parameters.Add(ColumnNames.fub(), FbDbType.VarChar).Value = ShopCode;
+									command.Parameters.Add(ColumnNames.fuc(), FbDbType.VarChar).Value = PosNo;
+									command.Parameters.Add(ColumnNames.fud(), FbDbType.VarChar).Value = ProductCode;
+									command.Parameters.Add(ColumnNames.fue(), FbDbType.VarChar).Value = PosNo;
 								});
 			}
 
@@ -34,42 +34,41 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = this;
 					var header = new RecordSet();
-					header.cso(KeyColumn);
-					header.csq(reader[ColumnNames.hqp()].ToString());
+					header.SetTextValue23(PosNo);
+					header.SetTextValue25(reader[ColumnNames.hqp()].ToString());
 					// If the lookup has no entry for 114, it falls back to fat(). The ftk() column
 					// is read only when the result equals fco(); otherwise the constant fct() is
 					// stored.
-					header.cru((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
-					header.ctj(reader[ColumnNames.hrv()].ToString());
-					header.ctk(reader[ColumnNames.hrw()].ToString());
-					header.csn(reader[ColumnNames.hrx()].ToString());
-					header.csx(reader[ColumnNames.hry()].ToString());
-					header.csz(reader[ColumnNames.hrz()].ToString());
-					header.csu(reader[ColumnNames.hsa()].ToString());
-					header.csv(reader[ColumnNames.hsb()].ToString());
-					header.crx(reader[ColumnNames.hsc()].ToString());
-					header.crs(ObjectExtensions.ToDouble(reader[ColumnNames.hsd()]));
-					header.crz(ObjectExtensions.ToDouble(reader[ColumnNames.hse()]));
-					header.crs(reader[ColumnNames.hsf()].ToString());
-					header.crt(ObjectExtensions.ToDouble(reader[ColumnNames.hsg()]));
-					header.csm(reader[ColumnNames.hsh()].ToString());
-					header.csp(reader[ColumnNames.hsi()].ToString());
-					header.crw(reader[ColumnNames.hsj()].ToString());
-					header.crz(reader[ColumnNames.hsk()].ToString());
-					header.cry(reader[ColumnNames.hsl()].ToString());
-					header.csa(reader[ColumnNames.hsm()].ToString());
-					header.ctc(reader[ColumnNames.hsn()].ToString());
-					pst.Settings = new Invoice();
-					pst.Settings.Header(header);
-					pst.Settings.Title(reader[ColumnNames.hso()].ToString());
-					pst.Settings.Code(reader[ColumnNames.hsp()].ToString());
-					pst.Settings.Total(ObjectExtensions.ToDouble(reader[ColumnNames.hsq()]));
+					header.SetTextValue03((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 114) ?? ColumnNames.fat()) == ColumnNames.fco() ? reader[ColumnNames.ftk()].ToString() : ColumnNames.fct());
+					header.SetTextValue44(reader[ColumnNames.hrv()].ToString());
+					header.SetTextValue45(reader[ColumnNames.hrw()].ToString());
+					header.SetTextValue22(reader[ColumnNames.hrx()].ToString());
+					header.SetTextValue32(reader[ColumnNames.hry()].ToString());
+					header.SetTextValue34(reader[ColumnNames.hrz()].ToString());
+					header.SetTextValue29(reader[ColumnNames.hsa()].ToString());
+					header.SetTextValue30(reader[ColumnNames.hsb()].ToString());
+					header.SetTextValue06(reader[ColumnNames.hsc()].ToString());
+					header.SetAmount01(ObjectExtensions.ToDouble(reader[ColumnNames.hsd()]));
+					header.SetAmount08(ObjectExtensions.ToDouble(reader[ColumnNames.hse()]));
+					header.SetTextValue01(reader[ColumnNames.hsf()].ToString());
+					header.SetAmount02(ObjectExtensions.ToDouble(reader[ColumnNames.hsg()]));
+					header.SetTextValue21(reader[ColumnNames.hsh()].ToString());
+					header.SetTextValue24(reader[ColumnNames.hsi()].ToString());
+					header.SetTextValue05(reader[ColumnNames.hsj()].ToString());
+					header.SetTextValue08(reader[ColumnNames.hsk()].ToString());
+					header.SetTextValue07(reader[ColumnNames.hsl()].ToString());
+					header.SetTextValue09(reader[ColumnNames.hsm()].ToString());
+					header.SetTextValue37(reader[ColumnNames.hsn()].ToString());
+					Settings = new Invoice();
+					Settings.Header(header);
+					Settings.Title(reader[ColumnNames.hso()].ToString());
+					Settings.Code(reader[ColumnNames.hsp()].ToString());
+					Settings.Total(ObjectExtensions.ToDouble(reader[ColumnNames.hsq()]));
 					// The Lines of the new Invoice get one entry, always under the fixed key
 					// ems(). Indexer assignment replaces an existing entry rather than throwing on
 					// a duplicate key.
-					var dict = pst.Settings.Lines();
+					var dict = Settings.Lines();
 					var key = ColumnNames.ems();
 					var value = new Invoice.LineItem();
 					value.SalePrice(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
@@ -81,14 +80,14 @@ namespace App.Records
 
 			/// <summary>
 			/// Settings must already be set, for example by ReadRecordsAsync, or this throws. Every
-			/// row writes under the same key Filter, so the last row's limits win.
+			/// row writes under the same key SdsCode, so the last row's limits win.
 			/// </summary>
 			internal async Task<int> ReadDictionaryAsync(FbDataReader reader)
 			{
 				while (await reader.ReadAsync())
 				{
 					var dict = Settings.Lines();
-					var key = Filter;
+					var key = SdsCode;
 					var value = new Invoice.LineItem();
 					value.SalePrice(ObjectExtensions.ToDouble(reader[ColumnNames.hsr()]));
 					value.LineAmount(ObjectExtensions.ToDouble(reader[ColumnNames.hqq()]));
@@ -105,7 +104,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					Settings.Header().csq(reader[ColumnNames.hqy()].ToString());
+					Settings.Header().SetTextValue25(reader[ColumnNames.hqy()].ToString());
 				}
 				return 0;
 			}
@@ -127,7 +126,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = this.Target;
+					var result = this.Target;
 					var header = new MixedOptions();
 					header.cya(reader[ColumnNames.epa()].ToString());
 					header.cxz(reader[ColumnNames.eva()].ToString());
@@ -135,7 +134,7 @@ namespace App.Records
 					header.cxx(reader[ColumnNames.hss()].ToString());
 					header.cxu(ObjectExtensions.ToInt(reader[ColumnNames.hst()]));
 					header.cxw(reader[ColumnNames.hsu()].ToString());
-					pst.SetHeader(header);
+					result.SetHeader(header);
 				}
 				return 0;
 			}
@@ -148,7 +147,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = Target.GetEntries();
+					var entries = Target.GetEntries();
 					var entry = new LabelOptions();
 					entry.cwy(reader[ColumnNames.epa()].ToString());
 					entry.cww(reader[ColumnNames.eva()].ToString());
@@ -158,7 +157,7 @@ namespace App.Records
 					entry.SetOrgApprovalDate(reader[ColumnNames.hsw()].ToString());
 					entry.SetOrgApprovalTime(reader[ColumnNames.hsx()].ToString());
 					entry.SetOrgApprovalNo(reader[ColumnNames.hsy()].ToString());
-					pst.Add(entry);
+					entries.Add(entry);
 				}
 				return 0;
 			}
@@ -167,7 +166,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = Target.GetItems();
+					var items = Target.GetItems();
 					var item = new TextOptions();
 					item.cvg(reader[ColumnNames.epa()].ToString());
 					item.cve(reader[ColumnNames.eva()].ToString());
@@ -180,7 +179,7 @@ namespace App.Records
 					item.SetOrgApprovalNo(reader[ColumnNames.hsy()].ToString());
 					item.cvp(reader[ColumnNames.hta()].ToString());
 					item.cvq(reader[ColumnNames.htb()].ToString());
-					pst.Add(item);
+					items.Add(item);
 				}
 				return 0;
 			}
@@ -189,7 +188,7 @@ namespace App.Records
 			{
 				while (await reader.ReadAsync())
 				{
-					var pst = Target.GetRecords();
+					var records = Target.GetRecords();
 					var record = new Profile();
 					record.Text12(reader[ColumnNames.epa()].ToString());
 					record.Text10(reader[ColumnNames.eva()].ToString());
@@ -200,7 +199,7 @@ namespace App.Records
 					record.Text13(reader[ColumnNames.hsw()].ToString());
 					record.Text15(reader[ColumnNames.hsx()].ToString());
 					record.Text14(reader[ColumnNames.hsy()].ToString());
-					pst.Add(record);
+					records.Add(record);
 				}
 				return 0;
 			}
