@@ -43,7 +43,7 @@ namespace Tests
             var consumer = FormatterServices.GetUninitializedObject(typeof(TableQrMessageConsumer));
             typeof(TableQrMessageConsumer).GetMethod("HandleMessage", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(consumer, new object[] { "{\"COMMAND\":\"COMMAND_TABLE_QR_ORDER\",\"DATA\":{}}" });
-            var queue = OrderDispatcher.zs().pendingQrOrders;
+            var queue = OrderDispatcher.GetInstance().pendingQrOrders;
             lock (queue)
             {
                 Assert.NotNull(queue.Dequeue());

@@ -95,11 +95,11 @@ namespace Tests
         {
             var mode = typeof(AppState.ConfigData).GetField("mode", BindingFlags.NonPublic | BindingFlags.Static);
             string request = "{'COMMAND':'NOPE','EXTERNAL_CODE':'P1'}";
-            Assert.Equal(Names.Empty(), await OrderDispatcher.zs().ProcessRequestAsync(request, "m1"));
+            Assert.Equal(Names.Empty(), await OrderDispatcher.GetInstance().ProcessRequestAsync(request, "m1"));
             mode.SetValue(null, 2);
             try
             {
-                string reply = await OrderDispatcher.zs().ProcessRequestAsync(request, "m1");
+                string reply = await OrderDispatcher.GetInstance().ProcessRequestAsync(request, "m1");
                 Assert.Equal("알 수 없는 커맨드", Field(reply, "RESULT_MSG"));
                 Assert.Equal("P1", Field(reply, "EXTERNAL_CODE"));
             }
@@ -109,8 +109,8 @@ namespace Tests
         [Fact]
         public async Task EmployeeCheckWithoutUuidIsRefusedAsMissingValue()
         {
-            var missing = await OrderDispatcher.zs().CheckEmployeeAsync(JObject.Parse("{'COMMAND':'C'}"));
-            var given = await OrderDispatcher.zs().CheckEmployeeAsync(JObject.Parse("{'COMMAND':'C','DATA':{'CHECKED_UUID':'U'}}"));
+            var missing = await OrderDispatcher.GetInstance().CheckEmployeeAsync(JObject.Parse("{'COMMAND':'C'}"));
+            var given = await OrderDispatcher.GetInstance().CheckEmployeeAsync(JObject.Parse("{'COMMAND':'C','DATA':{'CHECKED_UUID':'U'}}"));
             Assert.Equal("전문 필수값 없음", (string)missing["RESULT_MSG"]);
             Assert.Equal(EOKDcResultCode.SUCCESS.ToString().Replace('_', ' '), (string)given["RESULT_MSG"]);
         }
@@ -118,8 +118,8 @@ namespace Tests
         [Fact]
         public async Task NativeCommandUnknownGivesEmptyTextMalformedThrows()
         {
-            Assert.Equal(Names.EmptyText(), await OrderDispatcher.zs().DispatchAsync("{'" + Names.CommandKey() + "':'NOPE'}"));
-            await Assert.ThrowsAnyAsync<JsonException>(() => OrderDispatcher.zs().DispatchAsync("{"));
+            Assert.Equal(Names.EmptyText(), await OrderDispatcher.GetInstance().DispatchAsync("{'" + Names.CommandKey() + "':'NOPE'}"));
+            await Assert.ThrowsAnyAsync<JsonException>(() => OrderDispatcher.GetInstance().DispatchAsync("{"));
         }
 
         [Fact]
@@ -157,7 +157,7 @@ namespace Tests
             {
                 foreach (string target in new[] { "ON", "OFF", "OTHER" })
                     await CallbackSender.SendCallbackAsync(new LannoVioZeroMqCallback { COMMAND = "C" }, target);
-                await OrderDispatcher.zs().postTableOrderStatus("S9");
+                await OrderDispatcher.GetInstance().postTableOrderStatus("S9");
                 Assert.Equal(new[] { "OFF", "OTHER", Names.ems() }, pending.Select(e => e.GetName()));
                 Assert.Equal("OFF", Field(pending[0].GetHash(), "EXTERNAL_CODE"));
                 Assert.Equal("S9", Field(pending[2].GetHash(), "STATUS"));
@@ -206,7 +206,7 @@ namespace Tests
         static double[] Split(double amount, string request)
         {
             var args = new object[] { amount, request, "", 0d, 0d };
-            Call(OrderDispatcher.zs(), "CalculateDiscountSplit", args);
+            Call(OrderDispatcher.GetInstance(), "CalculateDiscountSplit", args);
             return new[] { (double)args[3], (double)args[4] };
         }
 
@@ -235,7 +235,7 @@ namespace Tests
             session.SetRowCount(3);
             session.GetColumns().Add(new PaymentRecord { Text10 = "EARLIER" });
             var request = JObject.Parse("{'SHOP_CD':'S1','EXTERNAL_CODE':'X','DATA':{'EXTERNAL_ORDER_SEQ':'0002','ORDER_INFO':[],'CARD_INFO':[{'APPR_DC_NO':'N1'}],'CASH_INFO':[],'EASYPAY_INFO':[],'ONLINE_PG_INFO':[],'CRM_INFO':[]}}").ToObject<ReqOrderRequest>();
-            await (Task)Call(OrderDispatcher.zs(), "PlaceOrderAsync", request, session);
+            await (Task)Call(OrderDispatcher.GetInstance(), "PlaceOrderAsync", request, session);
             Assert.Equal(3, session.GetRowCount());
             Assert.Equal(new[] { "EARLIER", "N1" }, session.GetColumns().Select(p => p.Text10));
         });
@@ -243,14 +243,14 @@ namespace Tests
         [Fact]
         public Task QueuedPaymentStaysQueuedWhileTheDatabaseFails() => WithoutDatabase(async () =>
         {
-            var queue = OrderDispatcher.zs().pendingPayments;
+            var queue = OrderDispatcher.GetInstance().pendingPayments;
             var stop = new CancellationTokenSource();
             typeof(OrderDispatcher).GetField("cancellationSource2", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, stop);
             Handlers("eventHandlers")[ClientKind.TableQr] = new TableQrApiClient("http://127.0.0.1:1/");
             lock (queue) queue.Enqueue(new PaymentsPosIncompleteResponse.PaymentData { SHOP_CD = "S1", APPR_DATE = "20240101", SEQ_NO = "7" });
             try
             {
-                var drain = (Task)Call(OrderDispatcher.zs(), "RunQueueDrainAsync");
+                var drain = (Task)Call(OrderDispatcher.GetInstance(), "RunQueueDrainAsync");
                 await Task.Delay(500);
                 stop.Cancel();
                 await drain;
@@ -274,7 +274,7 @@ namespace Tests
                 order.SetHeader(new MeasurementRecord());
                 string crm = Names.CrmCode();
                 var request = JObject.Parse("{'DATA':{'CRM_INFO':[{'CRM_CD':'" + crm + "','TOTAL_AMT':'1000'},{'CRM_CD':'BAD','TOTAL_AMT':'7'},{'CRM_CD':'" + crm + "','TOTAL_AMT':'500'}]}}").ToObject<ReqOrderRequest>();
-                Call(OrderDispatcher.zs(), "ApplyCrmDiscounts", order, request);
+                Call(OrderDispatcher.GetInstance(), "ApplyCrmDiscounts", order, request);
                 Assert.Equal(1000d, order.GetHeader().Measure12());
                 Assert.Equal(EOKDcResultCode.주문_접수_실패, order.GetResultCode());
             }

@@ -21,7 +21,7 @@ namespace Records
             try
             {
                 LogSendMessage logSendMessage = JsonConvert.DeserializeObject<LogSendMessage>(msg);
-                OrderDispatcher.zs().__nabfbd10daf8965c8860b3582(logSendMessage.Type, logSendMessage.StartDate, logSendMessage.EndDate);
+                OrderDispatcher.GetInstance().UploadLogFiles(logSendMessage.Type, logSendMessage.StartDate, logSendMessage.EndDate);
             }
             catch (Exception e){
                 Logger.Write(string.Format(ColumnNames.emx(), e), Logger.LogLevel.Error, false);

@@ -48,7 +48,7 @@ namespace Records
                     // The command is rewritten before dispatch so the inner payload carries the
                     // calling command rather than the call command.
                     request.DATA.LANNOVIO_DATA.COMMAND = ColumnNames.COMMAND_TABLE_QR_STAFF_CALLING;
-                    OrderDispatcher.zs().OnZeroMq_CallEmployee(request.DATA.LANNOVIO_DATA);
+                    OrderDispatcher.GetInstance().OnZeroMq_CallEmployee(request.DATA.LANNOVIO_DATA);
                 }
                 else if (command == ColumnNames.COMMAND_TABLE_QR_FIND_TABLE_ORDER)
                 {
@@ -60,17 +60,17 @@ namespace Records
                     var tableQrOrder = jObj.ToObject<TableQrLannovioOrder>();
                     // The queue is shared with the dispatcher's consumers, so every enqueue holds
                     // the queue's own lock; readers must lock the same object.
-                    lock (OrderDispatcher.zs().pendingQrOrders)
+                    lock (OrderDispatcher.GetInstance().pendingQrOrders)
                     {
-                        OrderDispatcher.zs().pendingQrOrders.Enqueue(tableQrOrder.DATA);
+                        OrderDispatcher.GetInstance().pendingQrOrders.Enqueue(tableQrOrder.DATA);
                     }
                 }
                 else if (command == ColumnNames.COMMAND_TABLE_QR_IVIEW_ORDER_PAYMENT)
                 {
                     var tablePayment = jObj.ToObject<TableQrPayment>();
-                    lock (OrderDispatcher.zs().pendingPayments)
+                    lock (OrderDispatcher.GetInstance().pendingPayments)
                     {
-                        OrderDispatcher.zs().pendingPayments.Enqueue(tablePayment.DATA);
+                        OrderDispatcher.GetInstance().pendingPayments.Enqueue(tablePayment.DATA);
                     }
                 }
             }

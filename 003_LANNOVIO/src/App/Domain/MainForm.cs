@@ -119,7 +119,7 @@ namespace App.Domain
         {
             #region 이벤트 핸들러 등록 해제
             Logger.Write(ColumnNames.esg(), Logger.LogLevel.Debug, false);
-            OrderDispatcher.zs().Dispose();
+            OrderDispatcher.GetInstance().Dispose();
             #endregion
 
             #region 시작 매니저 해제
@@ -181,7 +181,7 @@ namespace App.Domain
 
         private void CommandMenuItem_Click(object sender, EventArgs e)
         {
-            OrderDispatcher.zs().__nabfbd10daf8965c8860b3582(ColumnNames.esi(), ColumnNames.ems(), ColumnNames.ems());
+            OrderDispatcher.GetInstance().UploadLogFiles(ColumnNames.esi(), ColumnNames.ems(), ColumnNames.ems());
         }
 
         private void ConfigureAutoStart()
@@ -701,7 +701,7 @@ namespace App.Domain
         {
             try
             {
-                session.Prefix = OrderDispatcher.zs().ProcessRequestAsync(session.Subject, session.Address).Result;
+                session.Prefix = OrderDispatcher.GetInstance().ProcessRequestAsync(session.Subject, session.Address).Result;
 
                 if (StringExtensions.IsNullOrEmpty(session.Prefix) == false)
                 {
@@ -1020,7 +1020,7 @@ namespace App.Domain
         private async void HandleNativeCommand(SocketSession session)
         {
             #region ZeroMq 소켓으로 응답 전송
-            string result = await OrderDispatcher.zs().DispatchAsync(session.Subject);
+            string result = await OrderDispatcher.GetInstance().DispatchAsync(session.Subject);
 
             SendResult(session.Socket, JsonConvert.SerializeObject(new LannoVioZeroMqResponse
             {
@@ -1150,8 +1150,8 @@ namespace App.Domain
                 {
                     if (AppState.SchemaNames.auh().Length > 0)
                     {
-                        OrderDispatcher.zs().zx();
-                        OrderDispatcher.zs().zy();
+                        OrderDispatcher.GetInstance().QueueIncompleteQrOrdersAsync();
+                        OrderDispatcher.GetInstance().QueueIncompletePaymentsAsync();
                     }
                 }
             }

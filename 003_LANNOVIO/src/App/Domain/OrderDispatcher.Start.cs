@@ -18,7 +18,7 @@ namespace App.Domain
     public partial class OrderDispatcher : IDisposable
     {
         #region Singleton
-        public static OrderDispatcher zs()
+        public static OrderDispatcher GetInstance()
         {
             return lazyInstance.Value;
         }
@@ -103,14 +103,14 @@ namespace App.Domain
         /// </summary>
         private void RefreshQrItem()
         {
-            zx();
-            zy();
+            QueueIncompleteQrOrdersAsync();
+            QueueIncompletePaymentsAsync();
         }
 
         /// <summary>
         /// Queues the shop's QR orders that the POS has not completed.
         /// </summary>
-        internal async Task zx()
+        internal async Task QueueIncompleteQrOrdersAsync()
         {
             try
             {
@@ -136,7 +136,7 @@ namespace App.Domain
         /// <summary>
         /// Queues the shop's payments of the current sale date that the POS has not completed.
         /// </summary>
-        internal async Task zy()
+        internal async Task QueueIncompletePaymentsAsync()
         {
             try
             {
@@ -171,7 +171,7 @@ namespace App.Domain
         /// file. A file is sent when its last write day (yyyyMMdd) lies between the first eight
         /// digits of startDate and endDate; an empty bound is open. The log type is not used.
         /// </summary>
-        public void __nabfbd10daf8965c8860b3582(string type, string startDate, string endDate)
+        public void UploadLogFiles(string type, string startDate, string endDate)
         {
             string from = LogDay(startDate);
             string to = LogDay(endDate);

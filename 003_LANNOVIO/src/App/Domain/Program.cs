@@ -15,7 +15,7 @@ namespace App.Domain
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             new UpdateForm().ShowDialog();
-            OrderDispatcher.zs().Start();
+            OrderDispatcher.GetInstance().Start();
             Application.Run(new MainForm());
         }
     }

@@ -11,7 +11,7 @@ namespace App.Domain
             StartupFlags.LoggingEnabled = false;
             StartupFlags.RunAtStartup = true;
             StartupFlags.VerboseMode = false;
-            OrderDispatcher.zs().Refresh();
+            OrderDispatcher.GetInstance().Refresh();
         }
     }
 }
