@@ -46,9 +46,9 @@ namespace Tests
         // Runs test with the dispatcher's database calls going to an installer that has no database.
         static async Task WithoutDatabase(Func<Task> test)
         {
-            Handlers("sessionHandlers")[ReceiptPrinterKind.Default] = RecordsTests.Installer();
+            Handlers("databases")[ReceiptPrinterKind.Default] = RecordsTests.Installer();
             try { await test(); }
-            finally { Handlers("sessionHandlers").Clear(); }
+            finally { Handlers("databases").Clear(); }
         }
 
         [Fact]
@@ -206,7 +206,7 @@ namespace Tests
         static double[] Split(double amount, string request)
         {
             var args = new object[] { amount, request, "", 0d, 0d };
-            Call(OrderDispatcher.GetInstance(), "CalculateDiscountSplit", args);
+            Call(OrderDispatcher.GetInstance(), "SplitServiceChargeAndTax", args);
             return new[] { (double)args[3], (double)args[4] };
         }
 
@@ -245,8 +245,8 @@ namespace Tests
         {
             var queue = OrderDispatcher.GetInstance().pendingPayments;
             var stop = new CancellationTokenSource();
-            typeof(OrderDispatcher).GetField("cancellationSource2", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, stop);
-            Handlers("eventHandlers")[ClientKind.TableQr] = new TableQrApiClient("http://127.0.0.1:1/");
+            typeof(OrderDispatcher).GetField("qrCancellationSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, stop);
+            Handlers("restClients")[ClientKind.TableQr] = new TableQrApiClient("http://127.0.0.1:1/");
             lock (queue) queue.Enqueue(new PaymentsPosIncompleteResponse.PaymentData { SHOP_CD = "S1", APPR_DATE = "20240101", SEQ_NO = "7" });
             try
             {
@@ -259,7 +259,7 @@ namespace Tests
             finally
             {
                 lock (queue) queue.Clear();
-                Handlers("eventHandlers").Clear();
+                Handlers("restClients").Clear();
             }
         });
 

@@ -48,7 +48,7 @@ namespace Records
                     // The command is rewritten before dispatch so the inner payload carries the
                     // calling command rather than the call command.
                     request.DATA.LANNOVIO_DATA.COMMAND = ColumnNames.COMMAND_TABLE_QR_STAFF_CALLING;
-                    OrderDispatcher.GetInstance().OnZeroMq_CallEmployee(request.DATA.LANNOVIO_DATA);
+                    OrderDispatcher.GetInstance().BroadcastEmployeeCallAsync(request.DATA.LANNOVIO_DATA);
                 }
                 else if (command == ColumnNames.COMMAND_TABLE_QR_FIND_TABLE_ORDER)
                 {

@@ -13,7 +13,7 @@ namespace App.Domain
 {
     public partial class OrderDispatcher
     {
-        public async Task<EOKDcResultCode> OnZeroMq_CallEmployee(CallEmployeeRequest payRequest)
+        public async Task<EOKDcResultCode> BroadcastEmployeeCallAsync(CallEmployeeRequest payRequest)
         {
             var context = new CallEmployeeContext();
             context.CallRequest = payRequest;
@@ -34,9 +34,9 @@ namespace App.Domain
                 payRequest.DATA.REQUEST_TIME = DateTime.Now.ToString(ColumnNames.etg());
             }
 
-            // The table state is read through the session handler registered under the default
+            // The table state is read through the database registered under the default
             // printer kind, and it is stored on the context so each sender sees the same snapshot.
-            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).LoadTableStateAsync(payRequest.SHOP_CD, payRequest.DATA.TABLE_CD);
+            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)databases[default(ReceiptPrinterKind)]).LoadTableStateAsync(payRequest.SHOP_CD, payRequest.DATA.TABLE_CD);
             context.TableInfo = tableState;
 
             // A missing table does not stop the call. The result code records the error, and
@@ -93,7 +93,7 @@ namespace App.Domain
         }
 
 
-        public async Task<JObject> callEmployee(JObject jObject)
+        public async Task<JObject> CallEmployeeAsync(JObject jObject)
         {
             // This is left unassigned here because each path assigns it: the normal path returns
             // inside the try, and each catch sets an error code that the fallback response below
@@ -122,7 +122,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    eLannoVioResultCode = await OnZeroMq_CallEmployee(callEmployeeRequest);
+                    eLannoVioResultCode = await BroadcastEmployeeCallAsync(callEmployeeRequest);
 
 
                 }
@@ -163,7 +163,7 @@ namespace App.Domain
                 NullValueHandling = NullValueHandling.Ignore
             });
         }
-        public async Task requestMobileSettlement(ReportData report, ReqOrderRequest.ReqOrderData.PaymentInfo paymentInfo, string payType)
+        public async Task SendPartialSaleCallbackAsync(ReportData report, ReqOrderRequest.ReqOrderData.PaymentInfo paymentInfo, string payType)
         {
             await CallbackSender.SendCallbackAsync(new OrderSalePartialCallback
             {
@@ -208,7 +208,7 @@ namespace App.Domain
             // The order number is the full timestamp followed by the result of Logger.rk(10).
             string orderNo = now2 + Logger.rk(10);
 
-            await ((TableQrApiClient)eventHandlers[default(ClientKind)]).SendQrOrdersShopAsync(new QrOrdersShopRequest
+            await ((TableQrApiClient)restClients[default(ClientKind)]).SendQrOrdersShopAsync(new QrOrdersShopRequest
             {
                 COMMAND = ColumnNames.fmq(),
                 DIRECTION = ColumnNames.ews(),
@@ -296,7 +296,7 @@ namespace App.Domain
         /// </summary>
         public async Task requestSendUpdateOrder(ReportData report)
         {
-            FirebirdSchemaInstaller service = (FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)];
+            FirebirdSchemaInstaller service = (FirebirdSchemaInstaller)databases[default(ReceiptPrinterKind)];
             // One change callback is sent per registered external code, and each callback is
             // addressed with that code.
             foreach (string reqOrderNo in AppState.ConfigData.arv())
@@ -327,7 +327,7 @@ namespace App.Domain
         {
             // Change bills are looked up by shop, the configured sale date and POS, and the bill
             // number of this sale.
-            var changeBillInfo = await ((FirebirdSchemaInstaller)sessionHandlers[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
+            var changeBillInfo = await ((FirebirdSchemaInstaller)databases[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
 
             await CallbackSender.SendCallbackAsync(new OrderSaleAllCallback
             {

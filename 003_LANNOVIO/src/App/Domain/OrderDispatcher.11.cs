@@ -33,7 +33,7 @@ namespace App.Domain
 				return;
 			}
 			// A null requestBody throws here.
-			await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopsTablesClearAsync(requestBody.ToObject<OrdersShopsTablesClearRequest>());
+			await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendOrdersShopsTablesClearAsync(requestBody.ToObject<OrdersShopsTablesClearRequest>());
 		}
 	}
 }

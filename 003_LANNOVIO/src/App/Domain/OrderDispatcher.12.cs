@@ -57,7 +57,7 @@ namespace App.Domain
                 {
                     // 네이버 리뷰 URL 처리
                     var reviewURLResponse = respOrder.DATA;
-                    reviewURLResponse.REVIEW_URLs = await LoadAllowedCodesAsync(reqOrder.SHOP_CD, reqOrder.DATA.EXTERNAL_ORDER_NO);
+                    reviewURLResponse.REVIEW_URLs = await LoadReviewUrlsAsync(reqOrder.SHOP_CD, reqOrder.DATA.EXTERNAL_ORDER_NO);
                 }
 
                 // Null members are left out, so REVIEW_URLs is absent unless review links were
@@ -105,20 +105,20 @@ namespace App.Domain
             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? Str.기본값) == 1)
             {
                 var request = inJson.ToObject<OrdersShopRequest>();
-                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopAsync(request);
+                await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendOrdersShopAsync(request);
             }
         }
 
         public async Task OrdersShopBulkProcess(JObject inJson)
         {
             var request = inJson.ToObject<OrdersShopBulkRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopBulkAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendOrdersShopBulkAsync(request);
         }
 
         public async Task QrOrdersQrcodesPostpaidExpireProcess(JObject inJson)
         {
             var request = inJson.ToObject<QrOrdersQrcodesPostpaidExpireRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersQrcodesPostpaidExpireAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersQrcodesPostpaidExpireAsync(request);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace App.Domain
 
             try
             {
-                var client = (TableQrApiClient)eventHandlers[ClientKind.TableQr];
+                var client = (TableQrApiClient)restClients[ClientKind.TableQr];
                 var request = inJson.ToObject<QrOrdersCancelRequest>();
                 var response = await client.SendQrOrdersCancelAsync(request);
                 respJson = JObject.FromObject(response, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
@@ -149,20 +149,20 @@ namespace App.Domain
         public async Task PaymentsCancelProcess(JObject inJson)
         {
             var request = inJson.ToObject<PaymentsCancelRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsCancelAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsCancelAsync(request);
         }
 
         public async Task PaymentsPosCompleteProcess(JObject inJson)
         {
             var request = inJson.ToObject<PaymentsPosCompleteRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(request);
         }
 
         #endregion
 
         #region Methods
 
-        public async Task<EOKDcResultCode> Process_ReqReturn(ReqReturnRequest reqReturn)
+        public async Task<EOKDcResultCode> HandleReqReturnAsync(ReqReturnRequest reqReturn)
         {
             if (StringExtensions.IsNullOrEmpty(reqReturn.SHOP_CD) == true
                 || reqReturn.DATA == null
@@ -190,7 +190,7 @@ namespace App.Domain
                 resultCode = resp.GetResultCode();
                 if (resultCode == EOKDcResultCode.전문_정상)
                 {
-                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
                     App.Records.CopyDataSender sender = (App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
 
                     // If saving the result fails, the result becomes 반품_처리_실패 even though

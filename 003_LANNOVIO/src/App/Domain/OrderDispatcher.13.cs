@@ -17,9 +17,9 @@ namespace App.Domain
             // Overpayment counts as paid: total 10000 with 12000 paid gives -2000, which passes.
             if (order.GetColumnCount() > 0 && (order.GetHeader().GetTotalAmount() - order.GetHeader().GetPaidAmount()) <= 0)
             {
-                App.Records.FirebirdSchemaInstaller installer = (App.Records.FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Default];
+                App.Records.FirebirdSchemaInstaller installer = (App.Records.FirebirdSchemaInstaller)OrderDispatcher.databases[ReceiptPrinterKind.Default];
                 App.Records.CopyDataSender copyDataSender = (App.Records.CopyDataSender)OrderDispatcher.copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
-                global::Records.TableQrApiClient tableQrClient = (global::Records.TableQrApiClient)OrderDispatcher.eventHandlers[ClientKind.TableQr];
+                global::Records.TableQrApiClient tableQrClient = (global::Records.TableQrApiClient)OrderDispatcher.restClients[ClientKind.TableQr];
                 // Storing comes first so that no notice or table clear goes out for an order that
                 // was not saved.
                 result = await installer.SaveReportDataAsync(order);

@@ -26,7 +26,7 @@ namespace App.Domain
         /// store header. Any exception anywhere marks the order failed, but this method does not
         /// undo records or totals already added before the throw.
         /// </summary>
-        private void ProcessOrder(ReportData _, ReqOrderRequest o)
+        private void AddPaymentRecords(ReportData _, ReqOrderRequest o)
         {
             try
             {

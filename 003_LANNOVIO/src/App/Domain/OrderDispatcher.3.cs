@@ -22,23 +22,23 @@ namespace App.Domain
         #region Member Variables
         private static readonly Dictionary<ECopyDataTargetType, CopyDataClient> copyDataTargets = new Dictionary<ECopyDataTargetType, CopyDataClient>();
 
-        private static readonly Dictionary<ReceiptPrinterKind, FirebirdDataAccess> sessionHandlers = new Dictionary<ReceiptPrinterKind, FirebirdDataAccess>();
-        private static readonly Dictionary<ClientKind, RestClientBase> eventHandlers = new Dictionary<ClientKind, RestClientBase>();
-        private static readonly Dictionary<SubscriberKind, RabbitMqSubscriber> messageHandlers = new Dictionary<SubscriberKind, RabbitMqSubscriber>();
-        private static readonly Dictionary<BroadcastKind, BroadcastClient> requestHandlers = new Dictionary<BroadcastKind, BroadcastClient>();
+        private static readonly Dictionary<ReceiptPrinterKind, FirebirdDataAccess> databases = new Dictionary<ReceiptPrinterKind, FirebirdDataAccess>();
+        private static readonly Dictionary<ClientKind, RestClientBase> restClients = new Dictionary<ClientKind, RestClientBase>();
+        private static readonly Dictionary<SubscriberKind, RabbitMqSubscriber> subscribers = new Dictionary<SubscriberKind, RabbitMqSubscriber>();
+        private static readonly Dictionary<BroadcastKind, BroadcastClient> broadcastClients = new Dictionary<BroadcastKind, BroadcastClient>();
 
-        private static readonly CancellationTokenSource cancellationSource = new CancellationTokenSource();
+        private static readonly CancellationTokenSource posWatchCancellationSource = new CancellationTokenSource();
         #endregion
 
         #region Qr Order Monitoring
-        private async Task RunHeartbeatAsync()
+        private async Task RunQrPollAsync()
         {
             // This short delay lets the caller continue before the first pass runs.
             await Task.Delay(100);
 
             Logger.Write("QR MONITORING START", Logger.LogLevel.Info, false);
 
-            while (!cancellationSource2.IsCancellationRequested)
+            while (!qrCancellationSource.IsCancellationRequested)
             {
                 try
                 {
@@ -51,7 +51,7 @@ namespace App.Domain
 
                     // Refreshes every 180 seconds (3 minutes). Cancelling the token makes this
                     // delay throw, the catch logs it, and the loop condition then ends the loop.
-                    await Task.Delay(180000, cancellationSource2.Token);
+                    await Task.Delay(180000, qrCancellationSource.Token);
                 }
                 catch (Exception e)
                 {
@@ -71,7 +71,7 @@ namespace App.Domain
         {
             Logger.Write("QR MONITORING Queue START", Logger.LogLevel.Info, false);
 
-            while (!cancellationSource2.IsCancellationRequested)
+            while (!qrCancellationSource.IsCancellationRequested)
             {
                 try
                 {
@@ -121,7 +121,7 @@ namespace App.Domain
                     // The token lets a cancelled delay end straight away. The resulting exception
                     // is logged below, and the loop then exits because cancellation has been
                     // requested.
-                    await Task.Delay(100, cancellationSource2.Token);
+                    await Task.Delay(100, qrCancellationSource.Token);
                 }
                 catch (Exception e)
                 {
@@ -151,7 +151,7 @@ namespace App.Domain
 
                 bool wasAlerting = false;
 
-                while (!cancellationSource.IsCancellationRequested)
+                while (!posWatchCancellationSource.IsCancellationRequested)
                 {
                     try
                     {
@@ -191,12 +191,12 @@ namespace App.Domain
                                 if (alertStage == 0)
                                     alertStage = 1;
 
-                                if (owner.client != null)
+                                if (owner.sharedMemory != null)
                                 {
                                     try
                                     {
                                         var returnValue = default(SharedMemoryBuffer.SharedRecord);
-                                        if (owner.client.Read(ref returnValue))
+                                        if (owner.sharedMemory.Read(ref returnValue))
                                         {
                                             var kioskTerminatedTime = Logger.ToText(returnValue.PathBytes);
 
@@ -263,7 +263,7 @@ namespace App.Domain
                             process.Dispose();
                         }
 
-                        await Task.Delay(300, cancellationSource.Token);
+                        await Task.Delay(300, posWatchCancellationSource.Token);
 
                         secondaryProcesses = null;
                     }
@@ -342,7 +342,7 @@ namespace App.Domain
             if (posNo == ColumnNames.NoCheckValue())
                 return true;
 
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
             for (int attempt = 0; attempt < 4; ++attempt)
             {
                 var retCode = await client.GetProductTypeAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
@@ -364,7 +364,7 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReqOrderAsync(ReqOrderRequest request)
         {
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
             if (StringExtensions.IsNullOrEmpty(request.DATA.POS_NO))
             {
                 request.DATA.POS_NO = AppState.SchemaNames.GetDefaultPosNo();
@@ -480,7 +480,7 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReturnOrderAsync(ReqReturnRequest request)
         {
-            var client = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+            var client = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
 
             var result = await client.SaveMasterRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
 

@@ -14,8 +14,8 @@ namespace App.Domain
     {
         public static async Task SyncOrdersAsync(string shopCode, string tableCode, string orderNo, string saleDate, string lastSeqNo)
         {
-            FirebirdSchemaInstaller orderClient = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
-            TableQrApiClient tableClient = (TableQrApiClient)eventHandlers[ClientKind.TableQr];
+            FirebirdSchemaInstaller orderClient = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
+            TableQrApiClient tableClient = (TableQrApiClient)restClients[ClientKind.TableQr];
 
             ReportData orderData = await orderClient.LoadReportDataAsync(tableCode, shopCode, AppState.SchemaNames.GetSaleDate());
 
@@ -135,7 +135,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    FirebirdSchemaInstaller producer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
+                    FirebirdSchemaInstaller producer = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
                     // Only a regular line sets these, and the side and set lines after it are
                     // checked against them. They start empty, so a side or set line before any
                     // regular line finds no category from this request.
@@ -202,7 +202,7 @@ namespace App.Domain
                             double netAmount = grossAmount - discountAmount;
 
                             double svcTipAmount, vatAmount;
-                            CalculateDiscountSplit(netAmount, product.Header().GetTaxRate(), product.Header().GetTaxCode(), out svcTipAmount, out vatAmount);
+                            SplitServiceChargeAndTax(netAmount, product.Header().GetTaxRate(), product.Header().GetTaxCode(), out svcTipAmount, out vatAmount);
 
                             double taxBase = netAmount;
 

@@ -44,11 +44,11 @@ namespace App.Domain
                 }
                 else
                 {
-                    var database = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
+                    var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
                     connkeyResponse.CONNKEY = await database.GetProductTypeAsync(connkeyRequest.EXTERNAL_CODE, connkeyRequest.EXTERNAL_SERVICE, ColumnNames.ConnKeyColumn());
                     if (StringExtensions.IsNullOrEmpty(connkeyResponse.CONNKEY))
                     {
-                        var client = (MiveVoRestClient)eventHandlers[ClientKind.RestApi];
+                        var client = (MiveVoRestClient)restClients[ClientKind.RestApi];
                         var masterRequest = new GetAllianceMasterRequest { AllianceCd = connkeyRequest.EXTERNAL_CODE, ServiceId = connkeyResponse.SERVICE_ID };
                         GetAllianceMasterResponse masterResponse = await client.GetAllianceMasterAsync(masterRequest);
                         // The contract is refused if it is marked as not in use or if its service
@@ -192,7 +192,7 @@ namespace App.Domain
                         int pageSize = ObjectExtensions.ToInt(masterRequest.COUNT_PER_PAGE) == 0 ? 999 : ObjectExtensions.ToInt(masterRequest.COUNT_PER_PAGE);
                         int pageNumber = ObjectExtensions.ToInt(masterRequest.CURRENT_PAGE_NUMBER) == 0 ? 1 : ObjectExtensions.ToInt(masterRequest.CURRENT_PAGE_NUMBER);
                         string lastDate = masterRequest.LAST_DATE;
-                        var database = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
+                        var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
                         int totalCount = await database.SqlOrdStats_Up(masterRequest.TARGET, masterRequest.SHOP_CD, lastDate);
                         // The count covers all matching rows, so the page count rounds up. For
                         // example, 2000 rows at 999 per page gives ceil(2.002) = 3, and 0 rows
@@ -277,7 +277,7 @@ namespace App.Domain
                     reviewData.EXTERNAL_ORDER_NO = reviewRequest.DATA.EXTERNAL_ORDER_NO;
                     // The review links are loaded for the local shop code. The request's SHOP_CD
                     // is only checked for presence.
-                    reviewData.REVIEW_URLs = await LoadAllowedCodesAsync(AppState.SchemaNames.GetShopCode(), reviewRequest.DATA.EXTERNAL_ORDER_NO);
+                    reviewData.REVIEW_URLs = await LoadReviewUrlsAsync(AppState.SchemaNames.GetShopCode(), reviewRequest.DATA.EXTERNAL_ORDER_NO);
                     reviewResponse.DATA = reviewData;
                     // Only the first link is checked for ColumnNames.ReviewUrlMarker(). An empty
                     // list makes First throw, and the reply then carries Unknown_Error.

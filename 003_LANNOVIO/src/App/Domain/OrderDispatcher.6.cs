@@ -45,7 +45,7 @@ namespace App.Domain
                     // The service code is looked up by the pair (EXTERNAL_CODE, plugin type). When
                     // the pair is absent, the default service code is used, and the value is then
                     // converted to int for the query.
-                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
+                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetServiceCodes(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
                     pResponse.DATA = pDataList;
                 }
 
@@ -115,7 +115,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    TableStateInfoResponse.TableStateInfoData pData = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadTableStateAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
+                    TableStateInfoResponse.TableStateInfoData pData = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).LoadTableStateAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
                     pResponse.DATA = pData;
 
                     // An empty TABLEUSE list is reported as a nonexistent table. DATA is still
@@ -163,7 +163,7 @@ namespace App.Domain
         /// Returns the download URLs of program files that are missing locally or whose SHA-256
         /// differs from the server's latest version list.
         /// </summary>
-        public async Task<List<string>> 서버요청_ConvertURL_RC()
+        public async Task<List<string>> RequestChangedFileUrlsAsync()
         {
             List<string> lUrls = new List<string>();
 
@@ -173,7 +173,7 @@ namespace App.Domain
                 PosNo = AppState.SchemaNames.GetPosNo(),
                 ServiceId = AppState.SchemaNames.GetServiceId()
             };
-            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)eventHandlers[ClientKind.Rest]).LannovioLatestVersionAsync(reqParam);
+            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)restClients[ClientKind.Rest]).LannovioLatestVersionAsync(reqParam);
 
             // Any non-success result code returns an empty list, the same answer as when every
             // file is up to date.
@@ -221,7 +221,7 @@ namespace App.Domain
         /// <summary>
         /// Checks a partner's connection key against the stored value.
         /// </summary>
-        private async Task<bool> 서버요청_checkValidationUser(LannoVioZeroMqRequest pRequest)
+        private async Task<bool> CheckConnectionKeyAsync(LannoVioZeroMqRequest pRequest)
         {
             // Empty code or key is rejected before any database access.
             if (StringExtensions.IsNullOrEmpty(pRequest.EXTERNAL_CODE) || StringExtensions.IsNullOrEmpty(pRequest.CONN_KEY))
@@ -231,7 +231,7 @@ namespace App.Domain
 
             // The partner is accepted only when the stored value for this code and service exactly
             // matches the supplied key.
-            if (await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetProductTypeAsync(pRequest.EXTERNAL_CODE, pRequest.EXTERNAL_SERVICE, pRequest.CONN_KEY) == pRequest.CONN_KEY)
+            if (await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).GetProductTypeAsync(pRequest.EXTERNAL_CODE, pRequest.EXTERNAL_SERVICE, pRequest.CONN_KEY) == pRequest.CONN_KEY)
             {
                 return true;
             }

@@ -19,7 +19,7 @@ namespace App.Domain
         /// </summary>
         private async Task PlaceOrderAsync(ReqOrderRequest request, ReportData session) {
             try {
-                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)sessionHandlers[ReceiptPrinterKind.Default];
+                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)databases[ReceiptPrinterKind.Default];
                 DateTime now = DateTime.Now;
                 string nowText = now.ToString(ColumnNames.etg());
                 // A guest count of zero, or one that cannot be read, counts as a single guest.
@@ -331,7 +331,7 @@ namespace App.Domain
                     // original amount) or added on top of it (added to the gross). Settings 128
                     // and 129 must be read with the same defaults in both places, or the totals
                     // will not balance.
-                    CalculateDiscountSplit(netAmount, ordersResult.Header().ServiceGroup, ordersResult.Header().TaxFlag,
+                    SplitServiceChargeAndTax(netAmount, ordersResult.Header().ServiceGroup, ordersResult.Header().TaxFlag,
                         out double vat, out double serviceCharge);
 
                     double originAmount = netAmount;

@@ -14,15 +14,15 @@ namespace App.Domain
         /// when lookup succeeded and the request carries at least one card, cash, easy-pay or
         /// online payment entry.
         /// </summary>
-        private async Task<ReportData> InquireOrderAsync(ReqOrderRequest request)
+        private async Task<ReportData> BuildOrderAsync(ReqOrderRequest request)
         {
-            ReportData report = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.SaleDate());
+            ReportData report = await ((FirebirdSchemaInstaller)(object)databases[default(ReceiptPrinterKind)]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.SaleDate());
             await PlaceOrderAsync(request, report);
             if ((int)report.GetResultCode() == 0)
             {
                 // A payment list that is null throws here instead of counting as zero.
                 if ((request.DATA.CARD_INFO.Count + request.DATA.CASH_INFO.Count + request.DATA.EASYPAY_INFO.Count + request.DATA.ONLINE_PG_INFO.Count) > 0)
-                    ProcessOrder(report, request);
+                    AddPaymentRecords(report, request);
                 else if (request.EXTERNAL_SERVICE == ColumnNames.OwnServiceName())
                 {
                     Logger.Write(ColumnNames.OrderRejectedMessage(), Logger.LogLevel.Error, false);
@@ -38,7 +38,7 @@ namespace App.Domain
             // Restores payment approvals for one original order. Every payment row must match a
             // request entry by original approval date, time and number; one unmatched row makes
             // the whole return fail.
-            OperationResult result = await ((FirebirdSchemaInstaller)(object)sessionHandlers[default(ReceiptPrinterKind)]).GetDocument(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO);
+            OperationResult result = await ((FirebirdSchemaInstaller)(object)databases[default(ReceiptPrinterKind)]).GetDocument(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO);
             // The counts are checked first, so each stored row needs one request entry and no
             // extra entries are accepted. Two cash rows against one cash entry fail here, before
             // any row is changed.

@@ -62,7 +62,7 @@ namespace App.Domain {
                             // The connection key is checked only after a known service prefix is
                             // found. An unknown prefix is reported as an unknown command, never as
                             // a key mismatch.
-                            if (await this.서버요청_checkValidationUser(request)) {
+                            if (await this.CheckConnectionKeyAsync(request)) {
                                 // Handlers read the service from the JSON object, not from the
                                 // typed request, so the resolved name must be written back before
                                 // any handler runs.
@@ -73,11 +73,11 @@ namespace App.Domain {
                                     } else if (action == ColumnNames.ActionA2()) {
                                         responseObject = await OrderDispatcher.ProcessMasterInfoRequestAsync(requestObject);
                                     } else if (action == ColumnNames.ActionA3()) {
-                                        responseObject = this.HandleActionA3(requestObject);
+                                        responseObject = this.HandleSettingPolicyRequest(requestObject);
                                     } else if (action == ColumnNames.ActionA4()) {
-                                        responseObject = this.HandleActionA4(requestObject);
+                                        responseObject = this.HandlePrintRequest(requestObject);
                                     } else if (action == ColumnNames.ActionA5()) {
-                                        responseObject = await this.HandleActionA5Async(requestObject);
+                                        responseObject = await this.HandleStoreInfoRequestAsync(requestObject);
                                     } else {
                                         resultCode = EOKDcResultCode.알_수_없는_커맨드;
                                     }
@@ -93,7 +93,7 @@ namespace App.Domain {
                                     } else if (action == ColumnNames.ActionB5()) {
                                         responseObject = await this.테이블정보조회(requestObject);
                                     } else if (action == ColumnNames.ActionB6()) {
-                                        responseObject = await this.callEmployee(requestObject);
+                                        responseObject = await this.CallEmployeeAsync(requestObject);
                                     } else if (action == ColumnNames.ActionB7()) {
                                         responseObject = await this.CalculateEtcAsync(requestObject);
                                     } else if (action == ColumnNames.ActionB8()) {

@@ -42,7 +42,7 @@ namespace App.Domain
                     EXTERNAL_ORDER_NO = rq.DATA.EXTERNAL_ORDER_NO
                 };
 
-                result = await Process_ReqReturn(rq);
+                result = await HandleReqReturnAsync(rq);
                 // RESULT_CODE is the enum's numeric value. RESULT_MSG is its name with underscores
                 // turned into spaces, so Unknown_Error is sent as "Unknown Error".
                 rs.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
@@ -109,7 +109,7 @@ namespace App.Domain
                     result = EOKDcResultCode.포스_마감_상태;
                 else
                 {
-                    _ = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default];
+                    _ = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
                     // This is an order with every item and payment list empty. Submitting it only
                     // opens or fetches the slip that is then closed.
                     var request = new ReqOrderRequest
@@ -138,7 +138,7 @@ namespace App.Domain
                     {
                         // A non-success result and a missing header both report 테이블_정리가_불가능한_상태,
                         // so the caller sees one code for "cannot clear".
-                        var saleClose = await InquireOrderAsync(request);
+                        var saleClose = await BuildOrderAsync(request);
                         result = saleClose.GetResultCode();
                         if (result != EOKDcResultCode.SUCCESS)
                         {
@@ -234,7 +234,7 @@ namespace App.Domain
                 // the reason.
                 if (result != EOKDcResultCode.중복_주문)
                 {
-                    await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersCancelAsync(new QrOrdersCancelRequest()
+                    await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersCancelAsync(new QrOrdersCancelRequest()
                     {
                         SHOP_CD = reqOrderRequest.SHOP_CD,
                         EXTERNAL_ORDER_DATE = reqOrderRequest.DATA.EXTERNAL_ORDER_DATE,
@@ -246,7 +246,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersShopPosCompleteAsync(new QrOrdersShopPosCompleteRequest()
+                    await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersShopPosCompleteAsync(new QrOrdersShopPosCompleteRequest()
                     {
                         SEQ_NO = tableQrOrder.SEQ_NO,
                         EXTERNAL_ORDER_NO = reqOrderRequest.DATA.EXTERNAL_ORDER_NO,
@@ -257,7 +257,7 @@ namespace App.Domain
             }
             else
             {
-                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersShopPosCompleteAsync(new QrOrdersShopPosCompleteRequest()
+                await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersShopPosCompleteAsync(new QrOrdersShopPosCompleteRequest()
                 {
                     SEQ_NO = tableQrOrder.SEQ_NO,
                     EXTERNAL_ORDER_NO = reqOrderRequest.DATA.EXTERNAL_ORDER_NO,
@@ -319,7 +319,7 @@ namespace App.Domain
             // cancel.
             var result = EOKDcResultCode.SUCCESS;
 
-            if (!await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Default]).HasRowsAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
+            if (!await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default]).HasRowsAsync(paymentMessage.APPR_DATE, paymentMessage.SEQ_NO))
             {
                 result = await HandleReqOrderAsync(reqOrderRequest);
             }
@@ -330,7 +330,7 @@ namespace App.Domain
             {
                 Logger.Write(string.Format(STG.ServersFail, result), Logger.LogLevel.Fatal, false);
 
-                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsCancelAsync(new PaymentsCancelRequest()
+                await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsCancelAsync(new PaymentsCancelRequest()
                 {
                     SHOP_CD = paymentMessage.SHOP_CD,
                     APPR_DATE = paymentMessage.APPR_DATE,
@@ -342,7 +342,7 @@ namespace App.Domain
             }
             else
             {
-                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(new PaymentsPosCompleteRequest()
+                await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(new PaymentsPosCompleteRequest()
                 {
                     SEQ_NO = paymentMessage.SEQ_NO
                 });

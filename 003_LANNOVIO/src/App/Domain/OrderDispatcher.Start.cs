@@ -36,19 +36,19 @@ namespace App.Domain
             var installer = new FirebirdSchemaInstaller();
             foreach (ReceiptPrinterKind kind in Enum.GetValues(typeof(ReceiptPrinterKind)))
             {
-                sessionHandlers[kind] = installer;
+                databases[kind] = installer;
             }
 
-            eventHandlers[ClientKind.TableQr] = new TableQrApiClient(AppState.ConfigData.GetTableQrUrl());
-            eventHandlers[ClientKind.RestApi] = new MiveVoRestClient(AppState.ConfigData.GetMiveVoUrl());
+            restClients[ClientKind.TableQr] = new TableQrApiClient(AppState.ConfigData.GetTableQrUrl());
+            restClients[ClientKind.RestApi] = new MiveVoRestClient(AppState.ConfigData.GetMiveVoUrl());
 
-            messageHandlers[SubscriberKind.TableQr] = new TableQrMessageConsumer(AppState.SchemaNames.GetPosNo());
-            messageHandlers[SubscriberKind.Log] = new LogMessageSubscriber(AppState.ConfigData.GetLogHost());
+            subscribers[SubscriberKind.TableQr] = new TableQrMessageConsumer(AppState.SchemaNames.GetPosNo());
+            subscribers[SubscriberKind.Log] = new LogMessageSubscriber(AppState.ConfigData.GetLogHost());
 
             copyDataTargets[ECopyDataTargetType.MIVEVO_Program] = new CopyDataSender();
 
-            cancellationSource2 = new CancellationTokenSource();
-            Task.Run(() => RunHeartbeatAsync());
+            qrCancellationSource = new CancellationTokenSource();
+            Task.Run(() => RunQrPollAsync());
             Task.Run(() => RunQueueDrainAsync());
 
             var watcher = new ProcessWatcher();
@@ -65,9 +65,9 @@ namespace App.Domain
         /// <summary>
         /// Ends the QR poll and the QR queue drain loops.
         /// </summary>
-        private static void PaymnetsMessageThreadCancellationTokenSourceCancel()
+        private static void CancelQrLoops()
         {
-            cancellationSource2.Cancel();
+            qrCancellationSource.Cancel();
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace App.Domain
         {
             try
             {
-                QrOrdersShopPosIncompleteResponse response = await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersShopPosIncompleteAsync(new QrOrdersShopPosIncompleteRequest
+                QrOrdersShopPosIncompleteResponse response = await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersShopPosIncompleteAsync(new QrOrdersShopPosIncompleteRequest
                 {
                     SHOP_CD = AppState.SchemaNames.GetShopCode()
                 });
@@ -140,7 +140,7 @@ namespace App.Domain
         {
             try
             {
-                PaymentsPosIncompleteResponse response = await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsPosIncompleteAsync(new PaymentsPosIncompleteRequest
+                PaymentsPosIncompleteResponse response = await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsPosIncompleteAsync(new PaymentsPosIncompleteRequest
                 {
                     SHOP_CD = AppState.SchemaNames.GetShopCode(),
                     SALE_DATE = AppState.SchemaNames.GetSaleDate()
@@ -210,7 +210,7 @@ namespace App.Domain
         /// Asks the MiveVo server for the review links of one external order and returns them in
         /// the server's order; no review list gives an empty list.
         /// </summary>
-        private async Task<List<string>> LoadAllowedCodesAsync(string shopCode, string externalOrderNo)
+        private async Task<List<string>> LoadReviewUrlsAsync(string shopCode, string externalOrderNo)
         {
             var request = new NaverReviewRequestRequest
             {
@@ -220,7 +220,7 @@ namespace App.Domain
                 SaleDate = AppState.SchemaNames.GetSaleDate(),
                 ServiceId = AppState.SchemaNames.GetServiceId()
             };
-            NaverReviewRequestResponse response = await ((MiveVoRestClient)eventHandlers[ClientKind.RestApi]).NaverReviewRequestAsync(request);
+            NaverReviewRequestResponse response = await ((MiveVoRestClient)restClients[ClientKind.RestApi]).NaverReviewRequestAsync(request);
 
             var urls = new List<string>();
             if (response.Data?.ReviewList != null)
@@ -239,7 +239,7 @@ namespace App.Domain
         /// Setting-policy request (action A3). The policy values are not kept; only the required
         /// DATA block is checked.
         /// </summary>
-        private JObject HandleActionA3(JObject request)
+        private JObject HandleSettingPolicyRequest(JObject request)
         {
             return ReplyAfterRequiredCheck<SettingPolicyRequest, SettingPolicyResponse>(request, r => r.DATA != null);
         }
@@ -248,7 +248,7 @@ namespace App.Domain
         /// Print request (action A4). Only the required PRINT_HEX_DATA is checked; nothing is
         /// printed.
         /// </summary>
-        private JObject HandleActionA4(JObject request)
+        private JObject HandlePrintRequest(JObject request)
         {
             return ReplyAfterRequiredCheck<ReqPrintRequest, ReqPrintResponse>(request, r => r.DATA != null && !StringExtensions.IsNullOrEmpty(r.DATA.PRINT_HEX_DATA));
         }
@@ -294,7 +294,7 @@ namespace App.Domain
         /// Store-information request (action A5): the reply carries the store data read from the
         /// POS database.
         /// </summary>
-        private async Task<JObject> HandleActionA5Async(JObject request)
+        private async Task<JObject> HandleStoreInfoRequestAsync(JObject request)
         {
             EOKDcResultCode resultCode = EOKDcResultCode.SUCCESS;
             try
@@ -305,7 +305,7 @@ namespace App.Domain
                 storeResponse.DIRECTION = ColumnNames.ResponseDirection();
                 storeResponse.EXTERNAL_CODE = storeRequest.EXTERNAL_CODE;
                 storeResponse.MSG_UID = storeRequest.MSG_UID;
-                storeResponse.DATA = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadStoreInfoAsync();
+                storeResponse.DATA = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).LoadStoreInfoAsync();
                 storeResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 storeResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 return JObject.FromObject(storeResponse, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });

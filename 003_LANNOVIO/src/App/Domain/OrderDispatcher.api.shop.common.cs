@@ -47,13 +47,13 @@ namespace App.Domain
                 // fails.
                 if ((result = await ValidateReqOrderAsync(pReq)) == EOKDcResultCode.처리결과_정상)
                 {
-                    ReportData _Value = await InquireOrderAsync(pReq);
+                    ReportData _Value = await BuildOrderAsync(pReq);
                     result = _Value.GetResultCode();
                     if (result == EOKDcResultCode.처리결과_정상)
                     {
-                        FirebirdSchemaInstaller GWSend = (FirebirdSchemaInstaller)OrderDispatcher.sessionHandlers[ReceiptPrinterKind.Primary];
+                        FirebirdSchemaInstaller GWSend = (FirebirdSchemaInstaller)OrderDispatcher.databases[ReceiptPrinterKind.Primary];
                         App.Records.CopyDataSender SPSend = (App.Records.CopyDataSender)OrderDispatcher.copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
-                        TableQrApiClient rTableUse = (TableQrApiClient)OrderDispatcher.eventHandlers[ClientKind.TableQr];
+                        TableQrApiClient rTableUse = (TableQrApiClient)OrderDispatcher.restClients[ClientKind.TableQr];
                         // A zero return means the order was not stored. None of the prints,
                         // payments, points or notifications below run in that case.
                         if (await GWSend.InstallAsync(_Value) == 0)
@@ -140,7 +140,7 @@ namespace App.Domain
                                 {
                                     foreach (ReqOrderRequest.ReqOrderData.CardInfo item in pReq.DATA.CARD_INFO)
                                     {
-                                        await requestMobileSettlement(_Value, item, a.ColumnNames.PaymentCard());
+                                        await SendPartialSaleCallbackAsync(_Value, item, a.ColumnNames.PaymentCard());
                                         if (printReceipt)
                                         {
                                             SPSend.SendPrint(_Value.GetHeader().GetSaleDate(), _Value.GetHeader().GetOrderNo(), item.LINE_NO, a.ColumnNames.ReceiptCard());
@@ -148,7 +148,7 @@ namespace App.Domain
                                     }
                                     foreach (ReqOrderRequest.ReqOrderData.CashInfo item2 in pReq.DATA.CASH_INFO)
                                     {
-                                        await requestMobileSettlement(_Value, item2, a.ColumnNames.PaymentCash());
+                                        await SendPartialSaleCallbackAsync(_Value, item2, a.ColumnNames.PaymentCash());
                                         // A cash receipt prints only when the entry carries an
                                         // ID_TYPE greater than zero. Plain cash with no ID_TYPE
                                         // gets no receipt.
@@ -159,11 +159,11 @@ namespace App.Domain
                                     }
                                     foreach (ReqOrderRequest.ReqOrderData.EasypayInfo item3 in pReq.DATA.EASYPAY_INFO)
                                     {
-                                        await requestMobileSettlement(_Value, item3, a.ColumnNames.PaymentEasy());
+                                        await SendPartialSaleCallbackAsync(_Value, item3, a.ColumnNames.PaymentEasy());
                                     }
                                     foreach (ReqOrderRequest.ReqOrderData.OnlinePgInfo item4 in pReq.DATA.ONLINE_PG_INFO)
                                     {
-                                        await requestMobileSettlement(_Value, item4, a.ColumnNames.PaymentEasy());
+                                        await SendPartialSaleCallbackAsync(_Value, item4, a.ColumnNames.PaymentEasy());
                                     }
                                 }
                                 // The else-if means points are sent at most once per order. They

@@ -15,12 +15,12 @@ namespace App.Domain
         /// teardown.
         /// </summary>
         private bool isDisposed;
-        private static CancellationTokenSource cancellationSource2;
+        private static CancellationTokenSource qrCancellationSource;
 
         private const string FirstCodeKey = "P05";
         private const string SecondCodeKey = "P24";
 
-        private SharedMemoryBuffer client = new SharedMemoryBuffer(App2.ColumnNames.ServerAddress());
+        private SharedMemoryBuffer sharedMemory = new SharedMemoryBuffer(App2.ColumnNames.ServerAddress());
 
         private object syncLock = new object();
         internal Queue<QrOrdersShopPosIncompleteResponse.QrOrderData> pendingQrOrders = new Queue<QrOrdersShopPosIncompleteResponse.QrOrderData>();
@@ -49,44 +49,44 @@ namespace App.Domain
                 if (disposing)
                 {
                     // Dispose managed resources
-                    foreach (var handler in eventHandlers.Values)
+                    foreach (var handler in restClients.Values)
                     {
                         // Null entries in the handler maps are skipped. Each map is cleared only
                         // after all its handlers are disposed.
                         handler?.Dispose();
                     }
-                    eventHandlers.Clear();
+                    restClients.Clear();
 
-                    foreach (var handler in requestHandlers.Values)
+                    foreach (var handler in broadcastClients.Values)
                     {
                         handler?.Dispose();
                     }
-                    requestHandlers.Clear();
+                    broadcastClients.Clear();
 
-                    foreach (var handler in messageHandlers.Values)
+                    foreach (var handler in subscribers.Values)
                     {
                         handler?.Dispose();
                     }
-                    messageHandlers.Clear();
+                    subscribers.Clear();
 
-                    foreach (var handler in sessionHandlers.Values)
+                    foreach (var handler in databases.Values)
                     {
                         handler?.Dispose();
                     }
-                    sessionHandlers.Clear();
+                    databases.Clear();
 
                     copyDataTargets.Clear();
 
                     // The source is static, so it is shared by every dispatcher. Cancellation is
                     // requested only if a source was ever created.
-                    if (cancellationSource2 != null)
+                    if (qrCancellationSource != null)
                     {
-                        PaymnetsMessageThreadCancellationTokenSourceCancel();
+                        CancelQrLoops();
                     }
 
-                    if (client != null)
+                    if (sharedMemory != null)
                     {
-                        client.Close();
+                        sharedMemory.Close();
                     }
 
                     if (MainForm.handledKeys.Count > 0)
@@ -103,7 +103,7 @@ namespace App.Domain
         /// removed first so that Ceiling and Floor round the magnitude. The sign is put back at the
         /// end, so -1234.4 gives the same figures as 1234.4, only negated.
         /// </summary>
-        private void CalculateDiscountSplit(double amount, string request, string posCode, out double discountAmount, out double taxAmount)
+        private void SplitServiceChargeAndTax(double amount, string serviceFlag, string taxFlag, out double serviceCharge, out double taxAmount)
         {
             bool isNegative = false;
             if (amount < 0)
@@ -115,10 +115,10 @@ namespace App.Domain
             // The kind is 1 to 12. In steps of three, it means no charge, charge taken out, charge
             // on top, and charge deducted. Within each step it means no tax, tax included, and tax
             // added.
-            int paymentKind = ResolvePaymentKind(request, posCode);
+            int chargeTaxKind = ResolveChargeTaxKind(serviceFlag, taxFlag);
             double rate = ObjectExtensions.ToDouble(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 127) ?? App2.ColumnNames.EmptyText());
 
-            switch (paymentKind)
+            switch (chargeTaxKind)
             {
                 case 4:
                 case 5:
@@ -126,27 +126,27 @@ namespace App.Domain
                     // The charge is already inside the amount. For example, 11000 at rate 10 gives
                     // ceil(11000 - 11000/1.1) = 1000, and tax is then computed on the remaining
                     // 10000.
-                    discountAmount = Math.Ceiling(amount - amount / (rate / 100.0 + 1.0));
-                    amount -= discountAmount;
+                    serviceCharge = Math.Ceiling(amount - amount / (rate / 100.0 + 1.0));
+                    amount -= serviceCharge;
                     break;
                 case 7:
                 case 8:
                 case 9:
                     // The charge goes on top of the amount, so the tax base stays unchanged.
-                    discountAmount = Math.Ceiling(amount * rate / 100.0);
+                    serviceCharge = Math.Ceiling(amount * rate / 100.0);
                     break;
                 case 10:
                 case 11:
                 case 12:
-                    discountAmount = Math.Ceiling(amount * rate / 100.0);
-                    amount -= discountAmount;
+                    serviceCharge = Math.Ceiling(amount * rate / 100.0);
+                    amount -= serviceCharge;
                     break;
                 default:
-                    discountAmount = 0.0;
+                    serviceCharge = 0.0;
                     break;
             }
 
-            switch (paymentKind)
+            switch (chargeTaxKind)
             {
                 case 2:
                 case 5:
@@ -186,44 +186,44 @@ namespace App.Domain
 
             if (isNegative == true)
             {
-                discountAmount = discountAmount * -1;
+                serviceCharge = serviceCharge * -1;
                 taxAmount = taxAmount * -1;
             }
         }
 
         /// <summary>
-        /// A service-charge kind (4 to 12) is chosen only when setting 126 is 1 and the request is
-        /// an order request. A posCode equal to the base code always wins over the tax-included
+        /// A service-charge kind (4 to 12) is chosen only when setting 126 is 1 and serviceFlag is
+        /// the order request code. A taxFlag equal to the base code always wins over the tax-included
         /// flag.
         /// </summary>
-        private int ResolvePaymentKind(string request, string posCode)
+        private int ResolveChargeTaxKind(string serviceFlag, string taxFlag)
         {
             int taxIncluded = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? App2.ColumnNames.DefaultFlag());
             int chargeMode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? App2.ColumnNames.DefaultSetting());
 
-            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 126) ?? App2.ColumnNames.DefaultFlag()) == 1 && request == App2.ColumnNames.OrderRequestCode())
+            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 126) ?? App2.ColumnNames.DefaultFlag()) == 1 && serviceFlag == App2.ColumnNames.OrderRequestCode())
             {
                 if (chargeMode == 1)
                 {
-                    if (posCode == App2.ColumnNames.BaseCode()) return 4;
+                    if (taxFlag == App2.ColumnNames.BaseCode()) return 4;
                     if (taxIncluded == 1) return 5;
                     return 6;
                 }
 
                 if (chargeMode == 3)
                 {
-                    if (posCode == App2.ColumnNames.BaseCode()) return 10;
+                    if (taxFlag == App2.ColumnNames.BaseCode()) return 10;
                     if (taxIncluded == 1) return 11;
                     return 12;
                 }
 
                 // Any charge mode other than 1 or 3 falls through to the charge-on-top kinds.
-                if (posCode == App2.ColumnNames.BaseCode()) return 7;
+                if (taxFlag == App2.ColumnNames.BaseCode()) return 7;
                 if (taxIncluded == 1) return 8;
                 return 9;
             }
 
-            if (posCode == App2.ColumnNames.BaseCode()) return 1;
+            if (taxFlag == App2.ColumnNames.BaseCode()) return 1;
             if (taxIncluded == 1) return 2;
             return 3;
         }
