@@ -13,30 +13,30 @@ namespace App.Domain
 {
     public partial class OrderDispatcher
     {
-        public async Task<EOKDcResultCode> BroadcastEmployeeCallAsync(CallEmployeeRequest payRequest)
+        public async Task<EOKDcResultCode> BroadcastEmployeeCallAsync(CallEmployeeRequest callRequest)
         {
             var context = new CallEmployeeContext();
-            context.CallRequest = payRequest;
-            var lannoVioResultCode = EOKDcResultCode.SUCCESS;
+            context.CallRequest = callRequest;
+            var resultCode = EOKDcResultCode.SUCCESS;
 
 
             // A missing external code is filled with a default before the context is used, so
             // downstream logs and sends never see it empty.
-            if (StringExtensions.IsNullOrEmpty(payRequest.EXTERNAL_CODE))
+            if (StringExtensions.IsNullOrEmpty(callRequest.EXTERNAL_CODE))
             {
-                payRequest.EXTERNAL_CODE = ColumnNames.fcx();
+                callRequest.EXTERNAL_CODE = ColumnNames.fcx();
             }
 
             // A missing request time defaults to the local current time, formatted with the
             // configured pattern.
-            if (StringExtensions.IsNullOrEmpty(payRequest.DATA.REQUEST_TIME))
+            if (StringExtensions.IsNullOrEmpty(callRequest.DATA.REQUEST_TIME))
             {
-                payRequest.DATA.REQUEST_TIME = DateTime.Now.ToString(ColumnNames.etg());
+                callRequest.DATA.REQUEST_TIME = DateTime.Now.ToString(ColumnNames.etg());
             }
 
             // The table state is read through the database registered under the default
             // printer kind, and it is stored on the context so each sender sees the same snapshot.
-            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)databases[default(ReceiptPrinterKind)]).LoadTableStateAsync(payRequest.SHOP_CD, payRequest.DATA.TABLE_CD);
+            TableStateInfoResponse.TableStateInfoData tableState = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default]).LoadTableStateAsync(callRequest.SHOP_CD, callRequest.DATA.TABLE_CD);
             context.TableInfo = tableState;
 
             // A missing table does not stop the call. The result code records the error, and
@@ -44,7 +44,7 @@ namespace App.Domain
             // names to show.
             if (tableState.TABLEUSE.Count == 0)
             {
-                lannoVioResultCode = EOKDcResultCode.존재하지_않는_테이블;
+                resultCode = EOKDcResultCode.존재하지_않는_테이블;
                 tableState.TABLEUSE.Add(new TableStateInfoResponse.TableStateInfoData.TableUse
                 {
                     TABLE_GR_NM = ColumnNames.fmj(),
@@ -52,56 +52,55 @@ namespace App.Domain
                 });
             }
 
-            List<string> list;
+            List<string> posNos;
             // A null POS_NOs is replaced with an empty list on the request itself, so later code
             // can rely on it being non-null. An empty list sends to the single default POS. A list
             // containing the marker value expands to the full configured POS list, and any other
             // list is used as given.
-            if ((payRequest.DATA.POS_NOs ?? (payRequest.DATA.POS_NOs = new List<string>())).Count == 0)
+            if ((callRequest.DATA.POS_NOs ?? (callRequest.DATA.POS_NOs = new List<string>())).Count == 0)
             {
-                list = new List<string>
+                posNos = new List<string>
                 {
                     AppState.SchemaNames.aub()
                 };
             }
-            else if (payRequest.DATA.POS_NOs.Contains(ColumnNames.fct()))
+            else if (callRequest.DATA.POS_NOs.Contains(ColumnNames.fct()))
             {
-                list = AppState.SchemaNames.atm();
+                posNos = AppState.SchemaNames.atm();
             }
             else
             {
-                list = payRequest.DATA.POS_NOs;
+                posNos = callRequest.DATA.POS_NOs;
             }
 
             // One GUID is generated per call and shared by every POS send in the loop, so all
             // tills receive the same identifier for one staff call.
             context.RequestTime = Guid.NewGuid().ToString();
 
-            foreach (var POS_NO in list)
+            foreach (var posNo in posNos)
             {
                 var sender = new EmployeeCallSender();
                 sender.Call = context;
-                sender.LogPrefix = POS_NO;
+                sender.LogPrefix = posNo;
                 // Each send runs on the thread pool but is awaited before the next one starts. The
                 // tills are therefore notified one at a time, in list order, and a failing send
                 // stops the ones after it.
-                var t = Task.Run(new Action(sender.SendCallLog));
-                await t;
+                await Task.Run(new Action(sender.SendCallLog));
             }
 
-            return lannoVioResultCode;
+            return resultCode;
         }
 
 
-        public async Task<JObject> CallEmployeeAsync(JObject jObject)
+        public async Task<JObject> CallEmployeeAsync(JObject request)
         {
             // This is left unassigned here because each path assigns it: the normal path returns
             // inside the try, and each catch sets an error code that the fallback response below
             // uses.
-            EOKDcResultCode eLannoVioResultCode;
+            EOKDcResultCode resultCode;
             try
             {
-                CallEmployeeRequest callEmployeeRequest = jObject.ToObject<CallEmployeeRequest>();
+                CallEmployeeRequest callEmployeeRequest = request.ToObject<CallEmployeeRequest>();
                 // The response echoes the command, external code and message id from the request,
                 // so the caller can match the reply to what it sent.
                 CallEmployeeResponse callEmployeeResponse = new CallEmployeeResponse
@@ -118,11 +117,11 @@ namespace App.Domain
                 // TABLE_CD and MESSAGE are read from it.
                 if (StringExtensions.IsNullOrEmpty(callEmployeeRequest.SHOP_CD) || callEmployeeRequest.DATA == null || StringExtensions.IsNullOrEmpty(callEmployeeRequest.DATA.TABLE_CD) || StringExtensions.IsNullOrEmpty(callEmployeeRequest.DATA.MESSAGE))
                 {
-                    eLannoVioResultCode = EOKDcResultCode.전문_필수값_없음;
+                    resultCode = EOKDcResultCode.전문_필수값_없음;
                 }
                 else
                 {
-                    eLannoVioResultCode = await BroadcastEmployeeCallAsync(callEmployeeRequest);
+                    resultCode = await BroadcastEmployeeCallAsync(callEmployeeRequest);
 
 
                 }
@@ -130,8 +129,8 @@ namespace App.Domain
                 // The numeric value of the result enum becomes RESULT_CODE. RESULT_MSG is the enum
                 // name with underscores turned into spaces, so renaming an enum member changes the
                 // text the service receives.
-                callEmployeeResponse.RESULT_CODE = ((int)eLannoVioResultCode).ToString(ColumnNames.fcn());
-                callEmployeeResponse.RESULT_MSG = eLannoVioResultCode.ToString().Replace('_', ' ');
+                callEmployeeResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.fcn());
+                callEmployeeResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 return JObject.FromObject(callEmployeeResponse, new JsonSerializer
                 {
                     NullValueHandling = NullValueHandling.Ignore
@@ -140,25 +139,25 @@ namespace App.Domain
             catch (JsonSerializationException ex)
             {
                 Logger.Write(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
-                eLannoVioResultCode = EOKDcResultCode.JSON_파싱_에러;
+                resultCode = EOKDcResultCode.JSON_파싱_에러;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Logger.Write(string.Format(ColumnNames.emx(), ex2), Logger.LogLevel.Error, false);
-                eLannoVioResultCode = EOKDcResultCode.Unknown_Error;
+                Logger.Write(string.Format(ColumnNames.emx(), ex), Logger.LogLevel.Error, false);
+                resultCode = EOKDcResultCode.Unknown_Error;
             }
 
             // The request may not have deserialized, so the echo fields are read straight from the
             // raw JSON. A missing key gives null, and that field is then left out because nulls
             // are ignored when serializing.
-            LannoVioZeroMqResponse lannoVioZeroMqResponse = new LannoVioZeroMqResponse();
-            lannoVioZeroMqResponse.COMMAND = jObject[ColumnNames.euw()]?.ToString();
-            lannoVioZeroMqResponse.DIRECTION = ColumnNames.exb();
-            lannoVioZeroMqResponse.EXTERNAL_CODE = jObject[ColumnNames.evj()]?.ToString();
-            lannoVioZeroMqResponse.MSG_UID = jObject[ColumnNames.eud()]?.ToString();
-            lannoVioZeroMqResponse.RESULT_CODE = ((int)eLannoVioResultCode).ToString(ColumnNames.fcn());
-            lannoVioZeroMqResponse.RESULT_MSG = eLannoVioResultCode.ToString().Replace('_', ' ');
-            return JObject.FromObject(lannoVioZeroMqResponse, new JsonSerializer
+            LannoVioZeroMqResponse errorResponse = new LannoVioZeroMqResponse();
+            errorResponse.COMMAND = request[ColumnNames.euw()]?.ToString();
+            errorResponse.DIRECTION = ColumnNames.exb();
+            errorResponse.EXTERNAL_CODE = request[ColumnNames.evj()]?.ToString();
+            errorResponse.MSG_UID = request[ColumnNames.eud()]?.ToString();
+            errorResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.fcn());
+            errorResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
+            return JObject.FromObject(errorResponse, new JsonSerializer
             {
                 NullValueHandling = NullValueHandling.Ignore
             });
@@ -194,21 +193,20 @@ namespace App.Domain
         /// <summary>
         /// 큐알 주문 전송 API
         /// </summary>
-        public async Task requestSendTableOrder(QrOrdersShopResponse.QrOrdersShopData.CartListInfo cartListInfo, KeyValuePair<string, string> payMent, QrOrdersShopResponse.QrOrdersShopData.OrderSheet orderSheet)
+        public async Task requestSendTableOrder(QrOrdersShopResponse.QrOrdersShopData.CartListInfo cartListInfo, KeyValuePair<string, string> payment, QrOrdersShopResponse.QrOrdersShopData.OrderSheet orderSheet)
         {
 
-            DateTime now = DateTime.Now;
-            string now2 = now.ToString(ColumnNames.fmp());
+            string timestamp = DateTime.Now.ToString(ColumnNames.fmp());
             // The formatted timestamp is cut by position: the first 14 characters form the order
             // date, the first 8 the approval date, and characters 8 through 13 the time. The
             // format must put those parts at those offsets.
-            string date = LookupExtensions.Slice(now2, 0, 14);
-            string date2 = LookupExtensions.Slice(date, 0, 8);
-            string time = LookupExtensions.Slice(date, 8, 6);
+            string orderDate = LookupExtensions.Slice(timestamp, 0, 14);
+            string approvalDate = LookupExtensions.Slice(orderDate, 0, 8);
+            string time = LookupExtensions.Slice(orderDate, 8, 6);
             // The order number is the full timestamp followed by the result of Logger.rk(10).
-            string orderNo = now2 + Logger.rk(10);
+            string orderNo = timestamp + Logger.rk(10);
 
-            await ((TableQrApiClient)restClients[default(ClientKind)]).SendQrOrdersShopAsync(new QrOrdersShopRequest
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersShopAsync(new QrOrdersShopRequest
             {
                 COMMAND = ColumnNames.fmq(),
                 DIRECTION = ColumnNames.ews(),
@@ -218,10 +216,10 @@ namespace App.Domain
                 DATA = new QrOrdersShopRequest.QrOrdersShopData
                 {
                     TABLE_CD = ColumnNames.fjc(),
-                    EXTERNAL_ORDER_DATE = date,
+                    EXTERNAL_ORDER_DATE = orderDate,
                     EXTERNAL_ORDER_NO = orderNo,
                     EXTERNAL_ORDER_SEQ = ColumnNames.fmr(),
-                    EXTERNAL_SEND_DATE = date,
+                    EXTERNAL_SEND_DATE = orderDate,
                     KITCHEN_MEMO = ColumnNames.ems(),
                     GST_CNT = ColumnNames.ems(),
                     FLOOR_NO = ColumnNames.ems(),
@@ -254,7 +252,7 @@ namespace App.Domain
                                     // so the order line and the easy-pay record refer to the same
                                     // approval.
                                     APPR_DC_NO = orderNo,
-                                    APPR_DC_DATE = date2
+                                    APPR_DC_DATE = approvalDate
                                 }
                             }
                         },
@@ -264,7 +262,7 @@ namespace App.Domain
                         new QrOrdersShopRequest.QrOrdersShopData.EasypayInfo
                         {
                             APPR_DC_NO = orderNo,
-                            APPR_DC_DATE = date2,
+                            APPR_DC_DATE = approvalDate,
                             PAY_CARD_NO = ColumnNames.fmv(),
                             APPR_REQ_AMT = ColumnNames.fms(),
                             SVC_TIP_AMT = ColumnNames.fav(),
@@ -272,7 +270,7 @@ namespace App.Domain
                             NO_VAT_AMT = ColumnNames.fav(),
                             INST_NM_CNT = ColumnNames.fav(),
                             PAY_METHOD_FG = ColumnNames.fdg(),
-                            APPR_DATE = date2,
+                            APPR_DATE = approvalDate,
                             APPR_TIME = time,
                             APPR_NO = ColumnNames.fmx(),
                             PAYCP_CD = ColumnNames.fdr(),
@@ -296,23 +294,23 @@ namespace App.Domain
         /// </summary>
         public async Task requestSendUpdateOrder(ReportData report)
         {
-            FirebirdSchemaInstaller service = (FirebirdSchemaInstaller)databases[default(ReceiptPrinterKind)];
+            FirebirdSchemaInstaller database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
             // One change callback is sent per registered external code, and each callback is
             // addressed with that code.
-            foreach (string reqOrderNo in AppState.ConfigData.arv())
+            foreach (string externalCode in AppState.ConfigData.arv())
             {
                 string shopCode = report.GetHeader().bqv();
                 string orderNo = report.GetHeader().bqa();
                 // The bill's row count is passed only when this code's mapped flag equals the
                 // compared value. A missing map entry falls back to a default and otherwise gives
                 // an empty string.
-                string rowCount = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
+                string rowCount = (LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(externalCode, ColumnNames.fcc())) ?? ColumnNames.fav()) == ColumnNames.fau()
                     ? report.GetRowCount().ToString(ColumnNames.fcn())
                     : ColumnNames.ems();
 
                 // The numeric option for this code comes from the same map, using the same
                 // fallback when the entry is missing.
-                List<OrderInfoData> orderInfo = await service.SqlOrdGetAll(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(reqOrderNo, ColumnNames.fce())) ?? ColumnNames.fav()), shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount);
+                List<OrderInfoData> orderInfo = await database.SqlOrdGetAll(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.asa(), Tuple.Create(externalCode, ColumnNames.fce())) ?? ColumnNames.fav()), shopCode, ColumnNames.ems(), ColumnNames.ems(), ColumnNames.ems(), orderNo, rowCount);
 
                 await CallbackSender.SendCallbackAsync(new OrderChangeCallback
                 {
@@ -320,14 +318,14 @@ namespace App.Domain
                     DIRECTION = ColumnNames.exb(),
                     SHOP_CD = report.GetHeader().bqv(),
                     DATA = (orderInfo.Count > 0) ? orderInfo[orderInfo.Count - 1] : null
-                }, reqOrderNo);
+                }, externalCode);
             }
         }
         public async Task PostSaleAll(ReportData report)
         {
             // Change bills are looked up by shop, the configured sale date and POS, and the bill
             // number of this sale.
-            var changeBillInfo = await ((FirebirdSchemaInstaller)databases[default(ReceiptPrinterKind)]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
+            var changeBillInfo = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default]).GetChangeBillsAsync(report.GetHeader().bqv(), AppState.SchemaNames.auh(), AppState.SchemaNames.aub(), report.GetHeader().bms());
 
             await CallbackSender.SendCallbackAsync(new OrderSaleAllCallback
             {

@@ -56,8 +56,7 @@ namespace App.Domain
                 if (resultCode == EOKDcResultCode.전문_정상 && reqOrder.DATA.NAVER_REVIEW_YN == Str.Y)
                 {
                     // 네이버 리뷰 URL 처리
-                    var reviewURLResponse = respOrder.DATA;
-                    reviewURLResponse.REVIEW_URLs = await LoadReviewUrlsAsync(reqOrder.SHOP_CD, reqOrder.DATA.EXTERNAL_ORDER_NO);
+                    respOrder.DATA.REVIEW_URLs = await LoadReviewUrlsAsync(reqOrder.SHOP_CD, reqOrder.DATA.EXTERNAL_ORDER_NO);
                 }
 
                 // Null members are left out, so REVIEW_URLs is absent unless review links were
@@ -186,8 +185,8 @@ namespace App.Domain
             EOKDcResultCode resultCode = await ValidateReturnOrderAsync(reqReturn);
             if (resultCode == EOKDcResultCode.전문_정상)
             {
-                OperationResult resp = await ProcessReturnAsync(reqReturn);
-                resultCode = resp.GetResultCode();
+                OperationResult returnResult = await ProcessReturnAsync(reqReturn);
+                resultCode = returnResult.GetResultCode();
                 if (resultCode == EOKDcResultCode.전문_정상)
                 {
                     FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
@@ -195,10 +194,10 @@ namespace App.Domain
 
                     // If saving the result fails, the result becomes 반품_처리_실패 even though
                     // validation and processing succeeded, and the POS program is not notified.
-                    if (await installer.SaveOperationResultAsync(resp) == true)
+                    if (await installer.SaveOperationResultAsync(returnResult) == true)
                     {
-                        sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetChecksum());
-                        await requestSendOrderReturnAll(resp);
+                        sender.ReqNotice(returnResult.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), returnResult.GetHeader().GetChecksum());
+                        await requestSendOrderReturnAll(returnResult);
                     }
                     else
                     {

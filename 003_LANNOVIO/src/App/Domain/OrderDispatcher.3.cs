@@ -149,7 +149,7 @@ namespace App.Domain
             {
                 Logger.Write("POS MONITORING START", Logger.LogLevel.Info, false);
 
-                bool wasAlerting = false;
+                bool wasKioskActive = false;
 
                 while (!posWatchCancellationSource.IsCancellationRequested)
                 {
@@ -167,10 +167,10 @@ namespace App.Domain
 
                         AppState.SchemaNames.SetPosPath(Logger.ReadSetting(ColumnNames.PosSection(), ColumnNames.PosPathKey()));
 
-                        bool isManaged = Logger.ReadSetting(ColumnNames.OptionSection(), ColumnNames.KioskActiveKey()) == ColumnNames.EnabledValue();
+                        bool isKioskActive = Logger.ReadSetting(ColumnNames.OptionSection(), ColumnNames.KioskActiveKey()) == ColumnNames.EnabledValue();
 
-                        Process[] targetProcess = Process.GetProcessesByName(ColumnNames.PosProcessName());
-                        Process[] secondaryProcesses = Process.GetProcessesByName(ColumnNames.HttpServerProcessName());
+                        Process[] posProcesses = Process.GetProcessesByName(ColumnNames.PosProcessName());
+                        Process[] httpServerProcesses = Process.GetProcessesByName(ColumnNames.HttpServerProcessName());
 
                         // In standalone mode the till is always treated as alive, and the process
                         // checks below are skipped.
@@ -178,7 +178,7 @@ namespace App.Domain
                         {
                             AppState.SchemaNames.SetPosAlive(true);
                         }
-                        else if (targetProcess.Length > 0)
+                        else if (posProcesses.Length > 0)
                         {
                             if (!AppState.SchemaNames.IsPosAlive())
                             {
@@ -186,7 +186,7 @@ namespace App.Domain
                             }
 
 
-                            if (secondaryProcesses.Length > 0)
+                            if (httpServerProcesses.Length > 0)
                             {
                                 if (alertStage == 0)
                                     alertStage = 1;
@@ -195,19 +195,19 @@ namespace App.Domain
                                 {
                                     try
                                     {
-                                        var returnValue = default(SharedMemoryBuffer.SharedRecord);
-                                        if (owner.sharedMemory.Read(ref returnValue))
+                                        var kioskRecord = default(SharedMemoryBuffer.SharedRecord);
+                                        if (owner.sharedMemory.Read(ref kioskRecord))
                                         {
-                                            var kioskTerminatedTime = Logger.ToText(returnValue.PathBytes);
+                                            var kioskTerminatedTime = Logger.ToText(kioskRecord.PathBytes);
 
                                             // The shared record holds the time the kiosk ended, in
                                             // text form. The server is killed either when the
                                             // kiosk is not active, or when that time is more than
                                             // 60 seconds old. A parse failure is caught below and
                                             // only logged, so in that case nothing is killed.
-                                            if (!isManaged || DateTime.Now - DateTime.ParseExact(kioskTerminatedTime, ColumnNames.TimestampFormat(), CultureInfo.InvariantCulture) > TimeSpan.FromSeconds(60))
+                                            if (!isKioskActive || DateTime.Now - DateTime.ParseExact(kioskTerminatedTime, ColumnNames.TimestampFormat(), CultureInfo.InvariantCulture) > TimeSpan.FromSeconds(60))
                                             {
-                                                foreach (var process in secondaryProcesses)
+                                                foreach (var process in httpServerProcesses)
                                                 {
                                                     process.Kill();
                                                     Logger.Write($"{process.ProcessName} KILLED. KIOSK WAS TERMINATED MORE THAN 1 MINUTE. ({kioskTerminatedTime})", Logger.LogLevel.Error, false);
@@ -224,7 +224,7 @@ namespace App.Domain
 
                             // Announces the POS start only on the pass where the kiosk-active flag
                             // turns on (false → true), not on every poll while it stays on.
-                            if (!wasAlerting && isManaged)
+                            if (!wasKioskActive && isKioskActive)
                             {
                                 owner.NotifyPosStarted();
                                 Logger.Write(ColumnNames.PosStartedMessage(), Logger.LogLevel.Debug, false);
@@ -233,11 +233,11 @@ namespace App.Domain
                         }
                         else if (AppState.SchemaNames.IsPosAlive())
                         {
-                            if (secondaryProcesses.Length > 0)
+                            if (httpServerProcesses.Length > 0)
                             {
                                 await Task.Delay(100);
 
-                                foreach (var process in secondaryProcesses)
+                                foreach (var process in httpServerProcesses)
                                 {
                                     process.Kill();
                                     Logger.Write($"{process.ProcessName} KILLED. POS WAS TERMINATED MORE THAN 1 MINUTE.", Logger.LogLevel.Error, false);
@@ -256,16 +256,16 @@ namespace App.Domain
                         }
 
                         // Remembered for edge detection on the next pass.
-                        wasAlerting = isManaged;
+                        wasKioskActive = isKioskActive;
 
-                        foreach (var process in targetProcess.Concat(secondaryProcesses))
+                        foreach (var process in posProcesses.Concat(httpServerProcesses))
                         {
                             process.Dispose();
                         }
 
                         await Task.Delay(300, posWatchCancellationSource.Token);
 
-                        secondaryProcesses = null;
+                        httpServerProcesses = null;
                     }
                     catch (Exception e)
                     {
@@ -342,10 +342,10 @@ namespace App.Domain
             if (posNo == ColumnNames.NoCheckValue())
                 return true;
 
-            var client = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
+            var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
             for (int attempt = 0; attempt < 4; ++attempt)
             {
-                var retCode = await client.GetProductTypeAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
+                var retCode = await database.GetProductTypeAsync(posNo, (attempt + 1).ToString(ColumnNames.SequenceFormat()), ColumnNames.DefaultCode());
 
                 if (!StringExtensions.IsNullOrEmpty(retCode) && retCode != ColumnNames.FailureValue())
                 {
@@ -364,14 +364,14 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReqOrderAsync(ReqOrderRequest request)
         {
-            var client = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
+            var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
             if (StringExtensions.IsNullOrEmpty(request.DATA.POS_NO))
             {
                 request.DATA.POS_NO = AppState.SchemaNames.GetDefaultPosNo();
             }
             else
             {
-                var result = await client.HasMatchingRowsAsync(request.SHOP_CD, request.DATA.POS_NO);
+                var result = await database.HasMatchingRowsAsync(request.SHOP_CD, request.DATA.POS_NO);
                 if (!result)
                 {
                     Logger.Write("外部受付番号端末番号チェック 失敗", Logger.LogLevel.Fail, false);
@@ -425,7 +425,7 @@ namespace App.Domain
             // service. A missing option counts as zero.
             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetOptions(), 204) ?? ColumnNames.ZeroValue()) == 1 && request.EXTERNAL_SERVICE != ColumnNames.TableOrderService())
             {
-                switch (await client.CountRowsAsync(request.SHOP_CD, request.DATA.TABLE_CD))
+                switch (await database.CountRowsAsync(request.SHOP_CD, request.DATA.TABLE_CD))
                 {
                     case -1:
                         return EOKDcResultCode.존재하지_않는_테이블;
@@ -447,7 +447,7 @@ namespace App.Domain
             // that contain the skip-check marker.
             if (request.EXTERNAL_CODE != ColumnNames.PrimaryExternalCode() && !request.COMMAND.Contains(ColumnNames.SkipCheckCommand()))
             {
-                var result = await client.FindMatchingOrderAsync(request.DATA.EXTERNAL_ORDER_SEQ, request.DATA.TABLE_CD, request.DATA.EXTERNAL_ORDER_NO, request.DATA.ORDER_NO, request.SHOP_CD, AppState.SchemaNames.GetSaleDate());
+                var result = await database.FindMatchingOrderAsync(request.DATA.EXTERNAL_ORDER_SEQ, request.DATA.TABLE_CD, request.DATA.EXTERNAL_ORDER_NO, request.DATA.ORDER_NO, request.SHOP_CD, AppState.SchemaNames.GetSaleDate());
 
                 switch (result)
                 {
@@ -480,9 +480,9 @@ namespace App.Domain
         /// </summary>
         private static async Task<EOKDcResultCode> ValidateReturnOrderAsync(ReqReturnRequest request)
         {
-            var client = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
+            var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
 
-            var result = await client.SaveMasterRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
+            var result = await database.SaveMasterRecordAsync(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO, request.EXTERNAL_CODE);
 
             switch (result)
             {

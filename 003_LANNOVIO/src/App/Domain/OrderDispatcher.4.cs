@@ -14,7 +14,7 @@ namespace App.Domain
     {
         public static async Task SyncOrdersAsync(string shopCode, string tableCode, string orderNo, string saleDate, string lastSeqNo)
         {
-            FirebirdSchemaInstaller orderClient = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
+            FirebirdSchemaInstaller orderClient = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
             TableQrApiClient tableClient = (TableQrApiClient)restClients[ClientKind.TableQr];
 
             ReportData orderData = await orderClient.LoadReportDataAsync(tableCode, shopCode, AppState.SchemaNames.GetSaleDate());
@@ -135,7 +135,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    FirebirdSchemaInstaller producer = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
+                    FirebirdSchemaInstaller database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
                     // Only a regular line sets these, and the side and set lines after it are
                     // checked against them. They start empty, so a side or set line before any
                     // regular line finds no category from this request.
@@ -156,7 +156,7 @@ namespace App.Domain
                         }
 
                         // 주문 상품 조회 결과로 정상적인 상품인지 먼저 검사
-                        Invoice product = await producer.LoadInvoiceAsync(
+                        Invoice product = await database.LoadInvoiceAsync(
                             etcRequest.SHOP_CD,
                             AppState.SchemaNames.GetPosNo(),
                             currentOrder.PROD_CD,
@@ -274,15 +274,15 @@ namespace App.Domain
                 Logger.Write(string.Format(App2.ColumnNames.ErrorLogFormat(), e), Logger.LogLevel.Error, false);
                 resultCode = EOKDcResultCode.JSON_파싱_에러;
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
-                Logger.Write(string.Format(App2.ColumnNames.ErrorLogFormat(), exception2), Logger.LogLevel.Error, false);
+                Logger.Write(string.Format(App2.ColumnNames.ErrorLogFormat(), ex), Logger.LogLevel.Error, false);
                 resultCode = EOKDcResultCode.Unknown_Error;
             }
 
             if (result == null)
             {
-                LannoVioZeroMqResponse o = new LannoVioZeroMqResponse()
+                LannoVioZeroMqResponse errorResponse = new LannoVioZeroMqResponse()
                 {
                     COMMAND = request[App2.ColumnNames.CommandKey()].ToString(),
                     DIRECTION = App2.ColumnNames.ResponseDirection(),
@@ -291,7 +291,7 @@ namespace App.Domain
                     RESULT_CODE = ((int)resultCode).ToString(App2.ColumnNames.CodeFormat()),
                     RESULT_MSG = resultCode.ToString().Replace('_', ' ')
                 };
-                result = JObject.FromObject(o, new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore });
+                result = JObject.FromObject(errorResponse, new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore });
             }
 
             return result;

@@ -44,7 +44,7 @@ namespace App.Domain
                 }
                 else
                 {
-                    var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
+                    var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
                     connkeyResponse.CONNKEY = await database.GetProductTypeAsync(connkeyRequest.EXTERNAL_CODE, connkeyRequest.EXTERNAL_SERVICE, ColumnNames.ConnKeyColumn());
                     if (StringExtensions.IsNullOrEmpty(connkeyResponse.CONNKEY))
                     {
@@ -192,7 +192,7 @@ namespace App.Domain
                         int pageSize = ObjectExtensions.ToInt(masterRequest.COUNT_PER_PAGE) == 0 ? 999 : ObjectExtensions.ToInt(masterRequest.COUNT_PER_PAGE);
                         int pageNumber = ObjectExtensions.ToInt(masterRequest.CURRENT_PAGE_NUMBER) == 0 ? 1 : ObjectExtensions.ToInt(masterRequest.CURRENT_PAGE_NUMBER);
                         string lastDate = masterRequest.LAST_DATE;
-                        var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
+                        var database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
                         int totalCount = await database.SqlOrdStats_Up(masterRequest.TARGET, masterRequest.SHOP_CD, lastDate);
                         // The count covers all matching rows, so the page count rounds up. For
                         // example, 2000 rows at 999 per page gives ceil(2.002) = 3, and 0 rows

@@ -19,9 +19,8 @@ namespace App.Domain
         /// </summary>
         private async Task PlaceOrderAsync(ReqOrderRequest request, ReportData session) {
             try {
-                FirebirdSchemaInstaller client = (FirebirdSchemaInstaller)(object)databases[ReceiptPrinterKind.Default];
-                DateTime now = DateTime.Now;
-                string nowText = now.ToString(ColumnNames.etg());
+                FirebirdSchemaInstaller database = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default];
+                string nowText = DateTime.Now.ToString(ColumnNames.etg());
                 // A guest count of zero, or one that cannot be read, counts as a single guest.
                 var guestCount = ObjectExtensions.ToInt(request.DATA.GST_CNT) == 0 ? 1 : ObjectExtensions.ToInt(request.DATA.GST_CNT);
                 var kitchenMemo = request.DATA.KITCHEN_MEMO;
@@ -113,30 +112,30 @@ namespace App.Domain
                 if (request.EXTERNAL_CODE == ColumnNames.fcx())
                 { request.DATA.EXTERNAL_SEND_DATE = request.DATA.EXTERNAL_ORDER_DATE; }
 
-                if ((int)session.GetResultCode() == 0 && request.DATA.CRM_INFO.Count > 0)
+                if (session.GetResultCode() == EOKDcResultCode.SUCCESS && request.DATA.CRM_INFO.Count > 0)
                 { ApplyCrmDiscounts(session, request); }
 
                 // The order number is taken from the session counter before the lines are built.
                 // It is given back only in the no-lines branch below.
                 int rowCount = session.GetRowCount() + 1;
                 session.SetRowCount(rowCount);
-                string externalCode = rowCount.ToString(ColumnNames.fcn());
-                string areaCode = ColumnNames.ems();
-                string connKey = ColumnNames.ems();
-                string parentCode = ColumnNames.ems();
-                double amount = session.GetHeader().Measure12();
+                string orderSeqNo = rowCount.ToString(ColumnNames.fcn());
+                string mainProductCode = ColumnNames.ems();
+                string mainDetailNo = ColumnNames.ems();
+                string optionGroupFlag = ColumnNames.ems();
+                double pointsLeft = session.GetHeader().Measure12();
                 string pickupFlag = ColumnNames.ems();
                 string discountSetting = LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 188) ?? ColumnNames.fav();
                 bool discountEnabled = ObjectExtensions.ToInt(discountSetting) == 1;
 
                 foreach (var currentOrder in request.DATA.ORDER_INFO)
                 {
-                    string orderNo = currentOrder.ORDER_TYPE;
+                    string orderType = currentOrder.ORDER_TYPE;
                     // Non-normal order types count as reversals: quantities and amounts are
-                    // negated through itemCount.
-                    int itemCount = orderNo == ColumnNames.ewg() ? 1 : -1;
+                    // negated through sign.
+                    int sign = orderType == ColumnNames.ewg() ? 1 : -1;
                     string prodType = currentOrder.PROD_TYPE;
-                    string orderStatus = prodType == ColumnNames.fau() ? currentOrder.SDS_CD : ColumnNames.ems();
+                    string sdsCode = prodType == ColumnNames.fau() ? currentOrder.SDS_CD : ColumnNames.ems();
 
                     // This product type carries no product code or amounts of its own. They are
                     // blanked here so the lookup and the price arithmetic below see zero and
@@ -149,40 +148,40 @@ namespace App.Domain
                     }
 
                     // [3].상품정보
-                    Invoice ordersResult = await client.LoadInvoiceAsync(
-                        request.SHOP_CD, AppState.SchemaNames.GetKioskCode(), currentOrder.PROD_CD, orderStatus, areaCode, currentOrder.SDA_CLSCD,
+                    Invoice product = await database.LoadInvoiceAsync(
+                        request.SHOP_CD, AppState.SchemaNames.GetKioskCode(), currentOrder.PROD_CD, sdsCode, mainProductCode, currentOrder.SDA_CLSCD,
                         currentOrder.SDA_CD);
 
                     // Which lookup result counts as a missing product depends on the type. Main
                     // and added-item types need only the master code. The option type also needs
                     // its SDS code present in the result lines, because the price and LineAmount
-                    // are later read from Lines[orderStatus].
-                    if (prodType == ColumnNames.fav() && StringExtensions.IsNullOrEmpty(ordersResult.Header().MasterCode) || (prodType == ColumnNames.fau() &&
-                        (string.IsNullOrWhiteSpace(orderStatus) || !ordersResult.Lines().ContainsKey(orderStatus) ||
-                        StringExtensions.IsNullOrEmpty(ordersResult.Header().MasterCode))) || (prodType == ColumnNames.fco() &&
-                        StringExtensions.IsNullOrEmpty(ordersResult.Header().MasterCode)))
+                    // are later read from Lines[sdsCode].
+                    if (prodType == ColumnNames.fav() && StringExtensions.IsNullOrEmpty(product.Header().MasterCode) || (prodType == ColumnNames.fau() &&
+                        (string.IsNullOrWhiteSpace(sdsCode) || !product.Lines().ContainsKey(sdsCode) ||
+                        StringExtensions.IsNullOrEmpty(product.Header().MasterCode))) || (prodType == ColumnNames.fco() &&
+                        StringExtensions.IsNullOrEmpty(product.Header().MasterCode)))
                     {
                         session.SetResultCode(EOKDcResultCode.존재하지_않는_상품);
                         return;
                     }
 
-                    if (prodType != ColumnNames.fco() && ordersResult.Header().SoldOutFlag == ColumnNames.ewg())
+                    if (prodType != ColumnNames.fco() && product.Header().SoldOutFlag == ColumnNames.ewg())
                     {
                         session.SetResultCode(EOKDcResultCode.품절_상품);
                         return;
                     }
 
-                    // parentCode holds the option-group flag of the last main product seen (it
+                    // optionGroupFlag holds the option-group flag of the last main product seen (it
                     // stays empty before any main product). A side or option line is accepted only
                     // when it follows a main product whose flag allows options; a side line that
                     // comes first is rejected.
-                    if (prodType != ColumnNames.fav() && parentCode != ColumnNames.ewg())
+                    if (prodType != ColumnNames.fav() && optionGroupFlag != ColumnNames.ewg())
                     {
                         session.SetResultCode(EOKDcResultCode.사이드메뉴_구성_오류);
                         return;
                     }
 
-                    if (!StringExtensions.IsNullOrEmpty(currentOrder.CORNER_CD) && currentOrder.CORNER_CD != ordersResult.Header().CornerCode)
+                    if (!StringExtensions.IsNullOrEmpty(currentOrder.CORNER_CD) && currentOrder.CORNER_CD != product.Header().CornerCode)
                     {
                         Logger.Write($"{ColumnNames.fkb()}{currentOrder.CORNER_CD}{ColumnNames.fbx()}{currentOrder.PROD_CD}", Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
@@ -198,8 +197,8 @@ namespace App.Domain
 
                     if (prodType == ColumnNames.fau())
                     {
-                        productCode = orderStatus;
-                        productName = areaCode;
+                        productCode = sdsCode;
+                        productName = mainProductCode;
                         optionCode = ColumnNames.fkc();
                         classCode = currentOrder.SDS_CLSCD;
                         currentOrder.PROD_PICKUP_FG = pickupFlag;
@@ -207,25 +206,25 @@ namespace App.Domain
                     else if (prodType == ColumnNames.fco())
                     {
                         productCode = currentOrder.SDA_CD;
-                        productName = areaCode;
+                        productName = mainProductCode;
                         optionCode = ColumnNames.fkd();
                         classCode = currentOrder.SDA_CLSCD;
-                        ordersResult.Header().DisplayName = string.Concat(ColumnNames.fda(), classCode, productCode);
-                        ordersResult.Header().OptionFlag = ColumnNames.ewg();
-                        ordersResult.Title(ColumnNames.euf());
+                        product.Header().DisplayName = string.Concat(ColumnNames.fda(), classCode, productCode);
+                        product.Header().OptionFlag = ColumnNames.ewg();
+                        product.Title(ColumnNames.euf());
                         currentOrder.PROD_PICKUP_FG = pickupFlag;
                     }
                     else
                     {
-                        parentCode = ordersResult.Header().OptionGroupFlag;
-                        areaCode = ordersResult.Header().ProductCode;
+                        optionGroupFlag = product.Header().OptionGroupFlag;
+                        mainProductCode = product.Header().ProductCode;
                         string detailNo;
                         // Detail numbers are only allocated for new main products that have no
                         // option group. Reversal lines reuse the original detail number sent by
                         // the caller.
-                        if (orderNo != ColumnNames.ewg())
+                        if (orderType != ColumnNames.ewg())
                         { detailNo = currentOrder.SDS_ORG_DTL_NO; }
-                        else if (parentCode != ColumnNames.ewg())
+                        else if (optionGroupFlag != ColumnNames.ewg())
                         { detailNo = ColumnNames.ems(); }
                         else
                         {
@@ -233,54 +232,54 @@ namespace App.Domain
                             session.SetPageSize(pageSize);
                             detailNo = string.Format(ColumnNames.euu(), pageSize);
                         }
-                        connKey = detailNo;
-                        couponCode = ordersResult.Header().CouponCode;
+                        mainDetailNo = detailNo;
+                        couponCode = product.Header().CouponCode;
                         pickupFlag = currentOrder.PROD_PICKUP_FG;
                     }
 
                     // When the price mode is the default, the price comes from the catalogue line
-                    // for orderStatus rather than the amount sent by the caller. For main products
-                    // orderStatus is empty, so this relies on the lookup returning a line under
+                    // for sdsCode rather than the amount sent by the caller. For main products
+                    // sdsCode is empty, so this relies on the lookup returning a line under
                     // that key.
-                    double unitPrice = ordersResult.Header().PriceMode == ColumnNames.fav() ? ordersResult.Lines()[orderStatus].Price :
+                    double unitPrice = product.Header().PriceMode == ColumnNames.fav() ? product.Lines()[sdsCode].Price :
                         ObjectExtensions.ToDouble(currentOrder.PROD_AMT);
-                    int quantity = itemCount * ObjectExtensions.ToInt(currentOrder.PROD_CNT);
+                    int quantity = sign * ObjectExtensions.ToInt(currentOrder.PROD_CNT);
                     // The running quantity per product code must never drop below zero. A reversal
                     // or cancel line for more than has been ordered on this session is rejected at
                     // this point, before any totals change.
-                    session.counters[ordersResult.Header().ProductCode] =
-                        LookupExtensions.GetValueOrDefault<string, int>(session.counters, ordersResult.Header().ProductCode) + quantity;
+                    session.counters[product.Header().ProductCode] =
+                        LookupExtensions.GetValueOrDefault<string, int>(session.counters, product.Header().ProductCode) + quantity;
 
-                    if (session.counters[ordersResult.Header().ProductCode] < 0)
+                    if (session.counters[product.Header().ProductCode] < 0)
                     {
                         Logger.Write(
-                            string.Format(ColumnNames.fke(), ordersResult.Header().ProductCode, quantity), Logger.LogLevel.Error, false);
+                            string.Format(ColumnNames.fke(), product.Header().ProductCode, quantity), Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
 
                     session.SetColumnCount(session.GetColumnCount() + quantity);
 
-                    double discountAmount = unitPrice * quantity;
-                    double discountTotal = itemCount * (ObjectExtensions.ToDouble(currentOrder.DC_AMT) + ObjectExtensions.ToDouble(currentOrder.POINT_AMT));
+                    double saleAmount = unitPrice * quantity;
+                    double discountTotal = sign * (ObjectExtensions.ToDouble(currentOrder.DC_AMT) + ObjectExtensions.ToDouble(currentOrder.POINT_AMT));
                     double pointUsed = 0;
-                    double netAmount = discountAmount - discountTotal;
+                    double netAmount = saleAmount - discountTotal;
 
-                    // Points held on the header (Measure12, read into amount before the loop) are
+                    // Points held on the header (Measure12, read into pointsLeft before the loop) are
                     // spread over lines that carry no discount of their own, in line order. Each
                     // line takes as much as its net allows. For example, with 5000 available and
                     // lines netting 3000 and 4000, the first line takes 3000, the second takes
                     // 2000, and nothing is left for later lines.
-                    if (discountTotal == 0d && amount > 0)
+                    if (discountTotal == 0d && pointsLeft > 0)
                     {
-                        // itemCount is -1 for non-normal order types. Multiplying by it makes a
+                        // sign is -1 for non-normal order types. Multiplying by it makes a
                         // negative net compare as positive here, and it turns pointUsed back into
                         // the line's sign, so reversed lines draw from the pool consistently.
-                        if (itemCount * netAmount - amount >= 0d)
+                        if (sign * netAmount - pointsLeft >= 0d)
                         {
-                            pointUsed = amount * itemCount;
+                            pointUsed = pointsLeft * sign;
                             netAmount -= pointUsed;
-                            amount = 0d;
+                            pointsLeft = 0d;
                         }
                         else
                         {
@@ -288,7 +287,7 @@ namespace App.Domain
                             // net and becomes zero. The pool shrinks by that signed amount.
                             pointUsed = netAmount;
                             netAmount = 0;
-                            amount -= (pointUsed * itemCount);
+                            pointsLeft -= (pointUsed * sign);
                         }
                     }
 
@@ -296,9 +295,9 @@ namespace App.Domain
 
                     // A normal line whose discount and points exceed its price is rejected.
                     // Reversal lines may go negative because their sign is inverted.
-                    if (netAmount < 0d && orderNo == ColumnNames.ewg())
+                    if (netAmount < 0d && orderType == ColumnNames.ewg())
                     {
-                        Logger.Write(string.Format(ColumnNames.fkf(), ordersResult.Header().ProductCode, discountAmount, discountPlusPoint, netAmount), Logger.LogLevel.Error, false);
+                        Logger.Write(string.Format(ColumnNames.fkf(), product.Header().ProductCode, saleAmount, discountPlusPoint, netAmount), Logger.LogLevel.Error, false);
                         session.SetResultCode(EOKDcResultCode.주문_접수_실패);
                         return;
                     }
@@ -310,11 +309,11 @@ namespace App.Domain
                     if (discountEnabled && discountPlusPoint != 0d)
                     {
                         discountReason = currentOrder.DC_REASON_CD;
-                        reasonName = await client.GetProductCodeAsync(request.SHOP_CD, discountReason);
+                        reasonName = await database.GetProductCodeAsync(request.SHOP_CD, discountReason);
 
                         // A normal line with a discount must name a reason the shop recognises. On
                         // other lines an unknown reason is cleared rather than rejected.
-                        if (orderNo == ColumnNames.ewg() && StringExtensions.IsNullOrWhiteSpace(reasonName))
+                        if (orderType == ColumnNames.ewg() && StringExtensions.IsNullOrWhiteSpace(reasonName))
                         {
                             Logger.Write($"{ColumnNames.fkg()}{currentOrder.DC_REASON_CD}{ColumnNames.fbx()}",
                                        Logger.LogLevel.Alert, false);
@@ -331,7 +330,7 @@ namespace App.Domain
                     // original amount) or added on top of it (added to the gross). Settings 128
                     // and 129 must be read with the same defaults in both places, or the totals
                     // will not balance.
-                    SplitServiceChargeAndTax(netAmount, ordersResult.Header().ServiceGroup, ordersResult.Header().TaxFlag,
+                    SplitServiceChargeAndTax(netAmount, product.Header().ServiceGroup, product.Header().TaxFlag,
                         out double vat, out double serviceCharge);
 
                     double originAmount = netAmount;
@@ -345,7 +344,7 @@ namespace App.Domain
                     double taxableAmount = 0;
                     double taxFreeAmount = 0;
 
-                    if (ordersResult.Header().TaxFlag == ColumnNames.ewg())
+                    if (product.Header().TaxFlag == ColumnNames.ewg())
                     { taxableAmount = originAmount; }
                     else
                     { taxFreeAmount = originAmount; }
@@ -365,7 +364,7 @@ namespace App.Domain
                     // Header totals accumulate across every line and every call on this session.
                     // The order of these steps does not matter, but each one must use the values
                     // after the point and VAT adjustments above.
-                    orderHeader.Measure51(orderHeader.Measure51() + discountAmount);
+                    orderHeader.Measure51(orderHeader.Measure51() + saleAmount);
                     orderHeader.Measure49(orderHeader.Measure49() + discountPlusPoint);
                     orderHeader.Measure13(orderHeader.Measure13() + discountTotal);
                     orderHeader.Measure12(orderHeader.Measure12() + pointUsed);
@@ -380,7 +379,7 @@ namespace App.Domain
 
                     // The header is flagged as fully cancelled only when a cancel-type line brings
                     // the session's net quantity to zero.
-                    if (orderNo == ColumnNames.ewf() && session.GetColumnCount() == 0)
+                    if (orderType == ColumnNames.ewf() && session.GetColumnCount() == 0)
                     { orderHeader.Label48(ColumnNames.fau()); }
                     else
                     { orderHeader.Label48(ColumnNames.fav()); }
@@ -396,24 +395,24 @@ namespace App.Domain
                         KioskCode = AppState.SchemaNames.GetKioskCode(),
                         SaleDate = orderHeader.Label49(),
                         BillNo = billNoText,
-                        OrderFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
-                        OrderNo = externalCode,
+                        OrderFlag = orderType == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
+                        OrderNo = orderSeqNo,
                         TableCode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.GetSettings(), 539) ?? ColumnNames.fav()) == 1 &&
-                                   !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? client.GetLastKeyAsync(request.DATA.FLOOR_NO).Result :
+                                   !StringExtensions.IsNullOrEmpty(request.DATA.FLOOR_NO) ? database.GetLastKeyAsync(request.DATA.FLOOR_NO).Result :
                                    request.DATA.POS_NO,
-                        ItemCode = ordersResult.Header().ProductCode,
+                        ItemCode = product.Header().ProductCode,
                         ItemType = prodType,
-                        CornerCode = ordersResult.Header().CornerCode,
-                        TaxFlag = ordersResult.Header().TaxFlag,
+                        CornerCode = product.Header().CornerCode,
+                        TaxFlag = product.Header().TaxFlag,
                         PickupFlag = request.DATA.PICKUP_FG == ColumnNames.fdj() ? ColumnNames.fco() :
                                   currentOrder.PROD_PICKUP_FG == ColumnNames.fdj() ? ColumnNames.fco() :
                                   ColumnNames.fav(),
-                        ItemName = ordersResult.Title(),
+                        ItemName = product.Title(),
                         UnitPrice = unitPrice,
-                        PrintName = ordersResult.Title(),
+                        PrintName = product.Title(),
                         Quantity = quantity,
-                        LineAmount = ordersResult.Lines()[orderStatus].Amount,
-                        TotalAmount = discountAmount,
+                        LineAmount = product.Lines()[sdsCode].Amount,
+                        TotalAmount = saleAmount,
                         DiscountTotal = discountPlusPoint,
                         VatAmount = vat,
                         NetAmount = netAmount,
@@ -423,13 +422,13 @@ namespace App.Domain
                         PointAmount = pointUsed,
                         StatusFlag = ColumnNames.ewf(),
                         ProductCode = productCode,
-                        DetailNo = connKey,
+                        DetailNo = mainDetailNo,
                         PosType = AppState.SchemaNames.GetPosType(),
                         OptionCode = !StringExtensions.IsNullOrEmpty(optionCode) ? optionCode :
                                      Math.Abs(discountPlusPoint) > 0d ? ColumnNames.fkh() : ColumnNames.ems(),
                         OrderTime = nowText,
                         SourceType = AppState.SchemaNames.GetPosType(),
-                        SaleFlag = orderNo == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
+                        SaleFlag = orderType == ColumnNames.ewg() ? ColumnNames.fav() : ColumnNames.fau(),
                         ClassCode = classCode,
                         ActionFlag = ColumnNames.fav(),
                         CouponCode = couponCode,
@@ -444,8 +443,8 @@ namespace App.Domain
                     });
 
                     if (!StringExtensions.IsNullOrEmpty(currentOrder.CORNER_CD))
-                    { session.GetWeights()[ordersResult.Header().CornerCode] =
-                        LookupExtensions.GetValueOrDefault<string, double>(session.GetWeights(), ordersResult.Header().CornerCode) + netAmount; }
+                    { session.GetWeights()[product.Header().CornerCode] =
+                        LookupExtensions.GetValueOrDefault<string, double>(session.GetWeights(), product.Header().CornerCode) + netAmount; }
 
                     // The highest external sequence seen is kept. Both sides are padded to four
                     // characters so that, for example, "9" is treated as smaller than "10" when
@@ -466,13 +465,13 @@ namespace App.Domain
                             Text2 = AppState.SchemaNames.GetKioskCode(),
                             Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
-                            Text5 = externalCode,
+                            Text5 = orderSeqNo,
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
                             Text8 = request.DATA.EXTERNAL_SEND_DATE,
-                            Text11 = orderNo,
-                            Text12 = orderNo == ColumnNames.ewg() ? ColumnNames.fcv() : ColumnNames.fbo(),
-                            Text13 = orderNo == ColumnNames.ewg() ? nowText : ColumnNames.ems(),
+                            Text11 = orderType,
+                            Text12 = orderType == ColumnNames.ewg() ? ColumnNames.fcv() : ColumnNames.fbo(),
+                            Text13 = orderType == ColumnNames.ewg() ? nowText : ColumnNames.ems(),
                             Text17 = currentOrder.PROD_CD,
                             Amount1 = ObjectExtensions.ToDouble(currentOrder.PROD_AMT),
                             Amount2 = ObjectExtensions.ToDouble(currentOrder.DCM_AMT),
@@ -500,17 +499,17 @@ namespace App.Domain
                             Text2 = AppState.SchemaNames.GetKioskCode(),
                             Text3 = orderHeader.Label49(),
                             Text4 = billNoText,
-                            Text5 = externalCode,
+                            Text5 = orderSeqNo,
                             Text6 = request.DATA.POS_NO,
                             Text7 = request.DATA.EXTERNAL_ORDER_SEQ,
                             Text8 = request.DATA.EXTERNAL_SEND_DATE,
                             Text9 = approval.APPR_DC_DATE,
                             Text10 = approval.APPR_DC_NO,
-                            Text11 = orderNo,
-                            Text12 = orderNo == ColumnNames.ewg() ? ColumnNames.fkl() : ColumnNames.fbq(),
-                            Text13 = orderNo == ColumnNames.ewg() ? nowText : ColumnNames.ems(),
-                            Text14 = orderNo == ColumnNames.ewg() ? nowText : ColumnNames.ems(),
-                            Text15 = orderNo == ColumnNames.ewg() ? ColumnNames.ems() : nowText,
+                            Text11 = orderType,
+                            Text12 = orderType == ColumnNames.ewg() ? ColumnNames.fkl() : ColumnNames.fbq(),
+                            Text13 = orderType == ColumnNames.ewg() ? nowText : ColumnNames.ems(),
+                            Text14 = orderType == ColumnNames.ewg() ? nowText : ColumnNames.ems(),
+                            Text15 = orderType == ColumnNames.ewg() ? ColumnNames.ems() : nowText,
                             Text17 = currentOrder.PROD_CD,
                             Amount1 = ObjectExtensions.ToDouble(currentOrder.PROD_AMT),
                             Amount2 = ObjectExtensions.ToDouble(currentOrder.DCM_AMT),

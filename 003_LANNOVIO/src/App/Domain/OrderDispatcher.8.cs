@@ -16,9 +16,9 @@ namespace App.Domain
         /// </summary>
         private async Task<ReportData> BuildOrderAsync(ReqOrderRequest request)
         {
-            ReportData report = await ((FirebirdSchemaInstaller)(object)databases[default(ReceiptPrinterKind)]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.SaleDate());
+            ReportData report = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default]).LoadReportDataAsync(request.DATA.TABLE_CD, request.SHOP_CD, AppState.SchemaNames.SaleDate());
             await PlaceOrderAsync(request, report);
-            if ((int)report.GetResultCode() == 0)
+            if (report.GetResultCode() == EOKDcResultCode.SUCCESS)
             {
                 // A payment list that is null throws here instead of counting as zero.
                 if ((request.DATA.CARD_INFO.Count + request.DATA.CASH_INFO.Count + request.DATA.EASYPAY_INFO.Count + request.DATA.ONLINE_PG_INFO.Count) > 0)
@@ -38,7 +38,7 @@ namespace App.Domain
             // Restores payment approvals for one original order. Every payment row must match a
             // request entry by original approval date, time and number; one unmatched row makes
             // the whole return fail.
-            OperationResult result = await ((FirebirdSchemaInstaller)(object)databases[default(ReceiptPrinterKind)]).GetDocument(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO);
+            OperationResult result = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default]).GetDocument(request.SHOP_CD, request.DATA.EXTERNAL_ORDER_DATE, request.DATA.EXTERNAL_ORDER_NO);
             // The counts are checked first, so each stored row needs one request entry and no
             // extra entries are accepted. Two cash rows against one cash entry fail here, before
             // any row is changed.
@@ -59,23 +59,23 @@ namespace App.Domain
                 result.GetHeader().SetEmployeeNo(AppState.SchemaNames.EmployeeNo());
                 result.GetHeader().SetBusinessNo(AppState.SchemaNames.BusinessNo());
 
-                // This check always passes after SUCCESS has just been set. The checks at 84 and
-                // 114 do the real gating: once one payment kind fails, the later kinds are not
+                // This check always passes after SUCCESS has just been set. The two checks below
+                // do the real gating: once one payment kind fails, the later kinds are not
                 // touched.
-                if ((int)result.GetResultCode() == 0)
+                if (result.GetResultCode() == EOKDcResultCode.SUCCESS)
                 {
                     foreach (LabelOptions item in result.GetEntries())
                     {
                         // A request entry can match more than one stored row because used entries
                         // are not removed. Two rows with the same original approval keys would
                         // both take the first entry's new approval values.
-                        bool bFound = false;
-                        foreach (ReqReturnRequest.ReqReturnData.PaymentInfo item2 in request.DATA.CASH_INFO)
+                        bool found = false;
+                        foreach (ReqReturnRequest.ReqReturnData.PaymentInfo entry in request.DATA.CASH_INFO)
                         {
                             // Matching uses string equality, so the request's date, time and
                             // number must be formatted exactly as the stored original approval
                             // values.
-                            if (item.GetOrgApprovalDate() == item2.ORG_APPR_DATE && item.GetOrgApprovalTime() == item2.ORG_APPR_TIME && item.GetOrgApprovalNo() == item2.ORG_APPR_NO)
+                            if (item.GetOrgApprovalDate() == entry.ORG_APPR_DATE && item.GetOrgApprovalTime() == entry.ORG_APPR_TIME && item.GetOrgApprovalNo() == entry.ORG_APPR_NO)
                             {
                                 item.SetUpdateTime(AppState.SchemaNames.UpdateTime());
                                 item.SetSaleDate(AppState.SchemaNames.SaleDate());
@@ -86,17 +86,17 @@ namespace App.Domain
                                 // time and number from the request entry, replacing the old
                                 // approval values.
                                 item.SetCancelFlag(ColumnNames.CancelFlag());
-                                item.SetApprovalDate(item2.APPR_DATE);
-                                item.SetApprovalTime(item2.APPR_TIME);
-                                item.SetApprovalNo(item2.APPR_NO);
-                                bFound = true;
+                                item.SetApprovalDate(entry.APPR_DATE);
+                                item.SetApprovalTime(entry.APPR_TIME);
+                                item.SetApprovalNo(entry.APPR_NO);
+                                found = true;
                                 break;
                             }
                         }
                         // Rows already updated before a miss keep their new values. Only the
                         // result code reports the failure, so callers must check the code and not
                         // the rows.
-                        if (!bFound)
+                        if (!found)
                         {
                             Logger.Write(ColumnNames.CashApprovalMissingMessage(), Logger.LogLevel.Warning, false);
                             result.SetResultCode(EOKDcResultCode.반품_처리_실패);
@@ -104,14 +104,14 @@ namespace App.Domain
                         }
                     }
                 }
-                if ((int)result.GetResultCode() == 0)
+                if (result.GetResultCode() == EOKDcResultCode.SUCCESS)
                 {
                     foreach (TextOptions item in result.GetItems())
                     {
-                        bool bFound = false;
-                        foreach (ReqReturnRequest.ReqReturnData.PaymentInfo item2 in request.DATA.CARD_INFO)
+                        bool found = false;
+                        foreach (ReqReturnRequest.ReqReturnData.PaymentInfo entry in request.DATA.CARD_INFO)
                         {
-                            if (item.GetOrgApprovalDate() == item2.ORG_APPR_DATE && item.GetOrgApprovalTime() == item2.ORG_APPR_TIME && item.GetOrgApprovalNo() == item2.ORG_APPR_NO)
+                            if (item.GetOrgApprovalDate() == entry.ORG_APPR_DATE && item.GetOrgApprovalTime() == entry.ORG_APPR_TIME && item.GetOrgApprovalNo() == entry.ORG_APPR_NO)
                             {
                                 item.SetUpdateTime(AppState.SchemaNames.UpdateTime());
                                 item.SetSaleDate(AppState.SchemaNames.SaleDate());
@@ -119,14 +119,14 @@ namespace App.Domain
                                 item.SetEmployeeNo(AppState.SchemaNames.EmployeeNo());
                                 item.SetBusinessNo(AppState.SchemaNames.BusinessNo());
                                 item.SetCancelFlag(ColumnNames.CancelFlag());
-                                item.SetApprovalDate(item2.APPR_DATE);
-                                item.SetApprovalTime(item2.APPR_TIME);
-                                item.SetApprovalNo(item2.APPR_NO);
-                                bFound = true;
+                                item.SetApprovalDate(entry.APPR_DATE);
+                                item.SetApprovalTime(entry.APPR_TIME);
+                                item.SetApprovalNo(entry.APPR_NO);
+                                found = true;
                                 break;
                             }
                         }
-                        if (!bFound)
+                        if (!found)
                         {
                             Logger.Write(ColumnNames.CardApprovalMissingMessage(), Logger.LogLevel.Warning, false);
                             result.SetResultCode(EOKDcResultCode.반품_처리_실패);
@@ -134,17 +134,17 @@ namespace App.Domain
                         }
                     }
                 }
-                if ((int)result.GetResultCode() == 0)
+                if (result.GetResultCode() == EOKDcResultCode.SUCCESS)
                 {
                     foreach (Profile item in result.GetRecords())
                     {
-                        bool bFound = false;
-                        foreach (ReqReturnRequest.ReqReturnData.PaymentInfo item2 in request.DATA.EASYPAY_INFO)
+                        bool found = false;
+                        foreach (ReqReturnRequest.ReqReturnData.PaymentInfo entry in request.DATA.EASYPAY_INFO)
                         {
                             // Easy-pay rows use positional text fields. The date is Text13, the
                             // time Text15 and the number Text14, in that order, unlike the field
                             // order in the request.
-                            if (item.Text13() == item2.ORG_APPR_DATE && item.Text15() == item2.ORG_APPR_TIME && item.Text14() == item2.ORG_APPR_NO)
+                            if (item.Text13() == entry.ORG_APPR_DATE && item.Text15() == entry.ORG_APPR_TIME && item.Text14() == entry.ORG_APPR_NO)
                             {
                                 item.Text19(AppState.SchemaNames.UpdateTime());
                                 item.Text18(AppState.SchemaNames.SaleDate());
@@ -152,14 +152,14 @@ namespace App.Domain
                                 // Easy-pay rows get no business number, unlike cash and card rows.
                                 item.Text17(AppState.SchemaNames.EmployeeNo());
                                 item.Text01(ColumnNames.CancelFlag());
-                                item.Text02(item2.APPR_DATE);
-                                item.Text03(item2.APPR_TIME);
-                                item.Text04(item2.APPR_NO);
-                                bFound = true;
+                                item.Text02(entry.APPR_DATE);
+                                item.Text03(entry.APPR_TIME);
+                                item.Text04(entry.APPR_NO);
+                                found = true;
                                 break;
                             }
                         }
-                        if (!bFound)
+                        if (!found)
                         {
                             Logger.Write(ColumnNames.EasyPayApprovalMissingMessage(), Logger.LogLevel.Warning, false);
                             result.SetResultCode(EOKDcResultCode.반품_처리_실패);

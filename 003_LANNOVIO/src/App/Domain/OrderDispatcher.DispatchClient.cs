@@ -22,34 +22,34 @@ namespace App.Domain
         /// </summary>
         public async Task<JObject> ReturnOrderAsync(JObject message)
         {
-            ReqReturnRequest rq = null;
+            ReqReturnRequest request = null;
             EOKDcResultCode result;
             try
             {
-                rq = message.ToObject<ReqReturnRequest>();
+                request = message.ToObject<ReqReturnRequest>();
 
-                ReqReturnResponse rs = new ReqReturnResponse()
+                ReqReturnResponse response = new ReqReturnResponse()
                 {
-                    COMMAND = rq.COMMAND,
+                    COMMAND = request.COMMAND,
                     DIRECTION = eConstantMzs.정산,
-                    EXTERNAL_CODE = rq.EXTERNAL_CODE,
-                    MSG_UID = rq.MSG_UID
+                    EXTERNAL_CODE = request.EXTERNAL_CODE,
+                    MSG_UID = request.MSG_UID
                 };
                 // A missing DATA throws here and is answered as Unknown_Error.
-                rs.DATA = new ReqReturnResponse.ReqReturnData()
+                response.DATA = new ReqReturnResponse.ReqReturnData()
                 {
-                    EXTERNAL_ORDER_DATE = rq.DATA.EXTERNAL_ORDER_DATE,
-                    EXTERNAL_ORDER_NO = rq.DATA.EXTERNAL_ORDER_NO
+                    EXTERNAL_ORDER_DATE = request.DATA.EXTERNAL_ORDER_DATE,
+                    EXTERNAL_ORDER_NO = request.DATA.EXTERNAL_ORDER_NO
                 };
 
-                result = await HandleReqReturnAsync(rq);
+                result = await HandleReqReturnAsync(request);
                 // RESULT_CODE is the enum's numeric value. RESULT_MSG is its name with underscores
                 // turned into spaces, so Unknown_Error is sent as "Unknown Error".
-                rs.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
-                rs.RESULT_MSG = result.ToString().Replace('_', ' ');
+                response.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
+                response.RESULT_MSG = result.ToString().Replace('_', ' ');
 
                 // Null properties are left out of the reply rather than written as null.
-                return JObject.FromObject(rs, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+                return JObject.FromObject(response, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
             }
             catch (JsonSerializationException e)
             {
@@ -62,7 +62,7 @@ namespace App.Domain
                 result = EOKDcResultCode.Unknown_Error;
             }
 
-            // This reply is built from the raw message because rq may be null after a parse
+            // This reply is built from the raw message because request may be null after a parse
             // failure. It runs outside the try; a missing COMMAND, SOURCE or UID key is left out.
             return JObject.FromObject(new LannoVioZeroMqResponse()
             {
@@ -82,25 +82,25 @@ namespace App.Domain
         /// </summary>
         public async Task<JObject> TableClearAsync(JObject message)
         {
-            TableClearRequest rq = null;
+            TableClearRequest clearRequest = null;
             EOKDcResultCode result;
             try
             {
-                rq = message.ToObject<TableClearRequest>();
-                TableClearResponse rs = new TableClearResponse()
+                clearRequest = message.ToObject<TableClearRequest>();
+                TableClearResponse clearResponse = new TableClearResponse()
                 {
-                    COMMAND = rq.COMMAND,
+                    COMMAND = clearRequest.COMMAND,
                     DIRECTION = eConstantMzs.정산,
-                    EXTERNAL_CODE = rq.EXTERNAL_CODE,
-                    MSG_UID = rq.MSG_UID
+                    EXTERNAL_CODE = clearRequest.EXTERNAL_CODE,
+                    MSG_UID = clearRequest.MSG_UID
                 };
 
                 /*
                  * Data Format 체크
                  */
-                if (StringExtensions.IsNullOrEmpty(rq.SHOP_CD)
-                    || rq.DATA == null
-                    || StringExtensions.IsNullOrEmpty(rq.DATA.TABLE_CD))
+                if (StringExtensions.IsNullOrEmpty(clearRequest.SHOP_CD)
+                    || clearRequest.DATA == null
+                    || StringExtensions.IsNullOrEmpty(clearRequest.DATA.TABLE_CD))
                     result = EOKDcResultCode.전문_필수값_없음;
                 /*
                  * 포스 마감 상태 체크
@@ -114,11 +114,11 @@ namespace App.Domain
                     // opens or fetches the slip that is then closed.
                     var request = new ReqOrderRequest
                     {
-                        SHOP_CD = rq.SHOP_CD,
-                        COMMAND = rq.COMMAND,
+                        SHOP_CD = clearRequest.SHOP_CD,
+                        COMMAND = clearRequest.COMMAND,
                         DATA = new ReqOrderRequest.ReqOrderData
                         {
-                            TABLE_CD = rq.DATA.TABLE_CD,
+                            TABLE_CD = clearRequest.DATA.TABLE_CD,
                             ORDER_INFO = new List<ReqOrderRequest.ReqOrderData.OrderInfo>(),
                             CARD_INFO = new List<ReqOrderRequest.ReqOrderData.CardInfo>(),
                             CASH_INFO = new List<ReqOrderRequest.ReqOrderData.CashInfo>(),
@@ -138,58 +138,58 @@ namespace App.Domain
                     {
                         // A non-success result and a missing header both report 테이블_정리가_불가능한_상태,
                         // so the caller sees one code for "cannot clear".
-                        var saleClose = await BuildOrderAsync(request);
-                        result = saleClose.GetResultCode();
+                        var order = await BuildOrderAsync(request);
+                        result = order.GetResultCode();
                         if (result != EOKDcResultCode.SUCCESS)
                         {
                             result = EOKDcResultCode.테이블_정리가_불가능한_상태;
                         }
-                        else if (saleClose.GetHeader() == null)
+                        else if (order.GetHeader() == null)
                         {
                             result = EOKDcResultCode.테이블_정리가_불가능한_상태;
                         }
                         else
                         {
-                            bool bill;
+                            bool printBill;
 
                             // Bill printing is decided in this order. The 인프라 and QR_ONLINE_PG
                             // channels always print. Otherwise an explicit BILL_PRINT_YN of N or Y
                             // in the request decides. Failing that, the per-channel setting keyed
                             // by (EXTERNAL_CODE, BILL_PRINT_YN) decides, and a missing setting
                             // counts as N.
-                            if (StringExtensions.ContainsAny(rq.EXTERNAL_CODE, new[] { eConstantMzs.인프라, eConstantMzs.QR_ONLINE_PG }, "true"))
-                                bill = true;
-                            else if (rq.DATA.BILL_PRINT_YN == eConstantMzs.N)
-                                bill = false;
-                            else if (rq.DATA.BILL_PRINT_YN == eConstantMzs.Y)
-                                bill = true;
-                            else if ((LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetAuthorizedConfigurations(), new Tuple<string, string>(rq.EXTERNAL_CODE, eConstantMzs.BILL_PRINT_YN)) ?? eConstantMzs.N) == eConstantMzs.Y)
-                                bill = true;
+                            if (StringExtensions.ContainsAny(clearRequest.EXTERNAL_CODE, new[] { eConstantMzs.인프라, eConstantMzs.QR_ONLINE_PG }, "true"))
+                                printBill = true;
+                            else if (clearRequest.DATA.BILL_PRINT_YN == eConstantMzs.N)
+                                printBill = false;
+                            else if (clearRequest.DATA.BILL_PRINT_YN == eConstantMzs.Y)
+                                printBill = true;
+                            else if ((LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetAuthorizedConfigurations(), new Tuple<string, string>(clearRequest.EXTERNAL_CODE, eConstantMzs.BILL_PRINT_YN)) ?? eConstantMzs.N) == eConstantMzs.Y)
+                                printBill = true;
                             else
-                                bill = false;
+                                printBill = false;
 
                             // A return of 0 from CompleteOrderAsync means the table was not closed.
                             // In that case nothing is sent to the copy-data target.
-                            if (await CompleteOrderAsync(saleClose, bill) == 0)
+                            if (await CompleteOrderAsync(order, printBill) == 0)
                                 result = EOKDcResultCode.테이블_정리가_불가능한_상태;
                             else
                             {
-                                var copyData = (global::App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
-                                copyData.SendTableSale(saleClose.GetHeader().TableSaleBytes());
+                                var copyDataSender = (global::App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
+                                copyDataSender.SendTableSale(order.GetHeader().TableSaleBytes());
 
                                 // The payment summary is sent only when sale setting 325 is "1". A
                                 // missing setting counts as "0".
                                 if ((LookupExtensions.GetValueOrDefault(AppState.SchemaNames.GetSaleConfigurations(), 325) ?? "0") == "1")
-                                    copyData.SendPaymentSummary(saleClose.GetHeader().PaymentSummaryByDateByCrdcpByTime());
+                                    copyDataSender.SendPaymentSummary(order.GetHeader().PaymentSummaryByDateByCrdcpByTime());
                             }
                         }
                     }
                 }
 
-                rs.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
-                rs.RESULT_MSG = result.ToString().Replace('_', ' ');
+                clearResponse.RESULT_CODE = ((int)result).ToString(App2.ColumnNames.kr);
+                clearResponse.RESULT_MSG = result.ToString().Replace('_', ' ');
 
-                return JObject.FromObject(rs, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
+                return JObject.FromObject(clearResponse, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
             }
             catch (JsonSerializationException e)
             {

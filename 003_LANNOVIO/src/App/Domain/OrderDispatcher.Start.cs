@@ -305,7 +305,7 @@ namespace App.Domain
                 storeResponse.DIRECTION = ColumnNames.ResponseDirection();
                 storeResponse.EXTERNAL_CODE = storeRequest.EXTERNAL_CODE;
                 storeResponse.MSG_UID = storeRequest.MSG_UID;
-                storeResponse.DATA = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).LoadStoreInfoAsync();
+                storeResponse.DATA = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Default]).LoadStoreInfoAsync();
                 storeResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 storeResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 return JObject.FromObject(storeResponse, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });

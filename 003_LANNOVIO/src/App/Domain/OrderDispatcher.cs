@@ -321,7 +321,7 @@ namespace App.Domain
             {
                 var now = DateTime.Now.ToString(App2.ColumnNames.DateTimeFormat());
 
-                MeasurementRecord dailyStat = currentOrder.GetHeader();
+                MeasurementRecord header = currentOrder.GetHeader();
 
                 foreach (var crmInfo in request.DATA.CRM_INFO)
                 {
@@ -346,22 +346,22 @@ namespace App.Domain
                             // into Measure7, Measure28 and Measure41 together.
                             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 342) ?? App2.ColumnNames.DefaultSetting()) == 0)
                             {
-                                dailyStat.Measure12(dailyStat.Measure12() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure12(header.Measure12() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
                             }
                             else
                             {
-                                dailyStat.Measure7(dailyStat.Measure7() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
-                                dailyStat.Measure28(dailyStat.Measure28() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
-                                dailyStat.Measure41(dailyStat.Measure41() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure7(header.Measure7() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure28(header.Measure28() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure41(header.Measure41() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
                             }
 
                             // The labels are overwritten for each entry, so the last successful
                             // entry wins. The measures accumulate across entries.
-                            dailyStat.Label6(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 794) ?? App2.ColumnNames.EmptyText());
-                            dailyStat.Measure8(dailyStat.Measure8() + ObjectExtensions.ToDouble(crmInfo.SAVED));
-                            dailyStat.Measure9(dailyStat.Measure9() + ObjectExtensions.ToDouble(crmInfo.USED));
-                            dailyStat.Measure5(dailyStat.Measure5() + ObjectExtensions.ToDouble(crmInfo.AVAILABLE));
-                            dailyStat.Label4(crmInfo.CRM_CD + App2.ColumnNames.CrmInfoSeparator() + crmInfo.TRANSACTION_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.CUSTOMER_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.SAVED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.USED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.AVAILABLE);
+                            header.Label6(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 794) ?? App2.ColumnNames.EmptyText());
+                            header.Measure8(header.Measure8() + ObjectExtensions.ToDouble(crmInfo.SAVED));
+                            header.Measure9(header.Measure9() + ObjectExtensions.ToDouble(crmInfo.USED));
+                            header.Measure5(header.Measure5() + ObjectExtensions.ToDouble(crmInfo.AVAILABLE));
+                            header.Label4(crmInfo.CRM_CD + App2.ColumnNames.CrmInfoSeparator() + crmInfo.TRANSACTION_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.CUSTOMER_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.SAVED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.USED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.AVAILABLE);
                             currentOrder.SetComplete(true);
                         }
                     }
