@@ -75,13 +75,13 @@ namespace App.Domain
 
             // One GUID is generated per call and shared by every POS send in the loop, so all
             // tills receive the same identifier for one staff call.
-            context.RequestTime = Guid.NewGuid().ToString();
+            context.CallId = Guid.NewGuid().ToString();
 
             foreach (var posNo in posNos)
             {
                 var sender = new EmployeeCallSender();
                 sender.Call = context;
-                sender.LogPrefix = posNo;
+                sender.TopicTarget = posNo;
                 // Each send runs on the thread pool but is awaited before the next one starts. The
                 // tills are therefore notified one at a time, in list order, and a failing send
                 // stops the ones after it.

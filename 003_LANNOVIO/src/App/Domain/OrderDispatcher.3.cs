@@ -283,12 +283,12 @@ namespace App.Domain
         {
             public CallEmployeeRequest CallRequest;
             public TableStateInfoResponse.TableStateInfoData TableInfo;
-            public string RequestTime;
+            public string CallId;
         }
 
         private sealed class EmployeeCallSender
         {
-            public string LogPrefix;
+            public string TopicTarget;
             public CallEmployeeContext Call;
 
             /// <summary>
@@ -305,9 +305,9 @@ namespace App.Domain
                     + table.TABLE_GR_NM + ColumnNames.TableNameSeparator() + table.TABLE_NM + separator
                     + Call.CallRequest.DATA.REQUEST_TIME + separator
                     + Call.CallRequest.DATA.MESSAGE + separator
-                    + Call.RequestTime;
+                    + Call.CallId;
 
-                MainForm.PublishFrames(ColumnNames.LogTopicPrefix() + LogPrefix, message, Call.CallRequest.MSG_UID);
+                MainForm.PublishFrames(ColumnNames.LogTopicPrefix() + TopicTarget, message, Call.CallRequest.MSG_UID);
             }
         }
 
@@ -318,7 +318,7 @@ namespace App.Domain
 
         private sealed class EmployeeCheckSender
         {
-            public string LogPrefix;
+            public string TopicTarget;
             public EmployeeCheckContext Check;
 
             internal void SendCheckLog()
@@ -327,7 +327,7 @@ namespace App.Domain
                 // The message ends with a trailing separator after the checked UUID.
                 var message = Check.CheckRequest.COMMAND + separator + Check.CheckRequest.DATA.CHECKED_UUID + separator;
 
-                MainForm.PublishFrames(ColumnNames.LogTopicPrefix() + LogPrefix, message, Check.CheckRequest.MSG_UID);
+                MainForm.PublishFrames(ColumnNames.LogTopicPrefix() + TopicTarget, message, Check.CheckRequest.MSG_UID);
             }
         }
         #endregion

@@ -183,7 +183,7 @@ namespace App.Domain {
             foreach (string target in AppState.SchemaNames.GetTargets()) {
                 EmployeeCheckSender sender = new EmployeeCheckSender();
                 sender.Check = context;
-                sender.LogPrefix = target;
+                sender.TopicTarget = target;
                 // Awaiting each Task.Run keeps the sends in order, with one finishing before the
                 // next starts. An exception from a sender ends the loop and propagates to the
                 // caller.
