@@ -121,7 +121,7 @@ namespace App.Domain
                             Text26 = header.Label62(),
                             Text23 = header.Label59(),
                             Text21 = SchemaNames.GetInDate(),
-                            Text27 = TranslateResultMessage(data.VAN_CD),
+                            Text27 = TranslateVanCode(data.VAN_CD),
                             Text14 = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? order.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                             Text11 = ColumnNames.FlagDefault(),
                             Text02 = pay == ColumnNames.PayTypeSale() ? ColumnNames.FlagDefault() : ColumnNames.FlagPrimary(),
@@ -284,7 +284,7 @@ namespace App.Domain
                         CARD_CORNER_CD = header.Label62(),
                         CARD_TERM_NO = header.Label59(),
                         IN_DATE = SchemaNames.GetInDate(),
-                        VAN_CD = TranslateResultMessage(data.VAN_CD),
+                        VAN_CD = TranslateVanCode(data.VAN_CD),
                         READ_CORNER_CD = StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? order.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD,
                         READ_COUNT = ColumnNames.FlagDefault(),
                         CARD_FG = pay == ColumnNames.PayTypeSale() ? ColumnNames.FlagDefault() : ColumnNames.FlagPrimary(),
@@ -429,7 +429,7 @@ namespace App.Domain
                     prepaid.SetTag13(data.LINE_NO);
                     prepaid.SetTag25(ColumnNames.LineFlag());
                     prepaid.SetTag24(pay);
-                    prepaid.SetTag29(TranslateResultMessage(data.VAN_CD));
+                    prepaid.SetTag29(TranslateVanCode(data.VAN_CD));
                     prepaid.SetTag07(StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? order.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD);
                     prepaid.SetTag04(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                     prepaid.SetTag17(LookupExtensions.Slice(data.PAY_CARD_NO, 0, 8) + ColumnNames.CardNoMask());
@@ -519,7 +519,7 @@ namespace App.Domain
                         prepaid.SetTag13(data.LINE_NO);
                         prepaid.SetTag25(ColumnNames.LineFlag());
                         prepaid.SetTag24(pay);
-                        prepaid.SetTag29(TranslateResultMessage(data.VAN_CD));
+                        prepaid.SetTag29(TranslateVanCode(data.VAN_CD));
                         prepaid.SetTag07(StringExtensions.IsNullOrEmpty(data.CORNER_CD) ? order.GetWeights().Keys.FirstOrDefault() ?? ColumnNames.DefaultCorner() : data.CORNER_CD);
                         prepaid.SetTag04(StringExtensions.IsNullOrEmpty(data.APPR_PROC_FG) ? ColumnNames.FlagPrimary() : data.APPR_PROC_FG);
                         prepaid.SetTag17(LookupExtensions.Slice(data.PAY_CARD_NO, 0, 8) + ColumnNames.CardNoMask());

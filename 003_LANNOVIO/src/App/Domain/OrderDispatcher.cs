@@ -231,21 +231,21 @@ namespace App.Domain
         /// <summary>
         /// The first matching code wins. A null or unknown code gets the default message.
         /// </summary>
-        private string TranslateResultMessage(string resultCode)
+        private string TranslateVanCode(string vanCode)
         {
-            if (resultCode == App2.ColumnNames.ResultCode1()) return App2.ColumnNames.ResultMessage1();
-            if (resultCode == App2.ColumnNames.ResultCode2()) return App2.ColumnNames.ResultMessage2();
-            if (resultCode == App2.ColumnNames.ResultCode3()) return App2.ColumnNames.ResultMessage3();
-            if (resultCode == App2.ColumnNames.ResultCode4()) return App2.ColumnNames.ResultMessage4();
-            if (resultCode == App2.ColumnNames.ResultCode5()) return App2.ColumnNames.ResultMessage5();
-            if (resultCode == App2.ColumnNames.ResultCode6()) return App2.ColumnNames.ResultMessage6();
-            if (resultCode == App2.ColumnNames.ResultCode7()) return App2.ColumnNames.ResultMessage7();
-            if (resultCode == App2.ColumnNames.ResultCode8()) return App2.ColumnNames.ResultMessage8();
-            if (resultCode == App2.ColumnNames.ResultCode9()) return App2.ColumnNames.ResultMessage9();
-            if (resultCode == App2.ColumnNames.ResultCode10()) return App2.ColumnNames.ResultMessage10();
-            if (resultCode == App2.ColumnNames.ResultCode11()) return App2.ColumnNames.ResultMessage11();
-            if (resultCode == App2.ColumnNames.ResultCode12()) return App2.ColumnNames.ResultMessage12();
-            if (resultCode == App2.ColumnNames.ResultCode13()) return App2.ColumnNames.ResultMessage13();
+            if (vanCode == App2.ColumnNames.ResultCode1()) return App2.ColumnNames.ResultMessage1();
+            if (vanCode == App2.ColumnNames.ResultCode2()) return App2.ColumnNames.ResultMessage2();
+            if (vanCode == App2.ColumnNames.ResultCode3()) return App2.ColumnNames.ResultMessage3();
+            if (vanCode == App2.ColumnNames.ResultCode4()) return App2.ColumnNames.ResultMessage4();
+            if (vanCode == App2.ColumnNames.ResultCode5()) return App2.ColumnNames.ResultMessage5();
+            if (vanCode == App2.ColumnNames.ResultCode6()) return App2.ColumnNames.ResultMessage6();
+            if (vanCode == App2.ColumnNames.ResultCode7()) return App2.ColumnNames.ResultMessage7();
+            if (vanCode == App2.ColumnNames.ResultCode8()) return App2.ColumnNames.ResultMessage8();
+            if (vanCode == App2.ColumnNames.ResultCode9()) return App2.ColumnNames.ResultMessage9();
+            if (vanCode == App2.ColumnNames.ResultCode10()) return App2.ColumnNames.ResultMessage10();
+            if (vanCode == App2.ColumnNames.ResultCode11()) return App2.ColumnNames.ResultMessage11();
+            if (vanCode == App2.ColumnNames.ResultCode12()) return App2.ColumnNames.ResultMessage12();
+            if (vanCode == App2.ColumnNames.ResultCode13()) return App2.ColumnNames.ResultMessage13();
 
             return AppState.SchemaNames.DefaultResultMessage();
         }
