@@ -163,57 +163,57 @@ namespace App.Domain
         /// </summary>
         public async Task<List<string>> RequestChangedFileUrlsAsync()
         {
-            List<string> urls = new List<string>();
+            List<string> lUrls = new List<string>();
 
-            LannovioLatestVersionRequest versionRequest = new LannovioLatestVersionRequest()
+            LannovioLatestVersionRequest reqParam = new LannovioLatestVersionRequest()
             {
                 ShopCd = AppState.SchemaNames.GetShopCode(),
                 PosNo = AppState.SchemaNames.GetPosNo(),
                 ServiceId = AppState.SchemaNames.GetServiceId()
             };
-            LannovioLatestVersionResponse versionResponse = await ((MiveVoRestClient)restClients[ClientKind.RestApi]).LannovioLatestVersionAsync(versionRequest);
+            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)restClients[ClientKind.RestApi]).LannovioLatestVersionAsync(reqParam);
 
             // Any non-success result code returns an empty list, the same answer as when every
             // file is up to date.
-            if (versionResponse.ResultCode == ColumnNames.SuccessResultCode())
+            if (resParam.ResultCode == ColumnNames.SuccessResultCode())
             {
                 // 파일 경로를 가져옵니다.
-                string directory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                foreach (var file in versionResponse.Data.FileList)
+                string sDirectoryName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                foreach (var pInfo in resParam.Data.FileList)
                 {
                     // The profile file is never queued, even when the server lists a different
                     // hash for it.
-                    if (file.AddFileNm == ColumnNames.ProfileFileName())
+                    if (pInfo.AddFileNm == ColumnNames.ProfileFileName())
                     {
                         continue;
                     }
 
-                    string path = directory + ColumnNames.PathSeparator() + file.AddFileNm;
+                    string sPath = sDirectoryName + ColumnNames.PathSeparator() + pInfo.AddFileNm;
                     // A file that does not exist locally is queued without hashing.
-                    if (!System.IO.File.Exists(path))
+                    if (!System.IO.File.Exists(sPath))
                     {
-                        Logger.Write(path + ColumnNames.NewFileLogSuffix(), Logger.LogLevel.Debug, false);
-                        urls.Add(file.AddFileUrl);
+                        Logger.Write(sPath + ColumnNames.NewFileLogSuffix(), Logger.LogLevel.Debug, false);
+                        lUrls.Add(pInfo.AddFileUrl);
                         continue;
                     }
-                    string hash;
-                    using (System.IO.FileStream stream = System.IO.File.OpenRead(path))
+                    string sHash;
+                    using (System.IO.FileStream pStream = System.IO.File.OpenRead(sPath))
                     using (var sha256 = System.Security.Cryptography.SHA256.Create())
                     {
                         // BitConverter writes the bytes as separated hex pairs. Removing the
                         // separator and uppercasing gives 64 hex characters for a SHA-256 digest.
                         // The comparison below is ordinal, so the server's hash must use the same
                         // uppercase form or every file counts as changed.
-                        hash = BitConverter.ToString(sha256.ComputeHash(stream)).Replace(ColumnNames.HashSeparator(), ColumnNames.Empty()).ToUpperInvariant();
+                        sHash = BitConverter.ToString(sha256.ComputeHash(pStream)).Replace(ColumnNames.HashSeparator(), ColumnNames.Empty()).ToUpperInvariant();
                     }
-                    if (file.AddFileHashNo != hash)
+                    if (pInfo.AddFileHashNo != sHash)
                     {
-                        Logger.Write(path + ColumnNames.ChangedFileLogSuffix(), Logger.LogLevel.Debug, false);
-                        urls.Add(file.AddFileUrl);
+                        Logger.Write(sPath + ColumnNames.ChangedFileLogSuffix(), Logger.LogLevel.Debug, false);
+                        lUrls.Add(pInfo.AddFileUrl);
                     }
                 }
             }
-            return urls;
+            return lUrls;
         }
 
         /// <summary>
