@@ -56,8 +56,7 @@ namespace App.Domain
                 if (resultCode == EOKDcResultCode.전문_정상 && reqOrder.DATA.NAVER_REVIEW_YN == Str.Y)
                 {
                     // 네이버 리뷰 URL 처리
-                    var reviewURLResponse = respOrder.DATA;
-                    reviewURLResponse.REVIEW_URLs = await LoadAllowedCodesAsync(reqOrder.SHOP_CD, reqOrder.DATA.EXTERNAL_ORDER_NO);
+                    respOrder.DATA.REVIEW_URLs = await LoadReviewUrlsAsync(reqOrder.SHOP_CD, reqOrder.DATA.EXTERNAL_ORDER_NO);
                 }
 
                 // Null members are left out, so REVIEW_URLs is absent unless review links were
@@ -105,20 +104,20 @@ namespace App.Domain
             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.SchemaNames.Settings(), 204) ?? Str.기본값) == 1)
             {
                 var request = inJson.ToObject<OrdersShopRequest>();
-                await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopAsync(request);
+                await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendOrdersShopAsync(request);
             }
         }
 
         public async Task OrdersShopBulkProcess(JObject inJson)
         {
             var request = inJson.ToObject<OrdersShopBulkRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendOrdersShopBulkAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendOrdersShopBulkAsync(request);
         }
 
         public async Task QrOrdersQrcodesPostpaidExpireProcess(JObject inJson)
         {
             var request = inJson.ToObject<QrOrdersQrcodesPostpaidExpireRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendQrOrdersQrcodesPostpaidExpireAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendQrOrdersQrcodesPostpaidExpireAsync(request);
         }
 
         /// <summary>
@@ -132,7 +131,7 @@ namespace App.Domain
 
             try
             {
-                var client = (TableQrApiClient)eventHandlers[ClientKind.TableQr];
+                var client = (TableQrApiClient)restClients[ClientKind.TableQr];
                 var request = inJson.ToObject<QrOrdersCancelRequest>();
                 var response = await client.SendQrOrdersCancelAsync(request);
                 respJson = JObject.FromObject(response, new JsonSerializer { NullValueHandling = NullValueHandling.Ignore });
@@ -149,20 +148,20 @@ namespace App.Domain
         public async Task PaymentsCancelProcess(JObject inJson)
         {
             var request = inJson.ToObject<PaymentsCancelRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsCancelAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsCancelAsync(request);
         }
 
         public async Task PaymentsPosCompleteProcess(JObject inJson)
         {
             var request = inJson.ToObject<PaymentsPosCompleteRequest>();
-            await ((TableQrApiClient)eventHandlers[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(request);
+            await ((TableQrApiClient)restClients[ClientKind.TableQr]).SendPaymentsPosCompleteAsync(request);
         }
 
         #endregion
 
         #region Methods
 
-        public async Task<EOKDcResultCode> Process_ReqReturn(ReqReturnRequest reqReturn)
+        public async Task<EOKDcResultCode> HandleReqReturnAsync(ReqReturnRequest reqReturn)
         {
             if (StringExtensions.IsNullOrEmpty(reqReturn.SHOP_CD) == true
                 || reqReturn.DATA == null
@@ -186,19 +185,19 @@ namespace App.Domain
             EOKDcResultCode resultCode = await ValidateReturnOrderAsync(reqReturn);
             if (resultCode == EOKDcResultCode.전문_정상)
             {
-                OperationResult resp = await ProcessReturnAsync(reqReturn);
-                resultCode = resp.GetResultCode();
+                OperationResult returnResult = await ProcessReturnAsync(reqReturn);
+                resultCode = returnResult.GetResultCode();
                 if (resultCode == EOKDcResultCode.전문_정상)
                 {
-                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database];
+                    FirebirdSchemaInstaller installer = (FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database];
                     App.Records.CopyDataSender sender = (App.Records.CopyDataSender)copyDataTargets[ECopyDataTargetType.MIVEVO_Program];
 
                     // If saving the result fails, the result becomes 반품_처리_실패 even though
                     // validation and processing succeeded, and the POS program is not notified.
-                    if (await installer.SaveOperationResultAsync(resp) == true)
+                    if (await installer.SaveOperationResultAsync(returnResult) == true)
                     {
-                        sender.ReqNotice(resp.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), resp.GetHeader().GetBillNo());
-                        await requestSendOrderReturnAll(resp);
+                        sender.ReqNotice(returnResult.GetHeader().ToJsonString(), AppState.SchemaNames.GetReloadCommand(), returnResult.GetHeader().GetBillNo());
+                        await requestSendOrderReturnAll(returnResult);
                     }
                     else
                     {

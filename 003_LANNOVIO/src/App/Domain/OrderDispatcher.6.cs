@@ -18,74 +18,73 @@ namespace App.Domain
         /// yields a response that echoes COMMAND, EXTERNAL_CODE and MSG_UID and carries a result
         /// code.
         /// </summary>
-        public async Task<JObject> 주문조회(JObject px)
+        public async Task<JObject> 주문조회(JObject request)
         {
             JObject result = null;
-            EOKDcResultCode eResultCode = EOKDcResultCode.SUCCESS;
+            EOKDcResultCode resultCode = EOKDcResultCode.SUCCESS;
 
             try
             {
-                OrderInfoRequest pRequest = px.ToObject<OrderInfoRequest>();
-                OrderInfoResponse pResponse = new OrderInfoResponse()
+                OrderInfoRequest orderRequest = request.ToObject<OrderInfoRequest>();
+                OrderInfoResponse orderResponse = new OrderInfoResponse()
                 {
-                    COMMAND = pRequest.COMMAND,
+                    COMMAND = orderRequest.COMMAND,
                     DIRECTION = ColumnNames.ServerToClient(),
-                    EXTERNAL_CODE = pRequest.EXTERNAL_CODE,
-                    MSG_UID = pRequest.MSG_UID
+                    EXTERNAL_CODE = orderRequest.EXTERNAL_CODE,
+                    MSG_UID = orderRequest.MSG_UID
                 };
 
                 // SHOP_CD and DATA are required. Without them no query runs and only the result
                 // code is returned.
-                if (StringExtensions.IsNullOrEmpty(pRequest.SHOP_CD) || pRequest.DATA == null)
+                if (StringExtensions.IsNullOrEmpty(orderRequest.SHOP_CD) || orderRequest.DATA == null)
                 {
-                    eResultCode = EOKDcResultCode.전문_필수값_없음;
+                    resultCode = EOKDcResultCode.전문_필수값_없음;
                 }
                 else
                 {
                     // The service code is looked up by the pair (EXTERNAL_CODE, plugin type). When
                     // the pair is absent, the default service code is used, and the value is then
                     // converted to int for the query.
-                    List<OrderInfoData> pDataList = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(pRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
-                    pResponse.DATA = pDataList;
+                    orderResponse.DATA = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).LoadOrderListAsync(ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault(AppState.ConfigData.GetExternalCodeSettings(), Tuple.Create(orderRequest.EXTERNAL_CODE, ColumnNames.KtPluginType())) ?? ColumnNames.DefaultServiceCode()), orderRequest.SHOP_CD, orderRequest.DATA.TABLE_CD);
                 }
 
-                pResponse.RESULT_CODE = ((int)eResultCode).ToString(ColumnNames.ResultCodeFormat());
+                orderResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
                 // The message is the enum name with underscores turned into spaces, so
                 // Unknown_Error becomes "Unknown Error".
-                pResponse.RESULT_MSG = eResultCode.ToString().Replace('_', ' ');
+                orderResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
                 // Null members are left out of the JSON, so DATA is absent when required fields
                 // were missing.
-                JsonSerializer jsz = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
-                result = JObject.FromObject(pResponse, jsz);
+                JsonSerializer serializer = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
+                result = JObject.FromObject(orderResponse, serializer);
             }
             catch (JsonSerializationException jse)
             {
                 // Malformed request JSON gets its own result code, separate from other failures.
                 Logger.Write(string.Format(ColumnNames.ExceptionMessage(), jse), Logger.LogLevel.Error, false);
-                eResultCode = EOKDcResultCode.JSON_파싱_에러;
+                resultCode = EOKDcResultCode.JSON_파싱_에러;
             }
             catch (Exception e)
             {
                 Logger.Write(string.Format(ColumnNames.ExceptionMessage(), e), Logger.LogLevel.Error, false);
-                eResultCode = EOKDcResultCode.Unknown_Error;
+                resultCode = EOKDcResultCode.Unknown_Error;
             }
             // 결과가 없는 경우 생성
             if (result == null)
             {
-                // Built from the raw request because pRequest may never have been created when
+                // Built from the raw request because orderRequest may never have been created when
                 // parsing failed. The echo fields are read straight from the incoming JSON keys
                 // instead.
-                LannoVioZeroMqResponse pResponse = new LannoVioZeroMqResponse()
+                LannoVioZeroMqResponse errorResponse = new LannoVioZeroMqResponse()
                 {
-                    COMMAND = px[ColumnNames.CommandKey()]?.ToString(),
+                    COMMAND = request[ColumnNames.CommandKey()]?.ToString(),
                     DIRECTION = ColumnNames.ServerToClient(),
-                    EXTERNAL_CODE = px[ColumnNames.ExternalCodeKey()]?.ToString(),
-                    MSG_UID = px[ColumnNames.MessageUidKey()]?.ToString(),
-                    RESULT_CODE = ((int)eResultCode).ToString(ColumnNames.ResultCodeFormat()),
-                    RESULT_MSG = eResultCode.ToString().Replace('_', ' '),
+                    EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()]?.ToString(),
+                    MSG_UID = request[ColumnNames.MessageUidKey()]?.ToString(),
+                    RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat()),
+                    RESULT_MSG = resultCode.ToString().Replace('_', ' '),
                 };
-                JsonSerializer jsz = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
-                result = JObject.FromObject(pResponse, jsz);
+                JsonSerializer serializer = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
+                result = JObject.FromObject(errorResponse, serializer);
             }
             return result;
         }
@@ -93,68 +92,67 @@ namespace App.Domain
         /// <summary>
         /// Returns the state of one table. It follows the same response and error rules as 주문조회.
         /// </summary>
-        public async Task<JObject> 테이블정보조회(JObject px)
+        public async Task<JObject> 테이블정보조회(JObject request)
         {
             JObject result = null;
-            EOKDcResultCode eResultCode = EOKDcResultCode.SUCCESS;
+            EOKDcResultCode resultCode = EOKDcResultCode.SUCCESS;
 
             try
             {
-                TableStateInfoRequest pRequest = px.ToObject<TableStateInfoRequest>();
-                TableStateInfoResponse pResponse = new TableStateInfoResponse()
+                TableStateInfoRequest tableRequest = request.ToObject<TableStateInfoRequest>();
+                TableStateInfoResponse tableResponse = new TableStateInfoResponse()
                 {
-                    COMMAND = pRequest.COMMAND,
+                    COMMAND = tableRequest.COMMAND,
                     DIRECTION = ColumnNames.ServerToClient(),
-                    EXTERNAL_CODE = pRequest.EXTERNAL_CODE,
-                    MSG_UID = pRequest.MSG_UID
+                    EXTERNAL_CODE = tableRequest.EXTERNAL_CODE,
+                    MSG_UID = tableRequest.MSG_UID
                 };
 
-                if (StringExtensions.IsNullOrEmpty(pRequest.SHOP_CD) || pRequest.DATA == null)
+                if (StringExtensions.IsNullOrEmpty(tableRequest.SHOP_CD) || tableRequest.DATA == null)
                 {
-                    eResultCode = EOKDcResultCode.전문_필수값_없음;
+                    resultCode = EOKDcResultCode.전문_필수값_없음;
                 }
                 else
                 {
-                    TableStateInfoResponse.TableStateInfoData pData = await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).LoadTableStateAsync(pRequest.SHOP_CD, pRequest.DATA.TABLE_CD);
-                    pResponse.DATA = pData;
+                    tableResponse.DATA = await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).LoadTableStateAsync(tableRequest.SHOP_CD, tableRequest.DATA.TABLE_CD);
 
                     // An empty TABLEUSE list is reported as a nonexistent table. DATA is still
                     // attached, so the caller gets the empty state along with that code.
-                    if (pResponse.DATA.TABLEUSE.Count == 0)
+                    if (tableResponse.DATA.TABLEUSE.Count == 0)
                     {
-                        eResultCode = EOKDcResultCode.존재하지_않는_테이블;
+                        resultCode = EOKDcResultCode.존재하지_않는_테이블;
                     }
                 }
 
-                pResponse.RESULT_CODE = ((int)eResultCode).ToString(ColumnNames.ResultCodeFormat());
-                pResponse.RESULT_MSG = eResultCode.ToString().Replace('_', ' ');
-                JsonSerializer jsz = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
-                result = JObject.FromObject(pResponse, jsz);
+                tableResponse.RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat());
+                tableResponse.RESULT_MSG = resultCode.ToString().Replace('_', ' ');
+                JsonSerializer serializer = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
+                result = JObject.FromObject(tableResponse, serializer);
             }
             catch (JsonSerializationException jse)
             {
                 Logger.Write(string.Format(ColumnNames.ExceptionMessage(), jse), Logger.LogLevel.Error, false);
-                eResultCode = EOKDcResultCode.JSON_파싱_에러;
+                resultCode = EOKDcResultCode.JSON_파싱_에러;
             }
             catch (Exception e)
             {
                 Logger.Write(string.Format(ColumnNames.ExceptionMessage(), e), Logger.LogLevel.Error, false);
-                eResultCode = EOKDcResultCode.Unknown_Error;
+                resultCode = EOKDcResultCode.Unknown_Error;
             }
             // 결과가 없는 경우 생성
             if (result == null)
             {
-                LannoVioZeroMqResponse pResponse = new LannoVioZeroMqResponse()
+                LannoVioZeroMqResponse errorResponse = new LannoVioZeroMqResponse()
                 {
-                    COMMAND = px[ColumnNames.CommandKey()]?.ToString(),
+                    COMMAND = request[ColumnNames.CommandKey()]?.ToString(),
                     DIRECTION = ColumnNames.ServerToClient(),
-                    EXTERNAL_CODE = px[ColumnNames.ExternalCodeKey()]?.ToString(),
-                    MSG_UID = px[ColumnNames.MessageUidKey()]?.ToString(),
-                    RESULT_CODE = ((int)eResultCode).ToString(ColumnNames.ResultCodeFormat()),
-                    RESULT_MSG = eResultCode.ToString().Replace('_', ' '),
+                    EXTERNAL_CODE = request[ColumnNames.ExternalCodeKey()]?.ToString(),
+                    MSG_UID = request[ColumnNames.MessageUidKey()]?.ToString(),
+                    RESULT_CODE = ((int)resultCode).ToString(ColumnNames.ResultCodeFormat()),
+                    RESULT_MSG = resultCode.ToString().Replace('_', ' '),
                 };
-                JsonSerializer jsz = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
-                result = JObject.FromObject(pResponse, jsz);
+                JsonSerializer serializer = new JsonSerializer() { NullValueHandling = NullValueHandling.Ignore };
+                result = JObject.FromObject(errorResponse, serializer);
             }
             return result;
         }
@@ -163,7 +161,7 @@ namespace App.Domain
         /// Returns the download URLs of program files that are missing locally or whose SHA-256
         /// differs from the server's latest version list.
         /// </summary>
-        public async Task<List<string>> 서버요청_ConvertURL_RC()
+        public async Task<List<string>> RequestChangedFileUrlsAsync()
         {
             List<string> lUrls = new List<string>();
 
@@ -173,7 +171,7 @@ namespace App.Domain
                 PosNo = AppState.SchemaNames.GetPosNo(),
                 ServiceId = AppState.SchemaNames.GetServiceId()
             };
-            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)eventHandlers[ClientKind.RestApi]).LannovioLatestVersionAsync(reqParam);
+            LannovioLatestVersionResponse resParam = await ((MiveVoRestClient)restClients[ClientKind.RestApi]).LannovioLatestVersionAsync(reqParam);
 
             // Any non-success result code returns an empty list, the same answer as when every
             // file is up to date.
@@ -221,17 +219,17 @@ namespace App.Domain
         /// <summary>
         /// Checks a partner's connection key against the stored value.
         /// </summary>
-        private async Task<bool> 서버요청_checkValidationUser(LannoVioZeroMqRequest pRequest)
+        private async Task<bool> CheckConnectionKeyAsync(LannoVioZeroMqRequest request)
         {
             // Empty code or key is rejected before any database access.
-            if (StringExtensions.IsNullOrEmpty(pRequest.EXTERNAL_CODE) || StringExtensions.IsNullOrEmpty(pRequest.CONN_KEY))
+            if (StringExtensions.IsNullOrEmpty(request.EXTERNAL_CODE) || StringExtensions.IsNullOrEmpty(request.CONN_KEY))
             {
                 return false;
             }
 
             // The partner is accepted only when the stored value for this code and service exactly
             // matches the supplied key.
-            if (await ((FirebirdSchemaInstaller)sessionHandlers[ReceiptPrinterKind.Database]).GetProductTypeAsync(pRequest.EXTERNAL_CODE, pRequest.EXTERNAL_SERVICE, pRequest.CONN_KEY) == pRequest.CONN_KEY)
+            if (await ((FirebirdSchemaInstaller)databases[ReceiptPrinterKind.Database]).GetProductTypeAsync(request.EXTERNAL_CODE, request.EXTERNAL_SERVICE, request.CONN_KEY) == request.CONN_KEY)
             {
                 return true;
             }

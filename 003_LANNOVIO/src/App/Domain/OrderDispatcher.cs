@@ -15,12 +15,12 @@ namespace App.Domain
         /// teardown.
         /// </summary>
         private bool isDisposed;
-        private static CancellationTokenSource cancellationSource2;
+        private static CancellationTokenSource qrCancellationSource;
 
         private const string FirstCodeKey = "P05";
         private const string SecondCodeKey = "P24";
 
-        private SharedMemoryBuffer client = new SharedMemoryBuffer(App2.ColumnNames.ServerAddress());
+        private SharedMemoryBuffer sharedMemory = new SharedMemoryBuffer(App2.ColumnNames.ServerAddress());
 
         private object syncLock = new object();
         internal Queue<QrOrdersShopPosIncompleteResponse.QrOrderData> pendingQrOrders = new Queue<QrOrdersShopPosIncompleteResponse.QrOrderData>();
@@ -49,44 +49,44 @@ namespace App.Domain
                 if (disposing)
                 {
                     // Dispose managed resources
-                    foreach (var handler in eventHandlers.Values)
+                    foreach (var handler in restClients.Values)
                     {
                         // Null entries in the handler maps are skipped. Each map is cleared only
                         // after all its handlers are disposed.
                         handler?.Dispose();
                     }
-                    eventHandlers.Clear();
+                    restClients.Clear();
 
-                    foreach (var handler in requestHandlers.Values)
+                    foreach (var handler in broadcastClients.Values)
                     {
                         handler?.Dispose();
                     }
-                    requestHandlers.Clear();
+                    broadcastClients.Clear();
 
-                    foreach (var handler in messageHandlers.Values)
+                    foreach (var handler in subscribers.Values)
                     {
                         handler?.Dispose();
                     }
-                    messageHandlers.Clear();
+                    subscribers.Clear();
 
-                    foreach (var handler in sessionHandlers.Values)
+                    foreach (var handler in databases.Values)
                     {
                         handler?.Dispose();
                     }
-                    sessionHandlers.Clear();
+                    databases.Clear();
 
                     copyDataTargets.Clear();
 
                     // The source is static, so it is shared by every dispatcher. Cancellation is
                     // requested only if a source was ever created.
-                    if (cancellationSource2 != null)
+                    if (qrCancellationSource != null)
                     {
-                        PaymnetsMessageThreadCancellationTokenSourceCancel();
+                        CancelQrLoops();
                     }
 
-                    if (client != null)
+                    if (sharedMemory != null)
                     {
-                        client.Close();
+                        sharedMemory.Close();
                     }
 
                     if (MainForm.connectedTargets.Count > 0)
@@ -103,7 +103,7 @@ namespace App.Domain
         /// removed first so that Ceiling and Floor round the magnitude. The sign is put back at the
         /// end, so -1234.4 gives the same figures as 1234.4, only negated.
         /// </summary>
-        private void CalculateDiscountSplit(double amount, string request, string posCode, out double discountAmount, out double taxAmount)
+        private void SplitServiceChargeAndTax(double amount, string serviceFlag, string taxFlag, out double serviceCharge, out double taxAmount)
         {
             bool isNegative = false;
             if (amount < 0)
@@ -115,10 +115,10 @@ namespace App.Domain
             // The kind is 1 to 12. In steps of three, it means no charge, charge taken out, charge
             // on top, and charge deducted. Within each step it means no tax, tax included, and tax
             // added.
-            int paymentKind = ResolvePaymentKind(request, posCode);
+            int chargeTaxKind = ResolveChargeTaxKind(serviceFlag, taxFlag);
             double rate = ObjectExtensions.ToDouble(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 127) ?? App2.ColumnNames.EmptyText());
 
-            switch (paymentKind)
+            switch (chargeTaxKind)
             {
                 case 4:
                 case 5:
@@ -126,27 +126,27 @@ namespace App.Domain
                     // The charge is already inside the amount. For example, 11000 at rate 10 gives
                     // ceil(11000 - 11000/1.1) = 1000, and tax is then computed on the remaining
                     // 10000.
-                    discountAmount = Math.Ceiling(amount - amount / (rate / 100.0 + 1.0));
-                    amount -= discountAmount;
+                    serviceCharge = Math.Ceiling(amount - amount / (rate / 100.0 + 1.0));
+                    amount -= serviceCharge;
                     break;
                 case 7:
                 case 8:
                 case 9:
                     // The charge goes on top of the amount, so the tax base stays unchanged.
-                    discountAmount = Math.Ceiling(amount * rate / 100.0);
+                    serviceCharge = Math.Ceiling(amount * rate / 100.0);
                     break;
                 case 10:
                 case 11:
                 case 12:
-                    discountAmount = Math.Ceiling(amount * rate / 100.0);
-                    amount -= discountAmount;
+                    serviceCharge = Math.Ceiling(amount * rate / 100.0);
+                    amount -= serviceCharge;
                     break;
                 default:
-                    discountAmount = 0.0;
+                    serviceCharge = 0.0;
                     break;
             }
 
-            switch (paymentKind)
+            switch (chargeTaxKind)
             {
                 case 2:
                 case 5:
@@ -186,44 +186,44 @@ namespace App.Domain
 
             if (isNegative == true)
             {
-                discountAmount = discountAmount * -1;
+                serviceCharge = serviceCharge * -1;
                 taxAmount = taxAmount * -1;
             }
         }
 
         /// <summary>
-        /// A service-charge kind (4 to 12) is chosen only when setting 126 is 1 and the request is
-        /// an order request. A posCode equal to the base code always wins over the tax-included
+        /// A service-charge kind (4 to 12) is chosen only when setting 126 is 1 and serviceFlag is
+        /// the order request code. A taxFlag equal to the base code always wins over the tax-included
         /// flag.
         /// </summary>
-        private int ResolvePaymentKind(string request, string posCode)
+        private int ResolveChargeTaxKind(string serviceFlag, string taxFlag)
         {
             int taxIncluded = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 128) ?? App2.ColumnNames.DefaultFlag());
             int chargeMode = ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 129) ?? App2.ColumnNames.DefaultSetting());
 
-            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 126) ?? App2.ColumnNames.DefaultFlag()) == 1 && request == App2.ColumnNames.OrderRequestCode())
+            if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 126) ?? App2.ColumnNames.DefaultFlag()) == 1 && serviceFlag == App2.ColumnNames.OrderRequestCode())
             {
                 if (chargeMode == 1)
                 {
-                    if (posCode == App2.ColumnNames.BaseCode()) return 4;
+                    if (taxFlag == App2.ColumnNames.BaseCode()) return 4;
                     if (taxIncluded == 1) return 5;
                     return 6;
                 }
 
                 if (chargeMode == 3)
                 {
-                    if (posCode == App2.ColumnNames.BaseCode()) return 10;
+                    if (taxFlag == App2.ColumnNames.BaseCode()) return 10;
                     if (taxIncluded == 1) return 11;
                     return 12;
                 }
 
                 // Any charge mode other than 1 or 3 falls through to the charge-on-top kinds.
-                if (posCode == App2.ColumnNames.BaseCode()) return 7;
+                if (taxFlag == App2.ColumnNames.BaseCode()) return 7;
                 if (taxIncluded == 1) return 8;
                 return 9;
             }
 
-            if (posCode == App2.ColumnNames.BaseCode()) return 1;
+            if (taxFlag == App2.ColumnNames.BaseCode()) return 1;
             if (taxIncluded == 1) return 2;
             return 3;
         }
@@ -231,21 +231,21 @@ namespace App.Domain
         /// <summary>
         /// The first matching code wins. A null or unknown code gets the default message.
         /// </summary>
-        private string TranslateResultMessage(string resultCode)
+        private string TranslateVanCode(string vanCode)
         {
-            if (resultCode == App2.ColumnNames.ResultCode1()) return App2.ColumnNames.ResultMessage1();
-            if (resultCode == App2.ColumnNames.ResultCode2()) return App2.ColumnNames.ResultMessage2();
-            if (resultCode == App2.ColumnNames.ResultCode3()) return App2.ColumnNames.ResultMessage3();
-            if (resultCode == App2.ColumnNames.ResultCode4()) return App2.ColumnNames.ResultMessage4();
-            if (resultCode == App2.ColumnNames.ResultCode5()) return App2.ColumnNames.ResultMessage5();
-            if (resultCode == App2.ColumnNames.ResultCode6()) return App2.ColumnNames.ResultMessage6();
-            if (resultCode == App2.ColumnNames.ResultCode7()) return App2.ColumnNames.ResultMessage7();
-            if (resultCode == App2.ColumnNames.ResultCode8()) return App2.ColumnNames.ResultMessage8();
-            if (resultCode == App2.ColumnNames.ResultCode9()) return App2.ColumnNames.ResultMessage9();
-            if (resultCode == App2.ColumnNames.ResultCode10()) return App2.ColumnNames.ResultMessage10();
-            if (resultCode == App2.ColumnNames.ResultCode11()) return App2.ColumnNames.ResultMessage11();
-            if (resultCode == App2.ColumnNames.ResultCode12()) return App2.ColumnNames.ResultMessage12();
-            if (resultCode == App2.ColumnNames.ResultCode13()) return App2.ColumnNames.ResultMessage13();
+            if (vanCode == App2.ColumnNames.ResultCode1()) return App2.ColumnNames.ResultMessage1();
+            if (vanCode == App2.ColumnNames.ResultCode2()) return App2.ColumnNames.ResultMessage2();
+            if (vanCode == App2.ColumnNames.ResultCode3()) return App2.ColumnNames.ResultMessage3();
+            if (vanCode == App2.ColumnNames.ResultCode4()) return App2.ColumnNames.ResultMessage4();
+            if (vanCode == App2.ColumnNames.ResultCode5()) return App2.ColumnNames.ResultMessage5();
+            if (vanCode == App2.ColumnNames.ResultCode6()) return App2.ColumnNames.ResultMessage6();
+            if (vanCode == App2.ColumnNames.ResultCode7()) return App2.ColumnNames.ResultMessage7();
+            if (vanCode == App2.ColumnNames.ResultCode8()) return App2.ColumnNames.ResultMessage8();
+            if (vanCode == App2.ColumnNames.ResultCode9()) return App2.ColumnNames.ResultMessage9();
+            if (vanCode == App2.ColumnNames.ResultCode10()) return App2.ColumnNames.ResultMessage10();
+            if (vanCode == App2.ColumnNames.ResultCode11()) return App2.ColumnNames.ResultMessage11();
+            if (vanCode == App2.ColumnNames.ResultCode12()) return App2.ColumnNames.ResultMessage12();
+            if (vanCode == App2.ColumnNames.ResultCode13()) return App2.ColumnNames.ResultMessage13();
 
             return AppState.SchemaNames.DefaultResultMessage();
         }
@@ -321,7 +321,7 @@ namespace App.Domain
             {
                 var now = DateTime.Now.ToString(App2.ColumnNames.DateTimeFormat());
 
-                MeasurementRecord dailyStat = currentOrder.GetHeader();
+                MeasurementRecord header = currentOrder.GetHeader();
 
                 foreach (var crmInfo in request.DATA.CRM_INFO)
                 {
@@ -346,22 +346,22 @@ namespace App.Domain
                             // into Measure7, Measure28 and Measure41 together.
                             if (ObjectExtensions.ToInt(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 342) ?? App2.ColumnNames.DefaultSetting()) == 0)
                             {
-                                dailyStat.Measure12(dailyStat.Measure12() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure12(header.Measure12() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
                             }
                             else
                             {
-                                dailyStat.Measure7(dailyStat.Measure7() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
-                                dailyStat.Measure28(dailyStat.Measure28() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
-                                dailyStat.Measure41(dailyStat.Measure41() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure7(header.Measure7() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure28(header.Measure28() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
+                                header.Measure41(header.Measure41() + ObjectExtensions.ToDouble(crmInfo.TOTAL_AMT));
                             }
 
                             // The labels are overwritten for each entry, so the last successful
                             // entry wins. The measures accumulate across entries.
-                            dailyStat.Label6(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 794) ?? App2.ColumnNames.EmptyText());
-                            dailyStat.Measure8(dailyStat.Measure8() + ObjectExtensions.ToDouble(crmInfo.SAVED));
-                            dailyStat.Measure9(dailyStat.Measure9() + ObjectExtensions.ToDouble(crmInfo.USED));
-                            dailyStat.Measure5(dailyStat.Measure5() + ObjectExtensions.ToDouble(crmInfo.AVAILABLE));
-                            dailyStat.Label4(crmInfo.CRM_CD + App2.ColumnNames.CrmInfoSeparator() + crmInfo.TRANSACTION_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.CUSTOMER_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.SAVED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.USED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.AVAILABLE);
+                            header.Label6(LookupExtensions.GetValueOrDefault<int, string>(AppState.SchemaNames.Settings(), 794) ?? App2.ColumnNames.EmptyText());
+                            header.Measure8(header.Measure8() + ObjectExtensions.ToDouble(crmInfo.SAVED));
+                            header.Measure9(header.Measure9() + ObjectExtensions.ToDouble(crmInfo.USED));
+                            header.Measure5(header.Measure5() + ObjectExtensions.ToDouble(crmInfo.AVAILABLE));
+                            header.Label4(crmInfo.CRM_CD + App2.ColumnNames.CrmInfoSeparator() + crmInfo.TRANSACTION_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.CUSTOMER_NO + App2.ColumnNames.CrmInfoSeparator() + crmInfo.SAVED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.USED + App2.ColumnNames.CrmInfoSeparator() + crmInfo.AVAILABLE);
                             currentOrder.SetComplete(true);
                         }
                     }
