@@ -324,16 +324,16 @@ namespace App.Records {
                     record.SetText18(reader[ColumnNames.iba()].ToString());
                     record.SetText20(reader[ColumnNames.ibb()].ToString());
 
-                    // Running maximum of record.bwg() as an integer. Rows giving 3, 7
+                    // Running maximum of record.GetText28() as an integer. Rows giving 3, 7
                     // and 5 leave 7. Because the start is 0, negative values never
                     // lower it.
                     Details.SetRowCount(ObjectExtensions.ToInt(record.GetText28()) > Details.GetRowCount() ? ObjectExtensions.ToInt(record.GetText28()) : Details.GetRowCount());
 
-                    // Running maximum of record.bxa(), kept the same way as the one
+                    // Running maximum of record.GetText43(), kept the same way as the one
                     // above.
                     Details.SetPageSize(ObjectExtensions.ToInt(record.GetText43()) > Details.GetPageSize() ? ObjectExtensions.ToInt(record.GetText43()) : Details.GetPageSize());
 
-                    // Per-key sum of record.bww(), keyed by record.bwp(). A key seen
+                    // Per-key sum of record.GetNumber24(), keyed by record.GetText36(). A key seen
                     // for the first time starts from the default of GetValueOrDefault.
                     Details.counters[record.GetText36()] = (LookupExtensions.GetValueOrDefault(Details.counters, record.GetText36()) + ObjectExtensions.ToInt(record.GetNumber24()));
 
@@ -341,7 +341,7 @@ namespace App.Records {
                     // equals the sum of the counters values. For A:2 and B:3 it is 5.
                     Details.SetColumnCount(Details.GetColumnCount() + ObjectExtensions.ToInt(record.GetNumber24()));
 
-                    // Adds record.bvm() under record.buo(). The third query later
+                    // Adds record.GetNumber17() under record.GetText03(). The third query later
                     // subtracts from this same map.
                     Details.GetWeights()[record.GetText03()] = LookupExtensions.GetValueOrDefault(Details.GetWeights(), record.GetText03()) + record.GetNumber17();
 
