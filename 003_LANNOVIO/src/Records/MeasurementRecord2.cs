@@ -56,10 +56,8 @@ namespace Records
         }
 
         /// <summary>
-        /// SpecialName changes nothing for C# callers here. These are ordinary methods called with
-        /// parentheses, as in TextValue01(), not properties.
+        /// These are ordinary methods called with parentheses, as in TextValue01(), not properties.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue01()
         {
             return this.textValue01;
@@ -70,13 +68,11 @@ namespace Records
         /// SetTextValue01(null), TextValue01() returns null rather than the default from
         /// ColumnNames.ems(). The same holds for every text setter in this class.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue01(string obj)
         {
             this.textValue01 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue01()
         {
             return this.numericValue01;
@@ -86,43 +82,36 @@ namespace Records
         /// Any double is kept unchanged, including NaN, negative values and infinities. The same
         /// holds for every numeric setter in this class.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue01(double obj)
         {
             this.numericValue01 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue02()
         {
             return this.textValue02;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue02(string obj)
         {
             this.textValue02 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue02()
         {
             return this.numericValue02;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue02(double obj)
         {
             this.numericValue02 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue03()
         {
             return this.textValue03;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue03(string obj)
         {
             this.textValue03 = obj;
@@ -133,97 +122,81 @@ namespace Records
         /// TextValue03 and TextValue04 come before NumericValue03, so a member's position cannot be
         /// worked out from its number.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue04()
         {
             return this.textValue04;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue04(string obj)
         {
             this.textValue04 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue03()
         {
             return this.numericValue03;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue03(double obj)
         {
             this.numericValue03 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue04()
         {
             return this.numericValue04;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue04(double obj)
         {
             this.numericValue04 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue05()
         {
             return this.numericValue05;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue05(double obj)
         {
             this.numericValue05 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue06()
         {
             return this.numericValue06;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue06(double obj)
         {
             this.numericValue06 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue07()
         {
             return this.numericValue07;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue07(double obj)
         {
             this.numericValue07 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue05()
         {
             return this.textValue05;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue05(string obj)
         {
             this.textValue05 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue06()
         {
             return this.textValue06;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue06(string obj)
         {
             this.textValue06 = obj;
@@ -233,133 +206,111 @@ namespace Records
         /// NumericValue08, 09 and 10 sit between TextValue06 and TextValue07. Keep this in mind
         /// when matching members to positions by scanning the file.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue08()
         {
             return this.numericValue08;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue08(double obj)
         {
             this.numericValue08 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue09()
         {
             return this.numericValue09;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue09(double obj)
         {
             this.numericValue09 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue10()
         {
             return this.numericValue10;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue10(double obj)
         {
             this.numericValue10 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue07()
         {
             return this.textValue07;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue07(string obj)
         {
             this.textValue07 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue11()
         {
             return this.numericValue11;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue11(double obj)
         {
             this.numericValue11 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue08()
         {
             return this.textValue08;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue08(string obj)
         {
             this.textValue08 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue09()
         {
             return this.textValue09;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue09(string obj)
         {
             this.textValue09 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue10()
         {
             return this.textValue10;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue10(string obj)
         {
             this.textValue10 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue11()
         {
             return this.textValue11;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue11(string obj)
         {
             this.textValue11 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue12()
         {
             return this.textValue12;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue12(string obj)
         {
             this.textValue12 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue13()
         {
             return this.textValue13;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue13(string obj)
         {
             this.textValue13 = obj;
@@ -368,37 +319,31 @@ namespace Records
         /// <summary>
         /// TextValue14 is the last text member, yet NumericValue12 and NumericValue13 follow it.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextValue14()
         {
             return this.textValue14;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextValue14(string obj)
         {
             this.textValue14 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue12()
         {
             return this.numericValue12;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue12(double obj)
         {
             this.numericValue12 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericValue13()
         {
             return this.numericValue13;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericValue13(double obj)
         {
             this.numericValue13 = obj;

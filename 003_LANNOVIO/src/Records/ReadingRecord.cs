@@ -64,22 +64,19 @@ namespace Records
         }
 
         /// <summary>
-        /// The NumericItem accessors are plain methods despite the SpecialName attribute. Callers
+        /// The NumericItem accessors are plain methods. Callers
         /// write NumericItem01() and SetNumericItem01(x), not property syntax.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem01()
         {
             return this.numericItem01;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem01(double obj)
         {
             this.numericItem01 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem01()
         {
             return this.textItem01;
@@ -90,7 +87,6 @@ namespace Records
         /// TextItem01() returns null and the default is gone for this instance. Every TextItem
         /// setter in this class behaves the same way.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem01(string obj)
         {
             this.textItem01 = obj;
@@ -100,85 +96,71 @@ namespace Records
         /// NumericItem02 and NumericItem03 come before TextItem02. Item numbers count only within
         /// their own kind, text or numeric, not across the whole record.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem02()
         {
             return this.numericItem02;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem02(double obj)
         {
             this.numericItem02 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem03()
         {
             return this.numericItem03;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem03(double obj)
         {
             this.numericItem03 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem02()
         {
             return this.textItem02;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem02(string obj)
         {
             this.textItem02 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem03()
         {
             return this.textItem03;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem03(string obj)
         {
             this.textItem03 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem04()
         {
             return this.textItem04;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem04(string obj)
         {
             this.textItem04 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem05()
         {
             return this.textItem05;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem05(string obj)
         {
             this.textItem05 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem06()
         {
             return this.textItem06;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem06(string obj)
         {
             this.textItem06 = obj;
@@ -188,49 +170,41 @@ namespace Records
         /// NumericItem04 falls between TextItem06 and TextItem07. The numbering of the two kinds
         /// interleaves unevenly through the class.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem04()
         {
             return this.numericItem04;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem04(double obj)
         {
             this.numericItem04 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem07()
         {
             return this.textItem07;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem07(string obj)
         {
             this.textItem07 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem08()
         {
             return this.textItem08;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem08(string obj)
         {
             this.textItem08 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem09()
         {
             return this.textItem09;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem09(string obj)
         {
             this.textItem09 = obj;
@@ -240,133 +214,111 @@ namespace Records
         /// NumericItem05 sits after TextItem09, so five numeric items precede ten text items at
         /// this point in the file.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem05()
         {
             return this.numericItem05;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem05(double obj)
         {
             this.numericItem05 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem10()
         {
             return this.textItem10;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem10(string obj)
         {
             this.textItem10 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem11()
         {
             return this.textItem11;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem11(string obj)
         {
             this.textItem11 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem12()
         {
             return this.textItem12;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem12(string obj)
         {
             this.textItem12 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem13()
         {
             return this.textItem13;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem13(string obj)
         {
             this.textItem13 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem14()
         {
             return this.textItem14;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem14(string obj)
         {
             this.textItem14 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem15()
         {
             return this.textItem15;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem15(string obj)
         {
             this.textItem15 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem16()
         {
             return this.textItem16;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem16(string obj)
         {
             this.textItem16 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem17()
         {
             return this.textItem17;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem17(string obj)
         {
             this.textItem17 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem18()
         {
             return this.textItem18;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem18(string obj)
         {
             this.textItem18 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem19()
         {
             return this.textItem19;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem19(string obj)
         {
             this.textItem19 = obj;
@@ -376,73 +328,61 @@ namespace Records
         /// NumericItem06 appears only after TextItem19. There is no fixed ratio of text to numeric
         /// members between positions in the file.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem06()
         {
             return this.numericItem06;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem06(double obj)
         {
             this.numericItem06 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem20()
         {
             return this.textItem20;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem20(string obj)
         {
             this.textItem20 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem21()
         {
             return this.textItem21;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem21(string obj)
         {
             this.textItem21 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem22()
         {
             return this.textItem22;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem22(string obj)
         {
             this.textItem22 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem23()
         {
             return this.textItem23;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem23(string obj)
         {
             this.textItem23 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem24()
         {
             return this.textItem24;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem24(string obj)
         {
             this.textItem24 = obj;
@@ -451,7 +391,6 @@ namespace Records
         /// <summary>
         /// NumericItem07 is the last numeric item, placed between TextItem24 and TextItem25.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal double NumericItem07()
         {
             return this.numericItem07;
@@ -460,49 +399,41 @@ namespace Records
         /// <summary>
         /// Stores any double unchanged, including NaN and infinities. There is no range check.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetNumericItem07(double obj)
         {
             this.numericItem07 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem25()
         {
             return this.textItem25;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem25(string obj)
         {
             this.textItem25 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem26()
         {
             return this.textItem26;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem26(string obj)
         {
             this.textItem26 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem27()
         {
             return this.textItem27;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem27(string obj)
         {
             this.textItem27 = obj;
         }
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal string TextItem28()
         {
             return this.textItem28;
@@ -512,7 +443,6 @@ namespace Records
         /// TextItem28 is the highest text item. With this setter the class has 35 setter methods,
         /// one for each field, and no method sets several fields at once.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal void SetTextItem28(string obj)
         {
             this.textItem28 = obj;

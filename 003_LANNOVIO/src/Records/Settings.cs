@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Records
 {
 	/// <summary>
@@ -139,23 +137,19 @@ namespace Records
 		private double slot57;
 
 		/// <summary>
-		/// SpecialName sets a metadata flag on the method and does not change what the call does.
-		/// These remain ordinary methods and are called as Slot1() and SetSlot1(x), not through
+		/// These are ordinary methods and are called as Slot1() and SetSlot1(x), not through
 		/// property syntax.
 		/// </summary>
-		[SpecialName]
 		internal double Slot1()
 		{
 			return this.slot1;
 		}
 
-		[SpecialName]
 		internal void SetSlot1(double value)
 		{
 			this.slot1 = value;
 		}
 
-		[SpecialName]
 		internal string Slot2()
 		{
 			// Returns the stored reference, with no copy or trimming. Strings cannot be changed in
@@ -163,79 +157,66 @@ namespace Records
 			return this.slot2;
 		}
 
-		[SpecialName]
 		internal void SetSlot2(string value)
 		{
 			this.slot2 = value;
 		}
 
-		[SpecialName]
 		internal double Slot3()
 		{
 			return this.slot3;
 		}
 
-		[SpecialName]
 		internal void SetSlot3(double value)
 		{
 			this.slot3 = value;
 		}
 
-		[SpecialName]
 		internal string Slot4()
 		{
 			return this.slot4;
 		}
 
-		[SpecialName]
 		internal void SetSlot4(string value)
 		{
 			this.slot4 = value;
 		}
 
-		[SpecialName]
 		internal string Slot5()
 		{
 			return this.slot5;
 		}
 
-		[SpecialName]
 		internal void SetSlot5(string value)
 		{
 			this.slot5 = value;
 		}
 
-		[SpecialName]
 		internal string Slot6()
 		{
 			return this.slot6;
 		}
 
-		[SpecialName]
 		internal void SetSlot6(string value)
 		{
 			this.slot6 = value;
 		}
 
-		[SpecialName]
 		internal string Slot7()
 		{
 			return this.slot7;
 		}
 
-		[SpecialName]
 		internal void SetSlot7(string value)
 		{
 			this.slot7 = value;
 		}
 
-		[SpecialName]
 		internal string Slot8()
 		{
 			return this.slot8;
 		}
 
-		[SpecialName]
 		internal void SetSlot8(string value)
 		{
 			this.slot8 = value;
@@ -245,181 +226,151 @@ namespace Records
 		/// Slot9 comes after Slot8 and before Slot10, so slot numbers do not group numbers and text
 		/// separately. Look up each slot's type before writing to it.
 		/// </summary>
-		[SpecialName]
 		internal double Slot9()
 		{
 			return this.slot9;
 		}
 
-		[SpecialName]
 		internal void SetSlot9(double value)
 		{
 			this.slot9 = value;
 		}
 
-		[SpecialName]
 		internal string Slot10()
 		{
 			return this.slot10;
 		}
 
-		[SpecialName]
 		internal void SetSlot10(string value)
 		{
 			this.slot10 = value;
 		}
 
-		[SpecialName]
 		internal string Slot11()
 		{
 			return this.slot11;
 		}
 
-		[SpecialName]
 		internal void SetSlot11(string value)
 		{
 			this.slot11 = value;
 		}
 
-		[SpecialName]
 		internal string Slot12()
 		{
 			return this.slot12;
 		}
 
-		[SpecialName]
 		internal void SetSlot12(string value)
 		{
 			this.slot12 = value;
 		}
 
-		[SpecialName]
 		internal string Slot13()
 		{
 			return this.slot13;
 		}
 
-		[SpecialName]
 		internal void SetSlot13(string value)
 		{
 			this.slot13 = value;
 		}
 
-		[SpecialName]
 		internal string Slot14()
 		{
 			return this.slot14;
 		}
 
-		[SpecialName]
 		internal void SetSlot14(string value)
 		{
 			this.slot14 = value;
 		}
 
-		[SpecialName]
 		internal string Slot15()
 		{
 			return this.slot15;
 		}
 
-		[SpecialName]
 		internal void SetSlot15(string value)
 		{
 			this.slot15 = value;
 		}
 
-		[SpecialName]
 		internal string Slot16()
 		{
 			return this.slot16;
 		}
 
-		[SpecialName]
 		internal void SetSlot16(string value)
 		{
 			this.slot16 = value;
 		}
 
-		[SpecialName]
 		internal string Slot17()
 		{
 			return this.slot17;
 		}
 
-		[SpecialName]
 		internal void SetSlot17(string value)
 		{
 			this.slot17 = value;
 		}
 
-		[SpecialName]
 		internal string Slot18()
 		{
 			return this.slot18;
 		}
 
-		[SpecialName]
 		internal void SetSlot18(string value)
 		{
 			this.slot18 = value;
 		}
 
-		[SpecialName]
 		internal string Slot19()
 		{
 			return this.slot19;
 		}
 
-		[SpecialName]
 		internal void SetSlot19(string value)
 		{
 			this.slot19 = value;
 		}
 
-		[SpecialName]
 		internal string Slot20()
 		{
 			return this.slot20;
 		}
 
-		[SpecialName]
 		internal void SetSlot20(string value)
 		{
 			this.slot20 = value;
 		}
 
-		[SpecialName]
 		internal double Slot21()
 		{
 			return this.slot21;
 		}
 
-		[SpecialName]
 		internal void SetSlot21(double value)
 		{
 			this.slot21 = value;
 		}
 
-		[SpecialName]
 		internal string Slot22()
 		{
 			return this.slot22;
 		}
 
-		[SpecialName]
 		internal void SetSlot22(string value)
 		{
 			this.slot22 = value;
 		}
 
-		[SpecialName]
 		internal string Slot23()
 		{
 			return this.slot23;
 		}
 
-		[SpecialName]
 		internal void SetSlot23(string value)
 		{
 			this.slot23 = value;
@@ -429,265 +380,221 @@ namespace Records
 		/// Slot24 is numeric even though the slots on both sides of it hold strings. Passing it a
 		/// string will not compile, so the slot types act as a fixed contract for callers.
 		/// </summary>
-		[SpecialName]
 		internal double Slot24()
 		{
 			return this.slot24;
 		}
 
-		[SpecialName]
 		internal void SetSlot24(double value)
 		{
 			this.slot24 = value;
 		}
 
-		[SpecialName]
 		internal string Slot25()
 		{
 			return this.slot25;
 		}
 
-		[SpecialName]
 		internal void SetSlot25(string value)
 		{
 			this.slot25 = value;
 		}
 
-		[SpecialName]
 		internal string Slot26()
 		{
 			return this.slot26;
 		}
 
-		[SpecialName]
 		internal void SetSlot26(string value)
 		{
 			this.slot26 = value;
 		}
 
-		[SpecialName]
 		internal string Slot27()
 		{
 			return this.slot27;
 		}
 
-		[SpecialName]
 		internal void SetSlot27(string value)
 		{
 			this.slot27 = value;
 		}
 
-		[SpecialName]
 		internal string Slot28()
 		{
 			return this.slot28;
 		}
 
-		[SpecialName]
 		internal void SetSlot28(string value)
 		{
 			this.slot28 = value;
 		}
 
-		[SpecialName]
 		internal string Slot29()
 		{
 			return this.slot29;
 		}
 
-		[SpecialName]
 		internal void SetSlot29(string value)
 		{
 			this.slot29 = value;
 		}
 
-		[SpecialName]
 		internal string Slot30()
 		{
 			return this.slot30;
 		}
 
-		[SpecialName]
 		internal void SetSlot30(string value)
 		{
 			this.slot30 = value;
 		}
 
-		[SpecialName]
 		internal double Slot31()
 		{
 			return this.slot31;
 		}
 
-		[SpecialName]
 		internal void SetSlot31(double value)
 		{
 			this.slot31 = value;
 		}
 
-		[SpecialName]
 		internal string Slot32()
 		{
 			return this.slot32;
 		}
 
-		[SpecialName]
 		internal void SetSlot32(string value)
 		{
 			this.slot32 = value;
 		}
 
-		[SpecialName]
 		internal string Slot33()
 		{
 			return this.slot33;
 		}
 
-		[SpecialName]
 		internal void SetSlot33(string value)
 		{
 			this.slot33 = value;
 		}
 
-		[SpecialName]
 		internal string Slot34()
 		{
 			return this.slot34;
 		}
 
-		[SpecialName]
 		internal void SetSlot34(string value)
 		{
 			this.slot34 = value;
 		}
 
-		[SpecialName]
 		internal string Slot35()
 		{
 			return this.slot35;
 		}
 
-		[SpecialName]
 		internal void SetSlot35(string value)
 		{
 			this.slot35 = value;
 		}
 
-		[SpecialName]
 		internal string Slot36()
 		{
 			return this.slot36;
 		}
 
-		[SpecialName]
 		internal void SetSlot36(string value)
 		{
 			this.slot36 = value;
 		}
 
-		[SpecialName]
 		internal string Slot37()
 		{
 			return this.slot37;
 		}
 
-		[SpecialName]
 		internal void SetSlot37(string value)
 		{
 			this.slot37 = value;
 		}
 
-		[SpecialName]
 		internal string Slot38()
 		{
 			return this.slot38;
 		}
 
-		[SpecialName]
 		internal void SetSlot38(string value)
 		{
 			this.slot38 = value;
 		}
 
-		[SpecialName]
 		internal string Slot39()
 		{
 			return this.slot39;
 		}
 
-		[SpecialName]
 		internal void SetSlot39(string value)
 		{
 			this.slot39 = value;
 		}
 
-		[SpecialName]
 		internal string Slot40()
 		{
 			return this.slot40;
 		}
 
-		[SpecialName]
 		internal void SetSlot40(string value)
 		{
 			this.slot40 = value;
 		}
 
-		[SpecialName]
 		internal string Slot41()
 		{
 			return this.slot41;
 		}
 
-		[SpecialName]
 		internal void SetSlot41(string value)
 		{
 			this.slot41 = value;
 		}
 
-		[SpecialName]
 		internal string Slot42()
 		{
 			return this.slot42;
 		}
 
-		[SpecialName]
 		internal void SetSlot42(string value)
 		{
 			this.slot42 = value;
 		}
 
-		[SpecialName]
 		internal string Slot43()
 		{
 			return this.slot43;
 		}
 
-		[SpecialName]
 		internal void SetSlot43(string value)
 		{
 			this.slot43 = value;
 		}
 
-		[SpecialName]
 		internal string Slot44()
 		{
 			return this.slot44;
 		}
 
-		[SpecialName]
 		internal void SetSlot44(string value)
 		{
 			this.slot44 = value;
 		}
 
-		[SpecialName]
 		internal string Slot45()
 		{
 			return this.slot45;
 		}
 
-		[SpecialName]
 		internal void SetSlot45(string value)
 		{
 			this.slot45 = value;
@@ -697,133 +604,111 @@ namespace Records
 		/// Slot46 and Slot47 are the only two numeric slots next to each other. Each has its own
 		/// separate setter, so setting one never changes the other.
 		/// </summary>
-		[SpecialName]
 		internal double Slot46()
 		{
 			return this.slot46;
 		}
 
-		[SpecialName]
 		internal void SetSlot46(double value)
 		{
 			this.slot46 = value;
 		}
 
-		[SpecialName]
 		internal double Slot47()
 		{
 			return this.slot47;
 		}
 
-		[SpecialName]
 		internal void SetSlot47(double value)
 		{
 			this.slot47 = value;
 		}
 
-		[SpecialName]
 		internal string Slot48()
 		{
 			return this.slot48;
 		}
 
-		[SpecialName]
 		internal void SetSlot48(string value)
 		{
 			this.slot48 = value;
 		}
 
-		[SpecialName]
 		internal string Slot49()
 		{
 			return this.slot49;
 		}
 
-		[SpecialName]
 		internal void SetSlot49(string value)
 		{
 			this.slot49 = value;
 		}
 
-		[SpecialName]
 		internal string Slot50()
 		{
 			return this.slot50;
 		}
 
-		[SpecialName]
 		internal void SetSlot50(string value)
 		{
 			this.slot50 = value;
 		}
 
-		[SpecialName]
 		internal string Slot51()
 		{
 			return this.slot51;
 		}
 
-		[SpecialName]
 		internal void SetSlot51(string value)
 		{
 			this.slot51 = value;
 		}
 
-		[SpecialName]
 		internal string Slot52()
 		{
 			return this.slot52;
 		}
 
-		[SpecialName]
 		internal void SetSlot52(string value)
 		{
 			this.slot52 = value;
 		}
 
-		[SpecialName]
 		internal string Slot53()
 		{
 			return this.slot53;
 		}
 
-		[SpecialName]
 		internal void SetSlot53(string value)
 		{
 			this.slot53 = value;
 		}
 
-		[SpecialName]
 		internal string Slot54()
 		{
 			return this.slot54;
 		}
 
-		[SpecialName]
 		internal void SetSlot54(string value)
 		{
 			this.slot54 = value;
 		}
 
-		[SpecialName]
 		internal string Slot55()
 		{
 			return this.slot55;
 		}
 
-		[SpecialName]
 		internal void SetSlot55(string value)
 		{
 			this.slot55 = value;
 		}
 
-		[SpecialName]
 		internal string Slot56()
 		{
 			return this.slot56;
 		}
 
-		[SpecialName]
 		internal void SetSlot56(string value)
 		{
 			this.slot56 = value;
@@ -833,13 +718,11 @@ namespace Records
 		/// The getter and setter of each slot work only on that slot's own field. No slot is
 		/// derived from another slot, so the slots can be set in any order.
 		/// </summary>
-		[SpecialName]
 		internal double Slot57()
 		{
 			return this.slot57;
 		}
 
-		[SpecialName]
 		internal void SetSlot57(double value)
 		{
 			this.slot57 = value;
